@@ -1,0 +1,55 @@
+using FF.Event.Observable;
+using FF.Drawing;
+using FF.Event;
+using FF.Lifecycle;
+using Assets.Src.Core.Framework;
+using FF.IOC.Injection;
+using Assets.Src.SG.M.MItem.Domain;
+using FF.Common;
+using FF.Event.EventArg;
+using Assets.Src.SG.System.Domain;
+using Assets.Src.SG.M.MTextContent.Domain;
+using Assets.Src.SG.M.MChat.Domain;
+using Assets.Src.SG.M.MCommon.ScrollView;
+using Assets.Src.SG.M.MVipReward.Domain;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.M.MMission.Domain;
+using Assets.Src.SG.M.MOperation.Domain;
+
+namespace Assets.Src.SG.M.MChat.View
+{
+	internal class ChatPromptViewData : ViewData
+	{
+		public ObsVal<string> PromptContent { get; private set; }
+
+		public ObsVal<string> UnreadNumStr { get; private set; }
+
+		public ObsVal<bool> ShowUnreadNum { get; private set; }
+
+		public ChatPromptViewData()
+		{
+		}
+
+		protected override void Init()
+		{
+			PromptContent = this.NewVal<string>(string.Empty);
+			UnreadNumStr = this.NewVal<string>(string.Empty);
+			ShowUnreadNum = this.NewVal<bool>(false);
+		}
+
+		public void Update(ChatInfo info)
+		{
+			if(info.IsNotNull())
+			{
+				if(info.IsFace())
+				{
+					PromptContent.Value = info.Speaker.Name.FormatGreen() + ":" + info.TextContent.Content;
+				}
+				else
+				{
+					PromptContent.Value = info.FormatPromptContent();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum RobotTaskType
+    {
+        NOTICE = 1
+    }
+}

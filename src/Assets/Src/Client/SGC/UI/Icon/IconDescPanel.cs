@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ff;
+using Assets.Src.SG.M.MIcon;
+
+class IconDescPanel :MonoBehaviour
+{
+
+    [SerializeField]
+    private Image icon;
+
+    [SerializeField]
+    private Text descText;
+
+    public void BindData(IconDescViewData viewData)
+    {
+        icon.BindSpriteName(viewData.IconName);
+        descText.BindText(viewData.Desc);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Src.Core.Common
+{
+
+    public interface Keyable<T>
+    {
+        T GetKey();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Src.Core.Common
+{
+    enum LocalType
+    {
+        ZH_CN = 0
+    }
+}

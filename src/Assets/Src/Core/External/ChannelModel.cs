@@ -1,0 +1,11 @@
+namespace Assets.Src.Core.External
+{
+    public class ChannelModel
+    {
+        public string Code
+        {
+            get { return string.Empty; }
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+namespace Assets.Src.Core.External
+{
+    public enum EntryState
+    {
+
+        OFFLINE ,
+
+
+        ONLINE ,
+
+ 
+        MAINTAIN
+
+    }
+}

@@ -1,0 +1,15 @@
+namespace Assets.Src.Core.External
+{
+    public enum OnlineType
+    {
+        IDLE = 1,
+
+        SMOOTH,
+
+        BUSY,
+
+        FULL,
+
+        NEW
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Src.Core.Framework.Binding
+{
+    interface ViewTypeBindingBuilder
+    {
+        ViewDataBindingBuilder ViewTypeTo(ViewType type);
+    }
+}

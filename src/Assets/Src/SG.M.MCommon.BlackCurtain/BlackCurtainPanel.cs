@@ -1,0 +1,9 @@
+using Assets.Src.SG.M.MCommon.BlackCurtain;
+using UnityEngine;
+
+class BlackCurtainPanel : MonoBehaviour
+{
+    public void BindData(BlackCurtainViewData vd)
+    {
+    }
+}

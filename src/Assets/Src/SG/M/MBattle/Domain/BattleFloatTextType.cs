@@ -1,0 +1,8 @@
+namespace Assets.Src.SG.M.MBattle.Domain
+{
+	public enum BattleFloatTextType {
+		HIT = 0,
+		CURE = 1,
+		BUFF = 2
+	}
+}

@@ -1,0 +1,47 @@
+namespace Assets.Src.SG.M.MCampaign.Domain
+{
+    using Assets.Src.Core.Framework.Domain;
+    using Assets.Src.SG.Server.Enum;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Runtime.CompilerServices;
+    using SLua;
+    using UnityEngine;
+
+    [CustomLuaClass, Serializable]
+    internal class CampaignLevelPosModel : BasicItemModel
+    {
+        [SerializeField]
+        private List<string> posList;
+        private List<Vector3> vectorList;
+
+        public override SGItemType ItemType
+        {
+            get
+            {
+                return SGItemType.CAMPAIGN_LEVEL_POS;
+            }
+        }
+
+        public Vector3 GetPos(int index)
+        {
+            if (FFExtensions.IsBlank<Vector3>(this.vectorList))
+            {
+                this.InitVector();
+            }
+            return this.vectorList[index];
+        }
+
+        private void InitVector()
+        {
+            this.vectorList = new List<Vector3>();
+            int num = 0;
+            while (num < this.posList.Count)
+            {
+                string[] textArray1 = this.posList[num].Split(new char[] { ',' });
+                this.vectorList.Add(new Vector3(Convert.ToSingle(Convert.ToDouble(textArray1[0])), Convert.ToSingle(Convert.ToDouble(textArray1[1])), 0f));
+                num++;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Assets.Src.SG.M.MCommon.Report;
+using Assets.Src.SG.M.MCommon.Roller.View;
+
+namespace Assets.Src.SG.M.MColiseum.View.Report {
+	
+	/// <summary>ViewData for `ColiseumReportView`.</summary>
+	class ColiseumReportViewData:ReportViewData {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Assets.Src.SG.M.MCommon.FuncPrompt
+{
+    interface FuncPromptProvider
+    {
+        int GetFuncPromptValue(FuncPromptType type);
+    }
+}

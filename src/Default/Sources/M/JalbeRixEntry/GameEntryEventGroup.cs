@@ -1,0 +1,7 @@
+using Assets.Src.Core.Framework;
+using FF.Event;
+
+namespace Assets.Src.SG.M.JalbeRixEntry {
+    class GameEntryEventGroup : EventGroup {
+    }
+}

@@ -1,0 +1,51 @@
+namespace Assets.Src.SG.M.JalbeRixEntry.View {
+   using FF.IOC.Injection;
+   using FF.Worker;
+   using System.Collections.Generic;
+   using UnityEngine;
+   using Assets.Src.Core.Framework;
+   using Assets.Src.SG.System;
+
+   internal class LoadingView : BasicView<LoadingPresenter> {
+
+      [Inject(false)]
+      private LoadingViewData mViewData;
+
+      public LoadingView() {
+
+      }
+      #region
+      protected override IEnumerator<Yieldable> DoLoad(object[] args) {
+         ResGhost ghost = NewResGhost();
+         yield return ResService.LoadPrefab("gameentry/prefab/loadingpanel", "LoadingPanel", ghost, Container, true);
+         {
+            LoadingPanel loadingPanel = ghost.AsPrefab().GetComponent<LoadingPanel>();
+            loadingPanel.BindData(mViewData);
+            yield return null;
+         }
+
+      }
+
+      protected override void DoContinue() {
+
+      }
+
+      protected override IEnumerator<Yieldable> DoEnter(object[] args) {
+         yield return Container.Appear(AppearType.NONE);
+      }
+
+      protected override IEnumerator<Yieldable> DoExit() {
+         yield return Container.Disappear();
+      }
+
+      protected override void DoPause() {
+
+      }
+
+      protected override void DoUnload() {
+
+      }
+
+      #endregion
+   }
+}

@@ -1,0 +1,8 @@
+using Assets.Src.SG.System;
+
+namespace Assets.Src.SG.Server.Service
+{
+	public class APIRemoteService : RemoteService
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Assets.Src.SG.M.MWorld.Domain
+{
+    public class OverseasLayer
+    {
+        public OverseasLayer()
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.Src.SG.M.MMission.Domain
+{
+    internal class DefaultMissionModel : MissionModel
+    {
+    }
+}

@@ -1,0 +1,4 @@
+enum ColiseumRecordType {
+    PERSON = 1,
+    ALL
+}

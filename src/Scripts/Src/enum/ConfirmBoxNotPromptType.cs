@@ -1,0 +1,4 @@
+enum ConfirmBoxNotPromptType{
+    EMPTY = 0,
+    UPGRADE_LEADER_SHIP
+}

@@ -1,0 +1,3 @@
+enum OperationPromptType {
+    RECHARGE = 1
+}

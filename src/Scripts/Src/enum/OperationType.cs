@@ -1,0 +1,5 @@
+enum OperationType {
+    EMPTY = 1,
+    REPORT,
+    LINK
+}

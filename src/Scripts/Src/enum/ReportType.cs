@@ -1,0 +1,7 @@
+public enum ReportType
+{
+    ROB = 1,
+    DETECT,
+    COLISEUM,
+    STATION
+}

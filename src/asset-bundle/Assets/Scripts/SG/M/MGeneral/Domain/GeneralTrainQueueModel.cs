@@ -1,0 +1,15 @@
+using System;
+using Assets.Src.Core.Framework.Domain;
+using Assets.Src.SG.Server.Enum;
+
+namespace Assets.Src.SG.M.MGeneral.Domain
+{
+    [Serializable]
+    class GeneralTrainQueueModel : BasicItemModel
+    {
+        public GeneralTrainQueueModel()
+        { }
+
+        public override SGItemType ItemType { get { return SGItemType.GENERAL_TRAINER; } }
+    }
+}

@@ -1,0 +1,14 @@
+using Assets.Src.SG.M.JalbeRixEntry.View;
+using UnityEngine;
+using UnityEngine.UI;
+
+class GameEntryPanel : MonoBehaviour
+{
+    [UnityEngine.SerializeField]
+    Text m_entryNameText;
+
+    public void BindData(GameEntryViewData data)
+    {
+        m_entryNameText.BindText(data.EntryName);
+    }
+}

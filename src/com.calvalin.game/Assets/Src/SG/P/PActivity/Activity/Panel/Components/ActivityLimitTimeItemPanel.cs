@@ -1,0 +1,42 @@
+using Assets.Src.Common.Util;
+using Assets.Src.SG.M.MActivity.View.LimitTime;
+using Assets.Src.SG.M.MActivity.View.Rank;
+using Assets.Src.SG.S.Framework;
+using Assets.Src.SG.S.Visual;
+using Assets.Src.SG.System.Visual;
+using Ditto.AssetsLoader;
+using Google.ProtocolBuffers;
+using SG;
+using SG.Framework;
+using UnityEngine;
+using UnityEngine.UI;
+
+internal class ActivityLimitTimeItemPanel : MonoBehaviour
+{
+    [SerializeField]
+    private Text Name;
+
+    [SerializeField]
+    private Text detailDesc;
+
+    [SerializeField]
+    private Text timeDesc;
+
+    [SerializeField]
+    private Button goBtn;
+
+    [SerializeField]
+    private Text btnText;
+
+    public void BindData(ActivityLimitTimeItemViewData vd)
+    {
+        Name.BindText(vd.Name);
+        detailDesc.BindText(vd.DetailDesc);
+        timeDesc.BindText(vd.TimeDesc);
+
+        goBtn.GetVisualElement().Data = vd;
+
+        // 分页按钮文案
+        btnText.text = "ACTIVITY_LIMIT_TIME_BTN_TEXT".GetLan();
+    }
+}

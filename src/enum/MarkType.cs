@@ -1,0 +1,7 @@
+public enum MarkType
+{
+    ALL = 1,
+    ENEMY,
+    MINE,
+    FRIEND,
+}

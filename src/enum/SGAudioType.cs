@@ -1,0 +1,32 @@
+public enum SGAudioType{
+    EFFECT_UI_CHALLENGE_201 = 201,    //前往挑战音效
+    EFFECT_UI_CLICK_202 = 202,    //普通按钮音效
+    EFFECT_UI_CLOSEUI_203 = 203,    //关闭界面音效
+    EFFECT_UI_CREATE_204 = 204,    //建造音效
+    EFFECT_UI_ENTER_205 = 205,    //进入城池音效
+    EFFECT_UI_EVOLVE_217 = 217,    //进阶成功音效
+    EFFECT_UI_FLIP_206 = 206,    //翻牌音效
+    EFFECT_UI_OPENUI_207 = 207,    //弹出界面音效
+    EFFECT_UI_RAISE_215 = 215,    //提升属性音效
+    EFFECT_UI_RECEIVE_208 = 208,    //领取成功音效
+    EFFECT_UI_RETURN_209 = 209,    //返回上一级音效
+    EFFECT_UI_RISINGSTAR_219 = 219,    //升级成功音效
+    EFFECT_UI_SOLD_210 = 210,    //确认出售音效
+    EFFECT_UI_SPEEDUP_221 = 221,    //建造加速音效
+    EFFECT_UI_STAR_220 = 220,    //升星成功音效
+    EFFECT_UI_STRENGTHEN_218 = 218,    //强化成功音效
+    EFFECT_UI_SWEEP_211 = 211,    //扫荡音效
+    EFFECT_UI_SWITCH_214 = 214,    //武将切换音效
+    EFFECT_UI_TABLE_212 = 212,    //桌子按钮音效
+    EFFECT_UI_TURNPAGE_213 = 213,    //翻页音效
+    EFFECT_UI_UPDATE_216 = 216,    //升级音效
+    BGM_BATTLE_101 = 101,    //战斗BGM
+    BGM_BATTLEFAIL_102 = 102,    //战斗失败BGM
+    BGM_BATTLEWIN_103 = 103,    //战斗胜利BGM
+    BGM_MAINCITY_104 = 104,    //主城BGM
+    EFFECT_BATTLE_DUN_301 = 301,    //咚咚
+    EFFECT_BATTLE_GONG_302 = 302,    //鼓
+    EFFECT_BATTLE_GUANGZHU_303 = 303,    //观众
+    EFFECT_BATTLE_QI_304 = 304,    //起
+    EFFECT_BATTLE_QIANG_305 = 305,    //枪
+}

@@ -1,0 +1,43 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum SGMissionType
+    {
+        MAIN = 1,
+        DAILY = 11,
+        DAILY_PROGRESS = 12,
+        LEGION_ACTI = 20,
+        ACHIEVEMENT = 21,
+        LEGION_ACHI = 22,
+        PLAYER_ACHI = 23,
+        ACHI_PROGRESS = 24,
+        WEEKLY = 31,
+        FIRST_PAY_PLAN = 32,
+        FEATURE_MISS = 99,
+        MEAL = 33,
+        TIME_LIMITED_BOX = 34,
+        TIME_LIMITED = 35,
+        TIME_LIMITED_PAY_PLAN = 36,
+        PERIOD_TOTAL_PAY_PLAN = 37,
+        PERIOD_TOTAL_CONSUME = 38,
+        PERIOD_TOTAL_LOGIN = 39,
+        PERIOD_COLISEUM = 40,
+        PERIOD_EQUIP_TREASURE = 41,
+        PERIOD_HUNT_TREASURE = 42,
+        PERIOD_CITY = 43,
+        PERIOD_PAY_PLAN = 44,
+        PERIOD_WORLD_GATHER = 45,
+        INVITATION_DAILY = 46,
+        INVITATION = 47,
+        INVITATION_REWARD = 48,
+        PERIOD_GENE_TREA = 49,
+        PERIOD_PAY_PLAN_DAILY = 50,
+        OS_CITY = 51,
+        CAPITAL_OCCUPY = 52,
+        VIP_WELFARE = 53,
+        LOGIN_GOAL_BOX = 54,
+        LOGIN_GOAL = 55,
+        LOGIN_GOAL_PAY_PLAN = 56,
+        TOTAL_PAY_PLAN = 57,
+    }
+}

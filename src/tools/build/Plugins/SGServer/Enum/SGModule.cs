@@ -1,0 +1,42 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum SGModule
+    {
+        PLAYER = 1001,
+        FORM = 1002,
+        TROOPS = 1003,
+        GAIN = 1004,
+        WORLD = 1005,
+        VIP = 1054,
+        PAY_PLAN = 1055,
+        PACKAGES = 1056,
+        EQUIP = 1057,
+        ACTIVITY = 1059,
+        ESCORT = 1060,
+        LEGION = 1069,
+        BUILDING = 1070,
+        MISSION = 1082,
+        COLISEUM = 1083,
+        INVITATION = 1084,
+        FIGHTER = 1090,
+        CAMPAIGN = 1100,
+        RESOURCES = 1101,
+        ROLE_SKILL = 1102,
+        SCIENCE = 1103,
+        SHOP = 1105,
+        TREASURE = 1106,
+        RANK = 1107,
+        CHAT = 1108,
+        FRIEND = 1109,
+        MAIL = 1110,
+        HEAD = 1111,
+        GIFT = 1112,
+        GENERAL_TREASURE = 1113,
+        IMPERIAL_AWARD = 1114,
+        TIME_AWARD = 1115,
+        LOGIN_AWARD = 1116,
+        OS_ACTIVITY = 1117,
+        SOLDIER_DIAL = 1118,
+    }
+}
