@@ -1,14 +1,11 @@
 using System;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Constant;
 using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.M.MTroop.Domain;
 using Assets.Src.SG.Server.Enum;
 using UnityEngine;
 using Common = Assets.Src.Core.Common.Local;
-using EnumExtensions = System.EnumExtensions;
-using String = Assets.Src.Core.Common.String;
 
 namespace Assets.Src.SG.M.MTroop.Domain
 {

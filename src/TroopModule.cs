@@ -1,6 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Model.Option;
-using Assets.Src.Core.Framework.View;
 using Assets.Src.SG.M.MProduction;
 
 namespace Assets.Src.SG.M.MTroop

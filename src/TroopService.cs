@@ -3,33 +3,23 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Event;
-using Assets.Src.Core.Framework.Model.Option;
-using Assets.Src.Core.Utilitys;
-using Assets.Src.SG.Constant;
 using Assets.Src.SG.M.MBarracks;
 using Assets.Src.SG.M.MBattle;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
 using Assets.Src.SG.M.MEquip;
 using Assets.Src.SG.M.MForm.Domain;
-using Assets.Src.SG.M.MHead;
 using Assets.Src.SG.M.MHome;
 using Assets.Src.SG.M.MProduction;
-using Assets.Src.SG.M.MSelf.Domain;
 using Assets.Src.SG.M.MTroop.Domain;
-using Assets.Src.SG.Message;
 using UnityEngine;
 using EventGroup = Assets.Src.Core.Framework.EventGroup;
 using Service = Assets.Src.SG.Server.Service;
-using String = Assets.Src.Core.Common.String;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
 using FF.Event.Observable;
 using FF.IOC.Injection;
 using FF.Worker;
-using Management;
-using Response = Assets.Src.SG.Server.Net.Response;
 
 namespace Assets.Src.SG.M.MTroop
 {

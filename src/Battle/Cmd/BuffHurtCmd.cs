@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MBattle.Domain;
 using Assets.Src.SG.M.MBattle.Domain.Info;
-using Assets.Src.SG.M.MBattle.Events;
 using Assets.Src.SG.M.MBattle.Playback;
 using FF.Event;
 using FF.Worker;

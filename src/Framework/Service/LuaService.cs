@@ -9,7 +9,7 @@ using FF.Worker;
 using SLua;
 
 namespace Assets.Src.SG.System {
-internal class LuaService : Service {
+internal class LuaService : Assets.Src.SG.M.MCommon.Base.BasicService {
 
 	private static LuaService ins;
 	public static LuaService Ins { get{ return ins; } }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Src.Core.Unity;
 using Assets.Src.SG.M.MCommon.Base;
 using FF.Event;
 using FF.IOC.Injection;

@@ -8,7 +8,6 @@ using FF.Worker;
 using Assets.Src.SG.M.MPackages;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.UGUIExtention.ObsElement;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.Enum;
 

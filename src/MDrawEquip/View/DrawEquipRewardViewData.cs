@@ -1,7 +1,6 @@
 namespace Assets.Src.SG.M.MDrawEquip.View
 {
 using FF.Event.Observable;
-using FF.UGUIExtention.ObsElement;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MPackages.Domain;

@@ -1,5 +1,6 @@
 using FF.Event.Observable;
 using System.Collections.Generic;
+using Assets.Src.SG.System;
 
 namespace Assets.Src.SG.M.MGeneral.View
 {

@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MGuide.Domain;
 using FF.IOC.Binding;
-using Assets.Src.SG.Server.Base;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MGuide.View;
 using Assets.Src.SG.M.MCommon.ConfirmBox;

@@ -10,12 +10,12 @@ namespace Assets.Src.Core.Common
 		{
             this.mUnityValues = unityValues;
             this.jalbeRixPlatform = gamePlatform;
-			if (jalbeRixPlatform == GamePlatform.Editor) {
+			if (jalbeRixPlatform == GamePlatform.W) {
 				SystemDir = unityValues.streamingAssetsPath + "/system";
                 ResPackageFile = unityValues.streamingAssetsPath + "/res.zip";
 				ResDir = unityValues.streamingAssetsPath + "/res";
                 ABDir = ResDir+ "/ab";
-			} else if (jalbeRixPlatform == GamePlatform.Android || jalbeRixPlatform == GamePlatform.iPhone) {
+			} else if (jalbeRixPlatform == GamePlatform.A || jalbeRixPlatform == GamePlatform.I) {
 				SystemDir = unityValues.persistentDataPath + "/system";
                 ResPackageFile = unityValues.streamingAssetsPath + "/res.zip";
 				ResDir = unityValues.persistentDataPath + "/res";
@@ -51,11 +51,11 @@ namespace Assets.Src.Core.Common
 
 		public string ResPackageFileURL {
 			get{
-				if (jalbeRixPlatform == GamePlatform.Editor) {
+				if (jalbeRixPlatform == GamePlatform.W) {
 					return "file://" + this.ResPackageFile;
-                } else if (jalbeRixPlatform ==  GamePlatform.Android) {
+                } else if (jalbeRixPlatform ==  GamePlatform.A) {
                     return this.ResPackageFile;
-                } else if (jalbeRixPlatform ==  GamePlatform.iPhone) {
+                } else if (jalbeRixPlatform ==  GamePlatform.I) {
 					return "file://" + this.ResPackageFile;
 				}else {
 					throw new NotSupportedException ("不支持的平台!!");
@@ -65,11 +65,11 @@ namespace Assets.Src.Core.Common
 		
 		public string ABDirURL {
 			get{
-				if (jalbeRixPlatform == GamePlatform.Editor) {
+				if (jalbeRixPlatform == GamePlatform.W) {
 					return "file://" + this.ABDir;
-				} else if (jalbeRixPlatform ==  GamePlatform.Android) {
+				} else if (jalbeRixPlatform ==  GamePlatform.A) {
 					return "file://" + this.ABDir;
-				} else if (jalbeRixPlatform ==  GamePlatform.iPhone) {
+				} else if (jalbeRixPlatform ==  GamePlatform.I) {
 					return "file://" + this.ABDir;
 				}else {
 					throw new NotSupportedException ("不支持的平台!!");

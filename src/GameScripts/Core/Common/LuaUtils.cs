@@ -37,7 +37,7 @@ namespace Assets.Src.Core.Common
             return Convert.ToInt64(resultVal);
         }
 
-        public static int RunFxGetInt(string fx, IDictionary<string, object> paramMap, bool encoded)
+        public static int RunFxGetInt(this string fx, IDictionary<string, object> paramMap, bool encoded = false)
         {
             double resultVal = RunFx<double>(fx, paramMap, encoded);
             return Convert.ToInt32(resultVal);
@@ -49,7 +49,7 @@ namespace Assets.Src.Core.Common
             return Convert.ToSingle(resultVal);
         }
 
-        public static T RunFx<T>(string fx, IDictionary<string, object> paramMap, bool encoded)
+        public static T RunFx<T>(this string fx, IDictionary<string, object> paramMap, bool encoded = false)
         {
             if (paramMap.IsNotBlank())
             {

@@ -11,7 +11,6 @@ using Assets.Src.SG.System.Visual;
 using UnityEngine.EventSystems;
 using UnityEngine;
 using Assets.Src.SG.M.MBarracks.Domain;
-using Assets.Src.SG.GameEngine.Core;
 
 namespace Assets.Src.SG.M.MCommon.ConfirmBox
 {

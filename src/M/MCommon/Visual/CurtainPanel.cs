@@ -57,7 +57,7 @@ namespace Assets.Src.SG.M.MCommon.Visual
 				yield return null; 
 				AccessEvent( ( e ) => 
 				{
-					e.onCustom.Trigger( this, EVENT_ON_OPENED );
+					e.onCustom.Trigger( this, EVENT_ON_OPENED, null );
 				});
 				yield break;
 			}
@@ -69,7 +69,7 @@ namespace Assets.Src.SG.M.MCommon.Visual
 				rect.MoveYTo( -rect.rect.height );
 				AccessEvent( ( e ) => 
 				{
-					e.onCustom.Trigger( this, EVENT_ON_OPENED );
+					e.onCustom.Trigger( this, EVENT_ON_OPENED, null );
 				});
 				yield break;
 			}
@@ -85,7 +85,7 @@ namespace Assets.Src.SG.M.MCommon.Visual
 			}
 			AccessEvent( ( e ) =>
 			{
-				e.onCustom.Trigger( this, EVENT_ON_OPENED );
+				e.onCustom.Trigger( this, EVENT_ON_OPENED, null );
 			});
 		}
 	}

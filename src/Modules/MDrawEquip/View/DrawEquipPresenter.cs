@@ -13,7 +13,6 @@ using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MDrawEquip;
 using Assets.Src.SG.System;
-using FF.Optimize;
 
 namespace Assets.Src.SG.M.MDrawEquip.View
 {

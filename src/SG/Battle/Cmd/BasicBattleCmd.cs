@@ -1,4 +1,3 @@
-using Assets.Src.SG.M.MBattle.Events;
 using Assets.Src.SG.M.MBattle.Playback;
 using FF.Worker;
 using System.Collections;

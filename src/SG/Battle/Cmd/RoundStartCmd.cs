@@ -3,7 +3,6 @@ using Assets.Src.SG.M.MBattle.Playback;
 using FF.Worker;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Src.SG.M.MBattle.Events;
 
 namespace Assets.Src.SG.M.MBattle.Cmd
 {

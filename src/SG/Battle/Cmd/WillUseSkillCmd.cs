@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MBattle.Domain;
 using Assets.Src.SG.M.MBattle.Playback;
-using Assets.Src.SG.M.MAction.View;
 using FF.Worker;
 using System.Collections;
 using System.Collections.Generic;

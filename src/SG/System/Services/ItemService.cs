@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.Core.Service;
-using Assets.Src.SG.Handler;
 using Assets.Src.SG.M.MCommon.Base;
-using Assets.Src.SG.M.MCommon.Popping.Domain;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System.Domain;
@@ -15,7 +12,6 @@ using FF.Common.Stream;
 using FF.Event;
 using FF.IOC;
 using FF.IOC.Injection;
-using FF.Task;
 using FF.Worker;
 using UnityEngine;
 

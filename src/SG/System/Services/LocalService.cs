@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using UnityEngine;
-using FF.Task;
 using FF.Worker;
 using FF.IOC.Injection;
 

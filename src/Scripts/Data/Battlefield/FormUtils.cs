@@ -10,7 +10,7 @@ namespace Assets.Src.SG.M.MForm
 
     static class FormUtils
     {
-        public static FormInfo ViewDataToInfo(FormViewData vd)
+        public static FormInfo ViewDataToInfo(this FormViewData vd)
         {
             var infos = new List<Assets.Src.SG.M.MForm.Domain.FormFighterInfo>();
             foreach (FormIndex index in global::System.Enum.GetValues(typeof(FormIndex)))

@@ -1,13 +1,10 @@
 using System;
-using Assets.Src.Core.Worker;
 using FF.Worker;
 using Assets.Src.SG.Server.Enum;
 using System.Collections.Generic;
 
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Utils;
-using Assets.Src.Core.Utils;
 
 namespace Assets.Src.SG.M.MGuide.Domain
 {

@@ -1,12 +1,9 @@
-using Assets.Src.Core.Worker;
 using FF.Worker;
 using UnityEngine;
 using Assets.Src.SG.Server.Enum;
 using System.Collections.Generic;
 
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Utils;
-using Assets.Src.Core.Utils;
 
 namespace Assets.Src.SG.M.MGuide.Domain
 {

@@ -1,13 +1,9 @@
 /* 武器建造 EquipModule */
 
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Mediator;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.M.MResource;
 using Assets.Src.SG.M.MPlayer.View;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Framework.Dispatcher.Event;
-using Assets.Src.Core.Framework.Dispatcher.Event.Impl;
 using FF.Event;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MEquip.View;

@@ -5,24 +5,20 @@ using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.M.MBuilding.Domain;
 using System.Linq;
 using Assets.Src.SG.M.MEquip.Domain;
-using Assets.Src.SG.IOC.BuildingModule;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MBuilding;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MPlayer;
-using Proto;
 using FF.Worker;
-using Assets.Src.SG.Server.Common;
 using FF.IOC.Injection;
-using FF.Extension;
 using System.Collections;
 using Assets.Src.SG.M.MEquip.View;
 
 namespace Assets.Src.SG.M.MEquip
 {
-    internal class EquipService : Service
+    internal class EquipService : MCommon.Base.BasicService
     {
         [Inject(false)]
         private Assets.Src.SG.Server.Service.EquipRemoteService brs;

@@ -276,6 +276,12 @@ namespace Assets.Src.Core.Common
 
             #endregion 类型转换
 
+            public T To<T>() { return (T)System.Convert.ChangeType((string)this, typeof(T)); }
+
+            public string To_String() { return this; }
+
+            public string Formatx(params object[] args) { return ((string)this).Formatx(args); }
+
             public override int GetHashCode()
             {
                 return mValue.GetHashCode();

@@ -18,7 +18,7 @@ namespace Assets.Src.Core.External
         /// <summary>
         /// 根据最新版(3.1.0.0+)的协议构建新的游戏入口
         /// </summary>
-        public static GameEntry ForValues(IList<string> values, int startIndex)
+        public static GameEntry ForValues(IList<string> values, int startIndex = 0)
         {
             // 入口ID
             int id = Convert.ToInt32(values[startIndex]);

@@ -12,7 +12,6 @@ using FF.Worker.Yield;
 using UnityEngine;
 
 using Assets.Src.Core.Common;
-using Assets.Src.Lang;
 
 namespace Assets.Src.Core.External
 {

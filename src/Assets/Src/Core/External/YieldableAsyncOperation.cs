@@ -1,5 +1,6 @@
 using FF.Common;
 using FF.Worker;
+using Yield = FF.Worker.Yield;
 using UnityEngine;
 
 namespace Assets.Src.Core.Common

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework.Binding;
-using Assets.Src.Core.Framework.Event;
-using Assets.Src.Core.Framework.Eventx;
 using FF.Common;
 using FF.IOC;
 using FF.IOC.Binding;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework.Binding;
-using Assets.Src.Core.Framework.Eventx;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Common;

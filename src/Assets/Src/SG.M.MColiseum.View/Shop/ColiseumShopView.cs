@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using FF.Event.Observable;
 using FF.IOC.Injection;
+using FF.Worker;
 using UnityEngine;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;

@@ -1,16 +1,9 @@
-using Assets.Src.Core.Common.Properties;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.Enum;
 using SLua;
 
 namespace Assets.Src.SG.M.MRoleSkill.Domain {
-	using M.MUnitCommon.Models.Character.Domain.SkillTrigger;
 	using Core.Common;
-	using Core.DataAccess.Metadata;
-	using Core.DataAccess.Metadata.XMLParser;
-	using DomainEvent;
-	using DomainEvent.Character;
-	using DomainEvent.Combat;
 	
 	internal class RoleSkill : BasicItem<RoleSkillModel> {
 

@@ -2,10 +2,9 @@ using System.Collections.Generic;
 using Assets.Src.Core.External;
 using Assets.Src.Core.Common;
 using FF.Common.Stream;
-using Assets.Src.Core.Common.Properties;
+using static Assets.Src.Core.Common.Properties;
 using FF.Worker.Yield;
 using FF.Worker;
-using Assets.Src.Core.Common.Logger;
 using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.M.MLegion.Domain;
 using Assets.Src.SG.M.MResources.Domain;
@@ -133,6 +132,10 @@ namespace Assets.Src.SG.System
 			get 
             {
 				return mGamesToken;
+			}
+			set
+            {
+				mGamesToken = value;
 			}
 		}
 

@@ -1,4 +1,3 @@
-using FF.IOC.Container;
 using Assets.Src.Core.Framework;
 
 

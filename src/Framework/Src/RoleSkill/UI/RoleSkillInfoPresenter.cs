@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MRoleSkill.Domain;
-using Assets.Src.SG.M.MRoleSkill.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
 using FF.IOC.Injection;

@@ -1,6 +1,5 @@
 using Assets.Src.Core.Framework;
 using FF.Event.Observable;
-using Assets.Src.SG.M.MRoleSkill.Service;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server;
 using Assets.Src.SG.Server.Enum;

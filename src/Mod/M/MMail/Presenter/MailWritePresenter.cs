@@ -1,7 +1,7 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.Server.Service;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.IOC.Injection;
 using FF.Worker;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using Assets.Src.SG.M.MBattle.Domain;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MBattle.Playback;
-using DSLib;
 
 namespace Assets.Src.SG.M.MBattle.Motion
 {

@@ -1,9 +1,7 @@
-using Assets.Src.Core.Worker;
 using FF.Worker;
 using FF.IOC.Injection;
 using FF.Worker.Yield;
 
-using Assets.Src.SG.Utils;
 
 using System.Collections.Generic;
 using Assets.Src.SG.M.MGuide.View;

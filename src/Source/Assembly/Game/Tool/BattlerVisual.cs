@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MBattle.Domain;
 using Assets.Src.SG.M.MBattle.Domain.Info;
 using Assets.Src.SG.M.MBattle.View;
 using Assets.Src.SG.M.MSkill.Domain;
-using Assets.Src.SG.Scenes.Battle;
 using Assets.Src.SG.Server.Enum;
 using DG.Tweening;
 using FF.Event;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FF.Common.Stream;
 using FF.Event;
-using FF.Extension;
 using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.Core.Framework.Domain;
@@ -10,7 +9,6 @@ using Assets.Src.SG.M.MGeneral.Domain;
 using Assets.Src.SG.M.MProduction.Domain;
 using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
-using Assets.Src.SG.M.MTask.Domain;
 using Assets.Src.SG.M.MBuilding.Domain;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MSkill.Domain;
@@ -19,7 +17,7 @@ using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 
 namespace Assets.Src.SG.M.MGeneral
 {

@@ -5,7 +5,7 @@ using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Event;
 using FF.Worker;
 using FF.IOC.Injection;
@@ -17,12 +17,11 @@ using Assets.Src.Core.Common;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon.PlayerInfo.Domain;
 using Assets.Src.SG.M.MBattle;
-using Assets.Src.Core.Debug;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
 
 namespace Assets.Src.SG.M.MColiseum
 {
-    class ColiseumService : Service, FuncPromptProvider
+    class ColiseumService : MCommon.Base.BasicService, FuncPromptProvider
     {
         [Inject(false)]
         ColiseumRemoteService mColiseumRS;

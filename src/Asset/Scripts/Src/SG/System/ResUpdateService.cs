@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MCommon.Base;
 using FF.Common.Stream;
 using FF.Worker;
 using FF.IOC.Injection;
-using AlroZa.Common;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -14,9 +13,14 @@ namespace Assets.Src.SG.System
 {
     class ResUpdateService : BasicService
     {
-        private const string INFOS_URL = "http://cdns.res.example/res/{0}/ResInfos.txt?v={1}";
+        private const string INFOS_URL = "{0}/res/{1}/ResInfos.txt?v={2}";
 
-        private const string RES_PACKAGE_URL = "http://cdn.res.example/res/{0}/{1}.zip";
+        private const string RES_PACKAGE_URL = "{0}/res/{1}/{2}.zip";
+
+        // 资源 CDN 的地址由设置给出，默认指向本机
+        private const string RES_CDN_KEY = "RES_CDN_KEY";
+
+        private const string DEF_RES_CDN = "http://127.0.0.1:18880";
 
         private const string INFO_KEY = "INFO_{0}";
 
@@ -52,14 +56,27 @@ namespace Assets.Src.SG.System
             mConfirmed = true;
         }
 
+        private static string ResCdn
+        {
+            get { return PlayerPrefs.GetString(RES_CDN_KEY, DEF_RES_CDN); }
+        }
+
         protected override IEnumerator<Yieldable> Start()
         {
-            var url = string.Format(INFOS_URL, mPlatform, jalbeRixVer);
+            mSEG.onResUpdateStart.Trigger(this);
+            yield return DoUpdate().RunAsJob();
+            mSEG.onResUpdateEnd.Trigger(this);
+        }
+
+        private IEnumerator<Yieldable> DoUpdate()
+        {
+            var url = string.Format(INFOS_URL, ResCdn, mPlatform, jalbeRixVer);
+            this.Info("资源更新: 请求资源 CDN -> {0}", url);
             var request = UnityWebRequest.Get(url);
             yield return request.SendWebRequest().IsSucceed();
             var info = request.downloadHandler.text;
-            var props = new Properties(info.ReplaceAll(@"\n", "\n"));
-            var redName = string.Format(INFO_KEY, mPaths.MainPath);
+            var props = new Properties(info.Replace(@"\n", "\n"));
+            var redName = string.Format(INFO_KEY, mPaths.ResDir);
             var redInfo = new ResInfo {packages = new ResPackage[0]};
             var redText = PlayerPrefs.GetString(redName, null);
             if (!string.IsNullOrEmpty(redText))
@@ -74,22 +91,22 @@ namespace Assets.Src.SG.System
             {
                 yield return mViewService.UpProgress(package.size, out ProgressCounter counter);
                 var key = package.ver.ToString();
-                var packageName = props.AsString(key);
-                var packageUrl = string.Format(RES_PACKAGE_URL, mPlatform, packageName);
-                var packageArchiveUrl = string.Format("{0}/{1}.zip", mPaths.DownloadPath, packageName);
+                var packageName = (string)props[key];
+                var packageUrl = string.Format(RES_PACKAGE_URL, ResCdn, mPlatform, packageName);
+                var packageArchiveUrl = string.Format("{0}/{1}.zip", mPaths.SystemDir, packageName);
                 var packageArchiveFile = new FileInfo(packageArchiveUrl);
                 request = UnityWebRequest.Get(packageUrl);
                 yield return request.SendWebRequest()
-                    .OnFrame(r => counter.Counting = (int) r.downloadedBytes)
+                    .OnFrame(r => counter.SetStep((int) r.downloadedBytes))
                     .OnFrame(r => Verbose.Log("下载完成! {0}", r.downloadedBytes))
                     .IsSucceed();
                 var data = request.downloadHandler.data;
                 var text = JsonUtility.ToJson(redInfo);
                 PlayerPrefs.SetString(redName, text);
                 yield return packageArchiveFile.Write(data);
-                var folder = new DirectoryInfo(mPaths.MainPath);
+                var folder = new DirectoryInfo(mPaths.ResDir);
                 yield return packageArchiveFile.UnzipTo(folder);
-                yield return packageArchiveFile.Delete();
+                packageArchiveFile.Delete();
                 yield return counter.CountComplete();
             }
         }

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework;
 using FF.Worker;
+using Yield = FF.Worker.Yield;
 using FF.Common;
 using FF.IOC.Injection;
 using FF.ProtoEx;
-using AlroZa.Common;
 
 namespace Assets.Src.SG.System
 {

@@ -3,10 +3,8 @@ using FF.IOC.Injection;
 using FF.Worker.Yield;
 using System.Collections.Generic;
 
-using Assets.Src.SG.Utils;
 using Assets.Src.SG.Server;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Worker;
 using Assets.Src.Core.Framework;
 
 using Assets.Src.SG.M.MGuide.View;

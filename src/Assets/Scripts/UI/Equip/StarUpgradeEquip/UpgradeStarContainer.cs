@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SLua;
-using Assets.Src.SG.Core;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MEquip.View;
 using Assets.Src.SG.M.MCommon.Grid;

@@ -2,15 +2,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using SLua;
-using Assets.Src.SG.Core;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MEquip.View;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MEquip.Service;
-using UniLinq;
 using Assets.Src.SG.M.MEquip.Domain;
-using Assets.Src.SG.M.MCommon.Domain;
 
 class EquipStoragePanel : MonoBehaviour
 {

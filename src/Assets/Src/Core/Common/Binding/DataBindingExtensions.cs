@@ -45,6 +45,14 @@ internal static class DataBindingExtensions
 		});
 	}
 
+	public static Unbinder BindText<T>(this Text txt, ObsVal<T> value)
+	{
+		return Bind(txt, value, (v) =>
+		{
+			txt.text = v.Value == null ? string.Empty : v.Value.ToString();
+		});
+	}
+
 	public static Unbinder BindText(this SGText txt, ObsVal<string> value)
 	{
 		return Bind(txt, value, (v) =>
@@ -412,6 +420,33 @@ internal static class DataBindingExtensions
 		{
 			spriteLerp.Lerp = v;
 		});
+	}
+	#endregion
+
+	#region IOV extension (callers that pass the observable through its IOV<T> interface; every IOV<T> is an ObsVal<T>)
+	public static Unbinder BindText(this Text txt, IOV<string> value)
+	{
+		return txt.BindText((ObsVal<string>)value);
+	}
+
+	public static Unbinder BindActive(this GameObject go, IOV<bool> value)
+	{
+		return go.BindActive((ObsVal<bool>)value);
+	}
+
+	public static Unbinder BindActive(this Component go, IOV<bool> value)
+	{
+		return go.BindActive((ObsVal<bool>)value);
+	}
+
+	public static Unbinder BindSpriteName(this Image img, IOV<string> value, bool setNativeSize = false)
+	{
+		return img.BindSpriteName((ObsVal<string>)value, setNativeSize);
+	}
+
+	public static Unbinder Bind<TObj, TVal>(this TObj obj, IOV<TVal> obsVal, System.Action<ObsVal<TVal>> func)
+	{
+		return obj.Bind(((ObsVal<TVal>)obsVal), func);
 	}
 	#endregion
 

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using Assets.Src.SG.Domain;
-using Assets.Src.SG.M.MCamp.Domain;
 using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.M.MForm.Domain;
-using Assets.Src.SG.M.MFormationEditor.Domain;
-using Assets.Src.SG.M.MFormationEditor.Model;
 using Assets.Src.SG.M.MFighter.Domain;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using ServerResult = Assets.Src.SG.System.ServerService.ServerResult;
 
 namespace Assets.Src.SG.Server.Service
 {

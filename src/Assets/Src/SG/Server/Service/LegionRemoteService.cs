@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using ServerResult = Assets.Src.SG.System.ServerService.ServerResult;
 
 namespace Assets.Src.SG.Server.Service
 {

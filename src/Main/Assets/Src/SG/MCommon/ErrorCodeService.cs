@@ -1,7 +1,6 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Algorithm;
 using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MProduction;
@@ -21,7 +20,7 @@ using UnityEngine;
 
 namespace Assets.Src.SG.M.MCommon
 {
-    class ErrorCodeService : Service
+    class ErrorCodeService : Base.BasicService
     {
         [Inject(false)]
         private SystemEventGroup mSEG;

@@ -1,4 +1,3 @@
-using DSLib;
 using FF.Common;
 using FF.Worker;
 

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MSkill.Domain;
-using DSLib;
 
 namespace Assets.Src.SG.M.MBattle.Domain.Info
 {

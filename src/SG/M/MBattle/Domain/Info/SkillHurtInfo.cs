@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MSkill.Domain;
 using Assets.Src.SG.Server.Enum;
-using DSLib;
 
 namespace Assets.Src.SG.M.MBattle.Domain.Info
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Src.SG.M.MSkill.Domain;
-using DSLib;
 using FF.Worker;
 
 namespace Assets.Src.SG.M.MBattle.Domain.Info

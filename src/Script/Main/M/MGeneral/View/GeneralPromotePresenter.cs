@@ -19,7 +19,6 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
 using UnityEngine;
-using com.zaldedor.proto;
 using FF.Event;
 using FF.Event.Observable;
 using FF.IOC.Injection;
@@ -404,7 +403,7 @@ namespace Assets.Src.SG.M.MGeneral.View {
                 upgradeLevelInfo.QueueNum.Value = format.Formatx(mGS.GetTrainQueueUesdNum() + "/" + mGS.GetTrainQueueMaxNum());
             } else {
                 Producer producer = mGS.GetProducer(general.ItemID);
-                upgradeLevelInfo.TimeInfo.Value = producer.GetTaskInProduction().TotalRemain.FormatTimeSpan(showHours: false, day_unit: "d", hour_unit: "h", min_unit: "m", sec_unit: "s");
+                upgradeLevelInfo.TimeInfo.Value = producer.GetTaskInProduction().TotalRemain.FormatTimeSpan(false, "d", "h", "m", "s");
                 if (producer.GeneralIntensity == 1) {
                     upgradeLevelInfo.RateInfo.Value = "100%";
                 } else if (producer.GeneralIntensity == 2) {

@@ -4,7 +4,6 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Common.ModuleUtil;
 using Assets.Src.SG.M.MEquip.Domain;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MPackages.Domain;

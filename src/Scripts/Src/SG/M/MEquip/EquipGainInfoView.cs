@@ -3,7 +3,6 @@
 /// </summary>
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.Common.ModuleUtil;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MGrandCouncil;
@@ -17,7 +16,6 @@ using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
 using FF.IOC.Injection;
 using FF.Common.Stream;
-using FF.Ctr;
 using FF.Worker;
 using FF.Event;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using FF.Unity.Visula;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.Utility;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MCommon.Grid;
 

@@ -1,5 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Utility;
 using Assets.Src.SG;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MCommon.Visual;

@@ -7,7 +7,6 @@ using FF.Event.Observable;
 using FF.IOC.Injection;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MCommon.Item;
 using Assets.Src.SG.System.Visual;
 
 namespace Assets.Src.SG.M.MChat.View.Shield

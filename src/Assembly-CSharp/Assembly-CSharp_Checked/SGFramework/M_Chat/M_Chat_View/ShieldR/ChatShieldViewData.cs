@@ -1,12 +1,7 @@
 using FF.Event.Observable;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MCommon.Item;
 using Assets.Src.SG.Server.DTO;
-using Assets.Src.SG.M.MChat.ItemModel.Chat;
-using Assets.Src.SG.M.MChat.ChatPlayer;
-using Assets.Src.SG.M.MChat.ChatPlayer.Item;
-using Assets.Src.SG.M.MHead.ItemModel.Head;
 using Assets.Src.Core.Common;
 
 namespace Assets.Src.SG.M.MChat.View.Shield

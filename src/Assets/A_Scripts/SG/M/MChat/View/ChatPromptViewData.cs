@@ -1,20 +1,14 @@
 using FF.Event.Observable;
-using FF.Drawing;
 using FF.Event;
-using FF.Lifecycle;
 using Assets.Src.Core.Framework;
 using FF.IOC.Injection;
-using Assets.Src.SG.M.MItem.Domain;
 using FF.Common;
-using FF.Event.EventArg;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MTextContent.Domain;
 using Assets.Src.SG.M.MChat.Domain;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MVipReward.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MMission.Domain;
-using Assets.Src.SG.M.MOperation.Domain;
 
 namespace Assets.Src.SG.M.MChat.View
 {

@@ -6,11 +6,8 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Common;
-using FF.Drawing;
 using FF.Event;
-using FF.Event.EventArg;
 using FF.Event.Observable;
-using Raltefen.Event;
 using Assets.Src.SG.M.MChat.Domain;
 
 namespace Assets.Src.SG.M.MChat.View

@@ -1,5 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MBossInvasion.View;
 using Assets.Src.SG.M.MDrawEquip.View;
 
 namespace Assets.Src.SG.M.MDrawEquip {

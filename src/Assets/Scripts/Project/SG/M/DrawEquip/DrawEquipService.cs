@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.M.MBoss;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
-using Assets.Src.SG.M.MCommon.Popup;
 using Assets.Src.SG.M.MDrawEquip.Domain;
 using Assets.Src.SG.M.MDrawEquip.View;
 using Assets.Src.SG.M.MEquip.Domain;
@@ -21,7 +19,6 @@ using Assets.Src.SG.System;
 using FF.Common;
 using FF.Common.Stream;
 using FF.Event;
-using FF.Extensions;
 using FF.IOC.Injection;
 using FF.Worker;
 

@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MEquip.Domain;
-using Assets.Src.SG.M.MEquip.View.Widget;
 
 namespace Assets.Src.SG.M.MEquip.View
 {

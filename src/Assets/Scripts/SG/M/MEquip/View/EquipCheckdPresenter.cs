@@ -11,7 +11,6 @@ using Assets.Src.SG.M.MEquip.Domain;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.Core.Common;
 using FF.IOC.Injection;
-using Assets.Src.SG.Net.Facade;
 
 namespace Assets.Src.SG.M.MEquip.View
 {

@@ -2,17 +2,13 @@ using System.Collections.Generic;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon;
-using Assets.Src.SG.M.MCommon.Domain;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.Net.Facade;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MCommon.Ioc;
 using UnityEngine;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MEquip.Domain;
 using FF.IOC.Injection;
-using FF.Proto;
 using Worker = FF.Worker;
 
 

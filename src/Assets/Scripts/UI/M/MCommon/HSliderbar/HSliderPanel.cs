@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using FF.Unity.Event;
-using FF.Utility;
 using FF.Unity;
 using Assets.Src.SG.M.MCommon.HSliderbar;
 

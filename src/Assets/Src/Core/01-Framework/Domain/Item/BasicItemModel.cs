@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FF.Pool;
 using FF.Common;
 using Assets.Src.SG.Server.Enum;
 

@@ -1,12 +1,9 @@
 namespace Assets.Src.SG.M.MPlayer {
     using Assets.Src.Core.Common;
-    using Assets.Src.Core.Common.Properties;
+    using static Assets.Src.Core.Common.Properties;
     using Assets.Src.Core.Framework.Domain;
-    using Assets.Src.SG.Enums;
     using Assets.Src.SG.M.MBarracks;
     using Assets.Src.SG.M.MBarracks.Domain;
-    using Assets.Src.SG.M.MBarracks.Event;
-    using Assets.Src.SG.M.MBarracks.MarshalInfo;
     using Assets.Src.SG.M.MBattle;
     using Assets.Src.SG.M.MCommon.Base;
     using Assets.Src.SG.M.MGuide;
@@ -14,14 +11,12 @@ namespace Assets.Src.SG.M.MPlayer {
     using Assets.Src.SG.M.MProduction;
     using Assets.Src.SG.M.MProduction.Domain;
     using Assets.Src.SG.M.MRank;
-    using Assets.Src.SG.M.MShare;
     using Assets.Src.SG.M.MSkill;
-    using Assets.Src.SG.M.MVIP;
     using Assets.Src.SG.Server.DTO;
     using Assets.Src.SG.Server.Enum;
     using Assets.Src.SG.Server.Service;
     using Assets.Src.SG.System;
-    using Assets.Src.SG.System.ServerService;
+    using static Assets.Src.SG.System.ServerService;
     using FF.Event;
     using FF.IOC.Injection;
     using FF.Worker;

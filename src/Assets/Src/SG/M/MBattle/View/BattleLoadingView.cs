@@ -6,7 +6,6 @@ namespace Assets.Src.SG.M.MBattle.View
 	using Assets.Src.SG.System;
 	using Assets.Src.SG.System.Visual;
 	using UnityEngine;
-	using Assets.Src.Core.Framework.Extensions;
 	using Assets.Src.Core.Common;
 	using DG.Tweening;
 

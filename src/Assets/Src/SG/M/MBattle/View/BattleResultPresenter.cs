@@ -10,7 +10,6 @@ namespace Assets.Src.SG.M.MBattle.View
 	using global::System.Collections.Generic;
 	using UnityEngine;
 	using Assets.Src.SG.M.MCommon.Grid;
-	using Assets.Src.SG.M.MProp.Domain;
 	using Assets.Src.SG.M.MBuilding;
 	using Assets.Src.SG.M.MBuilding.Domain;
 	using Assets.Src.SG.M.MWorld;

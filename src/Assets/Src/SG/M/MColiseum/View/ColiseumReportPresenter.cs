@@ -18,7 +18,6 @@ using Assets.Src.SG.M.MBattle;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MLegion;
-using Assets.Src.SG.M.MCommon.Roller.View;
 
 namespace Assets.Src.SG.M.MColiseum.View.Report {
 	/// <summary>Presenter for `ColiseumReportView`.</summary>

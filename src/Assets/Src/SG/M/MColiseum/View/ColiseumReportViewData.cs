@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MCommon.Report;
-using Assets.Src.SG.M.MCommon.Roller.View;
 
 namespace Assets.Src.SG.M.MColiseum.View.Report {
 	

@@ -16,9 +16,6 @@ using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon.Tips;
-using Assets.Src.SG.System.Guide;
-using Assets.Src.SG.M.MCommon.Roller;
-using Assets.Src.SG.M.MCommon.Roller.View;
 using Assets.Src.SG.M.MCommon.Report;
 
 namespace Assets.Src.SG.M.MColiseum.View.Shop {

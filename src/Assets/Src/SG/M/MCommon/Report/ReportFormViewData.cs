@@ -1,4 +1,3 @@
-using Assets.Src.lan;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.System;

@@ -1,4 +1,3 @@
-using Assets.Src.lan;
 using Assets.Src.SG.M.MCommon.Report.Domain.Troop;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;

@@ -1,4 +1,3 @@
-using Assets.Src.lan;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.System;

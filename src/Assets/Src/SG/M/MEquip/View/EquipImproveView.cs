@@ -9,7 +9,6 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MDevelop;
 using UnityEngine.EventSystems;
 
 namespace Assets.Src.SG.M.MEquip.View

@@ -2,7 +2,6 @@ using System;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.System.Ioc;
 using FF.Event.Observable;
 
 namespace Assets.Src.SG.M.MEquip.View

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Ioc;
 using Assets.Src.SG.System.Visual;
 using FF.Event;
 using FF.Event.Observable;

@@ -9,14 +9,11 @@ namespace Assets.Src.SG.M.MTroop.View {
     using Assets.Src.SG.M.MCapitalWar;
     using Assets.Src.SG.M.MCapitalWar.Domain;
     using Assets.Src.SG.M.MCommon;
-    using Assets.Src.SG.M.MCommon.Domain;
     using Assets.Src.SG.M.MCommon.Report.Domain;
-    using Assets.Src.SG.M.MCommon.View;
     using Assets.Src.SG.M.MEscort;
     using Assets.Src.SG.M.MEscort.View;
     using Assets.Src.SG.M.MForm;
     using Assets.Src.SG.M.MForm.Domain;
-    using Assets.Src.SG.M.MForm.View;
     using Assets.Src.SG.M.MLegionCampaign;
     using Assets.Src.SG.M.MPlayer;
     using Assets.Src.SG.M.MProduction;
@@ -32,9 +29,9 @@ namespace Assets.Src.SG.M.MTroop.View {
     using FF.Event;
     using FF.IOC.Injection;
     using FF.Worker;
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
 
     internal class TroopPresenter : BasicEmbattlePresenter {
         #region Injections

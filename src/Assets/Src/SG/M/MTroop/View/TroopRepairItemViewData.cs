@@ -6,7 +6,7 @@ namespace Assets.Src.SG.M.MTroop.View {
     using Assets.Src.SG.M.MForm.Domain;
     using Assets.Src.SG.System.Domain;
     using Assets.Src.SG.Server.Enum;
-    using System;
+    using global::System;
 
     internal class TroopRepairItemViewData : ViewData {
 

@@ -3,8 +3,8 @@ namespace Assets.Src.SG.M.MTroop.View {
     using Assets.Src.Core.Framework;
     using Assets.Src.Core.Common;
     using Assets.Src.SG.M.MBarracks.Domain;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using Assets.Src.SG.M.MCommon.ScrollView;
 
     internal class TroopRepairViewData : ViewData {

@@ -5,19 +5,15 @@ using DG.Tweening;
 using FF.Common;
 using FF.Common.Logging;
 using FF;
-using FF.Event.ED;
 using FF.Worker;
 using FF.IOC;
 using FF.Pool;
-using FF.Unity.Event.ED;
-using FF.Unity.UI;
 using FF.Unity.Visula;
 using FF.Unity;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
-using UnityInject;
 using Object = UnityEngine.Object;
 public class BEDevelopPlayer : MonoBehaviour {
 	//普攻

@@ -3,15 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using FF.Common;
-using FF.Event.ED;
 using FF.Worker;
 using FF.IOC;
 using FF.Pool;
-using FF.Unity.Event.ED;
-using FF.Unity.UI;
 using FF.Unity.Visula;
 using FF.Unity;
-using UnityInject;
 
 public class BEParam {
 	private Camp mReferCamp;

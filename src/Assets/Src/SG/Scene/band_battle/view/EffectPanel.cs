@@ -1,5 +1,4 @@
 using FF.Common;
-using FF.Event.ED;
 using FF.Unity;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening.Plugins.Options;
 
 public class MoveBEA : BEAction {
 	[SerializeField]

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.Core.Framework;
 
 using FF.Event;
@@ -24,7 +24,7 @@ using Assets.Src.SG.M.MPlayer.Domain;
 namespace Assets.Src.SG.M.MOptions
 {
 
-    internal class OptionsService : Service
+    internal class OptionsService : MCommon.Base.BasicService
     {
         #region 直接注入的对象
 

@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MCommon.Demand;
 using Assets.Src.SG.System.Visual;
-using FF.Event.DataBinding;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using Assets.Src.SG.M.MCommon.Demand;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MShop.Domain;
 using Assets.Src.SG.System.Visual;
-using FF.Event.DataBinding;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MCommon.Desc;
-using FF.Event.DataBinding;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,8 +2,6 @@ using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using FF.Event.Observable;
-using FF.Utility.Revert;
-using FF.Utility;
 using FF.Unity;
 namespace Assets.Src.SG.M.MCommon.Grid
 {

@@ -4,8 +4,6 @@ using Assets.Src.SG.M.MShop.Domain;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MResources.Domain;
-using Assets.Src.SG.M.MCommon.Text;
-using FF.Utility;
 using FF.Common;
 
 namespace Assets.Src.SG.M.MCommon.Grid

@@ -1,14 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using com.ideal.attr;
-using FF.Utility.Formula;
-using FF.Utility;
-using FF.Unity.Audio;
 using Assets.Src.SG.M.MBattle;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MSkill.Domain;
-using Assets.Src.SG.M.MEnemy.Domain;
-using Assets.Src.SG.M.MFeedback;
 using Assets.Src.SG.M.MCommon.Grid;
 
 internal class IconAndNum : MonoBehaviour

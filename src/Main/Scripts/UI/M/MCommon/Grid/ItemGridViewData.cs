@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.StarList;
 using Assets.Src.SG.Server.Enum;
-using FF.Utility;
 
 namespace Assets.Src.SG.M.MCommon.Grid
 {

@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MBarracks.Domain;
 using Assets.Src.SG.M.MCommon.Base.Domain;
-using Assets.Src.SG.M.MCommon.Base.Server;
 using Assets.Src.SG.System;
 using System;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.Server.Enum;
-using Maths;
 using UnityEngine;
 using UnityEngine.UI;
 

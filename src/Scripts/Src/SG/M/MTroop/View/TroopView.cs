@@ -1,17 +1,8 @@
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Services;
-using Assets.Src.SG.DataProxy;
-using Assets.Src.SG.Local;
-using Assets.Src.SG.M.MBase;
-using Assets.Src.SG.M.MCommon.DropTip;
 using Assets.Src.SG.M.MForm;
-using Assets.Src.SG.M.MQuest;
-using Assets.Src.SG.Message.Client;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.Services;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Pool;
 using Assets.Src.SG.System.Visual;
 using FF.Event;
 using FF.Event.Observable;

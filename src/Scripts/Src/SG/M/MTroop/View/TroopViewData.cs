@@ -1,10 +1,7 @@
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MHome.View;
-using Assets.Src.SG.M.MQuest.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.View;
-using Assets.Src.SG.M.MCity.View;
-using Assets.Src.SG.M.MForm.View;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using FF.Event.Observable;

@@ -13,7 +13,6 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.System.Domain;
 using DG.Tweening;
-using FF.Scheduler;
 using FF.Worker;
 
 public static class CommonExtensions

@@ -1,7 +1,5 @@
 using Assets.Src.SG.Server.DTO;
-using Assets.Src.SG.Server.VO;
 using Assets.Src.SG.System;
-using FF.Utility;
 using ServerResult = Assets.Src.SG.System.ServerService.ServerResult;
 
 namespace Assets.Src.SG.Server.Service

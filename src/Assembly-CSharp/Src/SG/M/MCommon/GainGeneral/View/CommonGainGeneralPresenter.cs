@@ -34,7 +34,7 @@ namespace Assets.Src.SG.M.MCommon.GainGeneral.View
                 number = i.number
             })).Filter(i => i.Model.ItemType != SGItemType.GENERAL).GetFirst().Value;
             
-            mViewData.ShowAward.Update(res);
+            mViewData.ShowAward.Update(res, 0);
             mViewData.ShowAward.GainAwardText.Value = ((res.Model as GoodsModel).DetailDesc);
 
             if (souls.IsNotNull())

@@ -1,17 +1,11 @@
 using FF.Event.Observable;
-using FF.Drawing;
 using FF.Event;
-using FF.Lifecycle;
 using Assets.Src.Core.Framework;
 using FF.IOC.Injection;
 using FF.Common;
-using FF.Event.EventArg;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MChat.Domain;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using FF.Mapper;
-using Assets.Src.SG.M.MDataMapping;
-using Assets.Src.SG.Server.Model;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MCommon.Grid;
 

@@ -1,14 +1,8 @@
 using System;
-using FF.Event.Aspect;
 using FF.Event.Observable;
-using Google.Protobuf.Collections;
-using MilitaryHero.Protocol;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
-using Google.Protobuf.Reflection;
-using Google.Protobuf;
 using FF.Worker;
-using FF.Event.EventArg;
 using FF.Event;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCommon.ScrollView;

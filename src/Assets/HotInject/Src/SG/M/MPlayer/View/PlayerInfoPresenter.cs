@@ -12,15 +12,17 @@ using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MPlayer.Domain.LeaderShip;
 using Assets.Src.SG.M.MPlayer.Domain.Office;
-using Assets.Src.SG.M.MPlayer.View.Info;
 using Assets.Src.SG.M.MPlayer.View.LeaderShip;
 using Assets.Src.SG.M.MPlayer.View.Office;
 using Assets.Src.SG.M.MPlayer.View.Prestige;
 using Assets.Src.SG.M.MPlayer.View.Prosperity;
 using Assets.Src.SG.M.MProduction;
+using Assets.Src.SG.M.MProduction.Domain;
 using Assets.Src.SG.M.MRank;
 using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MRoleSkill;
+using Assets.Src.SG.M.MRoleSkill.Domain;
 using Assets.Src.SG.M.MShop;
 using Assets.Src.SG.M.MVip;
 using Assets.Src.SG.M.MWorld;
@@ -28,13 +30,11 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
-using Com.Game.Module;
 using FF.Common;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;
-using UScrollView;
 
 namespace Assets.Src.SG.M.MPlayer.View
 {
@@ -372,7 +372,7 @@ namespace Assets.Src.SG.M.MPlayer.View
                     addTimeDesc = remainTimes.FormatTimeSpan().IncludeInBracket().FormatRed();
                 }
             }
-            detailInfo.CurrValueStr.Value = CommonExtensions.GetLan("PLAYER_PROSPERITY_NOW_NUMBER_DESC").Formatx(prosperity.Number.GetProsperityStr(prosperity.MaxNumber)) + addTimeDesc;
+            detailInfo.CurrValueStr.Value = CommonExtensions.GetLan("PLAYER_PROSPERITY_NOW_NUMBER_DESC").Formatx(CommonExtensions.GetProsperityStr(prosperity.Number, prosperity.MaxNumber)) + addTimeDesc;
             detailInfo.SetItemID(prosperity.ItemID);
             detailInfo.SetCommonBgName();
         }
@@ -582,7 +582,7 @@ namespace Assets.Src.SG.M.MPlayer.View
             DemandResult demandResult = actionResult.GetDemandResult(SGDemandType.COST_DEMAND_GE);
             if (demandResult.Satisfied)
             {
-                rs.UpgradeSkill(itemID);
+                rs.UpgradeSkill(itemID, false);
             }
             else
             {
@@ -722,7 +722,7 @@ namespace Assets.Src.SG.M.MPlayer.View
                 }
                 else
                 {
-                    bs.Upgrade(itemID);
+                    bs.Upgrade(itemID, BuildingUpgradeType.NORMAL);
                 }
             }
             else

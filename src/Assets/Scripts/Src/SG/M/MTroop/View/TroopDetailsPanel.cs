@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MTroop.View;
-using Maths;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -8,9 +8,6 @@ using Assets.Src.SG.System.Visual;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
-using Assets.Src.SG.System.Visual.Transition;
-using Assets.Src.SG.System.Visual.Transition.Operation;
-using Assets.Src.SG.System.Visual.Transition.Pattern;
 using Assets.Src.SG.M.MShop;
 
 namespace Assets.Src.SG.M.MCommon.GoodsUsed.View

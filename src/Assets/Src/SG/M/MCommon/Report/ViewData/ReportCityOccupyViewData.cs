@@ -1,4 +1,3 @@
-using Assets.Src.lan;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon.Report.Domain.Battle;
 using FF.Event.Observable;

@@ -4,7 +4,6 @@ namespace Assets.Src.SG.M.MBattle.Playback
 	using Assets.Src.SG.M.MBattle.Domain;
 	using Assets.Src.SG.M.MBattle.Motion;
 	using Assets.Src.SG.System;
-	using Assets.Src.SG.M.MBattle.Domain.Extension;
 	using FF;
 	using FF.Worker;
     using global::System.Collections.Generic;

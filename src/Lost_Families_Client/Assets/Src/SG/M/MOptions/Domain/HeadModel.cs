@@ -3,7 +3,6 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using System;
 using UnityEngine;
-using Assets.Src.Core.Common.Xml.Attributes;
 
 namespace Assets.Src.SG.M.MOptions.Domain
 {

@@ -4,12 +4,9 @@ using DG.Tweening;
 using Assets.Src.SG.M.MForm;
 using Assets.Src;
 using Assets.Src.SG;
-using Assets.Src.SG.M.MUnitize.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MForm.Domain;
-using WS.Protocal.Common;
 using FF.Event;
-using Assets.Src.SG.M.MArea.Domain;
 using Assets.Src.SG.M.MCommon.PlayerInfo.Domain;
 using Assets.Src.SG.System.Visual;
 

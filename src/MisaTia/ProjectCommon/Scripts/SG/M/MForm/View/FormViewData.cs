@@ -58,7 +58,7 @@ namespace Assets.Src.SG.M.MForm
 		protected override void Init ()
 		{
 			PointDic = NewDic<FormIndex, FormPointViewData> ();
-			foreach (FormIndex index in System.Enum.GetValues(typeof(FormIndex))) {
+			foreach (FormIndex index in global::System.Enum.GetValues(typeof(FormIndex))) {
 				var pvd = NewData<FormPointViewData> ();
 				pvd.FighterIndex.Value = index;
 				pvd.PosIndex.Value = index;

@@ -4,11 +4,9 @@ using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;
-using FF.Pool;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.System;
-using Reusable;
 using Assets.Src.SG.M.MCommon.Float.Domain;
 
 namespace Assets.Src.SG.M.MCommon {

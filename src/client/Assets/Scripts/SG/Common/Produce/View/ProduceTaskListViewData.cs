@@ -11,7 +11,6 @@ using SLua;
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MCommon.Capacity;
-using Assets.Src.SG.M.MProduction.Enum;
 using Assets.Src.Core.Common;
 
 namespace Assets.Src.SG.M.MCommon.Produce.View

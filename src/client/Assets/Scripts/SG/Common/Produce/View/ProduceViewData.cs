@@ -8,7 +8,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.HSliderbar;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MProduction.Domain;
-using Assets.Src.SG.M.MProduction.Enum;
 using Assets.Src.SG.System.Domain;
 using FF.Event.Observable;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.System;
-using Assets.Src.SG.UI.Proxy;
 using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;

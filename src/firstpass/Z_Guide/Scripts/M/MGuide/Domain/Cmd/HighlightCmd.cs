@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Src.SG.System;
-using Assets.Src.SG.UI.Proxy;
 using FF.IOC;
 using FF.IOC.Injection;
 using FF.Worker;

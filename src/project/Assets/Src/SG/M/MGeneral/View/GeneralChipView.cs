@@ -4,7 +4,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using FF.Worker;
-using FF.Worker.Primitive;
 using FF.IOC;
 using FF.IOC.Injection;
 using Assets.Src.SG;
@@ -13,7 +12,6 @@ using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MCommon.View;
 using Assets.Src.SG.M.MGeneral.View;
 using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MCommon.View;
 
 namespace Assets.Src.SG.M.MGeneral.View
 {

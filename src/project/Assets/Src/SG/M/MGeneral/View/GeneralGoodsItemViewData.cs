@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MGeneral.Domain;
-using Assets.Src.SG.M.MCommon.View;
 
 namespace Assets.Src.SG.M.MGeneral.View
 {

@@ -4,7 +4,6 @@ using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.StarList;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MCommon.View;
 
 namespace Assets.Src.SG.M.MGeneral.View
 {

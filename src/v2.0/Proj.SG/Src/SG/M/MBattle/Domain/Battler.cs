@@ -5,7 +5,6 @@ using Assets.Src.SG.M.MFighter.Domain;
 using Assets.Src.SG.M.MSkill.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
-using DSLib;
 using FF.Worker;
 using UnityEngine;
 

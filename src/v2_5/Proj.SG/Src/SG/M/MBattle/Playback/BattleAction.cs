@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Src.SG.M.MBattle.Cmd;
 using Assets.Src.SG.M.MBattle.Domain;
-using DSLib;
 using FF.Worker;
 
 namespace Assets.Src.SG.M.MBattle.Playback

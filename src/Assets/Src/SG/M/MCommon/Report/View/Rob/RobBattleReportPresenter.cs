@@ -1,4 +1,3 @@
-using Assets.Src.lan;
 using Assets.Src.SG.M.MBattle;
 using Assets.Src.SG.M.MCommon.Report.Domain.Battle;
 using Assets.Src.SG.M.MCommon.Report.Domain.Troop;

@@ -1,6 +1,5 @@
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MResources;
-using Assets.Src.lan;
 using Assets.Src.SG.System.Visual;
 using FF.Event;
 using FF.Event.Observable;

@@ -73,7 +73,7 @@ namespace Assets.Src.SG.M.MTroop.View
                     skillItemData.RightDesc.Value = "Lv." + skill.Level ;
                     skillItemData.SetItemID(skill.ItemID);
                     skillItemData.SetBgNameByQuality(Quality.WHITE);
-                    var sb = new System.Text.StringBuilder();
+                    var sb = new global::System.Text.StringBuilder();
                     sb.Append(skill.Name);
                     sb.Append("   Lv.");
                     sb.Append(skill.Level);

@@ -127,8 +127,8 @@ namespace Assets.Src.SG.M.MTroop.View
         public void SelectSoldier(TroopFighterSelectItemVD vd)
         {
             if (mCurrSelectVD != null && mCurrSelectVD.ItemID != vd.ItemID || mCurrSelectVD == null) {
-                var value = System.Math.Min(mFormInfo.MaxTroopNum, (int)vd.CurrSelectNum);
-                var max = System.Math.Min(mFormInfo.MaxTroopNum, (int)vd.RemainFighterNum);
+                var value = global::System.Math.Min(mFormInfo.MaxTroopNum, (int)vd.CurrSelectNum);
+                var max = global::System.Math.Min(mFormInfo.MaxTroopNum, (int)vd.RemainFighterNum);
                 vd.HasSelect.Value = true;
                 mViewData.SliderViewData.Update(value, max);
                 mViewData.HasSelectSoldier.Value = true;

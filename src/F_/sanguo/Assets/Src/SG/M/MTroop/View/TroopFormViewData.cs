@@ -37,7 +37,7 @@ namespace Assets.Src.SG.M.MTroop.View
         public FormViewData Form{get; private set;}
 
 
-        public void UpdateFormInfo(TroopTarget target, Form form, System.Collections.Generic.ICollection<FormPoint> points)
+        public void UpdateFormInfo(TroopTarget target, Form form, global::System.Collections.Generic.ICollection<FormPoint> points)
         {
             TipDesc.Value = "TROOP_SET_TIP_DESC".GetLan();
             if (form.FormType == FormType.TEMPLATE) TipDesc.Value = "TROOP_SAVE_TIP_DESC".GetLan();
@@ -63,10 +63,10 @@ namespace Assets.Src.SG.M.MTroop.View
 
         public void UpdateSoldierNum()
         {
-            var values = (FormIndex[])System.Enum.GetValues(typeof(FormIndex));
+            var values = (FormIndex[])global::System.Enum.GetValues(typeof(FormIndex));
             int troopsNum = 0;
             var formNum = values.Stream().Filter(i => i != FormIndex.INDEX_GEN).Map(i => Form.GetPoint(i)).Filter(i => (bool)i.Opened)
-                .Peek(i => troopsNum += System.Math.Min((int)Form.MaxTroopsNum, (int)i.Number)).Count();
+                .Peek(i => troopsNum += global::System.Math.Min((int)Form.MaxTroopsNum, (int)i.Number)).Count();
             SoldierNumDesc.Value = Local.Ins["TROOP_SOLDIER_NUM_DESC"].Value.Formatx(troopsNum, (int)Form.MaxTroopsNum * formNum);
         }
     }

@@ -8,7 +8,6 @@ using FF.Worker;
 using FF.Unity;
 
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MMessageBox;
 using Assets.Src.Core.External;
 
 namespace Assets.Src.SG.M.MOptions.View.Contact

@@ -10,7 +10,6 @@ using FF.Worker;
 
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MMessageBox;
 
 namespace Assets.Src.SG.M.MOptions.View.GameSettings
 {

@@ -45,10 +45,10 @@ namespace Assets.Src.SG.M.JalbeRixEntry {
          mCallback = (Action<string, int, string>)args[0];
 
          if (mCurrPlatform == default(GamePlatform)) {
-            mViewData.Host.Value = PlayerPrefs.GetString(HOST_KEY, "192.168.1.10");
+            mViewData.Host.Value = PlayerPrefs.GetString(HOST_KEY, "127.0.0.1");
             mViewData.Port.Value = PlayerPrefs.GetString(PORT_KEY, "18800");
          } else {
-            mViewData.Host.Value = PlayerPrefs.GetString(HOST_KEY, "203.0.113.82");
+            mViewData.Host.Value = PlayerPrefs.GetString(HOST_KEY, "127.0.0.1");
             mViewData.Port.Value = PlayerPrefs.GetString(PORT_KEY, "18810");
          }
          mViewData.Account.Value = PlayerPrefs.GetString(ACCOUNT_KEY, CreateNewAccount());

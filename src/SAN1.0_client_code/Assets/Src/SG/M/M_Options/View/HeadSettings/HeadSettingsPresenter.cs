@@ -5,7 +5,6 @@ using Assets.Src.SG.M.MOptions.Domain;
 using Assets.Src.SG.M.MOptions.View.HeadSettings;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MPlayer.Domain;
-using Assets.Src.SG.M.MUINotice.Common;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using FF.Event.Observable;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Worker;
 using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MCommon.Grid;
-using FF.Service;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.System;
 using UnityEngine;

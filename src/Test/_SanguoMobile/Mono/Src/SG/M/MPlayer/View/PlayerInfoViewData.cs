@@ -1,19 +1,14 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPlayer.Domain;
-using Assets.Src.SG.M.MPlayer.Data;
-using Assets.Src.SG.M.MHero.Domain;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.Tabbar;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MRes.Domain;
 
 using System.Collections.Generic;
 using Assets.Src.SG.M.MBuilding.Domain;
-using Assets.Src.SG.M.MQueue.Domain;
 using FF.Event.Observable;
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MPlayer.FTE.Domain;
 using Assets.Src.SG.M.MRank.Domain;
 
 namespace Assets.Src.SG.M.MPlayer.View

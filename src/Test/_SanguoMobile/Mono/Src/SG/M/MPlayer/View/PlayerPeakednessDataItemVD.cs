@@ -2,10 +2,8 @@ using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MHero.Domain;
 using Assets.Src.SG.M.MRank.Domain;
 using FF.Event.Observable;
-using Assets.Src.SG.M.MArena.Domain;
 
 namespace Assets.Src.SG.M.MPlayer.View
 {

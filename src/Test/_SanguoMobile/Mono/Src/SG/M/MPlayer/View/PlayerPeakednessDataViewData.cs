@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MArena.View;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MRank.Domain;
 using FF.Event.Observable;

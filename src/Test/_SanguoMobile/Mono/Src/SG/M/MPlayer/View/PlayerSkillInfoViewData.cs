@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MPlayer.Data;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using FF.Event.Observable;
 

@@ -1,10 +1,6 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.Worker.Domain;
-using Assets.Src.SG.Worker.Data;
-using Assets.Src.SG.M.MBoss.Domain;
-using Assets.Src.SG.M.MPlayer.Data;
 using FF.Event.Observable;
 
 namespace Assets.Src.SG.M.MPlayer.View

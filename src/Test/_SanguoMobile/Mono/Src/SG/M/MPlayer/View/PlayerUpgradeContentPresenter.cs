@@ -1,8 +1,6 @@
-using FF.Service;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPlayer.Domain;
-using Assets.Src.SG.M.MPlayer.Data;
 using FF.Event;
 using Assets.Src.SG.M.MPlayer.View;
 using Assets.Src.SG.System;

@@ -5,6 +5,7 @@ using FF.IOC.Injection;
 using FF.Worker;
 using System;
 using System.Collections.Generic;
+using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using UnityEngine;
 
@@ -13,6 +14,8 @@ namespace Assets.Src.SG.System
     internal class ViewService : Service
     {
         private const string VIEW_ID_GROUP_NAME = "VIEW";
+
+        private const string RES_UPDATE = "RES_UPDATE";
 
         [Inject]
         Injector mInjector;
@@ -197,6 +200,25 @@ namespace Assets.Src.SG.System
                     yield return null;
                 }
             }
+        }
+
+        /// <summary>
+        /// 打开资源更新进度界面(RES_UPDATE)，进度计数器总量为 total，计满后界面自行关闭
+        /// <para>返回值在界面进入后结束</para>
+        /// </summary>
+        public Yieldable UpProgress(int total, out ProgressCounter counter)
+        {
+            var pc = ProgressCounter.Create(total);
+            var viewID = this.OpenView(RES_UPDATE, pc, false);
+            this.CloseOnCompleted(viewID, pc).RunAsJob();
+            counter = pc;
+            return this.WaitViewState(viewID, ViewState.ENTRYED).RunAsJob();
+        }
+
+        private IEnumerator<Yieldable> CloseOnCompleted(int viewID, ProgressCounter counter)
+        {
+            yield return Jobs.Wait(() => counter.Completed);
+            this.CloseView(viewID);
         }
 
         public Yieldable CloseAllView()

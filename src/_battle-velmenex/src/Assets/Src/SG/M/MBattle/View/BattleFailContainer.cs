@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Assets.Src.SG.M.MBattle.Domain.Reward;
 using System.Collections.Generic;
 using FF.Event;
 using Assets.Src.SG.M.MCommon.ScrollView;

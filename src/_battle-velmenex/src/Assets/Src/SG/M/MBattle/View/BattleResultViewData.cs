@@ -2,7 +2,6 @@ using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.StarList;
-using Assets.Src.SG.Server.Proto;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 

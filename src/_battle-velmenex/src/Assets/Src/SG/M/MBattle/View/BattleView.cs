@@ -3,7 +3,6 @@ using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.SG.M.MBattle.Domain;
 using Assets.Src.SG.M.MBattle.Domain.Info;
-using Assets.Src.SG.Server.Def;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using System.Collections;
@@ -30,6 +29,7 @@ namespace Assets.Src.SG.M.MBattle.View
 
             GameObject battlefield = battlefieldGhost.AsPrefab();
             mBattlePanel = battlefield.GetComponent<BattlePanel>();
+            mBattlePanel.Init();
 
             using (IEnumerator<BattlerViewData> batter = mViewData.Battlers.Values.GetEnumerator())
             {
@@ -43,7 +43,7 @@ namespace Assets.Src.SG.M.MBattle.View
             {
                 while (effectName.MoveNext())
                 {
-                    yield return LoadEffect(effectName.Current, BattleConst.Path.Avatar);
+                    yield return LoadEffect(effectName.Current, BattleConst.Path.Effect);
                 }
             }
 

@@ -32,10 +32,10 @@ namespace Assets.Src.SG.M.MBattle.View
             Name.Value = troop.Name;
             Level.Value = "Lv:" + troop.Level;
 
-            System.Func<int, FighterType> GetFighterType = 
+            global::System.Func<int, FighterType> GetFighterType = 
                 battlerID => battlefield.GetBattler(battlerID).FighterType;
 
-            System.Func<int, bool> IsGeneral = 
+            global::System.Func<int, bool> IsGeneral = 
                 battlerID => GetFighterType.Invoke(battlerID).IsIn(
                     FighterType.PL_GENERAL, FighterType.NPC_GENERAL);
 

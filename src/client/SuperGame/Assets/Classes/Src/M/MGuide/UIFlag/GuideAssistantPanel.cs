@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MGuide.View;
 using DG.Tweening;
-using FF.Event.Data;
 using FF.Event.Observable;
 using FF.Worker;
 using System.Collections.Generic;

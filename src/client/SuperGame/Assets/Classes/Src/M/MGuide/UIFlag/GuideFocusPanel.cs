@@ -1,4 +1,3 @@
-using FF.Event.Data;
 using FF.Event.Observable;
 using System.Collections.Generic;
 using UnityEngine;

@@ -90,7 +90,7 @@ namespace Assets.Src.SG.M.MTroop.View
 
         public ObsVal<string> JoinBtnText { get; private set; }
         
-        public    void    UpdateTroopSetInfo(MForm.Domain.TroopTarget target, MForm.Domain.Form form, System.Collections.Generic.ICollection<MForm.Domain.FormPoint> points, bool isMopUp = false)
+        public    void    UpdateTroopSetInfo(MForm.Domain.TroopTarget target, MForm.Domain.Form form, global::System.Collections.Generic.ICollection<MForm.Domain.FormPoint> points, bool isMopUp = false)
         {
             IsBattleForm.Value = (form.FormType == SG.Server.Enum.FormType.BATTLE || form.FormType == SG.Server.Enum.FormType.JOBS) && !isMopUp;
             IsMopUpForm.Value = form.FormType == SG.Server.Enum.FormType.BATTLE ? isMopUp : false;

@@ -43,7 +43,7 @@ namespace Assets.Src.SG.M.MTroop.View
         
         public    ObsVal<bool> ShowSoldier { get; private set; }
         
-        public    void    UpdateFightList(System.Collections.Generic.IList<Fighter> list, Action<TroopFighterSelectItemVD, Fighter> updateAction)
+        public    void    UpdateFightList(global::System.Collections.Generic.IList<Fighter> list, Action<TroopFighterSelectItemVD, Fighter> updateAction)
         {
             FighterList.RefreshDataList<Fighter>(list, updateAction);
         }

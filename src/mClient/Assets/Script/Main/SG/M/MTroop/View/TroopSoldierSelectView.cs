@@ -1,20 +1,12 @@
 using System.Collections.Generic;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MCommon.Dlg;
-using Assets.Src.SG.M.MCommon.Drag;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MCommon.Reward;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MHero.Domain;
-using Assets.Src.SG.M.MHero.View;
 using Assets.Src.SG.M.MMail.Domain;
-using Assets.Src.SG.M.MPkg.View;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.IOC.Injection;
-using FF.Tool.Bytes;
 using FF.Worker;
-using FF.Zip;
 using UnityEngine.EventSystems;
 
 namespace Assets.Src.SG.M.MTroop.View

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MMail.Domain;
-using Assets.Src.SG.M.MResource;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.Enum;
 using FF.Common.Stream;

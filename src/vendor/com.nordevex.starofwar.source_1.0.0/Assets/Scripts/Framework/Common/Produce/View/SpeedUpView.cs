@@ -9,6 +9,7 @@ using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;
 using Assets.Src.SG.M.MCommon.Grid;
+using Assets.Src.SG.M.MCommon.Produce.Domain;
 
 namespace Assets.Src.SG.M.MCommon.Produce.View {
     class SpeedUpView : BasicPopView<SpeedUpPresenter> {

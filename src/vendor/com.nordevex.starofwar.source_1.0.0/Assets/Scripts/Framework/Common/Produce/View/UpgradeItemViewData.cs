@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.Produce.Domain;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MProduction.Domain;
-using Assets.Src.SG.M.MStar;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;

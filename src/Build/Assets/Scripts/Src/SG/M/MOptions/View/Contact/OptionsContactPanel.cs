@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 
@@ -10,7 +9,6 @@ using FF.Event;
 using FF.Event.Observable;
 using FF.IOC.Injection;
 using Assets.Src.SG.M.MOptions.View.Contact;
-using Im.M.MMail.View;
 using Assets.Src.SG.M.MOptions.View;
 
 class OptionsContactPanel : MonoBehaviour {

@@ -2,14 +2,12 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 
 using FF.Event;
 using FF.Event.Observable;
 using FF.IOC.Injection;
-using Im.M.MMail.View;
 
 using DG.Tweening;
 using Assets.Src.SG.M.MOptions.View.GameSettings;

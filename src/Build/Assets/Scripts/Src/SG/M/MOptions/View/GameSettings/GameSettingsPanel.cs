@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 
@@ -12,7 +11,6 @@ using FF.IOC.Injection;
 
 using DG.Tweening;
 using Assets.Src.SG.M.MOptions.View.GameSettings;
-using Im.M.MMail.View;
 using Assets.Src.SG.M.MOptions.View;
 
 class GameSettingsPanel : MonoBehaviour {

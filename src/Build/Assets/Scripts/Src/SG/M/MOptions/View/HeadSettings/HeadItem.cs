@@ -2,17 +2,12 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.System;
 
 using FF.Event;
 using FF.IOC.Injection;
-using Im.M.MMail.View;
 using Assets.Src.SG.M.MOptions.View.HeadSettings;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.m.MAvatar.Services.view;
-using Assets.Src.SG.M.MHead.View;
-using Assets.Src.SG.M.MHead.Service;
 
 class HeadItem : MonoBehaviour {
 	public GameObject title;

@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.M.MOptions.View;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.M.MOptions.View.HeadSettings;
 using Assets.Src.SG.M.MOptions.View;
 using Assets.Src.SG.System;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Assets.Src.SG.M.MOptions.View.HeadSettings;
 using Assets.Src.SG.M.MOptions.View;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MHead.View;
 
 class HeadSettingsPanel: MonoBehaviour 
 {

@@ -1,6 +1,5 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MOptions.View.UseGiftCard;
-using Im.M.MMail.View;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -5,14 +5,8 @@ using UnityEngine;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MOptions.Domain;
-using Assets.Src.SG.M.MOptions.Service;
 using Assets.Src.SG.M.MOptions.View;
 using Assets.Src.SG.M.MPlayer;
-using Assets.Src.SG.M.MStateMachine.View;
-using Assets.Src.SG.m.MTransfer;
-using Assets.Src.SG.Options.Domain;
-using Assets.Src.SG.Protocol;
-using Assets.Src.SG.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 

@@ -1,9 +1,5 @@
-using FF.Search;
 using FF.Event.Observable;
 using FF.Common;
-using FF.Model;
-using FF.Log;
-using Glob = FF.Common.Glob<Assets.Src.SG.GlobConfig>;
 using Assets.Src.SG;
 using Assets.Src.SG.System;
 

@@ -1,12 +1,8 @@
 using System.IO;
 using System;
-using FF.Search;
 using FF.Event.Observable;
 using FF.Common;
 using FF.Common.Stream;
-using FF.Model;
-using FF.Log;
-using Glob = FF.Common.Glob<Assets.Src.SG.GlobConfig>;
 using Assets.Src.SG;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.Enum;

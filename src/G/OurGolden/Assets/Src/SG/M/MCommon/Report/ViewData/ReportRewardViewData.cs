@@ -1,11 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using FF.Search;
 using FF.Event.Observable;
 using FF.Common;
-using FF.Model;
-using FF.Log;
-using Glob = FF.Common.Glob<Assets.Src.SG.GlobConfig>;
 using Assets.Src.SG;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.Enum;

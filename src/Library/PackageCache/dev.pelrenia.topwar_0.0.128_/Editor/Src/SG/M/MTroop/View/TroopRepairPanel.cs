@@ -3,9 +3,7 @@ using FF.Event.Observable;
 using UnityEngine;
 using UnityEngine.UI;
 
-using com.ootii.Messages;
 using Assets.Src.SG;
-using Assets.Src.SG.Services;
 using Assets.Src.SG.System.Visual;
 
 class TroopRepairPanel : MonoBehaviour

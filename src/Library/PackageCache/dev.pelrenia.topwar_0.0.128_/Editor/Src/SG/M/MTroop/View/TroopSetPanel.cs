@@ -2,23 +2,13 @@ using FF.Event.Observable;
 using UnityEngine;
 using UnityEngine.UI;
 
-using com.ootii.Messages;
 using Assets.Src.SG;
-using Assets.Src.SG.Services;
 using Assets.Src.SG.System.Visual;
-using SG.M.MBattle.View.BattleBottle.BattleCore.Fighter;
 
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.Server.Modle;
 using DG.Tweening;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MGeneral.Domain;
-using SG.M.MBattle.View.BattleBottle.BattleInfo.BattleSelectInfo;
-using Assets.Src.SG.M.MBattle.View.BattleFormView;
-using SG.M.MHighlightGuide.Domain;
-using SG.M.MBattle.View.BattleBottle.ArmyPointer;
-using SG.M.MBattle.View.BattleBottle.ArmyPointer.ArmyPointer;
-using FF.Framework.Unity;
 
 class TroopSetPanel : MonoBehaviour
 {

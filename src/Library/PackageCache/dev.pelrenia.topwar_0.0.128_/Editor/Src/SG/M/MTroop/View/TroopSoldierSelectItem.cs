@@ -2,7 +2,6 @@ using Assets.Src.SG.M.MGeneral.View;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
-using FF.Framework.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

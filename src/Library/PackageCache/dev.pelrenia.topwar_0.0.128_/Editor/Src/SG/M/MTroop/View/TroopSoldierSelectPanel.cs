@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.System.Visual;
-using SG.M.MBattle.View.BattleBottle.BattleTroop;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
    using Assets.Src.Core.Framework;
    using Assets.Src.SG.System;
    using Assets.Src.Core.External;
-   using System;
+   using global::System;
    using Assets.Src.SG.M.MCommon;
    using Assets.Src.Core;
 

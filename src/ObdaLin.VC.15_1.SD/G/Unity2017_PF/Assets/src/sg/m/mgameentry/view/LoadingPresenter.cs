@@ -2,8 +2,8 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
 
    using FF.IOC.Injection;
    using FF.Worker;
-   using System;
-   using System.Collections.Generic;
+   using global::System;
+   using global::System.Collections.Generic;
    using UnityEngine;
    using Assets.Src.Core.Framework;
    using Assets.Src.Core;

@@ -1,7 +1,7 @@
 namespace Assets.Src.SG.M.JalbeRixEntry.View {
    using FF.IOC.Injection;
    using FF.Worker;
-   using System.Collections.Generic;
+   using global::System.Collections.Generic;
    using UnityEngine;
    using Assets.Src.Core.Framework;
    using Assets.Src.SG.System;

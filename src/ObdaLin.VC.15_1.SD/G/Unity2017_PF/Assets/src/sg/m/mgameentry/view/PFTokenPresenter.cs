@@ -1,4 +1,3 @@
-using Assets.Src.SG.System.Kernel.Server;
 using System.Collections.Generic;
 
 namespace Assets.Src.SG.M.JalbeRixEntry.View {

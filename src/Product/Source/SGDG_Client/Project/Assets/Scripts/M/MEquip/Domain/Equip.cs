@@ -3,7 +3,6 @@ using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.Enum;
 using FF.Event.Observable;
-using SGMSG;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

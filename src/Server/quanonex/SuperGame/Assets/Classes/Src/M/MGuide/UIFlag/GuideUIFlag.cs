@@ -1,7 +1,6 @@
 using Assets.Src.SG.System.Visual;
 using FF.Common;
 using FF.Event;
-using FF.Event.Data;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -6,17 +6,13 @@ using FF.Event;
 using FF.Worker;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Storage;
-using Assets.Src.SG.M.MInstance.Domain;
 using Assets.Src.SG.M.MGuide.Domain;
 using Assets.Src.SG.M.MCommon;
-using Assets.Src.SG.System.Net;
 using Assets.Src.SG.Server.Enum;
 using UnityEngine;
 using Assets.Src.Core.Common;
 using UnityEngine.UI;
 using FF.Event.Observable;
-using Assets.Src.SG.M.MGuide.Domain.Ctrl;
 
 
 namespace Assets.Src.SG.M.MGuide.View

@@ -1,5 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MCommon.Promit;
 using Assets.Src.SG.M.MMail.View;
 using Assets.Src.SG.M.MMail.View.AwardMail;
 

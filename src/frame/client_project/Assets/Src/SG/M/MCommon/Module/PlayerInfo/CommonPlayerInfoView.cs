@@ -1,5 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Script;
 using Assets.Src.SG.System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Service;

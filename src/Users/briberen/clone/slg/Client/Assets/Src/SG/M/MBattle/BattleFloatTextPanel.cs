@@ -32,7 +32,7 @@ internal class BattleFloatTextPanel : MonoBehaviour
     {
         this.isCompeted = false;
         GameObject obj = null;
-        if (floatType == BattleFloatTextType.HARM)
+        if (floatType == BattleFloatTextType.HIT)
         {
             if (hitType == HitType.HIT)
             {

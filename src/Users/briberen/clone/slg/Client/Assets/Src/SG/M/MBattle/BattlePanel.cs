@@ -56,6 +56,11 @@ internal class BattlePanel : MonoBehaviour
         this.effectPanel.Init(this);
     }
 
+    public void BindData(Assets.Src.SG.M.MBattle.View.BattleViewData vd)
+    {
+        this.battleUIPanel.BindData(vd);
+    }
+
     public void AddBattler(BattlerVisual battler)
     {
         BattleBood battleBood = this.battleBlood.Clone().GetComponent<BattleBood>();

@@ -1,11 +1,8 @@
 using Assets.Src.SG.M.MChat.View;
-using Assets.Src.SG.M.MCommon.Pool;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MCommon.Station;
 using Assets.Src.SG.M.MHome.Domain;
 using FF.Event.Observable;
-using FF.Pooling;
 using UnityEngine;
 using UnityEngine.UI;
 

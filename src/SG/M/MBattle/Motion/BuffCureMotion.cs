@@ -1,0 +1,6 @@
+namespace Assets.Src.SG.M.MBattle.Motion
+{
+    public interface BuffCureMotion : BattleMotion, PBattler, PBuff, PCure, PHP
+    {
+    }
+}

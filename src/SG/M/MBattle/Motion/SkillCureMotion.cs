@@ -1,0 +1,6 @@
+namespace Assets.Src.SG.M.MBattle.Motion
+{
+    public interface SkillCureMotion : BattleMotion, PBattler, PSkill, PCure, PHP
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Src.SG.M.MForm.Domain
+{
+    public interface InnerFormPoint
+    {
+        void Open();
+    }
+}

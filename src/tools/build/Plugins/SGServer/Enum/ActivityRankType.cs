@@ -1,0 +1,7 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum ActivityRankType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum CardType
+    {
+        PERMANENT = 0,
+        TIMELINESS = 1,
+    }
+}

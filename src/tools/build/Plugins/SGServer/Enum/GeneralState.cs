@@ -1,0 +1,8 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum GeneralState
+    {
+        UNEMPLOYED = 0,
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace Assets.Src.SG.Server.Enum
+{
+    public enum RepairSoldierType
+    {
+        COIN = 0,
+        GOLD = 1,
+    }
+}

@@ -1,0 +1,231 @@
+// Stand-in for the game's first scene as Unity loads it: a "UIRoot" canvas (Canvas, CanvasScaler, GraphicRaycaster)
+// holding the view roots, an "EventSystem", and an object "SGGame" carrying the game's SGGame component (found by name
+// in the game assembly, as the engine would), its serialized fields filled with blank placeholders before Awake.
+// Also what the built asset bundles would hold: the bundle list (SGABNames) and the clickable children of each
+// prefab (SGCatcherNames), added to the engine's placeholder prefabs.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Scene
+    {
+        public const string GameAssemblyName = "SG";
+        public const string RootName = "UIRoot";
+        public const string GameObjectName = "SGGame";
+
+        // The full-screen children of UIRoot that the game's VisualService looks up.
+        public static readonly string[] ViewRoots = { "WorldRoot", "ContentRoot", "ContentUpRoot", "PopRoot", "GuideRoot", "InfoRoot" };
+
+        private static Assembly sGame;
+        private static readonly Dictionary<string, Type> sTypes = new Dictionary<string, Type>();
+
+        // The game assembly (SG), loaded by name.
+        public static Assembly GameAssembly
+        {
+            get
+            {
+                if (sGame == null)
+                {
+                    sGame = Assembly.Load(new AssemblyName(GameAssemblyName));
+                }
+                return sGame;
+            }
+        }
+
+        // A type of the game assembly by its simple name (null when there is none).
+        public static Type GameType(string name)
+        {
+            Type t;
+            if (sTypes.TryGetValue(name, out t))
+            {
+                return t;
+            }
+            Type[] types;
+            try
+            {
+                types = GameAssembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                types = e.Types;
+            }
+            foreach (Type c in types)
+            {
+                if (c != null && c.Name == name && !c.IsNested)
+                {
+                    t = c;
+                    break;
+                }
+            }
+            sTypes[name] = t;
+            return t;
+        }
+
+        // Registers the scene as scene 0 and the asset hooks, builds it and returns UIRoot. SGGame's Awake runs here.
+        public static GameObject Build()
+        {
+            SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
+            Resources.PrefabFiller = AddCatchers;
+            AssetBundleManifest.BundleNames = BundleNames();
+            GameObject root = BuildObjects();
+            SceneManager.SetActiveLoaded(0);
+            return root;
+        }
+
+        private static GameObject BuildObjects()
+        {
+            GameObject uiRoot = new GameObject(RootName);
+            Canvas canvas = uiRoot.AddComponent<Canvas>();
+            canvas.renderMode = RenderMode.ScreenSpaceOverlay;
+            CanvasScaler scaler = uiRoot.AddComponent<CanvasScaler>();
+            scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+            scaler.referenceResolution = new Vector2(Screen.width, Screen.height);
+            uiRoot.AddComponent<GraphicRaycaster>();
+            RectTransform rt = (RectTransform)uiRoot.transform;
+            rt.sizeDelta = new Vector2(Screen.width, Screen.height);
+
+            foreach (string name in ViewRoots)
+            {
+                GameObject child = new GameObject(name);
+                child.transform.SetParent(uiRoot.transform, false);
+                RectTransform crt = (RectTransform)child.transform;
+                crt.anchorMin = Vector2.zero;
+                crt.anchorMax = Vector2.one;
+                crt.sizeDelta = Vector2.zero;
+                crt.anchoredPosition = Vector2.zero;
+            }
+
+            GameObject es = new GameObject("EventSystem");
+            es.AddComponent<EventSystem>();
+            es.AddComponent<StandaloneInputModule>();
+
+            Type gameType = GameType(GameObjectName);
+            if (gameType == null)
+            {
+                Debug.LogError("Player: no class " + GameObjectName + " in assembly " + GameAssemblyName);
+                return uiRoot;
+            }
+            GameObject game = new GameObject(GameObjectName);
+            game.SetActive(false);
+            Component component = game.AddComponent(gameType);
+            FillFields(component, uiRoot);
+            game.SetActive(true);
+            return uiRoot;
+        }
+
+        // Fills the serialized fields left empty: the canvas parts from UIRoot, other components on blank children of
+        // UIRoot (inactive), GameObjects with blank placeholder prefabs named after the field, other assets blank.
+        private static void FillFields(Component component, GameObject uiRoot)
+        {
+            for (Type t = component.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)))
+                    {
+                        continue;
+                    }
+                    if (!typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) || (UnityEngine.Object)f.GetValue(component) != null)
+                    {
+                        continue;
+                    }
+                    f.SetValue(component, Placeholder(f, uiRoot));
+                }
+            }
+        }
+
+        private static string Capitalized(string name)
+        {
+            return name.Length == 0 ? name : char.ToUpperInvariant(name[0]) + name.Substring(1);
+        }
+
+        private static UnityEngine.Object Placeholder(FieldInfo f, GameObject uiRoot)
+        {
+            Type type = f.FieldType;
+            if (type == typeof(GameObject))
+            {
+                return Resources.Load<GameObject>(Capitalized(f.Name));
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                Component existing = uiRoot.GetComponent(type);
+                if (existing != null)
+                {
+                    return existing;
+                }
+                GameObject child = new GameObject(f.Name);
+                child.SetActive(false);
+                child.transform.SetParent(uiRoot.transform, false);
+                return child.AddComponent(type);
+            }
+            return Resources.Load(Capitalized(f.Name), type);
+        }
+
+        // The bundles the build holds: the game's generated table SGABNames.ABNames.
+        private static IList<string> BundleNames()
+        {
+            Type names = GameType("SGABNames");
+            PropertyInfo p = names == null ? null : names.GetProperty("ABNames", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            IList<string> list = p == null ? null : p.GetValue(null) as IList<string>;
+            return list ?? new List<string>();
+        }
+
+        // Adds to a placeholder prefab named N the children its views listen to: one per SGCatcherNames constant
+        // N.ToUpper() + "_...", named by the constant's value and carrying the game's UIEventCatcher.
+        private static void AddCatchers(GameObject prefab)
+        {
+            Type names = GameType("SGCatcherNames");
+            Type catcher = GameType("UIEventCatcher");
+            if (names == null || catcher == null)
+            {
+                return;
+            }
+            string prefix = prefab.name.ToUpperInvariant() + "_";
+            foreach (FieldInfo f in names.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!f.IsLiteral || f.FieldType != typeof(string) || !f.Name.StartsWith(prefix, StringComparison.Ordinal))
+                {
+                    continue;
+                }
+                string childName = (string)f.GetRawConstantValue();
+                GameObject target = childName == prefab.name ? prefab : Child(prefab, childName);
+                if (!HasComponent(target, catcher))
+                {
+                    target.AddComponent(catcher);
+                }
+            }
+        }
+
+        private static GameObject Child(GameObject parent, string name)
+        {
+            foreach (Transform c in parent.transform)
+            {
+                if (c.name == name)
+                {
+                    return c.gameObject;
+                }
+            }
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
+        }
+
+        private static bool HasComponent(GameObject go, Type type)
+        {
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (type.IsInstanceOfType(c))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,242 @@
+// Stand-in for the art the game was built with (prefabs, their children and the objects their serialized fields
+// point at): no art ships, so what the code looks up on a placeholder object is made blank on demand.
+// Also the engine serializer's habit of never leaving a serialized string, array, list or [Serializable] field null.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    internal static class Placeholders
+    {
+        private const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        private const int MaxDepth = 4;
+
+        [ThreadStatic]
+        private static int sDepth;
+
+        // Creates the missing GameObjects along path under t (each a placeholder), returning the last one.
+        internal static Transform CreatePath(Transform t, string path)
+        {
+            foreach (string part in path.Split('/'))
+            {
+                if (part.Length == 0)
+                {
+                    continue;
+                }
+                Transform next = t.FindExisting(part);
+                if (next == null)
+                {
+                    GameObject go = new GameObject(part);
+                    go.mPlaceholder = true;
+                    go.transform.SetParent(t, false);
+                    next = go.transform;
+                }
+                t = next;
+            }
+            return t;
+        }
+
+        // Fills the serialized fields of a game component on a placeholder object: objects with blank placeholders,
+        // the rest with empty values.
+        internal static void FillSerializedFields(Component c)
+        {
+            if (Cloner.IsEngineType(c.GetType()) || sDepth >= MaxDepth)
+            {
+                return;
+            }
+            sDepth++;
+            try
+            {
+                for (Type t = c.GetType(); t != null && !Cloner.IsEngineType(t); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(InstanceFields))
+                    {
+                        if (!Cloner.IsSerialized(f))
+                        {
+                            continue;
+                        }
+                        object v = f.GetValue(c);
+                        if (v != null)
+                        {
+                            continue;
+                        }
+                        if (typeof(Object).IsAssignableFrom(f.FieldType))
+                        {
+                            f.SetValue(c, MakeObject(c, f.Name, f.FieldType));
+                        }
+                        else
+                        {
+                            f.SetValue(c, MakeEmpty(f.FieldType, 0));
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+            finally
+            {
+                sDepth--;
+            }
+        }
+
+        // Only the empty values (strings, arrays, lists, [Serializable] classes), as for any component added.
+        internal static void FillSerializableDefaults(Component c)
+        {
+            if (Cloner.IsEngineType(c.GetType()))
+            {
+                return;
+            }
+            for (Type t = c.GetType(); t != null && !Cloner.IsEngineType(t); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(InstanceFields))
+                {
+                    if (Cloner.IsSerialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null)
+                    {
+                        f.SetValue(c, MakeEmpty(f.FieldType, 0));
+                    }
+                }
+            }
+        }
+
+        // The object a field names: a descendant whose name matches the field's (case and m_/_/m prefixes aside),
+        // else a new child named after the field.
+        private static GameObject ChildFor(Component owner, string fieldName)
+        {
+            string key = Key(fieldName);
+            Queue<Transform> queue = new Queue<Transform>();
+            queue.Enqueue(owner.transform);
+            while (queue.Count > 0)
+            {
+                Transform t = queue.Dequeue();
+                for (int i = 0; i < t.childCount; i++)
+                {
+                    Transform c = t.GetChild(i);
+                    if (Key(c.name) == key)
+                    {
+                        c.gameObject.mPlaceholder = true;
+                        return c.gameObject;
+                    }
+                    queue.Enqueue(c);
+                }
+            }
+            return CreatePath(owner.transform, fieldName).gameObject;
+        }
+
+        private static string Key(string name)
+        {
+            string n = name ?? "";
+            if (n.StartsWith("m_", StringComparison.Ordinal))
+            {
+                n = n.Substring(2);
+            }
+            else if (n.StartsWith("_", StringComparison.Ordinal))
+            {
+                n = n.Substring(1);
+            }
+            else if (n.Length > 1 && n[0] == 'm' && char.IsUpper(n[1]))
+            {
+                n = n.Substring(1);
+            }
+            return n.ToLowerInvariant();
+        }
+
+        private static Object MakeObject(Component owner, string fieldName, Type type)
+        {
+            if (type == typeof(GameObject))
+            {
+                return ChildFor(owner, fieldName);
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                Type concrete = Concrete(type);
+                if (concrete == null)
+                {
+                    return null;
+                }
+                GameObject child = ChildFor(owner, fieldName);
+                if (typeof(Transform).IsAssignableFrom(concrete))
+                {
+                    return child.transform;
+                }
+                return child.GetComponent(concrete);
+            }
+            if (type.IsAbstract || type == typeof(Object))
+            {
+                return null;
+            }
+            Object asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = fieldName;
+            return asset;
+        }
+
+        private static Type Concrete(Type type)
+        {
+            if (!type.IsAbstract && !type.IsInterface)
+            {
+                return type;
+            }
+            if (type.IsAssignableFrom(typeof(UI.Image)))
+            {
+                return typeof(UI.Image);
+            }
+            if (type.IsAssignableFrom(typeof(UI.Button)))
+            {
+                return typeof(UI.Button);
+            }
+            if (type.IsAssignableFrom(typeof(UI.VerticalLayoutGroup)))
+            {
+                return typeof(UI.VerticalLayoutGroup);
+            }
+            return null;
+        }
+
+        internal static object MakeEmpty(Type type, int depth)
+        {
+            if (type == typeof(string))
+            {
+                return "";
+            }
+            if (type.IsArray)
+            {
+                return Array.CreateInstance(type.GetElementType(), 0);
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                return Activator.CreateInstance(type);
+            }
+            if (type.IsValueType || depth > 6 || typeof(Object).IsAssignableFrom(type))
+            {
+                return null;
+            }
+            try
+            {
+                object o = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(type, true)
+                    : RuntimeHelpers.GetUninitializedObject(type);
+                if (!Cloner.IsEngineType(type))
+                {
+                    for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+                    {
+                        foreach (FieldInfo f in t.GetFields(InstanceFields))
+                        {
+                            if (Cloner.IsSerialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(o) == null && f.FieldType != type)
+                            {
+                                f.SetValue(o, MakeEmpty(f.FieldType, depth + 1));
+                            }
+                        }
+                    }
+                }
+                return o;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}
