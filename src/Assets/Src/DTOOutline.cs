@@ -1,4 +1,3 @@
-using Assets.Src.SG.Manager;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -9,7 +9,7 @@ namespace FF.Event
     {
         public EventFilter AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler handler)
@@ -45,6 +45,31 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    if (!((Func<bool>)f)())
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter(this, entry);
+        }
     }
 
     /// <summary>
@@ -54,7 +79,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource> handler)
@@ -66,10 +91,10 @@ namespace FF.Event
     /// <summary>
     /// 带 1 个参数（事件源）的事件
     /// </summary>
-    public class Event<TSource> : EventLevel1<TSource>
+    public class Event<TSource> : EventLevel1<TSource>, AbstractEvent<TSource, object, object, object, object, object>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource> Wait()
         {
@@ -106,6 +131,32 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource>(this, entry);
+        }
     }
 
     /// <summary>
@@ -115,7 +166,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource, TArg1> handler)
@@ -127,10 +178,10 @@ namespace FF.Event
     /// <summary>
     /// 带 2 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1> : EventLevel2<TSource, TArg1>
+    public class Event<TSource, TArg1> : EventLevel2<TSource, TArg1>, AbstractEvent<TSource, TArg1, object, object, object, object>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource, TArg1> Wait()
         {
@@ -143,7 +194,7 @@ namespace FF.Event
         {
             foreach (HandlerEntry entry in BeginDispatch())
             {
-                if (!Accept(entry, source))
+                if (!Accept(entry, source, arg1))
                 {
                     continue;
                 }
@@ -173,6 +224,37 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source, TArg1 arg1)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, bool> f2 = f as Func<TSource, TArg1, bool>;
+                    if (f2 != null && !f2(source, arg1))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource, TArg1>(this, entry);
+        }
     }
 
     /// <summary>
@@ -182,7 +264,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2> handler)
@@ -194,10 +276,10 @@ namespace FF.Event
     /// <summary>
     /// 带 3 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2> : EventLevel3<TSource, TArg1, TArg2>
+    public class Event<TSource, TArg1, TArg2> : EventLevel3<TSource, TArg1, TArg2>, AbstractEvent<TSource, TArg1, TArg2, object, object, object>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource, TArg1, TArg2> Wait()
         {
@@ -210,7 +292,7 @@ namespace FF.Event
         {
             foreach (HandlerEntry entry in BeginDispatch())
             {
-                if (!Accept(entry, source))
+                if (!Accept(entry, source, arg1, arg2))
                 {
                     continue;
                 }
@@ -246,6 +328,42 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source, TArg1 arg1, TArg2 arg2)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, bool> f2 = f as Func<TSource, TArg1, bool>;
+                    if (f2 != null && !f2(source, arg1))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, bool> f3 = f as Func<TSource, TArg1, TArg2, bool>;
+                    if (f3 != null && !f3(source, arg1, arg2))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource, TArg1, TArg2>(this, entry);
+        }
     }
 
     /// <summary>
@@ -255,7 +373,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3> handler)
@@ -267,10 +385,10 @@ namespace FF.Event
     /// <summary>
     /// 带 4 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3> : EventLevel4<TSource, TArg1, TArg2, TArg3>
+    public class Event<TSource, TArg1, TArg2, TArg3> : EventLevel4<TSource, TArg1, TArg2, TArg3>, AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource, TArg1, TArg2, TArg3> Wait()
         {
@@ -283,7 +401,7 @@ namespace FF.Event
         {
             foreach (HandlerEntry entry in BeginDispatch())
             {
-                if (!Accept(entry, source))
+                if (!Accept(entry, source, arg1, arg2, arg3))
                 {
                     continue;
                 }
@@ -325,6 +443,47 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source, TArg1 arg1, TArg2 arg2, TArg3 arg3)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, bool> f2 = f as Func<TSource, TArg1, bool>;
+                    if (f2 != null && !f2(source, arg1))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, bool> f3 = f as Func<TSource, TArg1, TArg2, bool>;
+                    if (f3 != null && !f3(source, arg1, arg2))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, bool> f4 = f as Func<TSource, TArg1, TArg2, TArg3, bool>;
+                    if (f4 != null && !f4(source, arg1, arg2, arg3))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource, TArg1, TArg2, TArg3>(this, entry);
+        }
     }
 
     /// <summary>
@@ -334,7 +493,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler)
@@ -346,10 +505,10 @@ namespace FF.Event
     /// <summary>
     /// 带 5 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>
+    public class Event<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource, TArg1, TArg2, TArg3, TArg4> Wait()
         {
@@ -362,7 +521,7 @@ namespace FF.Event
         {
             foreach (HandlerEntry entry in BeginDispatch())
             {
-                if (!Accept(entry, source))
+                if (!Accept(entry, source, arg1, arg2, arg3, arg4))
                 {
                     continue;
                 }
@@ -410,6 +569,52 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source, TArg1 arg1, TArg2 arg2, TArg3 arg3, TArg4 arg4)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, bool> f2 = f as Func<TSource, TArg1, bool>;
+                    if (f2 != null && !f2(source, arg1))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, bool> f3 = f as Func<TSource, TArg1, TArg2, bool>;
+                    if (f3 != null && !f3(source, arg1, arg2))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, bool> f4 = f as Func<TSource, TArg1, TArg2, TArg3, bool>;
+                    if (f4 != null && !f4(source, arg1, arg2, arg3))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, TArg4, bool> f5 = f as Func<TSource, TArg1, TArg2, TArg3, TArg4, bool>;
+                    if (f5 != null && !f5(source, arg1, arg2, arg3, arg4))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>(this, entry);
+        }
     }
 
     /// <summary>
@@ -419,7 +624,7 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler)
@@ -431,10 +636,10 @@ namespace FF.Event
     /// <summary>
     /// 带 6 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
+    public class Event<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
     {
         /// <summary>
-        /// 等待本事件下一次触发（可用 Filter 限定事件源）
+        /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
         public EventWait<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> Wait()
         {
@@ -447,7 +652,7 @@ namespace FF.Event
         {
             foreach (HandlerEntry entry in BeginDispatch())
             {
-                if (!Accept(entry, source))
+                if (!Accept(entry, source, arg1, arg2, arg3, arg4, arg5))
                 {
                     continue;
                 }
@@ -501,6 +706,66 @@ namespace FF.Event
                 }
             }
         }
+
+        private bool Accept(HandlerEntry entry, TSource source, TArg1 arg1, TArg2 arg2, TArg3 arg3, TArg4 arg4, TArg5 arg5)
+        {
+            if (entry.Removed)
+            {
+                return false;
+            }
+            if (entry.Filters != null)
+            {
+                foreach (Delegate f in entry.Filters.ToArray())
+                {
+                    Func<TSource, bool> f1 = f as Func<TSource, bool>;
+                    if (f1 != null && !f1(source))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, bool> f2 = f as Func<TSource, TArg1, bool>;
+                    if (f2 != null && !f2(source, arg1))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, bool> f3 = f as Func<TSource, TArg1, TArg2, bool>;
+                    if (f3 != null && !f3(source, arg1, arg2))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, bool> f4 = f as Func<TSource, TArg1, TArg2, TArg3, bool>;
+                    if (f4 != null && !f4(source, arg1, arg2, arg3))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, TArg4, bool> f5 = f as Func<TSource, TArg1, TArg2, TArg3, TArg4, bool>;
+                    if (f5 != null && !f5(source, arg1, arg2, arg3, arg4))
+                    {
+                        return false;
+                    }
+                    Func<TSource, TArg1, TArg2, TArg3, TArg4, TArg5, bool> f6 = f as Func<TSource, TArg1, TArg2, TArg3, TArg4, TArg5, bool>;
+                    if (f6 != null && !f6(source, arg1, arg2, arg3, arg4, arg5))
+                    {
+                        return false;
+                    }
+                }
+            }
+            Accepted(entry);
+            return true;
+        }
+
+        internal override object CreateFilter(HandlerEntry entry)
+        {
+            return new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>(this, entry);
+        }
     }
 
+    /// <summary>
+    /// 有事件源的事件的公共接口（参数不足 6 个时以 object 补齐）：可按无参数处理器登记与移除
+    /// </summary>
+    public interface AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : IEvent
+    {
+        EventFilter<TSource> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler handler);
+    }
 }

@@ -20,19 +20,29 @@ namespace FF.Event
     }
 
     /// <summary>
-    /// 一个已登记的处理器
+    /// 一个已登记的处理器及其过滤条件
     /// </summary>
     public sealed class HandlerEntry
     {
         internal Delegate Handler;
         internal int Priority;
         internal bool Once;
-        internal Delegate Filter;
+        internal List<Delegate> Filters;
         internal volatile bool Removed;
+
+        internal void AddFilter(Delegate filter)
+        {
+            if (Filters == null)
+            {
+                Filters = new List<Delegate>();
+            }
+            Filters.Add(filter);
+        }
     }
 
     /// <summary>
-    /// 事件的公共实现：按优先级（大者先）保存处理器，分发时使用快照，处理器异常不影响其他处理器
+    /// 事件的公共实现：按优先级（大者先，同级按登记顺序）保存处理器，分发时使用快照，
+    /// 处理器的异常记入日志，不影响其他处理器
     /// </summary>
     public abstract class EventCore : IEvent
     {
@@ -87,6 +97,9 @@ namespace FF.Event
             return entry;
         }
 
+        /// <summary>
+        /// 移除最后登记的、与 handler 相等的处理器
+        /// </summary>
         protected void Remove(Delegate handler)
         {
             if (handler == null)
@@ -154,41 +167,21 @@ namespace FF.Event
             }
         }
 
-        protected bool Accept(HandlerEntry entry)
+        /// <summary>
+        /// 处理器通过过滤后调用：移除只分发一次的处理器
+        /// </summary>
+        protected void Accepted(HandlerEntry entry)
         {
-            if (entry.Removed)
-            {
-                return false;
-            }
-            Func<bool> filter = entry.Filter as Func<bool>;
-            if (filter != null && !filter())
-            {
-                return false;
-            }
             if (entry.Once)
             {
                 RemoveEntry(entry);
             }
-            return true;
         }
 
-        protected bool Accept<TSource>(HandlerEntry entry, TSource source)
-        {
-            if (entry.Removed)
-            {
-                return false;
-            }
-            Func<TSource, bool> filter = entry.Filter as Func<TSource, bool>;
-            if (filter != null && !filter(source))
-            {
-                return false;
-            }
-            if (entry.Once)
-            {
-                RemoveEntry(entry);
-            }
-            return true;
-        }
+        /// <summary>
+        /// 为 AddHandler 的结果创建过滤器（由具体事件类创建带全部参数的过滤器）
+        /// </summary>
+        internal abstract object CreateFilter(HandlerEntry entry);
 
         protected void OnHandlerError(Exception ex)
         {
@@ -209,77 +202,12 @@ namespace FF.Event
     {
         public EventFilter<TSource> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
         {
-            return new EventFilter<TSource>(this, Add(handler, priority, dispatchOnce));
+            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler handler)
         {
             Remove(handler);
-        }
-    }
-
-    /// <summary>
-    /// AddHandler 的结果：可以加过滤条件或移除该处理器
-    /// </summary>
-    public class EventFilter
-    {
-        private readonly EventCore mEvent;
-        private readonly HandlerEntry mEntry;
-
-        internal EventFilter(EventCore evt, HandlerEntry entry)
-        {
-            mEvent = evt;
-            mEntry = entry;
-        }
-
-        internal HandlerEntry Entry
-        {
-            get { return mEntry; }
-        }
-
-        /// <summary>
-        /// 只在条件成立时处理（多次调用取“且”）
-        /// </summary>
-        public EventFilter Filter(Func<bool> filter)
-        {
-            Func<bool> old = mEntry.Filter as Func<bool>;
-            mEntry.Filter = old == null ? filter : () => old() && filter();
-            return this;
-        }
-
-        public void Remove()
-        {
-            mEvent.RemoveEntry(mEntry);
-        }
-    }
-
-    /// <summary>
-    /// 有事件源的 AddHandler 结果：过滤条件作用于事件源
-    /// </summary>
-    public class EventFilter<TSource>
-    {
-        private readonly EventCore mEvent;
-        private readonly HandlerEntry mEntry;
-
-        internal EventFilter(EventCore evt, HandlerEntry entry)
-        {
-            mEvent = evt;
-            mEntry = entry;
-        }
-
-        /// <summary>
-        /// 只在事件源满足条件时处理（多次调用取“且”）
-        /// </summary>
-        public EventFilter<TSource> Filter(Func<TSource, bool> filter)
-        {
-            Func<TSource, bool> old = mEntry.Filter as Func<TSource, bool>;
-            mEntry.Filter = old == null ? filter : s => old(s) && filter(s);
-            return this;
-        }
-
-        public void Remove()
-        {
-            mEvent.RemoveEntry(mEntry);
         }
     }
 }

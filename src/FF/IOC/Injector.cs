@@ -200,11 +200,21 @@ namespace FF.IOC
             }
         }
 
+        /// <summary>
+        /// 没有绑定时可以按需创建的类型：游戏自己的具体类（不含框架与引擎的类型、委托、字符串）
+        /// </summary>
         private static bool IsAutoCreatable(Type type)
         {
-            return type.IsClass && !type.IsAbstract && !type.IsPrimitive && type != typeof(string)
-                && !typeof(Delegate).IsAssignableFrom(type) && !type.ContainsGenericParameters
-                && type != typeof(object);
+            if (!type.IsClass || type.IsAbstract || type.ContainsGenericParameters || typeof(Delegate).IsAssignableFrom(type))
+            {
+                return false;
+            }
+            string ns = type.Namespace ?? string.Empty;
+            if (ns == "System" || ns.StartsWith("System.") || ns == "UnityEngine" || ns.StartsWith("UnityEngine."))
+            {
+                return false;
+            }
+            return !typeof(UnityEngine.Object).IsAssignableFrom(type);
         }
 
         private object Resolve(BindingT binding, BindingTable owner)

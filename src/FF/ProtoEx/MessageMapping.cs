@@ -8,7 +8,7 @@ namespace FF.ProtoEx
     public static class MessageMapping
     {
         /// <summary>
-        /// 登记带 [ProtoExContract] 的类型；creator 不为空时用它创建解码出的实例
+        /// 登记带 [ProtoExContract] 的类型（没有时只记警告）；creator 不为空时用它创建解码出的实例
         /// </summary>
         public static void RegistType(Type type, Func<object> creator)
         {
@@ -18,7 +18,8 @@ namespace FF.ProtoEx
             }
             if (!Attribute.IsDefined(type, typeof(ProtoExContractAttribute), false))
             {
-                throw new ArgumentException(type.FullName + " 没有 [ProtoExContract]");
+                type.Warn("{0} 没有 [ProtoExContract]，不登记", type.FullName);
+                return;
             }
             ContractRegistry.Register(type);
             ContractInfo.Get(type).Creator = creator;

@@ -68,7 +68,7 @@ namespace FF.Worker
 
         private Worker AddWorker(WorkerDriver driver)
         {
-            Worker worker = new Worker(driver.Name);
+            Worker worker = new Worker(driver.Name, driver);
             lock (mWorkers)
             {
                 mWorkers[driver.Name] = worker;

@@ -28,19 +28,11 @@ namespace FF.Worker
         }
 
         /// <summary>
-        /// 等待若干秒（默认 1 秒）
+        /// 等待若干秒（默认 1 秒），按所在 Worker 的时钟计：realTime 为 false 时按受时间缩放影响的时间
         /// </summary>
-        public static Yieldable WaitSecond(float seconds = 1f)
+        public static Yieldable WaitSecond(float seconds = 1f, bool realTime = true)
         {
-            return new WaitTime(seconds);
-        }
-
-        /// <summary>
-        /// 等待若干秒；realTime 为 false 时同样按真实时间计（本运行环境没有时间缩放）
-        /// </summary>
-        public static Yieldable WaitSecond(float seconds, bool realTime)
-        {
-            return new WaitTime(seconds);
+            return new WaitTime(seconds, realTime);
         }
 
         /// <summary>

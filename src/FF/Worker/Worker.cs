@@ -19,9 +19,32 @@ namespace FF.Worker
         private long mFrameCount;
         private volatile bool mDisposed;
 
+        private readonly WorkerDriver mDriver;
+
         public Worker(string name)
+            : this(name, null)
+        {
+        }
+
+        public Worker(string name, WorkerDriver driver)
         {
             mName = name;
+            mDriver = driver;
+        }
+
+        public WorkerDriver Driver
+        {
+            get { return mDriver; }
+        }
+
+        private static readonly System.Diagnostics.Stopwatch sClock = System.Diagnostics.Stopwatch.StartNew();
+
+        /// <summary>
+        /// 本 Worker 的时钟（秒），由驱动决定：引擎驱动时为引擎的帧时间，线程驱动时为真实时间
+        /// </summary>
+        public double GetTime(bool realTime)
+        {
+            return mDriver != null ? mDriver.GetTime(realTime) : sClock.Elapsed.TotalSeconds;
         }
 
         public string Name

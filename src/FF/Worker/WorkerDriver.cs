@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace FF.Worker
 {
     /// <summary>
@@ -41,6 +43,16 @@ namespace FF.Worker
         public void Stop()
         {
             DoStop();
+        }
+
+        private static readonly Stopwatch sClock = Stopwatch.StartNew();
+
+        /// <summary>
+        /// Worker 的时钟（秒）：realTime 为 false 时是受时间缩放影响的时间。默认为进程的真实时间
+        /// </summary>
+        public virtual double GetTime(bool realTime)
+        {
+            return sClock.Elapsed.TotalSeconds;
         }
 
         protected abstract void DoStart(Worker worker);

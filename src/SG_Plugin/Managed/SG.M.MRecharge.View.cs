@@ -13,11 +13,9 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MPayPlan.Domain;
 using Assets.Src.SG.M.MResources.Domain;
-using Assets.Src.SG.Manager;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Common;
 using Assets.Src.SG.System.Visual;
 
 namespace  Assets.Src.SG.M.MPayPlan.View

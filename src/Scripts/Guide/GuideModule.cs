@@ -1,4 +1,5 @@
 using Assets.Src.SG.M.MGuide.Domain;
+using FF.IOC;
 using FF.IOC.Binding;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MGuide.View;

@@ -4,7 +4,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MNovicePacks.Domain;
 using Assets.Src.SG.System;
 using FF.Common.Stream;
-using FF.Event.Interactive;
 using System.Collections.Generic;
 using UnityEngine;
 using FF.IOC.Injection;

@@ -3,8 +3,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
-using FF.Event.Common;
-using FF.Event.Interactive;
 using FF.IOC.Injection;
 using FF.Worker;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MItem.Domain;
 using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MMission.Domain;
-using Assets.Src.SG.M.MCommon.Input;
 using FF.Worker;
 using UnityEngine;
 

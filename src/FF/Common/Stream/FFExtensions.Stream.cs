@@ -48,6 +48,11 @@ public static class FFStreamExtensions
     {
         return self.Filter(predicate);
     }
+
+    public static Dictionary<TKey, TValue> ToDic<T, TKey, TValue>(this Stream<T> self, System.Func<T, TKey> keySelector, System.Func<T, TValue> valueSelector)
+    {
+        return self.ToDic(keySelector, valueSelector);
+    }
 }
 
 /// <summary>

@@ -23,6 +23,14 @@ namespace FF.Unity.Worker
             get { return mThreadID; }
         }
 
+        /// <summary>
+        /// 引擎的时钟：realTime 时为 Time.realtimeSinceStartup，否则为 Time.time
+        /// </summary>
+        public override double GetTime(bool realTime)
+        {
+            return realTime ? Time.realtimeSinceStartup : Time.time;
+        }
+
         protected override void DoStart(FFWorker worker)
         {
             worker.ThreadID = mThreadID;

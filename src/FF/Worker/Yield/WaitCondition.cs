@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 
 namespace FF.Worker.Yield
 {
@@ -35,21 +34,25 @@ namespace FF.Worker.Yield
     }
 
     /// <summary>
-    /// 经过指定秒数（真实时间）后结束；从被 yield 时开始计时
+    /// 经过指定秒数后结束；从被 yield 时开始，按执行作业的 Worker 的时钟计
     /// </summary>
     public class WaitTime : Yieldable
     {
-        private readonly long mTicks;
-        private Stopwatch mWatch;
+        private readonly double mSeconds;
+        private readonly bool mRealTime;
+        private double mStart;
+        private double mNow;
+        private bool mStarted;
 
-        public WaitTime(float seconds)
+        public WaitTime(float seconds, bool realTime = true)
         {
-            mTicks = (long)(Math.Max(0f, seconds) * Stopwatch.Frequency);
+            mSeconds = Math.Max(0f, seconds);
+            mRealTime = realTime;
         }
 
         public bool Finished
         {
-            get { return mWatch != null && mWatch.ElapsedTicks >= mTicks; }
+            get { return mStarted && mNow - mStart >= mSeconds; }
         }
 
         public bool FinishJob
@@ -59,11 +62,14 @@ namespace FF.Worker.Yield
 
         public void OnYield(Job job, Worker worker)
         {
-            mWatch = Stopwatch.StartNew();
+            mStart = worker.GetTime(mRealTime);
+            mNow = mStart;
+            mStarted = true;
         }
 
         public void OnFrame(Job job, Worker worker)
         {
+            mNow = worker.GetTime(mRealTime);
         }
     }
 

@@ -7,8 +7,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using FF.Framework.Common;
-using FF.Asset;
 using Assets.Src.Core.Common;
 using FF;
 using SLua;
@@ -16,7 +14,7 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
 using Assets.Src.SG.M.MResources;

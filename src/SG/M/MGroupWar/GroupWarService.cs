@@ -7,7 +7,6 @@ using FF.Worker;
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MGroupWar.Domain;
-using Assets.Src.Core.FFExt;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.Core.Common;
 using FF.Event;

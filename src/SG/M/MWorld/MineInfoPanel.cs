@@ -1,6 +1,4 @@
 using FF.Event.Observable;
-using FF.UI;
-using Assets.Src.SG.M.MAlliance.Visual;
 using Assets.Src.SG.System.Visual;
 using FF.Common;
 using UnityEngine;

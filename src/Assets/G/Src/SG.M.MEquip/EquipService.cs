@@ -15,6 +15,7 @@ using FF.Worker;
 using FF.IOC.Injection;
 using System.Collections;
 using Assets.Src.SG.M.MEquip.View;
+using CapacityStore = Assets.Src.Core.Framework.Domain.CapacityStore;
 
 namespace Assets.Src.SG.M.MEquip
 {
@@ -29,7 +30,7 @@ namespace Assets.Src.SG.M.MEquip
         [Inject(false)]
         private Assets.Src.SG.System.GameDTOHolder mHolder;
         [Inject(false)]
-        private Assets.Src.SG.SGViewFacade mViewFacade;
+        private SGViewFacade mViewFacade;
         [Inject(false)]
         private Assets.Src.SG.M.MBuilding.BuildingEventGroup mBEG;
         [Inject(false)]

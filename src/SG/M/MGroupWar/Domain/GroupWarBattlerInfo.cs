@@ -1,11 +1,6 @@
-using Assets.Src.Core.FFExt;
-using Assets.Src.Core.Tool;
 using FF.Event.Observable;
-using Assets.Src.Core.ExCollection;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.System;
-using ServerProto.Troop;
-using Assets.Src.Core.Type;
 
 namespace Assets.Src.SG.M.MGroupWar.Domain
 {

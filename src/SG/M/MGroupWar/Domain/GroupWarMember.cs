@@ -1,8 +1,5 @@
 using Assets.Src.SG.System;
 using FF.Event.Observable;
-using Assets.Src.Core.Tool;
-using ServerProto.Troop;
-using Assets.Src.Core.FFExt;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCampaign.Domain;

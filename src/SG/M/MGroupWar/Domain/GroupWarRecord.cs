@@ -1,7 +1,6 @@
 using Assets.Src.SG.System;
 using FF.Event.Observable;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Type;
 using Assets.Src.SG.Server.DTO;
 
 namespace Assets.Src.SG.M.MGroupWar.Domain

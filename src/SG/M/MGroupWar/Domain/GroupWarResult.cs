@@ -1,6 +1,5 @@
 using Assets.Src.SG.System;
 using FF.Event.Observable;
-using Assets.Src.Core.Type;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.M.MCommon;

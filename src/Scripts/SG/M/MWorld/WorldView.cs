@@ -17,9 +17,7 @@ using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual; 
 using Assets.Src.SG.M.MBuilding.Domain;
-using Assets.Src.SG.M.MCity.Domain;
 using Assets.Src.SG.M.MWorld.View;
-using Assets.Src.SG.System.Service.Res;
 using Assets.Src.SG.M.MWorld.Visual;
 using Assets.Src.SG.M.MCommon.PlayerInfo.Domain;
 

@@ -1,5 +1,5 @@
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Common.Properties;
+using static Assets.Src.Core.Common.Properties;
 using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.M.MCommon.FuncPrompt;
 using Assets.Src.SG.M.MMission;
@@ -13,7 +13,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ff = FF.FFExtensions;
 
 namespace Assets.Src.SG.M.MActivity
 {

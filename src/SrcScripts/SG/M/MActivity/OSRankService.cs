@@ -12,7 +12,7 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
@@ -21,7 +21,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ff = FF.FFExtensions;
 
 namespace Assets.Src.SG.M.MActivity
 {

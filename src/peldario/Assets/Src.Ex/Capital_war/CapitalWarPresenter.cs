@@ -16,7 +16,7 @@ namespace Assets.Src.SG.M.MCapitalWar.View
     using Assets.Src.SG.Server.Service;
     using Assets.Src.SG.System;
     using Assets.Src.SG.System.Domain;
-    using Assets.Src.SG.System.ServerService;
+    using static Assets.Src.SG.System.ServerService;
     using FF.Event;
     using FF.IOC.Injection;
     using FF.Worker;

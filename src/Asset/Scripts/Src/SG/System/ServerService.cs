@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using FF.Worker;
 using Yield = FF.Worker.Yield;

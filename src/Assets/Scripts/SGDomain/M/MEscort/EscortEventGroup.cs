@@ -1,7 +1,6 @@
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MEscort.Domain;
-using Assets.Src.SG.M.MEscort.Service;
 using Assets.Src.Core.Framework;
 using FF;
 using FF.Event;

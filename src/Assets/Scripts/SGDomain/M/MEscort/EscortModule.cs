@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MEscort.Domain;
-using Assets.Src.SG.M.MEscort.Service;
 using Assets.Src.SG.M.MEscort.View.Escort;
 using Assets.Src.SG.M.MEscort.View.GainRecord;
 using Assets.Src.SG.M.MEscort.View.Rob;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
-using FF.Framework.MVP;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.System.Domain;

@@ -344,7 +344,7 @@ namespace Assets.Src.SG.M.MWorld
 
 		private void OnBuildingStateChanged (Building building, BuildingState oldState)
 		{
-			if (oldState == BuildingState.EMPTY) 
+			if (oldState == BuildingState.NONE) 
 			{
 				mViewData.MainCity.AddBuilding (building);
 			} else 
@@ -601,20 +601,22 @@ namespace Assets.Src.SG.M.MWorld
             {
                 if (CurrAreaDirty)
                 {
-                    Area area = mWorldService.ValidPlaceArea;
-                    mViewData.Overseas.GlobalArea.Value = area;
+                    Area area = mViewData.Overseas.CurrArea.Value;
                     mViewData.Overseas.ValidArea.Value = mWorldService.ValidPlaceArea;
                     mViewData.Overseas.SelfPos.Value = mWorldService.MyPosition;
                     List<Place> places = mPlaceBuffer;
-                    mWorldService.GetPlaces(mPlaceBuffer, mLastShowingArea, area);
+                    Func<Pos, bool> notInArea = i => mLastShowingArea.HasValue ? !mLastShowingArea.Value.Contains(i) : true;
+                    yield return mWorldService.GetPlacesAsync(area.Stream().Filter(notInArea), places);
                     foreach (Place i in places)
                     {
                         mViewData.Overseas.AddPlace(i);
                     }
                     places.Clear();
 
-                    Func<Pos, bool> notInArea = i => mLastShowingArea.HasValue ? !mLastShowingArea.Value.Contains(i) : true;
-                    mLastShowingArea.Stream().StreamCount(area, notInArea).Each(i => mPosToRemove.Enqueue(i));
+                    if (mLastShowingArea.HasValue)
+                    {
+                        mLastShowingArea.Value.Stream().Filter(i => !area.Contains(i)).ForEach(i => mPosToRemove.Enqueue(i));
+                    }
                     mLastShowingArea = area;
                     CurrAreaDirty = false;
                 }
@@ -626,7 +628,7 @@ namespace Assets.Src.SG.M.MWorld
                 }
                 else
                 {
-                    yield return 1;//等待一帧
+                    yield return null;//等待一帧
                 }
             }
         }

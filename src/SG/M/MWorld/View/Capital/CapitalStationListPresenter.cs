@@ -8,7 +8,6 @@ using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Model.Service;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.M.MWorld.Domain;

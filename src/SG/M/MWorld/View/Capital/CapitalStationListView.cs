@@ -3,7 +3,6 @@ using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.M.MWorld.Domain;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Assets.Src.Core.Model.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Worker;

@@ -1,6 +1,4 @@
-using Assets.Src.Http.Data.domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.OuterServer.Server;
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core;

@@ -107,7 +107,7 @@ namespace Assets.Src.SG.M.MEquip.View {
 		}
 
 		public void DoOperation(EquipGainType type) {
-			if (type == EquipGainType.PVE) {
+			if (type == EquipGainType.MISSION) {
 				ViewFacade.OpenMission (2);
 			} else if (type == EquipGainType.EQUIP_CAMPAIGIN) {
 				ViewFacade.OpenEquipCampaignMap ();

@@ -1,13 +1,10 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.Domain;
 using Assets.Src.SG.Server.Enum;
 using FF.Event.Observable;
-using FF.Stream;
 using UnityEngine;
 using Assets.Src.SG.M.MBuilding.Domain;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.UnionBenefit.Domain;
 using FF.Event.Observable;
 using FF.Worker;
 using Assets.Src.SG.M.MForm.Domain;

@@ -9,7 +9,7 @@ using Assets.Src.SG.M.MEscort.Domain;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.Server.Service;
 using FF.Common.Stream;
@@ -68,7 +68,7 @@ namespace Assets.Src.SG.M.MEscort
 		// 自己的镖车
 		public EscortCar SelfCar { get; private set; }
 		// 查询是否拥有自己的镖车
-		public bool HasSelfCar { get { return Nullable(SelfCar); } }
+		public bool HasSelfCar { get { return SelfCar.IsNotNull(); } }
 		// 清除全部镖车，释放资源
 		private void ClearAllCar()
 		{
@@ -84,7 +84,7 @@ namespace Assets.Src.SG.M.MEscort
 		{
 			get
 			{
-				if (Blank(carModelList))
+				if (carModelList.IsBlank())
 					carModelList = mItemService.GetItemModels<EscortCarModel>(SGItemType.ESCORT_CAR).Stream().Sort((a, b) => a.ItemID - b.ItemID).ToList();
 				return carModelList;
 			}
@@ -140,7 +140,7 @@ namespace Assets.Src.SG.M.MEscort
 		// 护镖
 		public void EscortCar(long playerID, EmbattledDTO dto = null)
 		{
-			if (Null(dto))
+			if (dto.IsNull())
 			{
 				dto = new EmbattledDTO();
 				dto.indexes = new List<FormIndexDTO>();
@@ -220,7 +220,7 @@ namespace Assets.Src.SG.M.MEscort
 			carSet.Clear();
 
 			// 添加车队
-			if (NotBlank(dto.escorts))
+			if (dto.escorts.IsNotBlank())
 				foreach (var carDTO in dto.escorts)
 				{
 					carSet.AddData(CreateEscortCar(carDTO));
@@ -242,7 +242,7 @@ namespace Assets.Src.SG.M.MEscort
 			var tempFinishedList = CarStream.Filter(i => i.TimeTriggerInfo.Stoped || i.TimeTriggerInfo.Completed).ToList();
 			tempFinishedList.Stream().ForEach(i => carSet.RemoveData(i.EscortID)); // 已经结束的镖车
 			// 更新或创建自己的镖车
-			if (Nullable(selfCarDTO) && selfCarDTO.escortCarItemID > 0)
+			if (selfCarDTO.IsNotNull() && selfCarDTO.escortCarItemID > 0)
 			{
 				SelfCar = CreateEscortCar(selfCarDTO);
 				InsertSelfCar();

@@ -70,7 +70,7 @@ namespace Assets.Src.SG.M.MChat.View
 		private IEnumerator<Yieldable> DoUpdateChannelVD()
 		{
 			var showingChatList = mViewData.GetChatList((ChatChannelType)mViewData.ChannelType).ToList((cVD) => cVD.ChatInfo.Value);
-			var chatList = GetNowChannel().OldChats;
+			var chatList = GetNowChannel().ChatList;
 			var newChatInfoList = chatList.Filter((chatInfo) => 
 				!ChatUtil.ContainSameChat(showingChatList, chatInfo));
 

@@ -35,13 +35,13 @@ namespace Assets.Src.SG.M.MChat.View
 		{
 			if(info.IsNotNull())
 			{
-				if(info.IsFace())
+				if(ChatUtil.IsFace(info))
 				{
 					PromptContent.Value = info.Speaker.Name.FormatGreen() + ":" + info.TextContent.Content;
 				}
 				else
 				{
-					PromptContent.Value = info.FormatPromptContent();
+					PromptContent.Value = ChatUtil.FormatPromptContent(info);
 				}
 			}
 		}

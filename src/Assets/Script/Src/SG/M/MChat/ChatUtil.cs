@@ -40,7 +40,7 @@ namespace Assets.Src.SG.M.MChat
             TextContent tc = info.TextContent;
             string content = tc.Content;
             if (tc.Model.HasNoticeLink) {
-                content += info.TextContent.Model.NoticeLinkWord.CombineLink(tc.Model.ParamList);
+                content += TextUtil.CombineLink(info.TextContent.Model.NoticeLinkWord, tc.Model.ParamList.ToArray());
             }
             return FormatContent(content);
         }

@@ -9,6 +9,7 @@ using UnityEngine;
 using FF.IOC.Injection;
 using Assets.Src.SG.M.MEquip.Domain;
 using Worker = FF.Worker;
+using Item = Assets.Src.Core.Framework.Domain.Item;
 
 
 namespace Assets.Src.SG.M.MEquip.View {

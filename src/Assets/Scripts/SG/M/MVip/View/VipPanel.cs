@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MCommon.ProgressBar;
-using Assets.Src.SG.Extend;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MVip.View;
 using Assets.Src.SG.M.MCommon.Grid;
@@ -7,8 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG;
 using UnityEngine.EventSystems;
-using Assets.Scripts.SG.UI.WorldMap;
-using Assets.Src.SG.M.MCommon.Model;
 using Assets.Src.Core.Common;
 
 class VipPanel : MonoBehaviour

@@ -3,14 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using FF.Worker;
 using FF.IOC.Injection;
-using FF.Common.Extension;
 using FF.Common.Stream;
 using FF.Event;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MCommon.Tabbar;
 using Assets.Src.SG.M.MActivity.View.Notice;
@@ -51,7 +50,6 @@ using Assets.Src.SG.M.MCommon.Report.Domain.Legion;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MActivity.View.FirstCharge;
 using Assets.Src.SG.M.MPayPlan;
-using Assets.Src.SG.Server.Remoting;
 using Assets.Src.SG.M.MCommon.Tips;
 
 namespace Assets.Src.SG.M.MActivity.View {

@@ -89,7 +89,7 @@ namespace Assets.Src.SG.M.MEquip.View
             {
                 mSS.ShoppingCar(ShopType.NORMAL, ar.DemandResults);
             };
-            string temp = Local.Ins["EQUIP_EQUIPIMPOVEVIEW_BUY_INFO"] as string;
+            string temp = (string)Local.Ins["EQUIP_EQUIPIMPOVEVIEW_BUY_INFO"];
             ViewFacade.OpenNormalConfirmBox(temp.Formatx(mSS.GetTotalPrice(ar.DemandResults)), action, null, true, ConfirmBoxNotPromptType.EMPTY);
         }
         private void UpdateUpgradeStar()
@@ -108,14 +108,14 @@ namespace Assets.Src.SG.M.MEquip.View
             upgradeStar.EquipItem.ItemGrid.Star.SetStarIconName("star_" + quality.GetName().ToLower());
             upgradeStar.EquipItem.ItemGrid.Star.SetStarCount((star - 1) % 5 + 1);
             upgradeStar.EquipItem.Name.Value = equip.Name;
-            upgradeStar.Power.Value = (Local.Ins["EQUIP_POWER"] as string) + equip.Intensity;
-            upgradeStar.StrenLevel.Value = (Local.Ins["EQUIP_STREN"] as string) + equip.StrenLevel;
-            upgradeStar.Star.Value = (Local.Ins["EQUIP_STAR"] as string) + equip.StarLevel;
+            upgradeStar.Power.Value = ((string)Local.Ins["EQUIP_POWER"]) + equip.Intensity;
+            upgradeStar.StrenLevel.Value = ((string)Local.Ins["EQUIP_STREN"]) + equip.StrenLevel;
+            upgradeStar.Star.Value = ((string)Local.Ins["EQUIP_STAR"]) + equip.StarLevel;
             string desc = string.Empty;
             upgradeStar.AbilityDescList.Clear();
             foreach (var c in equip.CapInfoList)
             {
-                desc = (Local.Ins["CAPACITY_NAME_" + c.Type.GetName()] as string) + "：";
+                desc = ((string)Local.Ins["CAPACITY_NAME_" + c.Type.GetName()]) + "：";
                 desc += CapacityTypes.ToString(c.Type, equip.GetValue(c.Type));
                 desc = desc + "   " + c.GetUpgradeStarValueDesc();
                 upgradeStar.AbilityDescList.Add(desc);
@@ -193,14 +193,14 @@ namespace Assets.Src.SG.M.MEquip.View
             strenEquip.EquipItem.ItemGrid.Star.SetStarIconName("star_" + quality.GetName().ToLower());
             strenEquip.EquipItem.ItemGrid.Star.SetStarCount((star-1) % 5 + 1);
             strenEquip.EquipItem.Name.Value = equip.Name;
-            strenEquip.Power.Value = (Local.Ins["EQUIP_POWER"] as string) + equip.Intensity;
-            strenEquip.StrenLevel.Value = (Local.Ins["EQUIP_STREN"] as string) + equip.StrenLevel;
-            strenEquip.Star.Value = (Local.Ins["EQUIP_STAR"] as string)+equip.StarLevel;
+            strenEquip.Power.Value = ((string)Local.Ins["EQUIP_POWER"]) + equip.Intensity;
+            strenEquip.StrenLevel.Value = ((string)Local.Ins["EQUIP_STREN"]) + equip.StrenLevel;
+            strenEquip.Star.Value = ((string)Local.Ins["EQUIP_STAR"])+equip.StarLevel;
             string desc=string.Empty;
             strenEquip.AbilityDescList.Clear();
             foreach (var c in equip.CapInfoList)
             {
-                desc = (Local.Ins["CAPACITY_NAME_" + c.Type.GetName()] as string) + "：";
+                desc = ((string)Local.Ins["CAPACITY_NAME_" + c.Type.GetName()]) + "：";
                 desc += CapacityTypes.ToString(c.Type, equip.GetValue(c.Type));
                 desc = desc + "   " + c.GetStrenValueDesc();
                 strenEquip.AbilityDescList.Add(desc);

@@ -14,12 +14,12 @@ namespace Assets.Src.SG.M.MEquip.View
         protected override void Init()
         {
             base.Init();
-            Title.Value = Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TITLE"] as string;
+            Title.Value = (string)Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TITLE"];
             Tabbar = NewData<TabbarViewData>();
             List<string> tabList = new List<string>
             {
-               Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TAB_1"] as string,
-               Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TAB_2"] as string
+               (string)Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TAB_1"],
+               (string)Local.Ins["EQUIP_EQUIPIMPOVEVIEW_TAB_2"]
             };
             foreach (string tabText in tabList)
             {

@@ -1,8 +1,6 @@
 using System;
-using FF.Datastruct;
 using FF.Event;
 using FF.IOC.Injection;
-using FF.Framework.MVP;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.System;

@@ -1,5 +1,4 @@
 using FF.Event.Observable;
-using FF.Framework.MVP;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;

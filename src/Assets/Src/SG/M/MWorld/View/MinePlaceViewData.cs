@@ -3,7 +3,6 @@ namespace Assets.Src.SG.M.MWorld.View
     using FF.Event.Observable;
     using Assets.Src.SG.M.MWorld.Domain;
     using Assets.Src.SG.M.MPlayer.Domain;
-    using Assets.Src.SG.M.MAlliance.Domain;
 
     class MinePlaceViewData : PlaceViewData
     {

@@ -5,7 +5,6 @@ namespace Assets.Src.SG.M.MWorld.View
     using FF.Common;
     using FF.Event.Observable;
     using Assets.Src.SG.M.MWorld.Domain;
-    using Assets.Src.SG.M.MRole.Domain;
 
     class PlaceViewData : ViewData
     {

@@ -1,7 +1,5 @@
 using Assets.Src.SG.M.MWorld.View;
-using Assets.Src.Utils;
 using FF.Unity;
-using FF.Unity.Tween;
 using FF.Worker;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MWorld.View;
-using Assets.Src.Utils;
 using FF.Event.Observable;
 using FF.Unity;
 using UnityEngine;
@@ -22,7 +21,7 @@ namespace Assets.Src.SG.M.MWorld.Visual
                                           {
                                               switch(source.Value)
                                               {
-                                                  case WorldState.NATIONAL:
+                                                  case WorldState.MAIN_CITY:
                                                       mainCityPanel.SetActive(true);
                                                       overseasPanel.SetActive(false);
                                                       break;

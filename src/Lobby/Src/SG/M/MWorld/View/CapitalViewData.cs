@@ -49,7 +49,7 @@ namespace Assets.Src.SG.M.MWorld.View
             this.ShowAttackBtn = this.NewVal<bool>(false);
             this.ShowStationBtn = this.NewVal<bool>(false);
             this.RankList = this.NewData<Assets.Src.SG.M.MCommon.ScrollView.ListViewData<CapitalRankItemViewData>>();
-            this.RankType = this.NewVal<Assets.Src.SG.Server.Enum.SGRankType>(Assets.Src.SG.Server.Enum.SGRankType.City);
+            this.RankType = this.NewVal<Assets.Src.SG.Server.Enum.SGRankType>(Assets.Src.SG.Server.Enum.SGRankType.LUO_YANG_OCCUPY_RANK);
             this.ShowCapitalIcon = this.NewVal<bool>(false);
             this.ShowHeadIcon = this.NewVal<bool>(false);
         }

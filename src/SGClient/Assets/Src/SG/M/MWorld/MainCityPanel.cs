@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FF.Event.Observable;
 using FF.Worker;
 using Assets.Src.SG.M.MProduction.Domain;
-using Assets.Src.SG.M.PanelMap.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System.Visual;
 using FF.Common;

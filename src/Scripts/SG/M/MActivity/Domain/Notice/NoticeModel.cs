@@ -43,7 +43,7 @@ namespace Assets.Src.SG.M.MActivity.Domain.Notice
 		private String GetLuaString(String fx)
 		{
 			String code = fx;
-			var dic = new System.Collections.Generic.Dictionary<String, object>();
+			var dic = new global::System.Collections.Generic.Dictionary<String, object>();
 			dic.Add("pfMark",SuperSDK.INS.PFMarking);
 			var res = LuaUtils.RunFx<String>(code, dic, true);
 			return res;

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Assets.Src.SG.M.MActivity.Domain.OSActivity
 {
-    [System.Serializable]
+    [global::System.Serializable]
     internal class OSActivitySpecialsModel : BasicItemModel
     {
         [SerializeField]

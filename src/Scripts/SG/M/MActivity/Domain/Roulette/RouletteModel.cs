@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.OuterServer.Server;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MActivity.Domain.Roulette

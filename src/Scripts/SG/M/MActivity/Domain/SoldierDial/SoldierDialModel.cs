@@ -1,13 +1,12 @@
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.OuterServer.Server;
 using SLua;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MActivity.Domain.SoldierDial
 {
     [CustomLuaClass]
-    [System.Serializable]
+    [global::System.Serializable]
     internal class SoldierDialModel : BasicItemModel
     {
         [SerializeField]

@@ -18,12 +18,12 @@ namespace Assets.Src.SG.M.MEquip.View
         protected override void Init()
         {
             base.Init();
-            this.Title.Value = Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TITLE"] as string;
+            this.Title.Value = (string)Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TITLE"];
             this.Tabbar = base.NewData<TabbarViewData>();
             List<string> tabNames = new List<string> {
-                Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_1"] as string,
-                Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_2"] as string,
-                Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_3"] as string
+                (string)Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_1"],
+                (string)Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_2"],
+                (string)Local.Ins["EQUIP_EQUIPSTORAGEVIEW_TAB_3"]
             };
             foreach (string tabName in tabNames)
             {

@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Assets.Src.SG.M.MPayPlan.Domain
 {
-    [System.Serializable]
+    [global::System.Serializable]
     internal class PayPlanModel : BasicItemModel
     {
         [SerializeField]

@@ -3,7 +3,6 @@ using SLua;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ff = FF.FFExtensions;
 using sc = SLua.LuaSvr;
 using sgc = Assets.Src.Core.Common;
 using sge = Assets.Src.Core.External;

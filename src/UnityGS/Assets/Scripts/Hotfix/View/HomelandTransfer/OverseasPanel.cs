@@ -10,6 +10,7 @@ using UnityEngine.UI;
 
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.M.MWorld.Domain;
+using Assets.Src.SG.M.MWorld.Visual;
 using Assets.Src.Core.Common;
 class OverseasPanel : Assets.Src.SG.System.Visual.UIVisualElement
 {

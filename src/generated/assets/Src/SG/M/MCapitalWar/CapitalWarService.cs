@@ -4,7 +4,7 @@ using Assets.Src.SG.M.MCommon.Base;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Common;
 using FF.Common.Stream;
 using FF.IOC;

@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MGroupWar.View;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.M.MCompetition.View;
 using FF.Worker;
-using Assets.Src.SG.M.MCompetition;
-using Assets.Src.SG.M.MCompetition.Domain;
 
 class GroupWarBattlePanel : UIVisualElement
 {

@@ -4,12 +4,8 @@ using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Worker;
 using UnityEngine;
-using Assets.Src.SG.M.MScene;
-using Assets.Src.SG.M.MScene.Domain;
 using FF.IOC.Injection;
-using Assets.Src.SG.M.MScene.View;
 using FF.Unity.Visula;
-using FF.GameFlow.State;
 
 namespace Assets.Src.SG.M.MGroupWar.View
 {

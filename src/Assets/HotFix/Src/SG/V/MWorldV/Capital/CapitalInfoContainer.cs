@@ -1,11 +1,9 @@
 using FF.Event.Observable;
-using FF.UI;
 using System;
 using FF.Event;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View;
-using Sproto;
 
 /**
  * 国都
@@ -61,7 +59,7 @@ class CapitalInfoContainer : MonoBehaviour
     {
       this.capitalIcon.gameObject.BindActive((FF.Event.Observable.IOV<Boolean>)vd.ShowCapitalIcon);
       this.holderIcon.gameObject.BindActive((FF.Event.Observable.IOV<Boolean>)vd.ShowHeadIcon);
-      this.capitalIcon.BindData((FF.Event.Observable.IOV<string>)vd.CapitalIconName, true);
+      this.capitalIcon.BindData(vd.CapitalIconName, true);
       this.holderIcon.BindSpriteName((FF.Event.Observable.IOV<string>)vd.HolderIconName, false);
       this.capitalName.BindText((FF.Event.Observable.IOV<string>)vd.CapitalName);
       this.holderName.BindText((FF.Event.Observable.IOV<string>)vd.HolderName);

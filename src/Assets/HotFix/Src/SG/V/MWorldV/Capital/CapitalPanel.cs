@@ -1,7 +1,5 @@
 using Assets.Src.SG.M.MWorld.View;
 using FF.Event.Observable;
-using FF.Framework.ProtoEx;
-using FF.UI;
 using UnityEngine;
 
 /**
@@ -20,7 +18,7 @@ class CapitalPanel : MonoBehaviour
     {
       TabbarPanel tabbarPanel = this.tabbar.Clone().AddTo(this.gameObject, true).ToTop().GetComponent<TabbarPanel>().SetClonePos();
       tabbarPanel.BindData(vd.Tabbar);
-      this.tabContent.BindAllActive((IOV<bool>)vd.ContentVisible);
+      this.tabContent.BindAllActive(vd.ContentVisible);
       this.tabContent[0].GetComponent<CapitalInfoContainer>().BindData(vd);
     }
     #endregion

@@ -1,9 +1,7 @@
-using FF.UI;
 using FF.Event;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View;
-using Sproto;
 
 /**
  * 国都-排名-条目

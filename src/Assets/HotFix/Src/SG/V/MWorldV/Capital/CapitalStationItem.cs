@@ -1,12 +1,9 @@
 using FF.Event.Observable;
-using FF.UI;
 using System;
 using FF.Event;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View.Capital;
-using Assets.Src.SG.System.EUI;
-using Sproto;
 
 /**
  * 国都驻军 组件

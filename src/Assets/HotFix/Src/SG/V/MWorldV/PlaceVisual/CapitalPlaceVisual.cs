@@ -1,14 +1,11 @@
-using FF.U.UI.Animation;
 using System.Collections.Generic;
 using System;
 using FF.Common;
 using FF.Event;
-using FF.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.M.MWorld.Domain;
-using Sproto;
 
 /**
  * 主城地块组件

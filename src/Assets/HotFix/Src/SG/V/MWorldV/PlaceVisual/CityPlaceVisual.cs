@@ -1,11 +1,8 @@
 using FF.Event.Observable;
 using FF.Event;
-using FF.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View;
-using Sproto;
-using FF.Time;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.System.Visual;
 
@@ -38,7 +35,7 @@ class CityPlaceVisual : PlaceVisual
       this.cityName.BindText((IOV<string>) placeVd.Name);
       this.cityLevel.BindText((IOV<string>) placeVd.LevelFormat);
       this.protectingFlag.BindActive((IOV<bool>) placeVd.Protecting);
-      this.boom.BindSpriteLerp((IOV<AnimationChain>) placeVd.BoomLerp);
+      this.boom.BindSpriteLerp(placeVd.BoomLerp);
       ((Component) this.ruinFlag).BindActive((IOV<bool>) placeVd.IsRuin);
       this.ruinFlag.Data = (object) placeVd;
     }

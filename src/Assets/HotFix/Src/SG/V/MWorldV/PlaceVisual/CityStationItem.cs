@@ -1,7 +1,6 @@
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
-using FF.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,11 +1,9 @@
 using FF.Event;
 using FF.Event.Observable;
-using FF.UI;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MWorld.View;
-using Sproto;
 
 /**
  * 城池 驻军 组件

@@ -1,9 +1,6 @@
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
-using FF.Event.UMI;
-using FF.UI;
-using FF.U.UI.Animation;
 using System;
 using FF.Event;
 using UnityEngine;

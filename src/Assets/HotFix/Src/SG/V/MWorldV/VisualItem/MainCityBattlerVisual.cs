@@ -1,9 +1,8 @@
 using FF.Event;
-using FF.Event.UMI;
 using FF.Event.Observable;
 
-using FF.UI;
 using Assets.Src.SG.System.Visual;
+using Assets.Src.SG.M.MWorld.Visual;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

@@ -1,4 +1,3 @@
-using FF.UI;
 using FF.Event;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using FF.Event.Observable;
 using System.Collections.Generic;
 using FF.Event;
-using FF.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

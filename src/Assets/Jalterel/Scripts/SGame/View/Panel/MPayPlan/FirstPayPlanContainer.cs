@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using UnityEngine.EventSystems;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.Manager;
 using Assets.Src.SG.M.MCommon;
 
 internal class FirstPayPlanContainer:MonoBehaviour

@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MRank.Domain;
 using Assets.Src.SG.M.MRank.View;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
-using ECS;
 namespace Assets.Src.SG.M.MActivity.View.Rank
 {
     class ActivityPopRankPresenter : Presenter

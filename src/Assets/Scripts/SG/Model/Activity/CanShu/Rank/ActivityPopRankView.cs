@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ECS;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;

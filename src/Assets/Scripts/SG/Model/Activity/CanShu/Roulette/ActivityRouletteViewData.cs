@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MActivity.View;
-using Assets.Src.SG.M.MAmgi.View;
 using Assets.Src.SG.M.MTreasure.View;
 using FF.Event.Observable;
 namespace Assets.Src.SG.M.MActivity.View.Roulette

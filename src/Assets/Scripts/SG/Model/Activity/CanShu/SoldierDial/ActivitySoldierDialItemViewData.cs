@@ -1,5 +1,4 @@
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Constant;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MActivity.View;

@@ -6,7 +6,6 @@ using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.Server.Enum;
 using UnityEngine;
-using ECS;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MCommon.List;
 using Assets.Src.SG.System;
 using FF.Event.Observable;
 namespace Assets.Src.SG.M.MActivity.View.SoldierDial

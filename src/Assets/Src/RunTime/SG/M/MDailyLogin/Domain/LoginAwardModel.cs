@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Assets.Src.SG.M.MDailyLogin.Domain
 {
-	[System.Serializable]
+	[global::System.Serializable]
 	class LoginAwardModel : BasicItemModel
 	{
 		[SerializeField]

@@ -9,10 +9,9 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Event;
 using FF.IOC.Injection;
-using FF.Net.Protocol;
 using FF.Worker;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
 using Assets.Src.SG.M.MCommon;
-using Assets.Src.SG.M.MCommon.AwardPopup;
-using Assets.Src.SG.M.MCommon.AwardPopup.UIView;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;

@@ -1,8 +1,5 @@
 using Assets.Src.SG.M.MCommon;
-using Assets.Src.SG.M.MCommon.AwardPopup;
-using Assets.Src.SG.M.MCommon.AwardPopup.UIView;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MForm.View.MyLegion;
 using Assets.Src.SG.System;
 using FF.Event;
 using FF.IOC.Injection;

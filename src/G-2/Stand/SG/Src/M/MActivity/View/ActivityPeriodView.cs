@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Src.SG.System.Res;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;
 using FF.Worker;
@@ -9,7 +8,6 @@ using Assets.Src.SG.System;
 using FF.IOC.Injection;
 using Assets.Src.SG.M.MActivity.View.Gift;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MActivity.Event;
 using Assets.Src.SG.M.MActivity.View.LimitBuy;
 using Assets.Src.SG.M.MActivity.View.LimitTime;
 using Assets.Src.SG.M.MActivity.View.VIP;

@@ -1,5 +1,4 @@
 using FF.Event;
-using FF.Data;
 using Assets.Src.SG.M.MImperialAward.Domain;
 using Assets.Src.Core.Framework;
 

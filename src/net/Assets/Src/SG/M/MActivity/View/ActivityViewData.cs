@@ -14,7 +14,6 @@ using Assets.Src.SG.M.MActivity.View.VIP;
 using Assets.Src.SG.M.MMission.Domain;
 using Assets.Src.SG.System;
 using FF.Event.Observable;
-using FF.Utils;
 using Assets.Src.SG.M.MActivity.View.CapitalOccupy;
 
 namespace Assets.Src.SG.M.MActivity.View

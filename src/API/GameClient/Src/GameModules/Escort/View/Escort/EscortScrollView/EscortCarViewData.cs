@@ -32,7 +32,7 @@ namespace Assets.Src.SG.M.MEscort.View.Escort
 		public void Update(EscortCar car, EscortCar selfCar)
 		{
 			EscortID.Value = car.EscortID;
-			IsMyselfCar.Value = Nullable(selfCar) && car.EscortID == selfCar.EscortID;
+			IsMyselfCar.Value = selfCar.IsNotNull() && car.EscortID == selfCar.EscortID;
 			Name.Value = !IsMyselfCar ? "ESCORT_VIEW_OTHER_CAR_NAME".GetLan().Formatx(car.PlayerName) : "ESCORT_VIEW_MY_CAR_NAME".GetLan().Formatx(car.PlayerName);
 			TimeTrigger.Trigger(car.TimeTriggerInfo);
 			Finished.Value = car.TimeTriggerInfo.Completed || car.TimeTriggerInfo.Stoped;

@@ -1,7 +1,5 @@
 using Assets.Src.SG.M.MActivity.View.VIP;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MCommon.Grid.View;
-using Assets.Src.SG.M.MStrength.View.Buy;
 using UnityEngine;
 using UnityEngine.UI;
 

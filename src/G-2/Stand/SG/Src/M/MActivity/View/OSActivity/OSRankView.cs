@@ -1,10 +1,8 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MActivity.Domain.OSActivity;
-using Assets.Src.SG.M.MActivity.Event.OSActivity;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Res;
 using Assets.Src.SG.System.Visual;
 using FF.IOC.Injection;
 using FF.Worker;

@@ -4,7 +4,6 @@ using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MItem.Domain;
 using Assets.Src.SG.M.MMission.Domain;
 using FF.Event.Observable;
 

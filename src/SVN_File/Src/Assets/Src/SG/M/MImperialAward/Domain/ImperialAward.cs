@@ -1,7 +1,6 @@
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MItem.Domain;
 
 namespace Assets.Src.SG.M.MImperialAward.Domain
 {

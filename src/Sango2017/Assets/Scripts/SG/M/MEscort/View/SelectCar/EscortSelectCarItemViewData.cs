@@ -4,7 +4,6 @@ namespace Assets.Src.SG.M.MEscort.View.SelectCar
     using Assets.Src.SG;
     using Assets.Src.SG.M.MCommon.Grid;
     using Assets.Src.SG.M.MEscort.Domain;
-    using Assets.Src.SG.M.MResources.Display;
     using Assets.Src.SG.Server.Enum;
     using FF.Event.Observable;
     using global::System;

@@ -4,7 +4,6 @@ namespace Assets.Src.SG.M.MEscort.View.SelectCar
     using Assets.Src.Core.Framework;
     using Assets.Src.Core.Framework.Domain;
     using Assets.Src.SG;
-    using Assets.Src.SG.M.MContainer.Service;
     using Assets.Src.SG.M.MEscort.Domain;
     using Assets.Src.SG.M.MForm.Domain;
     using Assets.Src.SG.M.MPackages;
@@ -12,7 +11,6 @@ namespace Assets.Src.SG.M.MEscort.View.SelectCar
     using Assets.Src.SG.M.MResources;
     using Assets.Src.SG.M.MResources.Domain;
     using Assets.Src.SG.M.MVip;
-    using Assets.Src.SG.M.MWarning;
     using Assets.Src.SG.Server.Enum;
     using Assets.Src.SG.Server.Service;
     using Assets.Src.SG.System;

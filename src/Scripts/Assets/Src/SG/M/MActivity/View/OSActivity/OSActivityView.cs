@@ -5,7 +5,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity {
 	using FF.IOC.Injection;
 	using FF.Worker;
 	using UnityEngine;
-	using System.Collections.Generic;
+	using global::System.Collections.Generic;
 	using Assets.Src.SG.System.Visual;
 	using Assets.Src.SG.System;
 

@@ -53,7 +53,7 @@ class BattleFailContainer : MonoBehaviour
         foreach (var item in awardListPanel.ItemList)
         {
             item.SetActive(true);
-            yield return Jobs.ToYieldable(item.GetRectTrans().DOScale(1, 0.15f)).WaitForComplete();
+            yield return item.GetRectTrans().DOScale(1, 0.15f).Wait();
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Assets.Src.SG.M.MBattle.View
             {
                 while (batter.MoveNext())
                 {
-                    yield return LoadBattler(batter.Current, BattleConst.Path.Avatar);
+                    yield return LoadBattler(batter.Current, BattleConst.Path.Avatar).RunAsJob();
                 }
             }
 
@@ -43,7 +43,7 @@ namespace Assets.Src.SG.M.MBattle.View
             {
                 while (effectName.MoveNext())
                 {
-                    yield return LoadEffect(effectName.Current, BattleConst.Path.Effect);
+                    yield return LoadEffect(effectName.Current, BattleConst.Path.Effect).RunAsJob();
                 }
             }
 

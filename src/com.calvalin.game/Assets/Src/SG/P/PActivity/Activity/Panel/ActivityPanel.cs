@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Assets.Src.Common.Util;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MActivity.Domain;
 using Assets.Src.SG.M.MActivity.View;
 using Assets.Src.SG.M.MActivity.View.Gift;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System.Visual;
-using SG.Framework;
 using UnityEngine;
 
 internal class ActivityPanel : MonoBehaviour

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MCommon.Grid.View;
 using Assets.Src.SG.M.MRank.View;
 using UnityEngine;
 using UnityEngine.UI;

@@ -10,7 +10,7 @@ using Assets.Src.SG.M.MStagedActivity;
 using Assets.Src.SG.M.MStagedActivity.Domain;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF;
 using FF.Event;
 using FF.IOC.Injection;
@@ -89,7 +89,7 @@ namespace Assets.Src.SG.M.MCapitalWar.View
             info = mCWS.GetCapitalInfo(itemID);
             var activity = mSAS.GetActivity(Assets.Src.SG.Server.Enum.ActivityType.CAPITAL_WAR);
             mViewData.TimeText.Value = "CAPITAL_WAR_READY_VIEW_TIME_INFO".GetLan().Formatx(activity.RemainTimeTrigger.CurrRemain.FormatTimeSpan(false, "d", "h", "m", "s"));
-            if (activity.State > StagedActivityState.OPENNED)
+            if (activity.State > Assets.Src.SG.Server.Enum.ActivityState.READY)
             {
                 CloseView();
                 mGWS.CheckGroupWar(info.GroupWarID);

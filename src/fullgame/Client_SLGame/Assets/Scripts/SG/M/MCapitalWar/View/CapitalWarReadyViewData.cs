@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
-using FF.Data;
 using FF.Event.Observable;
 
 namespace Assets.Src.SG.M.MCapitalWar.View

@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
-using FF.Data;
 using FF.Event.Observable;
 
 namespace Assets.Src.SG.M.MCapitalWar.View

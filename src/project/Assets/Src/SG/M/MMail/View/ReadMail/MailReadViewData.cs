@@ -45,6 +45,7 @@ namespace Assets.Src.SG.M.MMail.View.ReadMail
         public void Update(Mail mail,string content)
         {
             MailVD.Update(mail);
+            BoxType.Value = mail.BoxType;
             Content.Value = content;
             ShowContactBtn.Value = mail.CanContact;
             ShowWriteBtn.Value = ShowContactBtn;

@@ -13,10 +13,7 @@ using FF.Event.Observable;
 using FF.IOC.Injection;
 using System.Linq;
 
-using com.ootii.Messages;
 using Assets.Src.SG;
-using Assets.Src.SG.Services;
-using Assets.Src.SG.Server.Modle;
 using UnityEngine.EventSystems;
 
 namespace Assets.Src.SG.M.MVip.View

@@ -1,5 +1,4 @@
 using Assets.Src.SG;
-using Assets.Src.SG.Services;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MMission;
 using Assets.Src.SG.M.MMail;
@@ -14,11 +13,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using com.ootii.Messages;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.Grid;
-using FF.Library;
 using UnityEngine.EventSystems;
 
 namespace Assets.Src.SG.M.MVip.View

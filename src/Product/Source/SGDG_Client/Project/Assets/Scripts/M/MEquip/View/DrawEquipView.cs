@@ -111,7 +111,7 @@ namespace Assets.Src.SG.M.MDrawEquip.View
 
             UIEvent.onDrag2Switch.AddHandler<UIVisualElement, bool>((catcher, left) =>
             {
-                Src.SG.System.AudioService.Ins.PlayAudio(Src.SG.SGAudioType.EFFECT_UI_ENTER_205);
+                Src.SG.System.AudioService.Ins.PlayAudio(SGAudioType.EFFECT_UI_ENTER_205);
 
 
                 if (left)

@@ -1,8 +1,6 @@
-using Assets.Src.Common.Util;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MActivity.View.CapitalOccupy;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;
 using UnityEngine.UI;

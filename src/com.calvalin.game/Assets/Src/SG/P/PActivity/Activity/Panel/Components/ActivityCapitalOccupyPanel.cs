@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Assets.Src.Common.Util;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MActivity.View.CapitalOccupy;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,5 @@
 using Assets.Src.SG.M.MActivity.View.FirstCharge;
-using Assets.Src.SG.M.MCommon.Domain;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.S.Framework;
-using Assets.Src.Common.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

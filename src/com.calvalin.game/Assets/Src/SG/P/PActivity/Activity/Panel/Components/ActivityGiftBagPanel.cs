@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using Assets.Src.SG.M.MActivity.View.Gift;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.Common.Util;
 using Assets.Src.SG.M.MActivity.Domain.Gift;
 using FF.Worker;
-using Assets.Src.SG.M.MSoldier.Domain;
 
 /// <summary>
 /// 礼包 (NEW)

@@ -1,6 +1,4 @@
 using Assets.Src.SG.M.MActivity.View.Gift;
-using Assets.Src.SG.S.Framework;
-using Assets.Src.Common.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MCommon.Grid;

@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MActivity.View.Gift;
-using Assets.Src.SG.S.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
-using Assets.Src.Common.Util;
 using Assets.Src.SG.M.MActivity.View.LimitBuy;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;
 

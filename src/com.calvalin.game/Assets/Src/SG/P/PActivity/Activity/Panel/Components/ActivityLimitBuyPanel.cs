@@ -1,5 +1,4 @@
 using Assets.Src.SG.M.MActivity.View.LimitBuy;
-using Assets.Src.SG.S.Framework;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,13 +1,6 @@
-using Assets.Src.Common.Util;
 using Assets.Src.SG.M.MActivity.View.LimitTime;
 using Assets.Src.SG.M.MActivity.View.Rank;
-using Assets.Src.SG.S.Framework;
-using Assets.Src.SG.S.Visual;
 using Assets.Src.SG.System.Visual;
-using Ditto.AssetsLoader;
-using Google.ProtocolBuffers;
-using SG;
-using SG.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 

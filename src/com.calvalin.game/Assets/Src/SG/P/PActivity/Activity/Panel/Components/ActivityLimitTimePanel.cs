@@ -1,6 +1,5 @@
 using Assets.Src.SG.M.MActivity.View;
 using Assets.Src.SG.M.MActivity.View.LimitTime;
-using Assets.Src.SG.S.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
