@@ -1,6 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Model.Option;
-using Assets.Src.Core.Framework.View;
 using Assets.Src.SG.M.MTreasure.View;
 using DG.Tweening;
 using FF.Event;

@@ -1,11 +1,6 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Model.Option;
-using Assets.Src.Core.Framework.View;
-using Assets.Src.SG.Constant;
-using Assets.Src.SG.M.MTreasure.Controller;
 using Assets.Src.SG.M.MTreasure.View;
-using Assets.Src.SG.World;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;

@@ -180,6 +180,27 @@ namespace FF.Event
     /// </summary>
     public class Event<TSource, TArg1> : EventLevel2<TSource, TArg1>, AbstractEvent<TSource, TArg1, object, object, object, object>
     {
+        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
+        public new EventFilter<TSource, TArg1> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> AbstractEvent<TSource, TArg1, object, object, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
+        }
+
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
@@ -278,6 +299,32 @@ namespace FF.Event
     /// </summary>
     public class Event<TSource, TArg1, TArg2> : EventLevel3<TSource, TArg1, TArg2>, AbstractEvent<TSource, TArg1, TArg2, object, object, object>
     {
+        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
+        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, object, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
+        }
+
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
@@ -387,6 +434,37 @@ namespace FF.Event
     /// </summary>
     public class Event<TSource, TArg1, TArg2, TArg3> : EventLevel4<TSource, TArg1, TArg2, TArg3>, AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>
     {
+        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
+        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
+        }
+
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
@@ -507,6 +585,42 @@ namespace FF.Event
     /// </summary>
     public class Event<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>
     {
+        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
+        }
+
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>
@@ -638,6 +752,47 @@ namespace FF.Event
     /// </summary>
     public class Event<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
     {
+        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false)
+        {
+            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>.AddHandler(Handler handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
+        }
+
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
         /// </summary>

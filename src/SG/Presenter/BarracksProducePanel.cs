@@ -1,14 +1,9 @@
 using UnityEngine;
 using Assets.Src.SG.M.MCommon.Produce.View;
 using Assets.Src.SG.M.MBarracks.View;
-using Assets.Src.SG.M.MBarracks.View.Cmd;
-using Assets.Src.SG.M.MCommon.Cmd;
 using Assets.Src.SG.M.MCommon.Capacity;
-using Assets.Src.SG.M.MAction.View;
 using UnityEngine.UI;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.M.MAction.View.Cmd;
-using Assets.Src.SG.M.MCamp.View;
 
 internal class BarracksProducePanel:MonoBehaviour
 {

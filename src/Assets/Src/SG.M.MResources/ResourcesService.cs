@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCommon.Base;
-using Assets.Src.SG.M.MCommon.Metas;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Service;
@@ -15,7 +14,7 @@ namespace Assets.Src.SG.M.MResources {
 	using Server.Enum;
 	using SG.System;
 	using SG.System.Domain;
-	using SG.System.ServerService;
+	using static SG.System.ServerService;
 	using FF.Worker;
 	
 

@@ -222,7 +222,7 @@ namespace Assets.Src.SG.M.MActivity
         /// <returns>The open activity.</returns>
         /// <param name="type">Type.</param>
         public ActivitySwitch GetOneActivitySwitch(ActivitySwitchType type) {
-            return mSwitchDic.Values.Stream
+            return mSwitchDic.Values.Stream()
                 .Filter(i => i.Model.SwitchType == type).GetFirst().Value;
         }
 
@@ -259,7 +259,7 @@ namespace Assets.Src.SG.M.MActivity
         /// <returns><c>true</c>, if open activity switch was held, <c>false</c> otherwise.</returns>
         /// <param name="type">Type.</param>
         public bool HasOpenActivitySwitch(ActivitySwitchType type) {
-            return mSwitchDic.Values.Stream
+            return mSwitchDic.Values.Stream()
                            .Filter(i => i.IsOpen && i.Model.SwitchType == type).Count() > 0;
         }
 

@@ -1,4 +1,3 @@
-using Assets.Src.SG.M.MCampaign.Env;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.Core.Common;

@@ -1,5 +1,4 @@
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MMapGame.Domain;
 using UnityEngine;
 using Assets.Src.Core.Framework.Domain;
 using System.Collections.Generic;

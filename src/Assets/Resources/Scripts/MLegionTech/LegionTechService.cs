@@ -5,7 +5,7 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.IOC.Injection;
 using FF.Worker;
 using System.Collections.Generic;

@@ -1,11 +1,8 @@
 using System;
 using FF.Unity;
-using FF.Unity.UI;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.C;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Src.SG.C.Extension;
 
 /// <summary>
 /// LegionArrangePanel

@@ -1,9 +1,7 @@
 using System;
 using FF.Event.Observable;
 using FF.Unity;
-using FF.Unity.UI;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.C;
 using Assets.Src.SG.M.MLegion.View;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using FF.Unity;
-using FF.Unity.UI;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.C;
 using Assets.Src.SG.M.MLegion.View;
 using Assets.Src.SG.System.Visual;
 using UnityEngine;

@@ -1,8 +1,5 @@
 using FF.Unity;
-using FF.Unity.UI;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.C;
-using Assets.Src.SG.C.Extension;
 using UnityEngine;
 using UnityEngine.UI;
 

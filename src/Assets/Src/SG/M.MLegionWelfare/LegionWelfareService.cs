@@ -14,11 +14,10 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Common.Stream;
 using FF.IOC.Injection;
 using FF.Worker;
-using FF.Worker.Collaborative;
 using JetBrains.Annotations;
 
 #endregion

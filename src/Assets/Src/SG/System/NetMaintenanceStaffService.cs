@@ -6,7 +6,6 @@ using Assets.Src.SG.Server.Service;
 using DG.Tweening;
 using UnityEngine;
 using FF.IOC.Injection;
-using FF.Log;
 using FF.Worker;
 using FF.Worker.Yield;
 using YieldableCollection = System.Collections.Generic.IEnumerator<FF.Worker.Yieldable>;

@@ -1,5 +1,6 @@
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MPackages.Domain;
+using Assets.Src.SG.Server.Enum;
 
 namespace Assets.Src.SG.M.MShop.Domain
 {

@@ -1,9 +1,7 @@
 using Assets.Src.Core.Framework;
 using FF.Event;
 using Assets.Src.SG.M.MPackages.Domain;
-using Assets.Src.SG.M.MCommon.ExpeDisplay;
 using Assets.Src.SG.M.MEquip.Domain;
-using Assets.Src.SG.M.MPackages.Enum;
 
 namespace Assets.Src.SG.M.MShop
 {

@@ -1,8 +1,6 @@
 using System;
 
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.M.MCommon.Demand.Domain;
-using Assets.Src.SG.M.MPackages.Enum;
 using Assets.Src.SG.System;
 
 namespace Assets.Src.SG.M.MPackages.Domain 

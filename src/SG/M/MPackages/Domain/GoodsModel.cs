@@ -2,13 +2,8 @@ using System;
 using UnityEngine;
 
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.msg;
-using Assets.Src.SG.Protocol;
 using Assets.Src.SG.M.MCommon.Demand;
-using Assets.Src.SG.M.MCommon.Demand.Domain;
-using Assets.Src.SG.M.MPackages.Service;
 using Assets.Src.SG.M.MCommon.Produce.Domain;
-using Assets.Src.SG.M.MPackages.Enum;
 
 namespace Assets.Src.SG.M.MPackages.Domain {
 	[Serializable]

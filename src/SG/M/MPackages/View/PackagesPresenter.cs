@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Extends;
 using Assets.Src.Core.Framework;
 using FF.IOC.Injection;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MItems;
 using Assets.Src.SG.M.MCommon.Tips;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MMission.View;
-using Assets.Src.SG.M.MMission.Service;
  
 class DailyProgressMissionPanel : MonoBehaviour {
     public Text title;

@@ -1,9 +1,6 @@
 using Assets.Src.SG.M.MAcademe.View;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Class.UI;
-using Assets.Src.Core.Class.TimeTween;
-using Assets.Src.SG.IM.ActionMgr.ResultMgr;
 using UnityEngine;
 using UnityEngine.UI;
 

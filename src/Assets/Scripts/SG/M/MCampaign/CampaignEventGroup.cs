@@ -1,6 +1,5 @@
 using FF.Event;
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.UI;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MCampaign.Domain;
 using Assets.Src.SG.Server.Enum;

@@ -1,5 +1,4 @@
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.Package;
 using Assets.Src.SG.M.MCampaign.Domain;
 namespace Assets.Src.SG.M.MCampaign
 {

@@ -10,7 +10,6 @@ using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MPlayer.Domain.Office;
 using FF.Event;
-using Assets.Src.SG.M.MServerCommon;
 using Assets.Src.SG.System;
 
 namespace Assets.Src.SG.M.MCampaign

@@ -19,7 +19,7 @@ using Assets.Src.SG.M.MCommon.Report;
 
 namespace Assets.Src.SG.M.MTextContent
 {
-    class TextContentService : Service
+    class TextContentService : MCommon.Base.BasicService
     {
         [Inject(false)]
         private SystemEventGroup mSystemEG;
@@ -380,16 +380,16 @@ namespace Assets.Src.SG.M.MTextContent
             }
             return string.Empty;
         }
-        protected override IEnumerator<Yieldable> StartCoroutine()
+        protected override IEnumerator<Yieldable> Start()
         {
             yield break;
         }
 
-        protected override void StopService()
+        protected override void Stop()
         {
         }
 
-        void ShowError(object message, params object[] args)
+        void ShowError(string message, params object[] args)
         {
             this.Error(message, args);
         }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MResources.Domain {
-	[System.Serializable]
+	[global::System.Serializable]
 	internal class ResourcesModel : BasicItemModel {
 
 		public ResourcesType Type {

@@ -5,6 +5,7 @@ namespace Assets.Src.SG.M.MRank.View {
 	using SG.System;
 	using Server.Enum;
 	using FF.Event;
+	using FF.Event.Observable;
 	using FF.Worker;
 	using Assets.Src.SG.System.Visual;
 	using UnityEngine;

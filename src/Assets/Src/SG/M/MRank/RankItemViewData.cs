@@ -1,13 +1,11 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MRank.Domain;
-using Assets.Src.SG.Server.Client;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using FF.Event;
 using FF.Event.Observable;
 using FF.IOC.Injection;
-using FF.Poolx;
 using UnityEngine;
 
 using Assets.Src.SG.Server.Enum;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.SG.Server.Service;
-using Assets.Src.SG.Server.Client;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 namespace Assets.Src.SG.M.MRank.View

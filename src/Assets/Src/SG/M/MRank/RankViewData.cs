@@ -1,13 +1,11 @@
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MRank.Domain;
-using Assets.Src.SG.Server.Client;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using FF.Event;
 using FF.Event.Observable;
 using FF.IOC.Injection;
-using FF.Poolx;
 using UnityEngine;
 
 using Assets.Src.SG.Server.Enum;
@@ -15,7 +13,6 @@ using UnityEngine.UI;
 
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MPlayer;
-using Assets.Src.SG.M.MCommon.Domain;
 namespace Assets.Src.SG.M.MRank.View
 {
     class RankAwardViewData : AwardGridListViewData

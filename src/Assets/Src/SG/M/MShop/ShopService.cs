@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using FF.Common.Stream;
 using FF.Event;
-using FF.Framework;
 using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.Core.Common;
@@ -18,11 +17,11 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 
 namespace Assets.Src.SG.M.MShop
 {
-	internal class ShopService : Service
+	internal class ShopService : MCommon.Base.BasicService
 	{
 		[Inject(false)] 
 		private ItemService mItemService;

@@ -6,16 +6,12 @@ using UnityEngine.UI;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MFriend.View;
 using Assets.Src.SG.M.MPlayer.View;
-using Assets.Src.SG.M.MMark.View;
 using FF.IOC.Injection;
 using FF.IOC;
 using Assets.Src.SG.M.MChat.View;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MChat.Domain;
 using FF.Event;
-using Assets.Src.SG.M.MUser;
-using Assets.Src.SG.M.MCommon.View;
-using Assets.Src.SG.M.MCommon.AllTabbar.View;
 using Assets.Src.SG.M.MCommon.Base;
 
 class FriendPanel : MonoBehaviour { 

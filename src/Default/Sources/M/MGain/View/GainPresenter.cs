@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MCommon.Service;
 using FF.IOC.Injection;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MShop;

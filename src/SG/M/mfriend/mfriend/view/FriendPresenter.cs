@@ -3,8 +3,6 @@ using FF.Common;
 using FF.Event;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
-using Assets.Src.Core.Framework.View;
-using Assets.Src.Lib;
 using Assets.Src.SG.M.MFriend.Domain;
 using Assets.Src.SG.M.MFriend.View.Mark;
 using Assets.Src.SG.M.MWorld;

@@ -5,7 +5,7 @@ using FF.Worker;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.System.Visual.Tabbar;
+using FF.Event.Observable;
 using Assets.Src.SG.M.MFriend.View.Mark;
 using UnityEngine;
 using UnityEngine.EventSystems;

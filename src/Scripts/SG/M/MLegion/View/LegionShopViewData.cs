@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Const;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.Tabbar;
 using Assets.Src.SG.M.MShop.Domain;
 using Assets.Src.SG.System;
-using Assets.Src.SG.System.Configuration;
 using FF.Event.Observable;
 using Assets.Src.SG.Server.Enum;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Src.Core;
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Const;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.Tabbar;
 using Assets.Src.SG.M.MMail.View;

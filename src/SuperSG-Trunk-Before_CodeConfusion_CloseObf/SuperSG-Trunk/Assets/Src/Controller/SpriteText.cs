@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 using FF.Event.Observable;
 
-using SpriteStream = FF.Common.Stream.Stream<Sprite>;
+using SpriteStream = FF.Common.Stream.Stream<UnityEngine.Sprite>;
 
 public class SpriteText : MonoBehaviour {
     public List<Sprite> spriteList;

@@ -8,8 +8,6 @@ namespace Assets.Src.SG.M.MLegion.View
     using Assets.Src.SG.M.MCommon.Grid;
     using Assets.Src.SG.M.MCommon.ScrollView;
     using Assets.Src.SG.M.MLegion.Domain;
-    using Assets.Src.SG.Server.Helper;
-    using Assets.Src.SG.Server.Protocol;
     using FF.Event.Observable;
     using global::System;
     using global::System.Collections.Generic;

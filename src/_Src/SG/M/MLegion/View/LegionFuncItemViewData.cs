@@ -3,7 +3,6 @@ namespace Assets.Src.SG.M.MLegion.View
     #region Imports
     using Assets.Src.Core.Framework;
     using Assets.Src.SG.M.MCommon.Grid;
-    using Assets.Src.SG.Server.Protocol;
     using FF.Event.Observable;
     using global::System;
     #endregion

@@ -6,7 +6,6 @@ using FF.Event;
 using FF.Worker;
 using FF.Worker.Yield;
 using FF.IOC.Injection;
-using FF.Worker.Yieldables;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.Core.Common;
 

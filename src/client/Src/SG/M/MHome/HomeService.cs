@@ -6,7 +6,6 @@ using Assets.Src.SG.System;
 using FF.Event;
 using FF.IOC.Injection;
 using FF.Worker;
-using Google.ProtocolBuffers;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Src.SG.Error.Domain;
 using Assets.Src.SG.Server.Enum;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
@@ -17,7 +16,6 @@ using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MBuilding.Domain;
 using Assets.Src.SG.M.MProduction.Domain;
-using Assets.Src.SG.M.MProduceOrder;
 using Assets.Src.SG.M.MCommon.Produce.View;
 
 namespace Assets.Src.SG.M.MManufacture

@@ -13,7 +13,6 @@ using FF.Event;
 using UnityEngine.UI;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.M.MBag;
 using Assets.Src.SG.M.MMission.View;
 using Assets.Src.SG.System.Visual;
 

@@ -1,6 +1,5 @@
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.System.Domain;
-using ProtoBuf;
 
 namespace Assets.Src.SG.M.MBuilding.Domain {
 	/* friend */

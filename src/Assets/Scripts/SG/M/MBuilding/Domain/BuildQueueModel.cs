@@ -2,8 +2,6 @@ using System;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.Server.Enum;
 using FF.Common.Stream;
-using FF.Common.Stream.Impl;
-using ProtoBuf;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MBuilding.Domain {

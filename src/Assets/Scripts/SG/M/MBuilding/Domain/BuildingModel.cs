@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.Core.Mono.Attribute;
 using Assets.Src.SG.Server.Enum;
 using FF.Common;
 using FF.Common.Stream;
-using FF.Common.Stream.Impl;
-using ProtoBuf;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MBuilding.Domain {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.Core.Mono.Attribute;
 using Assets.Src.SG.Server.Enum;
 using UnityEngine;
 

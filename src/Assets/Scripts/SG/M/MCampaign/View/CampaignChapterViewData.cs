@@ -4,7 +4,6 @@ using System;
 using Assets.Src.SG.M.MCampaign.Domain;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Common;
-using Assets.Src.SG.M.MServerCommon;
 using Assets.Src.SG.M.MPlayer.Domain.Office;
 using Assets.Src.SG;
 

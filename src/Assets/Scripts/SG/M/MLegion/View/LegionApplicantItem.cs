@@ -4,7 +4,6 @@ using FF.Event;
 using FF.Event.Observable;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MLegion.View;
-using Assets.Src.Core.Const;
 using Assets.Src.Core.Common;
 using Assets.Src.Core;
 

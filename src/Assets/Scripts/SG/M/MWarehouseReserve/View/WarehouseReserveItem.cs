@@ -1,4 +1,3 @@
-using Assets.Src.SG.Extend;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MWarehouseReserve.View;

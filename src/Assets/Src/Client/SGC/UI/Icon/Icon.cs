@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ff;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MIcon;
 

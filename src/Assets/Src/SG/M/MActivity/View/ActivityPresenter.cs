@@ -234,7 +234,7 @@ namespace Assets.Src.SG.M.MActivity.View {
 		void UpdateInvestPlan(ActivityModel model) {
 			ActivityInvestViewData investPlanVD = (ActivityInvestViewData)mViewData.GetGiftBagVD(model);
 			investPlanVD.VipDesc.Value = "ACTIVITY_INVEST_PLAN_VIP_DESC".GetLan().Formatx(InvestGiftBagModel.BuyVIPLimitLevel);
-			investPlanVD.IconAndNum.IconName.Value = ResourcesType.SYCEE.GetResSpriteName();
+			investPlanVD.IconAndNum.IconName.Value = TextUtil.GetResSpriteName(ResourcesType.SYCEE);
 			investPlanVD.IconAndNum.NumStr.Value = InvestGiftBagModel.BuyCostNum.ToString();
 		}
 
@@ -480,7 +480,7 @@ namespace Assets.Src.SG.M.MActivity.View {
 			ActivityModel model = mActivityService.GetModel(type);
 			vd.RankBtnText.Value = model.Name;
 			vd.Update(mRankService.GetRankModel(model.RankType));
-			Rank rank = mRankService.GetRank(model.RankType);
+			MRank.Domain.Rank rank = mRankService.GetRank(model.RankType);
 			if (rank.IsInRank()) {
 				vd.MyRankDesc.Value = "ACTIVITY_RANK_TYPE_MY_RANK_TIP".GetLan().Formatx(rank.MyRank().Rank);
 			}
@@ -654,7 +654,7 @@ namespace Assets.Src.SG.M.MActivity.View {
 		private IEnumerator<Yieldable> DoTurnRoulette() {
 			ActivityRouletteViewData rouletteVD = mViewData.GetViewData<ActivityRouletteViewData>(mActivityService.GetModel(SGActivityType.ROULETTE));
 			rouletteVD.Turning.Value = true;
-			ServerResult result = mRouletteRS.Turn(((mActivityService.Roulette.FreeTimes > 0) ? RouletteTurnType.FREE : RouletteTurnType.RESOURCE).ToInt());
+			ServerResult result = mRouletteRS.Turn(((mActivityService.Roulette.FreeTimes > 0) ? RouletteTurnType.FREE : RouletteTurnType.NORMAL).ToInt());
 			yield return result;
 			if (!mViewData.Disposed) {
 				if (result.Succeed) {

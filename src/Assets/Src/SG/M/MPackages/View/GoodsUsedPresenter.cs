@@ -1,5 +1,5 @@
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Extends;
+using Assets.Src.SG.Server.Enum;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MPackages.View;

@@ -2,7 +2,6 @@ using FF.Event.Observable;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.Core.Proto;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.HSliderbar;
 using Assets.Src.SG.M.MShop.Domain;

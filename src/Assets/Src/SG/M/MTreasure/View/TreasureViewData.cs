@@ -1,8 +1,5 @@
 using FF.Event.Observable;
 using FF.IOC.Injection;
-using FF.Internal.Extend;
-using FF.Framework;
-using FF.Mgr.Local;
 using UnityEngine;
 using UnityEngine.UI;
 using SLua;

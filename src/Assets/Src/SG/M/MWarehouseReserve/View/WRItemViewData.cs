@@ -1,13 +1,8 @@
 using Assets.Src.Core.Common;
-using Assets.Src.Core.Common.Math;
-using Assets.Src.SG.Extend;
-using Assets.Src.SG.Extend.Enum;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MResources.Domain;
 using FF.Event.Observable;
-using FF.Formulae.Expression;
-using FF.I18n;
 using Assets.Src.Core.Framework;
 
 namespace Assets.Src.SG.M.MWarehouseReserve.View

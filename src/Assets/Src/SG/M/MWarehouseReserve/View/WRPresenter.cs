@@ -6,8 +6,6 @@ using Assets.Src.SG.M.MShop;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework.Domain;
-using Assets.Src.SG.Extend;
-using Assets.Src.SG.Extend.Enum;
 using FF.Event;
 using FF.IOC.Injection;
 using Assets.Src.SG.M.MResources;
@@ -15,10 +13,8 @@ using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MGain;
 using Assets.Src.SG.M.MGain.Domain;
 using Assets.Src.SG.Server.Enum;
-using FF.Formulae.Expression;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MResources.Domain;
-using Assets.Src.Core.Common.Math;
 using Assets.Src.SG.M.MCommon.Grid;
 
 namespace Assets.Src.SG.M.MWarehouseReserve.View

@@ -1,6 +1,4 @@
-using Assets.Src.SG.Extend.Enum;
 using FF.Event.Observable;
-using FF.I18n;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.Core.Framework;
 

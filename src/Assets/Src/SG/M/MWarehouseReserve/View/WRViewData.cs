@@ -1,9 +1,7 @@
 using Assets.Src.Core.Common;
-using Assets.Src.SG.Extend;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
 using FF.Event.Observable;
-using FF.I18n;
 
 namespace Assets.Src.SG.M.MWarehouseReserve.View
 {

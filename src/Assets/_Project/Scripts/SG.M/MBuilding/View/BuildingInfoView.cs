@@ -1,5 +1,4 @@
 using FF.Event;
-using FF.Event.Visual;
 using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.Core.Common;

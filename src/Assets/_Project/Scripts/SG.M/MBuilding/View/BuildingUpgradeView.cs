@@ -1,4 +1,3 @@
-using FF.Event.Visual;
 using FF.IOC.Injection;
 using FF.Worker;
 using Assets.Src.Core.Common;

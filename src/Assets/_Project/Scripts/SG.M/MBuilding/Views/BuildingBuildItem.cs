@@ -1,5 +1,4 @@
 using FF.Event.Observable;
-using FF.Event.Visual;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.SG.M.MBuilding.View;

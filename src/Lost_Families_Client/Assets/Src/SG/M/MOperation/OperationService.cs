@@ -20,7 +20,7 @@ using Assets.Src.SG.M.MMission;
 namespace Assets.Src.SG.M.MOperation
 {
 
-    internal class OperationService : Service
+    internal class OperationService : MCommon.Base.BasicService
     {
         #region 直接注入的对象
         #endregion

@@ -1,7 +1,6 @@
 using FF.Common;
 using FF.Event.Observable;
 using Assets.Src.Core.Framework;
-using Assets.Src.Lib;
 using Assets.Src.SG.M.MFriend.Domain;
 
 namespace Assets.Src.SG.M.MFriend.View.Mark

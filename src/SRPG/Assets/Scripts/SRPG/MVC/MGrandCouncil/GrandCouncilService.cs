@@ -14,7 +14,7 @@ namespace Assets.Src.SG.M.MGrandCouncil
     using FF.Event;
     using FF.IOC.Injection;
     using FF.Worker;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using UnityEngine;
 
     class GrandCouncilService : Service,FuncPromptProvider

@@ -1,3 +1,4 @@
+using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using FF.Event.Observable;

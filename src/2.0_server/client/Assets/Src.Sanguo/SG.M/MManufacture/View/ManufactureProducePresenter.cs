@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Src.SG.Error.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG;
 using Assets.Src.SG.System;
@@ -12,7 +11,6 @@ using FF.Event;
 using FF.Event.Observable;
 using FF.Worker;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.Server.Seriz;
 using Assets.Src.SG.M.MCommon.Produce.View;
 using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MProduction.Domain;

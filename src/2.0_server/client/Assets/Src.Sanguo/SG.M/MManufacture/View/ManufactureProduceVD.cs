@@ -1,6 +1,4 @@
 using Assets.Src.SG;
-using Assets.Src.Domain;
-using Assets.Src.SG.Server.Seriz;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MCommon.Produce.View;
 using Assets.Src.SG.System.Domain;

@@ -1,10 +1,7 @@
 using Assets.Src.SG;
-using Assets.Src.SG.Error.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.System.Visual.Data;
-using Assets.Src.SG.System.Component;
 using FF.IOC.Injection;
 using Assets.Src.Core.Framework;
 using FF.Event;

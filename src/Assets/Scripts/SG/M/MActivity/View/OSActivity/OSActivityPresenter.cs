@@ -164,8 +164,8 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
             mViewData.BoxList.RefreshDataList(box, UpdateBoxMission);
             var pDesc = string.Empty;
             var bi = box[box.Count - 1];
-            var cc = bi.ConditionExpectVal;
-            var ce = bi.ConditionExpectVal;
+            long cc = bi.ConditionExpectVal;
+            long ce = bi.ConditionExpectVal;
             if (bi.HasMission())
             {
                 cc = bi.GetMission().ConditionList[0].Current;

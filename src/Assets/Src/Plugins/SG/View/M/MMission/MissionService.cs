@@ -1,4 +1,3 @@
-using Assets.Src.Core.Framework.Common;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MBuilding;
 using Assets.Src.SG.M.MBuilding.Domain;
@@ -17,7 +16,7 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using FF.Common;
 using FF.Common.Stream;
 using FF.Event;

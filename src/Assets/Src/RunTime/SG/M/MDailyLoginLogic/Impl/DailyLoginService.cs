@@ -107,7 +107,7 @@ namespace Assets.Src.SG.M.MDailyLogin
 		IEnumerator<Yieldable> DoOpenDailyLogin()
 		{
 			yield return Jobs.WaitSecond(0.5f);
-			if (FuncPromptService.Ins.GetFuncPromptValue(FuncPromptType.DAILY_LOGIN) > 0)
+			if (FuncPromptService.Ins.GetValue(FuncPromptType.DAILY_LOGIN) > 0)
 			{
 				mSGViewFacade.OpenDailyLogin();
 			}

@@ -42,6 +42,7 @@ using Assets.Src.SG.M.MActivity.Domain.Switch;
 
 namespace Assets.Src.SG.M.MActivity.View.OSActivity
 {
+	using OSRankItem = Assets.Src.SG.M.MActivity.Domain.OSActivity.OSRankItem;
 	internal class OSRankPresenter : Presenter
 	{
 		#region Injections
@@ -578,7 +579,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
 			return mOSRankService.GetRankType();
 		}
 
-		private Rank GetRank()
+		private MRank.Domain.Rank GetRank()
 		{
 			return mRankService.GetRank(GetRankType());
 		}

@@ -12,7 +12,6 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.Core.Common;
 using UnityEngine;
 using Assets.Src.SG.M.MVip;
-using ff;
 using Assets.Src.SG.M.MCommon.Produce.Domain;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.Core.Framework.Domain;

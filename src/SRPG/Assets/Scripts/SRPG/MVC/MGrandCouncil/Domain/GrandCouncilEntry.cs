@@ -2,7 +2,6 @@ using System;
 using Assets.Src.SG.Server.Enum;
 using System.Collections.Generic;
 using Assets.Src.SG;
-using FF.Framework;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MGrandCouncil.Domain

@@ -1,5 +1,4 @@
 using FF.Event;
-using ff;
 using FF.Worker;
 using Assets.Src.Core.Framework;
 using System.Collections.Generic;

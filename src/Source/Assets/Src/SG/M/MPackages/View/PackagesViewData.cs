@@ -1,9 +1,7 @@
 using Assets.Src.Core.Common;
-using Assets.Src.SG.M.MBuildingOpt;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MCommon.Tabbar;
-using Assets.Src.SG.M.MSeekBattleOpt;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.System.Visual;

@@ -1,19 +1,13 @@
-using Assets.Src.Core.Domain;
-using Assets.Src.SG.M.MBuilding.Message;
 using Assets.Src.SG.M.MBuilding.View;
 using Assets.Src.SG.M.MCommon.Demand;
 using Assets.Src.SG.M.MCommon.Produce.View;
-using Assets.Src.SG.M.MCommon.Reward;
-using Assets.Src.SG.M.MResources.Message;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Event.Observable;
-using FF.Event.Args;
 using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Src.SG.M.MSeekBattleOpt;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MResources.Domain;
 

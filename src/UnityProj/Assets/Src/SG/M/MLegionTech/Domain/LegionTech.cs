@@ -1,7 +1,6 @@
 using Assets.Src.Core.Framework.Domain;
 using UnityEngine;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.System.ConfigItem;
 
 namespace Assets.Src.SG.M.MLegionTech.Domain
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.System.ConfigItem;
 
 namespace Assets.Src.SG.M.MLegionTech.Domain
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.View.BarracksSoldierInfo;
 using FF.IOC.Injection;
-using FF.System;
 using FF.Worker;
 using UnityEngine;
 

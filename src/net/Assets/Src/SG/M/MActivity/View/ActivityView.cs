@@ -13,6 +13,7 @@ using Assets.Src.SG.M.MActivity.View.VIP;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using FF.Event;
+using FF.Event.Observable;
 using FF.IOC.Injection;
 using FF.Worker;
 using UnityEngine;

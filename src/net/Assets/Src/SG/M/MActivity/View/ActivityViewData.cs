@@ -12,6 +12,7 @@ using Assets.Src.SG.M.MActivity.View.Roulette;
 using Assets.Src.SG.M.MActivity.View.SoldierDial;
 using Assets.Src.SG.M.MActivity.View.VIP;
 using Assets.Src.SG.M.MMission.Domain;
+using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MActivity.View.CapitalOccupy;

@@ -2,15 +2,10 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ff;
-using Assets.Src.Lib.ObservableData;
 using Assets.Src.SG;
-using Assets.Src.Fmk.ScreenList;
 using System;
 using System.Linq;
-using Assets.Src.DevelopUtils;
 using Assets.Src.SG.M.MHome.View;
-using Assets.Src.Fmk;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.Core.Common;
 

@@ -13,8 +13,8 @@ namespace Assets.Src.SG.M.MLegionWelfare.View
     using FF.Event;
     using FF.Worker;
     using FF.IOC.Injection;
-    using System;
-    using System.Collections.Generic;
+    using global::System;
+    using global::System.Collections.Generic;
     using UnityEngine.EventSystems;
 
     class DailyWelfareInfoPresenter : Presenter

@@ -9,7 +9,7 @@ namespace Assets.Src.SG.M.MLegionWelfare.View
     using FF.Event;
     using FF.Worker;
     using FF.IOC.Injection;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     class LegionActiveRankPresenter : Presenter
     {

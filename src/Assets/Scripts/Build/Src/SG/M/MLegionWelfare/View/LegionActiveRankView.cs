@@ -1,7 +1,6 @@
 namespace Assets.Src.SG.M.MLegionWelfare.View
 {
     using Assets.Src.Core.Framework;
-    using Assets.Src.SG.M.Home.Domain;
     using Assets.Src.SG.M.MCommon.ScrollView;
     using Assets.Src.SG.M.MLegion.View;
     using Assets.Src.SG.System;
@@ -9,7 +8,7 @@ namespace Assets.Src.SG.M.MLegionWelfare.View
     using FF.Event;
     using FF.Worker;
     using FF.IOC.Injection;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.EventSystems;
 

@@ -4,28 +4,17 @@ using FF.IOC.Injection;
 using UnityEngine;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MRank.Domain;
-using Assets.Src.SG.M.MHero;
 using UnityEngine.UI;
 using FF.Event;
 using Assets.Src.SG.System.Visual;
-using Assets.Src.SG.M.MScenes.Domain;
-using Assets.Src.SG.M.MScenes.View;
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MIcon;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.Resource.Domain;
-using Assets.Src.SG.M.Resource.View;
 using UnityEngine.EventSystems;
-using Assets.Src.SG.M.MHero.View;
 using Assets.Src.SG.M.MEquip;
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MMessageBox.Domain;
-using Assets.Src.SG.M.MMessageBox;
 using Assets.Src.SG.M.MCommon;
-using Assets.Src.SG.M.MScenes;
 using Assets.Src.SG.M.MBuilding;
-using Assets.Src.SG.System.Visual.Equip;
-using Assets.Src.SG.M.MBag.Domain.Strategy.WeaponStrategy;
 
 
 

@@ -2,7 +2,6 @@ using Assets.Src.Core.Framework;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MLegion.Domain;
-using Assets.Src.SG.M.Resource.Domain;
 
 namespace Assets.Src.SG.M.MLegion.View
 {

@@ -4,8 +4,6 @@ using Assets.Src.SG.M.MCommon;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.M.MLegion.Domain;
-using Assets.Src.SG.M.MMailBox.Domain;
-using Assets.Src.SG.M.MScenes.Domain;
 using Assets.Src.SG.M.MIcon;
 using Assets.Src.SG.M.MCommon.Tabbar;
 using Assets.Src.Core.Common;

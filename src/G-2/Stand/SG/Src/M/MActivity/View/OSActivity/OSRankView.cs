@@ -75,7 +75,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
 
             UIEvent.onClick.AddHandler((catcher, data) =>
             {
-                Presenter.OpenCommonTips(catcher.GetData<ItemGridViewData>().Data);
+                Presenter.OpenCommonTips(catcher.GetData<ItemGridViewData>().Data as Award);
             }).Filter((catcher) =>
             {
                 return catcher.ElementName == "ItemGrid";

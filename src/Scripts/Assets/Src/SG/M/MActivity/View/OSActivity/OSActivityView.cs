@@ -46,10 +46,10 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity {
 				this.Presenter.SelectTab(index);
 			});
 			this.UIEvent.onClick.AddHandler((catcher, data) => {
-				this.Presenter.OpenOSABox(catcher.GetData<OSActivityBoxItemViewData>().Box as LogionGoalBoxMission);
+				this.Presenter.OpenOSABox(catcher.GetData<OSActivityBoxItemViewData>().Box.Value as LogionGoalBoxMission);
 			}).Filter(catcher => (catcher.ElementName == "BoxBtn" || catcher.ElementName == "OpenBoxBtn"));
             this.UIEvent.onClick.AddHandler((catcher, data) => {
-                this.Presenter.SelectDay(catcher.GetData<OSActivityDayItemVD>().Day as OSActivityDay, true);
+                this.Presenter.SelectDay(catcher.GetData<OSActivityDayItemVD>().Day.Value as OSActivityDay, true);
             }).Filter(catcher => catcher.ElementName == "Day");
 			this.UIEvent.onClick.AddHandler((catcher, data) => {
 				this.Presenter.OpenDaySevenRewardDetail();
@@ -58,7 +58,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity {
                 this.Presenter.RewardOSA((int)catcher.GetData<OSActivityAwardItemVD>().ItemID).RunAsJob();
             }).Filter(catcher => catcher.ElementName == "OSARewardBtn");
 			this.UIEvent.onClick.AddHandler((catcher, data) => {
-				this.Presenter.OpenGoto(catcher.GetData<OSActivityAwardItemVD>().Mission as LogionGoalMission);
+				this.Presenter.OpenGoto(catcher.GetData<OSActivityAwardItemVD>().Mission.Value as LogionGoalMission);
 			}).Filter(catcher => catcher.ElementName == "GoToBtn");
 			this.UIEvent.onClick.AddHandler(() => {
 				this.Presenter.OpenPayPlan();

@@ -3,7 +3,6 @@ using Assets.Src.Core.Framework;
 
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MHelp.Domain;
-using Assets.Src.SG.M.MHelp.Res;
 using Assets.Src.SG.M.MHelp.View;
 using Assets.Src.SG.M.MHelp.View.Assistant;
 using Assets.Src.SG.M.MHelp.Domain.Assistant;

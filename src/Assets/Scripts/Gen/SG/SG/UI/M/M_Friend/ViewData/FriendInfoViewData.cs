@@ -1,11 +1,8 @@
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MFriend.Domain;
-using Assets.Src.SG.M.MHonor.Domain;
-using Assets.Src.SG.M.MHonor.View;
 using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MPlayer.View;
-using Assets.Src.SG.UI.M.MCommon.Equip.ViewData;
 using FF.Event.Observable;
 
 namespace Assets.Src.SG.M.MFriend.View {

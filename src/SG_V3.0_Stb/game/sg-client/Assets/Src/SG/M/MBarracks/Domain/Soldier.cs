@@ -6,7 +6,6 @@ using Assets.Src.SG.Server.DTO;
 using SLua;
 using Assets.Src.SG.M.MCommon.Base.Domain;
 using Assets.Src.SG.M.MFighter.Domain;
-using Assets.Src.SG.M.MParadeGround.Domain;
 using Assets.Src.SG.M.MCommon.Base;
 using FF.Event;
 

@@ -1,9 +1,7 @@
 using UnityEngine;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.M.MCommon.Common;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MSoldier.Domain;
 using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MCampaignMap.HangUp;
 

@@ -8,7 +8,7 @@ using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.M.MCommon.Grid;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.SG.M.MCommon.Report.Domain.Troop;
 using Assets.Src.SG.Server.DTO;
 using FF.Event.Observable;

@@ -1,7 +1,6 @@
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MCampaign.Domain;
 using Assets.Src.SG.Server.DTO;
-using Assets.Src.SG.System.Timer;
 using Assets.Src.SG.M.MCommon.Grid;
 using FF.Event.Observable;
 using FF.Worker;

@@ -1,19 +1,16 @@
 using Assets.Src.SG.M.MCampaign.Domain;
-using Assets.Src.SG.M.MCommon.Common;
 using Assets.Src.SG.M.MCommon.StarList;
 using FF.Event.Observable;
 using FF.Worker;
 
 using UnityEngine;
-using Assets.Src.SG.M.MSoldier.Domain;
-using Assets.Src.SG.System.ServerService;
+using static Assets.Src.SG.System.ServerService;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.M.MForm.Domain;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.System.Timer;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.Core.Common;
 

@@ -1,6 +1,5 @@
 using System;
 using FF.Event.Observable;
-using FF.Event.Data;
 
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MHelp.Domain.Assistant;

@@ -1,8 +1,6 @@
-using FF.Event.Data;
 using FF.Event.Observable;
 
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.MInstance.Domain;
 using System;
 using Assets.Src.SG.M.MHelp.Domain.Assistant;
 using Assets.Src.SG.M.MCommon.MText;

@@ -11,7 +11,6 @@ using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon.Notice;
 using Assets.Src.SG.M.MChat.View;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MCommon.Pool;
 using FF.Worker;
 using FF.Common;
 

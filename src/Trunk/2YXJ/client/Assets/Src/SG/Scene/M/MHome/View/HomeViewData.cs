@@ -3,7 +3,6 @@ using Assets.Src.Core.Framework;
 using FF.Common;
 using Assets.Src.Core.Common;
 using FF.Event.Observable;
-using Assets.Src.SG.M.MHome.Domain.Station;
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.System;

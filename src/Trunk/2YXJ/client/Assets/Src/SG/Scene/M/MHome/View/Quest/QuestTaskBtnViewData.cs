@@ -4,12 +4,7 @@ using FF.Common;
 using Assets.Src.Core.Common;
 using FF.Event.Observable;
 using Assets.Src.SG.M.MCommon.ScrollView;
-using Assets.Src.SG.M.MCommon.Station;
-using Assets.Src.SG.M.MHome.Domain.Station;
-using FF.Pooling;
 using Assets.Src.SG.Server.Enum;
-using Assets.Src.SG.M.MWeb.Domain.CapitalWar;
-using Assets.Src.SG.M.MCommon.Pool;
 
 namespace Assets.Src.SG.M.MHome.View.Quest
 {
