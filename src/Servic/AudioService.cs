@@ -142,7 +142,7 @@ namespace Assets.Src.SG.System
 			{
 				mAudioPrototypeDic[name] = null;
 				string abName = mAudioABNameDic.Get(name);
-				var ghost = mResService.LoadPrefab(abName, name, isSync: true);
+				var ghost = mResService.LoadPrefab(abName, name, async: false);
 				yield return ghost;
 				mAudioPrototypeDic[name] = ghost.AsPrefab().AddTo(mContainer).GetComponent<SGAudio>();
 			}

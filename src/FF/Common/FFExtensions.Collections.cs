@@ -65,6 +65,22 @@ public static partial class FFExtensions
     }
 
     /// <summary>
+    /// 满足条件的元素组成的新列表（原列表不变）
+    /// </summary>
+    public static IList<T> Filter<T>(this IList<T> self, Func<T, bool> predicate)
+    {
+        List<T> result = new List<T>();
+        foreach (T item in self)
+        {
+            if (predicate(item))
+            {
+                result.Add(item);
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
     /// 移除所有满足条件的元素，返回移除的个数
     /// </summary>
     public static int RemoveWhere<T>(this IList<T> self, Func<T, bool> predicate)

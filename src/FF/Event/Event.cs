@@ -75,11 +75,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 1 层：接受 1 个参数的处理器
     /// </summary>
-    public abstract class EventLevel1<TSource> : EventRoot<TSource>
+    public abstract class EventLevel1<TSource, TFilter> : EventRoot<TSource, TFilter>, IEventLevel1<TSource>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel1<TSource>.AddHandler(Handler<TSource> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource> handler)
@@ -91,7 +97,7 @@ namespace FF.Event
     /// <summary>
     /// 带 1 个参数（事件源）的事件
     /// </summary>
-    public class Event<TSource> : EventLevel1<TSource>, AbstractEvent<TSource, object, object, object, object, object>
+    public class Event<TSource> : EventLevel1<TSource, EventFilter<TSource>>, AbstractEvent<TSource, object, object, object, object, object>
     {
         /// <summary>
         /// 等待本事件下一次触发（可用 Filter 限定）
@@ -162,11 +168,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 2 层：接受 2 个参数的处理器
     /// </summary>
-    public abstract class EventLevel2<TSource, TArg1> : EventLevel1<TSource>
+    public abstract class EventLevel2<TSource, TArg1, TFilter> : EventLevel1<TSource, TFilter>, IEventLevel2<TSource, TArg1>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel2<TSource, TArg1>.AddHandler(Handler<TSource, TArg1> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource, TArg1> handler)
@@ -178,24 +190,8 @@ namespace FF.Event
     /// <summary>
     /// 带 2 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1> : EventLevel2<TSource, TArg1>, AbstractEvent<TSource, TArg1, object, object, object, object>
+    public class Event<TSource, TArg1> : EventLevel2<TSource, TArg1, EventFilter<TSource, TArg1>>, AbstractEvent<TSource, TArg1, object, object, object, object>
     {
-        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
-        public new EventFilter<TSource, TArg1> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
         EventFilter<TSource> AbstractEvent<TSource, TArg1, object, object, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
         {
             return AddHandler(handler, priority, dispatchOnce);
@@ -281,11 +277,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 3 层：接受 3 个参数的处理器
     /// </summary>
-    public abstract class EventLevel3<TSource, TArg1, TArg2> : EventLevel2<TSource, TArg1>
+    public abstract class EventLevel3<TSource, TArg1, TArg2, TFilter> : EventLevel2<TSource, TArg1, TFilter>, IEventLevel3<TSource, TArg1, TArg2>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel3<TSource, TArg1, TArg2>.AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2> handler)
@@ -297,29 +299,8 @@ namespace FF.Event
     /// <summary>
     /// 带 3 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2> : EventLevel3<TSource, TArg1, TArg2>, AbstractEvent<TSource, TArg1, TArg2, object, object, object>
+    public class Event<TSource, TArg1, TArg2> : EventLevel3<TSource, TArg1, TArg2, EventFilter<TSource, TArg1, TArg2>>, AbstractEvent<TSource, TArg1, TArg2, object, object, object>
     {
-        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
-        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
         EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, object, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
         {
             return AddHandler(handler, priority, dispatchOnce);
@@ -416,11 +397,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 4 层：接受 4 个参数的处理器
     /// </summary>
-    public abstract class EventLevel4<TSource, TArg1, TArg2, TArg3> : EventLevel3<TSource, TArg1, TArg2>
+    public abstract class EventLevel4<TSource, TArg1, TArg2, TArg3, TFilter> : EventLevel3<TSource, TArg1, TArg2, TFilter>, IEventLevel4<TSource, TArg1, TArg2, TArg3>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel4<TSource, TArg1, TArg2, TArg3>.AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3> handler)
@@ -432,34 +419,8 @@ namespace FF.Event
     /// <summary>
     /// 带 4 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3> : EventLevel4<TSource, TArg1, TArg2, TArg3>, AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>
+    public class Event<TSource, TArg1, TArg2, TArg3> : EventLevel4<TSource, TArg1, TArg2, TArg3, EventFilter<TSource, TArg1, TArg2, TArg3>>, AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>
     {
-        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
-        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
         EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, object, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
         {
             return AddHandler(handler, priority, dispatchOnce);
@@ -567,11 +528,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 5 层：接受 5 个参数的处理器
     /// </summary>
-    public abstract class EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel4<TSource, TArg1, TArg2, TArg3>
+    public abstract class EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4, TFilter> : EventLevel4<TSource, TArg1, TArg2, TArg3, TFilter>, IEventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>.AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler)
@@ -583,39 +550,8 @@ namespace FF.Event
     /// <summary>
     /// 带 5 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>
+    public class Event<TSource, TArg1, TArg2, TArg3, TArg4> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4, EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>
     {
-        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
         EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, object>.AddHandler(Handler handler, int priority, bool dispatchOnce)
         {
             return AddHandler(handler, priority, dispatchOnce);
@@ -734,11 +670,17 @@ namespace FF.Event
     /// <summary>
     /// 事件的第 6 层：接受 6 个参数的处理器
     /// </summary>
-    public abstract class EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>
+    public abstract class EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5, TFilter> : EventLevel5<TSource, TArg1, TArg2, TArg3, TArg4, TFilter>, IEventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
+        }
+
+        EventFilter<TSource> IEventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>.AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority, bool dispatchOnce)
+        {
+            return AddHandler(handler, priority, dispatchOnce);
         }
 
         public void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler)
@@ -750,44 +692,8 @@ namespace FF.Event
     /// <summary>
     /// 带 6 个参数（事件源及参数）的事件
     /// </summary>
-    public class Event<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
+    public class Event<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> : EventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5, EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>>, AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
     {
-        // 各种处理器的 AddHandler 都返回带全部参数的过滤器：Filter 可按事件源或按前几个参数过滤（按 lambda 参数个数选择）
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
-        public new EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false)
-        {
-            return (EventFilter<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>)CreateFilter(Add(handler, priority, dispatchOnce));
-        }
-
         EventFilter<TSource> AbstractEvent<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>.AddHandler(Handler handler, int priority, bool dispatchOnce)
         {
             return AddHandler(handler, priority, dispatchOnce);
@@ -922,5 +828,50 @@ namespace FF.Event
         EventFilter<TSource> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false);
 
         void RemoveHandler(Handler handler);
+    }
+
+    /// <summary>
+    /// 按第 N 层处理器登记与移除（供显式指定类型参数的 AddHandler&lt;...&gt; / RemoveHandler&lt;...&gt; 扩展使用）
+    /// </summary>
+    public interface IEventLevel1<TSource>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource> handler);
+    }
+
+    public interface IEventLevel2<TSource, TArg1>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource, TArg1> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource, TArg1> handler);
+    }
+
+    public interface IEventLevel3<TSource, TArg1, TArg2>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource, TArg1, TArg2> handler);
+    }
+
+    public interface IEventLevel4<TSource, TArg1, TArg2, TArg3>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3> handler);
+    }
+
+    public interface IEventLevel5<TSource, TArg1, TArg2, TArg3, TArg4>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4> handler);
+    }
+
+    public interface IEventLevel6<TSource, TArg1, TArg2, TArg3, TArg4, TArg5>
+    {
+        EventFilter<TSource> AddHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler, int priority = 0, bool dispatchOnce = false);
+
+        void RemoveHandler(Handler<TSource, TArg1, TArg2, TArg3, TArg4, TArg5> handler);
     }
 }

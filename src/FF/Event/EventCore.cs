@@ -196,13 +196,15 @@ namespace FF.Event
     }
 
     /// <summary>
-    /// 有事件源的事件的根：接受无参数的处理器
+    /// 有事件源的事件的根：接受无参数的处理器。
+    /// 各层的 AddHandler 都返回 TFilter（带事件全部参数的过滤器），Filter 可按事件源或按前几个参数过滤
     /// </summary>
-    public abstract class EventRoot<TSource> : EventCore
+    public abstract class EventRoot<TSource, TFilter> : EventCore
+        where TFilter : EventFilter<TSource>
     {
-        public EventFilter<TSource> AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
+        public TFilter AddHandler(Handler handler, int priority = 0, bool dispatchOnce = false)
         {
-            return (EventFilter<TSource>)CreateFilter(Add(handler, priority, dispatchOnce));
+            return (TFilter)CreateFilter(Add(handler, priority, dispatchOnce));
         }
 
         public void RemoveHandler(Handler handler)

@@ -57,6 +57,14 @@ public static class FFUnityExtensions
     }
 
     /// <summary>
+    /// 平移 delta（尺寸不变）
+    /// </summary>
+    public static Rect Offset(this Rect self, Vector2 delta)
+    {
+        return new Rect(self.position + delta, self.size);
+    }
+
+    /// <summary>
     /// Bounds 在 xy 平面上的矩形
     /// </summary>
     public static Rect To2DRect(this Bounds self)

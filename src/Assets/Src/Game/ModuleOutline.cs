@@ -2,64 +2,64 @@ using System.Collections.Generic;
 using System.Reflection;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.System;
-//using Assets.Src.SG.M.MAcademe; // pending
-//using Assets.Src.SG.M.MActivity; // pending
-//using Assets.Src.SG.M.MBarracks; // pending
-//using Assets.Src.SG.M.MBattle; // pending
-//using Assets.Src.SG.M.MBuilding; // pending
-//using Assets.Src.SG.M.MCampaign; // pending
-//using Assets.Src.SG.M.MCampaignMap; // pending
-//using Assets.Src.SG.M.MCapitalWar; // pending
-//using Assets.Src.SG.M.MChat; // pending
-//using Assets.Src.SG.M.MColiseum; // pending
+using Assets.Src.SG.M.MAcademe;
+using Assets.Src.SG.M.MActivity;
+using Assets.Src.SG.M.MBarracks;
+using Assets.Src.SG.M.MBattle;
+using Assets.Src.SG.M.MBuilding;
+using Assets.Src.SG.M.MCampaign;
+using Assets.Src.SG.M.MCampaignMap;
+using Assets.Src.SG.M.MCapitalWar;
+using Assets.Src.SG.M.MChat;
+using Assets.Src.SG.M.MColiseum;
 using Assets.Src.SG.M.MCommon;
-//using Assets.Src.SG.M.MCreateRole; // pending
-//using Assets.Src.SG.M.MDailyLogin; // pending
-//using Assets.Src.SG.M.MDrawEquip; // pending
-//using Assets.Src.SG.M.MEquip; // pending
-//using Assets.Src.SG.M.MEscort; // pending
-//using Assets.Src.SG.M.MFighter; // pending
-//using Assets.Src.SG.M.MForm; // pending
-//using Assets.Src.SG.M.MFriend; // pending
-//using Assets.Src.SG.M.MGain; // pending
+using Assets.Src.SG.M.MCreateRole;
+using Assets.Src.SG.M.MDailyLogin;
+using Assets.Src.SG.M.MDrawEquip;
+using Assets.Src.SG.M.MEquip;
+using Assets.Src.SG.M.MEscort;
+using Assets.Src.SG.M.MFighter;
+using Assets.Src.SG.M.MForm;
+using Assets.Src.SG.M.MFriend;
+using Assets.Src.SG.M.MGain;
 using Assets.Src.SG.M.JalbeRixEntry;
-//using Assets.Src.SG.M.MGeneral; // pending
-//using Assets.Src.SG.M.MGrandCouncil; // pending
-//using Assets.Src.SG.M.MGroupWar; // pending
-//using Assets.Src.SG.M.MGuide; // pending
-//using Assets.Src.SG.M.MHelp; // pending
-//using Assets.Src.SG.M.MHome; // pending
-//using Assets.Src.SG.M.MIcon; // pending
-//using Assets.Src.SG.M.MImperialAward; // pending
-//using Assets.Src.SG.M.MLegion; // pending
-//using Assets.Src.SG.M.MLegionCampaign; // pending
-//using Assets.Src.SG.M.MLegionTech; // pending
-//using Assets.Src.SG.M.MLegionWelfare; // pending
-//using Assets.Src.SG.M.MMail; // pending
-//using Assets.Src.SG.M.MManufacture; // pending
-//using Assets.Src.SG.M.MMission; // pending
-//using Assets.Src.SG.M.MNovicePacks; // pending
-//using Assets.Src.SG.M.MNpc; // pending
-//using Assets.Src.SG.M.MOperation; // pending
-//using Assets.Src.SG.M.MOptions; // pending
-//using Assets.Src.SG.M.MPackages; // pending
-//using Assets.Src.SG.M.MParadeGround; // pending
-//using Assets.Src.SG.M.MPayPlan; // pending
-//using Assets.Src.SG.M.MPlayer; // pending
-//using Assets.Src.SG.M.MProduction; // pending
-//using Assets.Src.SG.M.MRank; // pending
-//using Assets.Src.SG.M.MResources; // pending
-//using Assets.Src.SG.M.MRoleSkill; // pending
-//using Assets.Src.SG.M.MShop; // pending
-//using Assets.Src.SG.M.MSkill; // pending
-//using Assets.Src.SG.M.MStagedActivity; // pending
-//using Assets.Src.SG.M.MTextContent; // pending
-//using Assets.Src.SG.M.MTimeAward; // pending
-//using Assets.Src.SG.M.MTreasure; // pending
-//using Assets.Src.SG.M.MTroop; // pending
-//using Assets.Src.SG.M.MVip; // pending
-//using Assets.Src.SG.M.MWarehouseReserve; // pending
-//using Assets.Src.SG.M.MWorld; // pending
+using Assets.Src.SG.M.MGeneral;
+using Assets.Src.SG.M.MGrandCouncil;
+using Assets.Src.SG.M.MGroupWar;
+using Assets.Src.SG.M.MGuide;
+using Assets.Src.SG.M.MHelp;
+using Assets.Src.SG.M.MHome;
+using Assets.Src.SG.M.MIcon;
+using Assets.Src.SG.M.MImperialAward;
+using Assets.Src.SG.M.MLegion;
+using Assets.Src.SG.M.MLegionCampaign;
+using Assets.Src.SG.M.MLegionTech;
+using Assets.Src.SG.M.MLegionWelfare;
+using Assets.Src.SG.M.MMail;
+using Assets.Src.SG.M.MManufacture;
+using Assets.Src.SG.M.MMission;
+using Assets.Src.SG.M.MNovicePacks;
+using Assets.Src.SG.M.MNpc;
+using Assets.Src.SG.M.MOperation;
+using Assets.Src.SG.M.MOptions;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MParadeGround;
+using Assets.Src.SG.M.MPayPlan;
+using Assets.Src.SG.M.MPlayer;
+using Assets.Src.SG.M.MProduction;
+using Assets.Src.SG.M.MRank;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MRoleSkill;
+using Assets.Src.SG.M.MShop;
+using Assets.Src.SG.M.MSkill;
+using Assets.Src.SG.M.MStagedActivity;
+using Assets.Src.SG.M.MTextContent;
+using Assets.Src.SG.M.MTimeAward;
+using Assets.Src.SG.M.MTreasure;
+using Assets.Src.SG.M.MTroop;
+using Assets.Src.SG.M.MVip;
+using Assets.Src.SG.M.MWarehouseReserve;
+using Assets.Src.SG.M.MWorld;
 
 internal static class ModuleOutline {
     private static ModuleInfo NewInfo<TModule>() where TModule : BasicModule {
@@ -94,62 +94,62 @@ internal static class ModuleOutline {
     }
 
 
-    //static ModuleInfo academe = NewInfo<AcademeModule>(); // pending
-    //static ModuleInfo activity = NewInfo<ActivityModule>(); // pending
-    //static ModuleInfo barrakcs = NewInfo<BarracksModule>(); // pending
-    //static ModuleInfo battle = NewInfo<BattleModule>(); // pending
-    //static ModuleInfo building = NewInfo<BuildingModule>(); // pending
-    //static ModuleInfo campaign = NewInfo<CampaignModule>(); // pending
-    //static ModuleInfo campaignMap = NewInfo<CampaignMapModule>(); // pending
-    //static ModuleInfo capitalWar = NewInfo<CapitalWarModule>(); // pending
-    //static ModuleInfo chat = NewInfo<ChatModule>(); // pending
-    //static ModuleInfo coliseum = NewInfo<ColiseumModule>(); // pending
+    static ModuleInfo academe = NewInfo<AcademeModule>();
+    static ModuleInfo activity = NewInfo<ActivityModule>();
+    static ModuleInfo barrakcs = NewInfo<BarracksModule>();
+    static ModuleInfo battle = NewInfo<BattleModule>();
+    static ModuleInfo building = NewInfo<BuildingModule>();
+    static ModuleInfo campaign = NewInfo<CampaignModule>();
+    static ModuleInfo campaignMap = NewInfo<CampaignMapModule>();
+    static ModuleInfo capitalWar = NewInfo<CapitalWarModule>();
+    static ModuleInfo chat = NewInfo<ChatModule>();
+    static ModuleInfo coliseum = NewInfo<ColiseumModule>();
     static ModuleInfo common = NewInfo<CommonModule>();
-    //static ModuleInfo createRole = NewInfo<CreateRoleModule>(); // pending
-    //static ModuleInfo dailyLogin = NewInfo<DailyLoginModule>(); // pending
-    //static ModuleInfo drawEquip = NewInfo<DrawEquipModule>(); // pending
-    //static ModuleInfo equip = NewInfo<EquipModule>(); // pending
-    //static ModuleInfo escort = NewInfo<EscortModule>(); // pending
-    //static ModuleInfo fighter = NewInfo<FighterModule>(); // pending
-    //static ModuleInfo form = NewInfo<FormModule>(); // pending
-    //static ModuleInfo friend = NewInfo<FriendModule>(); // pending
-    //static ModuleInfo gain = NewInfo<GainModule>(); // pending
+    static ModuleInfo createRole = NewInfo<CreateRoleModule>();
+    static ModuleInfo dailyLogin = NewInfo<DailyLoginModule>();
+    static ModuleInfo drawEquip = NewInfo<DrawEquipModule>();
+    static ModuleInfo equip = NewInfo<EquipModule>();
+    static ModuleInfo escort = NewInfo<EscortModule>();
+    static ModuleInfo fighter = NewInfo<FighterModule>();
+    static ModuleInfo form = NewInfo<FormModule>();
+    static ModuleInfo friend = NewInfo<FriendModule>();
+    static ModuleInfo gain = NewInfo<GainModule>();
     static ModuleInfo gameEntry = NewInfo<GameEntryModule>();
-    //static ModuleInfo general = NewInfo<GeneralModule>(); // pending
-    //static ModuleInfo grandCouncil = NewInfo<GrandCouncilModule>(); // pending
-    //static ModuleInfo groupWar = NewInfo<GroupWarModule>(); // pending
-    //static ModuleInfo guide = NewInfo<GuideModule>(); // pending
-    //static ModuleInfo help = NewInfo<HelpModule>(); // pending
-    //static ModuleInfo home = NewInfo<HomeModule>(); // pending
-    //static ModuleInfo icon = NewInfo<IconModule>(); // pending
-    //static ModuleInfo imperialAward = NewInfo<ImperialAwardModule>(); // pending
-    //static ModuleInfo legion = NewInfo<LegionModule>(); // pending
-    //static ModuleInfo legionCampaign = NewInfo<LegionCampaignModule>(); // pending
-    //static ModuleInfo legionTech = NewInfo<LegionTechModule>(); // pending
-    //static ModuleInfo legionWelfare = NewInfo<LegionWelfareModule>(); // pending
-    //static ModuleInfo mail = NewInfo<MailModule>(); // pending
-    //static ModuleInfo manufature = NewInfo<ManufactureModule>(); // pending
-    //static ModuleInfo mission = NewInfo<MissionModule>(); // pending
-    //static ModuleInfo novicePacks = NewInfo<NovicePacksModule>(); // pending
-    //static ModuleInfo npc = NewInfo<NpcModule>(); // pending
-    //static ModuleInfo operation = NewInfo<OperationModule>(); // pending
-    //static ModuleInfo options = NewInfo<OptionsModule>(); // pending
-    //static ModuleInfo packages = NewInfo<PackagesModule>(); // pending
-    //static ModuleInfo paradeGround = NewInfo<ParadeGroundModule>(); // pending
-    //static ModuleInfo payPlan = NewInfo<PayPlanModule>(); // pending
-    //static ModuleInfo player = NewInfo<PlayerModule>(); // pending
-    //static ModuleInfo production = NewInfo<ProductionModule>(); // pending
-    //static ModuleInfo rank = NewInfo<RankModule>(); // pending
-    //static ModuleInfo resources = NewInfo<ResourcesModule>(); // pending
-    //static ModuleInfo roleSkill = NewInfo<RoleSkillModule>(); // pending
-    //static ModuleInfo shop = NewInfo<ShopModule>(); // pending
-    //static ModuleInfo skill = NewInfo<SkillModule>(); // pending
-    //static ModuleInfo stagedActivity = NewInfo<StagedActivityModule>(); // pending
-    //static ModuleInfo textContent = NewInfo<TextContentModule>(); // pending
-    //static ModuleInfo timeAward = NewInfo<TimeAwardModule>(); // pending
-    //static ModuleInfo treasure = NewInfo<TreasureModule>(); // pending
-    //static ModuleInfo troop = NewInfo<TroopModule>(); // pending
-    //static ModuleInfo vip = NewInfo<VipModule>(); // pending
-    //static ModuleInfo warehouse = NewInfo<WRModule>(); // pending
-    //static ModuleInfo world = NewInfo<WorldModule>(); // pending
+    static ModuleInfo general = NewInfo<GeneralModule>();
+    static ModuleInfo grandCouncil = NewInfo<GrandCouncilModule>();
+    static ModuleInfo groupWar = NewInfo<GroupWarModule>();
+    static ModuleInfo guide = NewInfo<GuideModule>();
+    static ModuleInfo help = NewInfo<HelpModule>();
+    static ModuleInfo home = NewInfo<HomeModule>();
+    static ModuleInfo icon = NewInfo<IconModule>();
+    static ModuleInfo imperialAward = NewInfo<ImperialAwardModule>();
+    static ModuleInfo legion = NewInfo<LegionModule>();
+    static ModuleInfo legionCampaign = NewInfo<LegionCampaignModule>();
+    static ModuleInfo legionTech = NewInfo<LegionTechModule>();
+    static ModuleInfo legionWelfare = NewInfo<LegionWelfareModule>();
+    static ModuleInfo mail = NewInfo<MailModule>();
+    static ModuleInfo manufature = NewInfo<ManufactureModule>();
+    static ModuleInfo mission = NewInfo<MissionModule>();
+    static ModuleInfo novicePacks = NewInfo<NovicePacksModule>();
+    static ModuleInfo npc = NewInfo<NpcModule>();
+    static ModuleInfo operation = NewInfo<OperationModule>();
+    static ModuleInfo options = NewInfo<OptionsModule>();
+    static ModuleInfo packages = NewInfo<PackagesModule>();
+    static ModuleInfo paradeGround = NewInfo<ParadeGroundModule>();
+    static ModuleInfo payPlan = NewInfo<PayPlanModule>();
+    static ModuleInfo player = NewInfo<PlayerModule>();
+    static ModuleInfo production = NewInfo<ProductionModule>();
+    static ModuleInfo rank = NewInfo<RankModule>();
+    static ModuleInfo resources = NewInfo<ResourcesModule>();
+    static ModuleInfo roleSkill = NewInfo<RoleSkillModule>();
+    static ModuleInfo shop = NewInfo<ShopModule>();
+    static ModuleInfo skill = NewInfo<SkillModule>();
+    static ModuleInfo stagedActivity = NewInfo<StagedActivityModule>();
+    static ModuleInfo textContent = NewInfo<TextContentModule>();
+    static ModuleInfo timeAward = NewInfo<TimeAwardModule>();
+    static ModuleInfo treasure = NewInfo<TreasureModule>();
+    static ModuleInfo troop = NewInfo<TroopModule>();
+    static ModuleInfo vip = NewInfo<VipModule>();
+    static ModuleInfo warehouse = NewInfo<WRModule>();
+    static ModuleInfo world = NewInfo<WorldModule>();
 }

@@ -46,8 +46,7 @@ namespace Assets.Src.SG.M.MResources {
 			//资源映射
 			mResourcesTypeMap = new Dictionary<ResourcesType, Resource>();
 			mResourcesItemIDMap = new Dictionary<int, Resource>();
-			var list = mItemService.GetItemModels<ResourcesModel>(SGItemType.RESOURCES,
-				v => true);
+			var list = mItemService.GetItemModels<ResourcesModel>(SGItemType.RESOURCES);
 
 			foreach (var model in list) {
 				var res = new Resource(model);

@@ -39,7 +39,7 @@ public static class FFStreamExtensions
     /// <summary>
     /// 显式指定类型参数的调用形式 ToList&lt;T&gt;()
     /// </summary>
-    public static List<T> ToList<T>(this Stream<T> self)
+    public static IList<T> ToList<T>(this Stream<T> self)
     {
         return self.ToList();
     }
@@ -47,6 +47,14 @@ public static class FFStreamExtensions
     public static Stream<T> Filter<T>(this Stream<T> self, System.Func<T, bool> predicate)
     {
         return self.Filter(predicate);
+    }
+
+    /// <summary>
+    /// 显式指定类型参数的调用形式 ToDic&lt;T, TKey&gt;(keySelector)：值为元素本身
+    /// </summary>
+    public static Dictionary<TKey, T> ToDic<T, TKey>(this Stream<T> self, System.Func<T, TKey> keySelector)
+    {
+        return self.ToDic(keySelector);
     }
 
     public static Dictionary<TKey, TValue> ToDic<T, TKey, TValue>(this Stream<T> self, System.Func<T, TKey> keySelector, System.Func<T, TValue> valueSelector)

@@ -91,9 +91,9 @@ namespace FF.Common.Stream
             return new Stream<T>(mSource.Skip(count));
         }
 
-        public Stream<T> Limit(int count)
+        public Stream<T> Limit(long count)
         {
-            return new Stream<T>(mSource.Take(count));
+            return new Stream<T>(mSource.Take((int)Math.Min(count, int.MaxValue)));
         }
 
         public Stream<T> Distinct()
@@ -116,7 +116,7 @@ namespace FF.Common.Stream
             }
         }
 
-        public List<T> ToList()
+        public IList<T> ToList()
         {
             return new List<T>(mSource);
         }

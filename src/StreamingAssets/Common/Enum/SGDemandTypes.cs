@@ -7,7 +7,6 @@ using Assets.Src.SG.System.Domain;
 using System.Collections.Generic;
 
 using SLua;
-using Assets.Src.SG.System.Resource.Domain.Tab;
 
 public static class SGDemandTypes
 {

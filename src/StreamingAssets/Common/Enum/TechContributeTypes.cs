@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Src.Core.Extension;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.Core.Framework.Domain;
 

@@ -1,12 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using com.ideal.attr;
-using FF.Utility.Formula;
-using FF.Utility;
 using Assets.Src.SG.M.MBattle;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.M.MSkill.Domain;
-using Assets.Src.SG.M.MEnemy.Domain;
 
 
 public class SGImage : Image

@@ -1,5 +1,4 @@
 using FF.Common;
-using FF.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,7 +12,7 @@ public static class VisualUtils
         return GameObject.Find("Canvas").GetComponent<CanvasScaler>().referenceResolution;
     }
 
-    public static GameObject NewObj(string name = null)
+    public static GameObject NewObj(this string name)
     {
         GameObject obj = new GameObject(name);
         obj.ResetPosition(Space.Self).ResetScale();

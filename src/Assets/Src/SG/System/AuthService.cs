@@ -830,13 +830,13 @@ namespace Assets.Src.SG.System
 
             foreach (var info in infoList)
             {
-                yield return DoDelivery(info);
+                yield return DoDelivery(info).RunAsJob();
 
                 if (mNeedRedelivery)
                 {
-                    yield return 1f;
+                    yield return Jobs.WaitSecond(1f);
 
-                    yield return DoDelivery(info);
+                    yield return DoDelivery(info).RunAsJob();
                 }
             }
         }

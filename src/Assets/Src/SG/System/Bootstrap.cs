@@ -41,7 +41,7 @@ namespace Assets.Src.SG.System
             //------------------------------------------------------------
             // 授权: 渠道登录 -> 平台授权 -> 服务器入口 -> 入口授权
             //------------------------------------------------------------
-            if (!mAuthService.AuthSuccessful)
+            if (!mAuthService.GamesTokenOK)
             {
                 if (PlayerPrefs.GetInt(DEV_GAME_ENTRY_KEY, 0) == 1)
                 {
@@ -208,7 +208,17 @@ namespace Assets.Src.SG.System
         {
             if (!mAuthService.PFTokenOK)
             {
-                return "渠道登录与平台登录服务器 {0} 的授权(PFTOKEN 界面)".Formatx(SuperSDK.INS.AccessServerHost);
+                if (!SuperSDK.INS.Inited)
+                {
+                    return "渠道 SDK 初始化完成(消息 UMT_CHANNEL_INIT_SUCCEED)";
+                }
+
+                if (!SuperSDK.INS.ChannelLogined)
+                {
+                    return "渠道登录(PFTOKEN 界面，消息 UMT_CHANNEL_LOGIN_SUCCEED)";
+                }
+
+                return "平台登录服务器 {0} 的授权(PFTOKEN 界面)".Formatx(SuperSDK.INS.AccessServerHost);
             }
 
             if (!mAuthService.GameEntryOK)

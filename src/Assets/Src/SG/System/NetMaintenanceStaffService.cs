@@ -224,7 +224,7 @@ namespace Assets.Src.SG.System
             mInterval = (float)Local.Ins["COMMON_PING_INTERVAL"];
             mMaxReloginTimes = (int)Local.Ins["COMMON_MAX_RELOGIN_TIMES"];
 
-            mLooper = Looper.ForTime(LoopGroup.NORMAL, 0f, 0.5f);
+            mLooper = Looper.ForTime(LoopGroup.NORMAL, 0, 0.5f);
             mLooper.SetAction(PingLoop);
 
             mLoopService.AddLooper(mLooper);

@@ -9,7 +9,6 @@ using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
 using FF.IOC.Injection;
 using FF.Worker;
-using Capacity = Assets.Src.Core.Framework.Domain.Capacity;
 using CapacityStore = Assets.Src.Core.Framework.Domain.CapacityStore;
 
 namespace Assets.Src.SG.M.MGain {

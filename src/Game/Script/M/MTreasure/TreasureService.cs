@@ -13,11 +13,10 @@ using Assets.Src.SG.System;
 using FF.Common.Stream;
 using FF.IOC.Injection;
 using FF.Worker;
-using FFExtensions = FF.Common.FFExtensions;
 
 namespace Assets.Src.SG.M.MTreasure
 {
-    class TreasureService : Service, FuncPromptProvider
+    class TreasureService : MCommon.Base.BasicService, FuncPromptProvider
     {
         [Inject]
         private ItemService mItemService;

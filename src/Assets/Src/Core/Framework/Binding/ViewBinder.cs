@@ -74,10 +74,11 @@ namespace Assets.Src.Core.Framework.Binding
             return this;
         }
 
-        void ViewDataBindingBuilder.ViewDataWith<TViewData>()
+        ViewDataBindingBuilder ViewDataBindingBuilder.ViewDataWith<TViewData>()
         {
             mViewDataType = typeof(TViewData);
             progress = 4;
+            return this;
         }
 
         public void Dispose()

@@ -2,6 +2,6 @@ namespace Assets.Src.Core.Framework.Binding
 {
     interface ViewDataBindingBuilder
     {
-        void ViewDataWith<TViewData>() where TViewData : ViewData;
+        ViewDataBindingBuilder ViewDataWith<TViewData>() where TViewData : ViewData;
     }
 }

@@ -18,7 +18,7 @@ namespace Assets.Src.SG.M.MParadeGround
     /// <summary>
     /// 校场
     /// </summary>
-    class ParadeGroundService : Service
+    class ParadeGroundService : MCommon.Base.BasicService
     {
         [Inject(false)]
         private BuildingEventGroup mBEG;
@@ -31,7 +31,7 @@ namespace Assets.Src.SG.M.MParadeGround
         [Inject(false)]
         private BarracksService mBarracksService;
 
-        public override IEnumerator<Yieldable> Start()
+        protected override IEnumerator<Yieldable> Start()
         {
             mBEG.onEntry.AddHandler(OnEntryBuildingHandler);
             yield break;

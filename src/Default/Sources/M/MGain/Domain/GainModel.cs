@@ -4,7 +4,7 @@ using Assets.Src.SG.Server.Enum;
 using UnityEngine;
 
 namespace Assets.Src.SG.M.MGain.Domain {
-    [System.Serializable]
+    [global::System.Serializable]
     class GainModel : BasicItemModel {
         [SerializeField] private String gainType;
         [SerializeField] private String detailDesc;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Assets.Src.Core.Framework;
 using FF.IOC.Injection;
+using Assets.Src.SG.System;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MShop;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MCommon;
 using Assets.Src.SG.M.MCommon.Grid;
 using FF.Event.Observable;
-using FFExtensions = FF.Common.FFExtensions;
 namespace Assets.Src.SG.M.MTreasure.View
 {
     class ShowAwardViewData : Core.Framework.ViewData

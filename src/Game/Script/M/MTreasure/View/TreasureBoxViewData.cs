@@ -5,7 +5,6 @@ using Assets.Src.SG.M.MCommon.Grid;
 using Assets.Src.SG.M.MTreasure.Domain;
 using FF.Common;
 using FF.Event.Observable;
-using FFExtensions = FF.Common.FFExtensions;
 namespace Assets.Src.SG.M.MTreasure.View
 {
     class TreasureBoxViewData : Core.Framework.ViewData

@@ -4,6 +4,7 @@ using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MPackages.Domain;
 using Assets.Src.SG.M.MProduction;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MShop;
 using Assets.Src.SG.M.MShop.Domain;

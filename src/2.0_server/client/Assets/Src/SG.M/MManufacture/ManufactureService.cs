@@ -124,7 +124,7 @@ namespace Assets.Src.SG.M.MManufacture
 			if (building.TypeModel.Type == BuildingType.MANUFACTURER)
 			{
 				mProducerItemID =building.Model.ProducerID;
-				mViewFacade.OpenManufature (building, ViewEnum.PopType.EXCLUSIVE);
+				mViewFacade.OpenManufature (building);
 			}
 		}
 	}

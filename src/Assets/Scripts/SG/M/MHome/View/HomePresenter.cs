@@ -8,6 +8,7 @@ using Common = FF.Worker.Jobs;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.M.MPlayer;
+using Assets.Src.SG.M.MPlayer.Domain;
 using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MResources;
@@ -20,6 +21,7 @@ using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MVip;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
+using Assets.Src.Core.Framework.Domain;
 using Assets.Src.SG.M.MHome.Domain;
 using Assets.Src.SG.M.MChat;
 using Assets.Src.SG.M.MChat.Domain;
@@ -281,7 +283,7 @@ namespace Assets.Src.SG.M.MHome.View
 
         private void OnBuildingStateChanged(Building building, BuildingState oldState)
         {
-            if (oldState == BuildingState.UNBUILDABLE && building.State == BuildingState.BUILDABLE)
+            if (oldState == BuildingState.NONE && building.State == BuildingState.BUILDABLE)
             {
                 newBuildableBuildingList.Add(building);
                 mViewData.IsShowNewBuildableBuilding.Value = true;
@@ -797,8 +799,8 @@ namespace Assets.Src.SG.M.MHome.View
                     data.ShowEffect.Value = true;
                     if (PrefStore.ForPlayer().GetPref(type.GetName()).IsNotNull())
                     {
-                        System.DateTime time = new System.DateTime((long)(PrefStore.ForPlayer()[type.GetName()]));
-                        System.DateTime currTime = new System.DateTime(GameClock.GameTime);
+                        global::System.DateTime time = new global::System.DateTime((long)(PrefStore.ForPlayer()[type.GetName()]));
+                        global::System.DateTime currTime = new global::System.DateTime(GameClock.GameTime);
                         if (time.Day == currTime.Day)
                         {
                             data.ShowEffect.Value = false;
@@ -846,8 +848,8 @@ namespace Assets.Src.SG.M.MHome.View
                     data.ShowEffect.Value = true;
                     if (PrefStore.ForPlayer().GetPref(type.GetName()).IsNotNull())
                     {
-                        System.DateTime time = new System.DateTime((long)(PrefStore.ForPlayer()[type.GetName()]));
-                        System.DateTime currTime = new System.DateTime(GameClock.GameTime);
+                        global::System.DateTime time = new global::System.DateTime((long)(PrefStore.ForPlayer()[type.GetName()]));
+                        global::System.DateTime currTime = new global::System.DateTime(GameClock.GameTime);
                         if (time.Day == currTime.Day)
                         {
                             data.ShowEffect.Value = false;

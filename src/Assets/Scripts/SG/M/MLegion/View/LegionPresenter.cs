@@ -168,7 +168,7 @@ namespace Assets.Src.SG.M.MLegion.View
         // 发送军团邮件
         public void SendMail2All()
         {
-            string name = mLS.MemberList.Stream.Filter(m => m.PlayerID != ps.Player.PlayerID).Map(m => m.Name).ToList().ToString(",");
+            string name = mLS.MemberList.Stream().Filter(m => m.PlayerID != ps.Player.PlayerID).Map(m => m.Name).ToList().ToString(",");
             ViewFacade.OpenWriteLegionMail(name);
         }
 

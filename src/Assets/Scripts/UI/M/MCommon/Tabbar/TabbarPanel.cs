@@ -43,12 +43,13 @@ class TabbarPanel : UIVisualElement
         }
     }
 
-    public void BindData(TabbarViewData vd)
+    public TabbarPanel BindData(TabbarViewData vd)
     {
         Unbind();
         mViewData = vd;
         TabList.BindData(vd.TabList, UpdateTab);
         mUnbinder += this.Bind(vd.SelectedIndex, v => UpdateSelected());
+        return this;
     }
 
     /// <summary>

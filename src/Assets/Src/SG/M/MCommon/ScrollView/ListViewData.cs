@@ -92,6 +92,35 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
             }
         }
 
+        /// <summary>
+        /// 子项映射为列表
+        /// </summary>
+        public IList<TResult> ToList<TResult>(Func<TItem, TResult> mapper)
+        {
+            var result = new List<TResult>(DataList.Count);
+            for (int i = 0; i < DataList.Count; i++)
+            {
+                result.Add(mapper(DataList[i]));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 移除满足条件的子项
+        /// </summary>
+        public void RemoveWhere(Func<TItem, bool> predicate)
+        {
+            for (int i = DataList.Count - 1; i >= 0; i--)
+            {
+                var item = DataList[i];
+                if (predicate(item))
+                {
+                    DataList.RemoveAt(i);
+                    item.Dispose();
+                }
+            }
+        }
+
         private void UpdateAt<TSrc>(int index, TSrc src, Action<TItem, TSrc> updater, Action<TItem> onAdded)
         {
             if (index < DataList.Count)

@@ -32,14 +32,14 @@ namespace Assets.Src.SG.M.MRank.Domain
         public long PlayerID { get { return mField.playerID; } }
         public string LegionName { get { return mField.legionName; } }
         public long LegionID { get { return mField.legionID; } }
-        public string LegionChief { get { return mField.legionChief; } }
+        public string LegionChairman { get { return mField.legionChief; } }
         public int LegionLevel { get { return mField.legionLevel; } }
         public int LegionMemberNum { get { return mField.legionMemberNum; } }
         public long LegionPower { get { return mField.legionPower; } }
         public int LegionMaxMemberNum { get { return mField.legionMaxMemberNum; } }
         public int LegionAcceptType { get { return mField.legionAcceptType; } }
-        public int LegionLevelLimit { get { return mField.legionLevelLimit; } }
-        public long LegionPowerLimit { get { return mField.legionPowerLimit; } }
+        public int LegionLimitLevel { get { return mField.legionLevelLimit; } }
+        public long LegionLimitPower { get { return mField.legionPowerLimit; } }
         public string LegionNotice { get { return mField.legionNotice; } }
         public long Power { get { return mField.power; } }
         public int ItemID { get { return mField.itemID; } }

@@ -9,6 +9,7 @@ using FF.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Assets.Src.SG.System;
+using Assets.Src.SG.System.Visual;
 using SLua;
 using Object = System.Object;
 using Assets.Src.Core.Common;

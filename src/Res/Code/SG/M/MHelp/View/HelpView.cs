@@ -39,7 +39,7 @@ namespace Assets.Src.SG.M.MHelp.View
             yield return ResService.LoadPrefab(
                 "help/prefab/helppanel",
                 "HelpPanel",
-                mGhost, Container, cachable: true);
+                mGhost, Container);
             mPanel = mGhost.AsPrefab();
             mPanel.GetComponent<HelpPanel>().BindData(mViewData);
 

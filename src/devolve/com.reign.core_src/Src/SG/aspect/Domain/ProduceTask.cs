@@ -158,7 +158,7 @@ namespace Assets.Src.SG.M.MProduction.Domain
             }
         }
         
-        TimeTrigger ProduceTask_internal.TimeTrigger 
+        public TimeTrigger TimeTrigger
         {
             get
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FF.ProtoEx;
 
 namespace Assets.Src.SG.Server.DTO
@@ -7,6 +8,14 @@ namespace Assets.Src.SG.Server.DTO
 	[ProtoExContract(11080300)]
 	public class ChannelDTO : Assets.Src.SG.System.DTO
 	{
+		[ProtoExField(1)]
+		public List<ChatDTO> chatList;
+		
+
+		[ProtoExField(2)]
+		public long time;
+		
+
 		public ChannelDTO() : base()
 		{
 		}

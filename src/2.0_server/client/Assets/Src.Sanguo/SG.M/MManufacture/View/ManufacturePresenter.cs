@@ -9,6 +9,7 @@ using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Domain;
 using Assets.Src.Core.Common;
 using FF.Event;
+using FF.Event.Observable;
 using FF.Worker;
 using Assets.Src.SG.System.Domain;
 using Assets.Src.SG.M.MPackages.Domain;

@@ -19,6 +19,7 @@ using Assets.Src.SG.M.MPlayer.View.Prosperity;
 using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MProduction.Domain;
 using Assets.Src.SG.M.MRank;
+using Assets.Src.SG.M.MRank.Domain;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.M.MRoleSkill;

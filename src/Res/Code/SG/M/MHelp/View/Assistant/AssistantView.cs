@@ -26,7 +26,7 @@ namespace Assets.Src.SG.M.MHelp.View.Assistant
             yield return ResService.LoadPrefab(
                 "help/prefab/assistantpanel",
                 "AssistantPanel",
-                mGhost, Container, cachable: true);
+                mGhost, Container);
             mPanel = mGhost.AsPrefab();
             mPanel.GetComponent<AssistantPanel>().BindData(vd);
 

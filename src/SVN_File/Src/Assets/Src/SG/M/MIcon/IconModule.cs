@@ -46,7 +46,7 @@ namespace Assets.Src.SG.M.MIcon
         [FF.IOC.Injection.Inject(false)]
         private ResService mResService;
 
-        Dictionary<string, Sprite> iconMap;
+        Dictionary<string, Sprite> iconMap = new Dictionary<string, Sprite>();
 
         IEnumerator<Yieldable> Service.Start()
         {

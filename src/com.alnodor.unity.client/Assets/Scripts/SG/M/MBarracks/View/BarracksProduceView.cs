@@ -35,7 +35,7 @@ namespace Assets.Src.SG.M.MBarracks.View
 
     protected override IEnumerator<Yieldable> DoEnter(object[] args)
     {
-      yield return Container.Appear(Visual.AppearType.NONE);
+      yield return Container.Appear(AppearType.NONE);
     }
 
     protected override IEnumerator<Yieldable> DoExit()

@@ -42,7 +42,7 @@ namespace Assets.Src.SG.M.MBarracks.View
 
     protected override IEnumerator<Yieldable> DoEnterPanel(object[] args)
     {
-      yield return Container.Appear(Visual.AppearType.NONE);
+      yield return Container.Appear(AppearType.NONE);
     }
 
     protected override IEnumerator<Yieldable> DoExitPanel()

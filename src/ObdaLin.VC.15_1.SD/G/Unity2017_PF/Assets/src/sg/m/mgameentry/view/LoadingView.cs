@@ -5,6 +5,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
    using UnityEngine;
    using Assets.Src.Core.Framework;
    using Assets.Src.SG.System;
+   using Assets.Src.SG.System.Visual;
 
    internal class LoadingView : BasicView<LoadingPresenter> {
 

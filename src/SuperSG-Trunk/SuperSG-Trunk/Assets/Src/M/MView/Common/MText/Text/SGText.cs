@@ -65,7 +65,7 @@ public class SGText : Text, IPointerClickHandler {
 			m_ImagesVertexIndex.Add(endIndex);
 
 			// Clear Image component not in use
-			m_ImagesPool.RemoveAll(image => image == null);
+			m_ImagesPool.RemoveAll(img => img == null);
 			// Create picture if the current image node is not enough
 			if (m_ImagesPool.Count == 0) {
 				GetComponentsInChildren<Image>(m_ImagesPool);
