@@ -42,7 +42,7 @@ namespace Assets.Src.Core.Framework
 
         UIEventAgent mUIEventAgent;
 
-        ViewState mState;
+        ViewState mState = ViewState.UNLOADED;
         VisualContainer mContainer;
         List<ResGhost> mGhosts;
 
