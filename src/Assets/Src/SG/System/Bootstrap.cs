@@ -102,6 +102,8 @@ namespace Assets.Src.SG.System
             //------------------------------------------------------------
             bool uncreated = mLoginService.LoginInfo.uncreated;
 
+            PrefStore.PlayerID = mLoginService.LoginInfo.playerID.ToString();
+
             if (uncreated)
             {
                 this.Info("引导: 角色尚未创建，创建角色");

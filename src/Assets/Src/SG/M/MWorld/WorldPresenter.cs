@@ -601,7 +601,8 @@ namespace Assets.Src.SG.M.MWorld
             {
                 if (CurrAreaDirty)
                 {
-                    Area area = mViewData.Overseas.CurrArea.Value;
+                    Area area = mWorldService.ValidPlaceArea;
+                    mViewData.Overseas.GlobalArea.Value = area;
                     mViewData.Overseas.ValidArea.Value = mWorldService.ValidPlaceArea;
                     mViewData.Overseas.SelfPos.Value = mWorldService.MyPosition;
                     List<Place> places = mPlaceBuffer;

@@ -1,0 +1,342 @@
+// Stand-in for the game's server: what each request gets. Login, relogin, create role, rename and load game are
+// answered from the player kept in memory (Players); every other request gets a plain success whose body is a blank
+// object (Blank) of the type its caller reads (BodyTypes, from the callers' GetBody<T>()), or no body where the caller
+// reads none. The protocol numbers are the client's own (the P_ constants of its *RemoteService classes).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
+using Assets.Src.SG.System;
+using FF.ProtoEx;
+
+namespace GameServer
+{
+    public class Answers
+    {
+        // The stand-in's own result codes: a request that needs a logged-in player on a connection without one; a
+        // request it could not read (e.g. parameters of other types than the remote service sends).
+        public const int NOT_LOGGED_IN = 1;
+        public const int BAD_REQUEST = 2;
+
+        // Starting resources of a new player.
+        private static readonly int[] START_RESOURCES =
+        {
+            (int)ResourcesType.GOLD, (int)ResourcesType.IRON, (int)ResourcesType.WOOD,
+            (int)ResourcesType.FOOD, (int)ResourcesType.SILVER, (int)ResourcesType.SYCEE
+        };
+        private const long START_RESOURCE_NUMBER = 10000;
+        private const long START_RESOURCE_MAX = 100000;
+
+        // Protocol -> the body type its caller reads (a blank one is sent).
+        private static readonly Dictionary<int, Type> BodyTypes = new Dictionary<int, Type>
+        {
+            { BattleRemoteService.P_Report, typeof(BattleReportDTO) },
+            { BuildingRemoteService.P_BuyAutoUpgrade, typeof(BuildingAutoSettingsDTO) },
+            { BuildingRemoteService.P_BuyBuildQueue, typeof(BuildQueueListDTO) },
+            { BuildingRemoteService.P_CancelAutoUpgrade, typeof(BuildingAutoSettingsDTO) },
+            { BuildingRemoteService.P_Destroy, typeof(BuildingDTO) },
+            { BuildingRemoteService.P_SetAutoUpgrade, typeof(BuildingAutoSettingsDTO) },
+            { CampaignRemoteService.P_BattleCampaign, typeof(BattleReportDTO) },
+            { CampaignRemoteService.P_MopUp, typeof(BattleBreviaryDTO) },
+            { CapitalWarRemoteService.P_Apply, typeof(CapitalWarApplyDTO) },
+            { CapitalWarRemoteService.P_CancelApply, typeof(CapitalWarApplyDTO) },
+            { CapitalWarRemoteService.P_GetCapitalWar, typeof(CapitalWarDTO) },
+            { CapitalWarRemoteService.P_GetMember, typeof(CapitalWarMemberDTO) },
+            { CapitalWarRemoteService.P_Inspire, typeof(InspireAdditionDTO) },
+            { ChatRemoteService.P_GetChannel, typeof(ChannelDTO) },
+            { ChatRemoteService.P_GetShieldList, typeof(ShieldListDTO) },
+            { ChatRemoteService.P_Speak, typeof(ChannelDTO) },
+            { ChatRemoteService.P_SpeakToOther, typeof(ChannelDTO) },
+            { ColiseumRemoteService.P_ColiseumBattle, typeof(ColiseumBattleResultDTO) },
+            { ColiseumRemoteService.P_GetColiseum, typeof(ColiseumDTO) },
+            { ColiseumRemoteService.P_RefreshOpponents, typeof(ColiseumOpponentListDTO) },
+            { DailyLoginRemoteService.P_GainAward, typeof(DailyLoginResultDTO) },
+            { EquipRemoteService.P_Strengthen, typeof(EquipDTO) },
+            { EquipRemoteService.P_UpgradeStar, typeof(EquipDTO) },
+            { EscortRemoteService.P_Escort, typeof(EscortHeadDTO) },
+            { EscortRemoteService.P_GetEscort, typeof(EscortDTO) },
+            { EscortRemoteService.P_GetEscortAgency, typeof(EscortAgencyDTO) },
+            { EscortRemoteService.P_GetSupporters, typeof(EscortHelperListDTO) },
+            { EscortRemoteService.P_RefreshCar, typeof(int) },
+            { EscortRemoteService.P_Rob, typeof(EscortRobResultDTO) },
+            { FriendRemoteService.P_AddFriend, typeof(FriendListDTO) },
+            { FriendRemoteService.P_DeleteFriend, typeof(FriendListDTO) },
+            { FriendRemoteService.P_FindFriend, typeof(FriendDTO) },
+            { FriendRemoteService.P_GainAllGift, typeof(GainGiftResultDTO) },
+            { FriendRemoteService.P_GetFriendInfo, typeof(FriendListDTO) },
+            { FriendRemoteService.P_PresentAllGift, typeof(SendGiftResultDTO) },
+            { GeneralRemoteService.P_OpenGeneralTreasure, typeof(GeneralTreasureAwardDTO) },
+            { GeneralRemoteService.P_OpenPlace, typeof(GeneralTreasureDTO) },
+            { GeneralRemoteService.P_UpgradeSkill, typeof(GeneralSkillDTO) },
+            { GiftRemoteService.P_BuyGift, typeof(GiftListDTO) },
+            { GroupWarRemoteService.P_GetGroupWarRounds, typeof(GroupWarRoundRecordListDTO) },
+            { LeaderRemoteService.P_ChangeGameSetup, typeof(GameSetupDTO) },
+            { LeaderRemoteService.P_GetHeadList, typeof(HeadListDTO) },
+            { LeaderRemoteService.P_GetPlayerInfo, typeof(RoleDTO) },
+            { LegionRemoteService.P_Accept, typeof(LegionMemberDTO) },
+            { LegionRemoteService.P_Apply, typeof(BooleanListDTO) },
+            { LegionRemoteService.P_Appoint, typeof(LegionMemberDTO) },
+            { LegionRemoteService.P_BattleLegionCampaign, typeof(BattleReportDTO) },
+            { LegionRemoteService.P_Create, typeof(LegionDTO) },
+            { LegionRemoteService.P_GetApplicants, typeof(ApplicantListDTO) },
+            { LegionRemoteService.P_GetLegion, typeof(LegionDTO) },
+            { LegionRemoteService.P_GetLegionCampaignChapter, typeof(LegionCampaignChapterDTO) },
+            { LegionRemoteService.P_GetLegionCampaignInfo, typeof(LegionCampaignDTO) },
+            { LegionRemoteService.P_GetLegionCampaignLevels, typeof(LegionCampaignLevelsDetailDTO) },
+            { LegionRemoteService.P_GetLegionMembers, typeof(LegionMemberListDTO) },
+            { LegionRemoteService.P_GetLegionRank, typeof(RankDTO) },
+            { LegionRemoteService.P_GetMemberApplyInfo, typeof(LegionMemberApplyInfoDTO) },
+            { LegionRemoteService.P_Promotion, typeof(LegionMemberDTO) },
+            { LegionRemoteService.P_ReceiveJoinAward, typeof(LegionMemberInfoDTO) },
+            { LegionRemoteService.P_Setting, typeof(LegionDTO) },
+            { LegionRemoteService.P_TransferChief, typeof(LegionMemberListDTO) },
+            { LegionWelfareRemoteService.P_GetLegionWelfareInfo, typeof(LegionWelfareDTO) },
+            { LegionWelfareRemoteService.P_ReceiveActiveWelfare, typeof(LegionWelfareDTO) },
+            { MailRemoteService.P_GetMailList, typeof(MailBoxDTO) },
+            { MailRemoteService.P_ReadMail, typeof(MailDTO) },
+            { MissionRemoteService.P_GetSysMissions, typeof(MissionPackListDTO) },
+            { OSActivityRemoteService.P_GetOSActivityInfo, typeof(OSActivityDayDTO) },
+            { PayPlanRemoteService.P_Order, typeof(PayPlanOrderDTO) },
+            { PlayerRemoteService.P_GetActivitySwitches, typeof(ActivitySwitchListDTO) },
+            { PlayerRemoteService.P_GetPower, typeof(PlayerPowerDTO) },
+            { PlayerRemoteService.P_GetRemindInfo, typeof(RemindDTO) },
+            { RankRemoteService.P_GetActivityRankList, typeof(ActivityRankListDTO) },
+            { RankRemoteService.P_GetActivityRankListAward, typeof(ActivityRankAwardListDTO) },
+            { RankRemoteService.P_GetPeakednessRankList, typeof(PeakednessDataListDTO) },
+            { RankRemoteService.P_GetRankList, typeof(RankListDTO) },
+            { ResourcesRemoteService.P_BuyResource, typeof(ResourcesBuyListDTO) },
+            { RoleSkillRemoteService.P_ResetSkill, typeof(RoleSkillListDTO) },
+            { RoleSkillRemoteService.P_UpgradeSkill, typeof(RoleSkillDTO) },
+            { RouletteRemoteService.P_GetRoulette, typeof(RouletteDTO) },
+            { RouletteRemoteService.P_Turn, typeof(RouletteTurnResultDTO) },
+            { ScienceRemoteService.P_GetScienceList, typeof(ScienceListDTO) },
+            { ShopRemoteService.P_GetShopInfos, typeof(ShopListDTO) },
+            { SoldierDialRemoteService.P_Turn, typeof(SoldierDialResultDTO) },
+            { TechRemoteService.P_Contribute, typeof(ContributeResultDTO) },
+            { TechRemoteService.P_GetTechInstitute, typeof(LegionTechOwnerDTO) },
+            { TreasureBoxRemoteService.P_OpenEquipTreasure, typeof(EquipTreasureAwardDTO) },
+            { TreasureBoxRemoteService.P_OpenHuntTreasure, typeof(HuntTreasureAwardDTO) },
+            { VipRemoteService.P_BuyGift, typeof(VipDTO) },
+            { WorldRemoteService.P_GetCapital, typeof(CapitalDTO) },
+            { WorldRemoteService.P_GetCapitalRaided, typeof(QuestListDTO) },
+            { WorldRemoteService.P_GetCapitalStation, typeof(QuestListDTO) },
+            { WorldRemoteService.P_GetCapitalsOccupyInfo, typeof(CapitalOccupyInfoListDTO) },
+            { WorldRemoteService.P_GetPlaces, typeof(PlaceListDTO) },
+            { WorldRemoteService.P_ReconnoitreCapital, typeof(MailDTO) },
+            { WorldRemoteService.P_ReconnoitreCity, typeof(MailDTO) },
+            { WorldRemoteService.P_ReconnoitreMine, typeof(MailDTO) },
+        };
+
+        private static Dictionary<int, string> sNames;
+
+        private readonly Action<string> mLog;
+        private readonly Dictionary<string, PlayerRecord> mPlayers = new Dictionary<string, PlayerRecord>();
+        private long mLastPlayerID = 10000;
+
+        public Answers(Action<string> log)
+        {
+            mLog = log ?? delegate { };
+        }
+
+        // The player of an account, once it has logged in (null before).
+        public PlayerRecord FindPlayer(string account)
+        {
+            lock (mPlayers)
+            {
+                PlayerRecord p;
+                return mPlayers.TryGetValue(account, out p) ? p : null;
+            }
+        }
+
+        public Response Answer(Session session, Request request)
+        {
+            int code = 0;
+            object body;
+            try
+            {
+                body = Body(session, request, ref code);
+            }
+            catch (Exception e)
+            {
+                mLog("GameServer: " + request.Protocol + " failed: " + e);
+                code = BAD_REQUEST;
+                body = null;
+            }
+            session.Number++;
+            mLog("GameServer: " + Describe(request) + " -> " + code + (body == null ? "" : " " + body.GetType().Name));
+            return NewResponse(request.ID, request.Protocol, code, body, session.Number);
+        }
+
+        private object Body(Session session, Request request, ref int code)
+        {
+            List<object> args = request.ParamList ?? new List<object>();
+            switch (request.Protocol)
+            {
+                case PlayerRemoteService.P_Login:
+                case PlayerRemoteService.P_Relogin:
+                    session.Player = Login((string)args[0]);
+                    return LoginDTO(session.Player);
+                case PlayerRemoteService.P_Ping:
+                case PlayerRemoteService.P_Resend:
+                    return null;
+            }
+            if (session.Player == null)
+            {
+                code = NOT_LOGGED_IN;
+                return null;
+            }
+            switch (request.Protocol)
+            {
+                case PlayerRemoteService.P_Create:
+                    return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                case PlayerRemoteService.P_Rename:
+                    return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                case PlayerRemoteService.P_LoadGame:
+                    return GameDTO(session.Player);
+            }
+            Type type;
+            return BodyTypes.TryGetValue(request.Protocol, out type) ? Blank.Of(type) : null;
+        }
+
+        private PlayerRecord Login(string account)
+        {
+            lock (mPlayers)
+            {
+                PlayerRecord p;
+                if (!mPlayers.TryGetValue(account, out p))
+                {
+                    p = new PlayerRecord();
+                    p.PlayerID = ++mLastPlayerID;
+                    p.Account = account;
+                    p.Name = string.Empty;
+                    p.Gender = (int)Gender.MALE;
+                    mPlayers[account] = p;
+                }
+                return p;
+            }
+        }
+
+        private static LoginDTO LoginDTO(PlayerRecord p)
+        {
+            LoginDTO dto = Blank.Of<LoginDTO>();
+            dto.playerID = p.PlayerID;
+            dto.scopeType = 0;
+            dto.version = "1.0.0";
+            dto.serverTime = DateTime.Now.GetTime();
+            dto.uncreated = !p.Created;
+            return dto;
+        }
+
+        private static PlayerDTO Create(PlayerRecord p, string name, int gender)
+        {
+            p.Created = true;
+            p.Name = name ?? string.Empty;
+            p.Gender = gender;
+            p.CreateAt = DateTime.Now.GetTime();
+            return PlayerDTO(p);
+        }
+
+        private static PlayerRenameDTO Rename(PlayerRecord p, string name, int gender)
+        {
+            p.Name = name ?? string.Empty;
+            p.Gender = gender;
+            p.RenameTimes++;
+            PlayerRenameDTO dto = Blank.Of<PlayerRenameDTO>();
+            dto.playerName = p.Name;
+            dto.gender = p.Gender;
+            dto.renameTimes = p.RenameTimes;
+            return dto;
+        }
+
+        private static PlayerDTO PlayerDTO(PlayerRecord p)
+        {
+            PlayerDTO dto = Blank.Of<PlayerDTO>();
+            dto.playerID = p.PlayerID;
+            dto.name = p.Name;
+            dto.level = 1;
+            dto.gender = p.Gender;
+            dto.renameTimes = p.RenameTimes;
+            dto.createAt = p.CreateAt;
+            dto.loginDayNum = 1;
+            dto.leadership.level = 1;
+            return dto;
+        }
+
+        // The plainest game: the player at level 1 with the starting resources, everything else blank.
+        private static GameDTO GameDTO(PlayerRecord p)
+        {
+            GameDTO dto = Blank.Of<GameDTO>();
+            dto.player = PlayerDTO(p);
+            dto.vipDTO.playerID = p.PlayerID;
+            foreach (int res in START_RESOURCES)
+            {
+                ResourcesDTO r = Blank.Of<ResourcesDTO>();
+                r.resType = res;
+                r.number = START_RESOURCE_NUMBER;
+                r.maxNumber = START_RESOURCE_MAX;
+                dto.resourcesList.resourcesList.Add(r);
+            }
+            return dto;
+        }
+
+        // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).
+        private static Response NewResponse(int id, int protocol, int code, object body, int number)
+        {
+            Response response = new Response();
+            ContractInfo info = ContractInfo.Get(typeof(Response));
+            info.Find(1).Set(response, id);
+            info.Find(2).Set(response, protocol);
+            info.Find(3).Set(response, code);
+            info.Find(4).Set(response, body);
+            info.Find(5).Set(response, false);
+            info.Find(6).Set(response, number);
+            return response;
+        }
+
+        // "100001 PlayerRemoteService.P_Login(a, b, 0, c)" for the log.
+        private static string Describe(Request request)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append(request.Protocol).Append(' ').Append(Name(request.Protocol)).Append('(');
+            if (request.ParamList != null)
+            {
+                for (int i = 0; i < request.ParamList.Count; i++)
+                {
+                    sb.Append(i == 0 ? "" : ", ").Append(request.ParamList[i]);
+                }
+            }
+            return sb.Append(')').ToString();
+        }
+
+        // The name of a protocol: its P_ constant in the client's remote services.
+        public static string Name(int protocol)
+        {
+            lock (BodyTypes)
+            {
+                if (sNames == null)
+                {
+                    sNames = new Dictionary<int, string>();
+                    foreach (Type t in typeof(RemoteService).Assembly.GetTypes())
+                    {
+                        if (!t.IsSubclassOf(typeof(RemoteService)))
+                        {
+                            continue;
+                        }
+                        foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
+                        {
+                            if (f.IsLiteral && f.FieldType == typeof(int) && f.Name.StartsWith("P_"))
+                            {
+                                sNames[(int)f.GetRawConstantValue()] = t.Name + "." + f.Name;
+                            }
+                        }
+                    }
+                }
+                string name;
+                return sNames.TryGetValue(protocol, out name) ? name : "?";
+            }
+        }
+    }
+}
