@@ -1,5 +1,6 @@
 // Stand-in for the Unity player executable: loads the first scene (Scene.Build, which starts SGGame), then runs the
 // frame loop paced at about 60 frames a second, executing the commands typed on stdin between frames (Commands).
+// Before the scene it brings up the SDK plugin and the platform sign-in server (StandIns).
 //   dotnet run --project stubs/Player [-- --frames N] [--fast]
 //   --frames N  stop after N frames;  --fast  don't pace frames to real time
 using System;
@@ -31,6 +32,7 @@ namespace Player
                 }
             }
 
+            IDisposable platform = StandIns.Start(Console.Out.WriteLine);
             Console.Out.WriteLine("Player: loading scene 0");
             Scene.Build();
 
@@ -41,6 +43,10 @@ namespace Player
 
             Run(maxFrames, fast);
             Console.Out.WriteLine("Player: stopped at frame " + Time.frameCount);
+            if (platform != null)
+            {
+                platform.Dispose();
+            }
             return 0;
         }
 
