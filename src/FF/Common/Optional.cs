@@ -1,5 +1,3 @@
-using System;
-
 namespace FF.Common
 {
     /// <summary>
@@ -26,16 +24,12 @@ namespace FF.Common
             get { return mHasValue; }
         }
 
+        /// <summary>
+        /// 没有值时为 default(T)：调用方取 Value 后再判空
+        /// </summary>
         public T Value
         {
-            get
-            {
-                if (!mHasValue)
-                {
-                    throw new InvalidOperationException("Optional has no value");
-                }
-                return mValue;
-            }
+            get { return mValue; }
         }
 
         public T OrElse(T other)

@@ -62,14 +62,15 @@ namespace FF.Worker.Yield
 
         public void OnYield(Job job, Worker worker)
         {
-            mStart = worker.GetTime(mRealTime);
+            // 不在 Job 中等待时 (worker 为 null) 按主 Worker 的时钟计
+            mStart = (worker ?? JobCenter.Ins.MainWorker).GetTime(mRealTime);
             mNow = mStart;
             mStarted = true;
         }
 
         public void OnFrame(Job job, Worker worker)
         {
-            mNow = worker.GetTime(mRealTime);
+            mNow = (worker ?? JobCenter.Ins.MainWorker).GetTime(mRealTime);
         }
     }
 
