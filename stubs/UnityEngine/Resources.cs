@@ -2,6 +2,8 @@
 // A prefab loaded by name is a placeholder GameObject asset of that name carrying the game's MonoBehaviour of that
 // name where one exists. Textures load only from a file of that name under Application.dataPath/Resources
 // (none ship, so they are null); text loads from such a file or is blank; other assets are blank placeholders.
+// A bundle's text assets load from the bundle on disk when there is one: a folder of the bundle's name holding a
+// file per asset (named after the asset, any extension), or a plain file of that name holding the one text.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -364,10 +366,42 @@ namespace UnityEngine
             Object o;
             if (!mAssets.TryGetValue(key, out o) || o == null)
             {
-                o = Resources.Make(name, type);
+                o = LoadText(name, type) ?? Resources.Make(name, type);
                 mAssets[key] = o;
             }
             return o;
+        }
+
+        // The text asset of that name from the bundle on disk (its folder's file of that name, or the bundle file).
+        private TextAsset LoadText(string name, Type type)
+        {
+            if (mPath == null || !typeof(TextAsset).IsAssignableFrom(type))
+            {
+                return null;
+            }
+            string file = null;
+            if (Directory.Exists(mPath))
+            {
+                foreach (string f in Directory.GetFiles(mPath))
+                {
+                    if (string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        file = f;
+                        break;
+                    }
+                }
+            }
+            else if (File.Exists(mPath))
+            {
+                file = mPath;
+            }
+            if (file == null)
+            {
+                return null;
+            }
+            TextAsset ta = new TextAsset(File.ReadAllBytes(file));
+            ta.name = name;
+            return ta;
         }
 
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
@@ -421,8 +455,8 @@ namespace UnityEngine
         }
     }
 
-    // The list of bundles: the names the host gives (BundleNames: what the build holds) and the files found beside
-    // the manifest's bundle.
+    // The list of bundles: the names the host gives (BundleNames: what the build holds) and the bundles found beside
+    // the manifest's bundle (files without extension, and folders holding asset files).
     public class AssetBundleManifest : Object
     {
         public static IList<string> BundleNames;
@@ -443,6 +477,10 @@ namespace UnityEngine
                 foreach (string f in Directory.GetFiles(mDir, "*", SearchOption.AllDirectories))
                 {
                     string rel = Path.GetRelativePath(mDir, f).Replace('\\', '/');
+                    if (Path.HasExtension(rel) && rel.IndexOf('/') > 0 && !rel.EndsWith(".manifest", StringComparison.Ordinal))
+                    {
+                        rel = rel.Substring(0, rel.LastIndexOf('/'));
+                    }
                     if (rel != "ab" && !rel.EndsWith(".manifest", StringComparison.Ordinal) && !result.Contains(rel))
                     {
                         result.Add(rel);

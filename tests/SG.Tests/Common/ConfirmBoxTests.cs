@@ -14,10 +14,6 @@ namespace SG.Tests.Common
     [Collection("Game")]
     public class ConfirmBoxTests : IClassFixture<BootedGame>
     {
-        private const string NO_LANGUAGE_DATA = "No language data ships: NormalConfirmBox.BindData (src/Assets/Src/M/MCommon/ConfirmBox/Visual/NormalConfirmBox.cs:28) "
-            + "calls GetLan(\"COMMON_NOT_PROMPT_CONFIRM_BOX_DESC\"); Local.Ins has no such key (config/values is blank), the Property->string "
-            + "conversion throws (Properties.cs:211), NormalConfirmBoxView.DoPopLoad stops before adding the SureBtn/CancelBtn handlers.";
-
         private static int OpenAndWait(string content, Action sure, Action cancel)
         {
             SGViewFacade facade = SGContext.Ins.GlobalInjector.GetObject<SGViewFacade>();
@@ -28,7 +24,7 @@ namespace SG.Tests.Common
             return id;
         }
 
-        [Fact(Skip = NO_LANGUAGE_DATA)]
+        [Fact]
         public void ConfirmBoxButtonsCallBackWhatTheyWereGiven()
         {
             ViewService views = SGContext.Ins.GlobalInjector.GetObject<ViewService>();
