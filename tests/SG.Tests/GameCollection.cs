@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using Xunit;
 
+// The game's state is process-wide (SGContext.Ins, JobCenter.Ins, the engine's scene): collections run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SG.Tests
 {
     // Tests touching the process-wide game state (SGContext.Ins, JobCenter.Ins, FFIOC, EventHelper) run one at a time.

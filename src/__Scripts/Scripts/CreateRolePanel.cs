@@ -36,7 +36,7 @@ class CreateRolePanel : MonoBehaviour{
 
     public void BindData(Assets.Src.SG.M.MCreateRole.CreateRoleViewData vd){
         title.BindText(vd.Title);
-        nameInput.BindText(vd.Name);
+        nameInput.BindText(vd.Name, true);
         desc.text = CommonExtensions.GetLan("CREATE_ROLE_VIEW_DESC");
 
         vd.ShowGender.OnTrigger.AddHandler((source, gender)=>ShowTween(gender));
