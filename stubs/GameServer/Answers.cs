@@ -20,6 +20,8 @@ namespace GameServer
         // request it could not read (e.g. parameters of other types than the remote service sends).
         public const int NOT_LOGGED_IN = 1;
         public const int BAD_REQUEST = 2;
+        // A friend request naming no player the stand-in knows (or the asking player itself).
+        public const int NO_SUCH_PLAYER = 3;
 
         // Starting resources of a new player.
         private static readonly int[] START_RESOURCES =
@@ -134,6 +136,8 @@ namespace GameServer
 
         private readonly Action<string> mLog;
         private readonly Dictionary<string, PlayerRecord> mPlayers = new Dictionary<string, PlayerRecord>();
+        // Player id -> the ids of its friends, in the order added.
+        private readonly Dictionary<long, List<long>> mFriends = new Dictionary<long, List<long>>();
         private long mLastPlayerID = 10000;
 
         public Answers(Action<string> log)
@@ -196,6 +200,14 @@ namespace GameServer
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
                     return GameDTO(session.Player);
+                case FriendRemoteService.P_GetFriendInfo:
+                    return FriendList(session.Player);
+                case FriendRemoteService.P_FindFriend:
+                    return FindFriend((string)args[0], ref code);
+                case FriendRemoteService.P_AddFriend:
+                    return ChangeFriend(session.Player, Convert.ToInt64(args[0]), true, ref code);
+                case FriendRemoteService.P_DeleteFriend:
+                    return ChangeFriend(session.Player, Convert.ToInt64(args[0]), false, ref code);
             }
             Type type;
             return BodyTypes.TryGetValue(request.Protocol, out type) ? Blank.Of(type) : null;
@@ -279,7 +291,103 @@ namespace GameServer
                 r.maxNumber = START_RESOURCE_MAX;
                 dto.resourcesList.resourcesList.Add(r);
             }
+            // game settings (OptionsService reads one per GameSetupType shown on GAME_SETTINGS): all on for a new player
+            foreach (GameSetupType setup in new[] { GameSetupType.BACKGROUND_MUSIC, GameSetupType.KEYBOARD_MUSIC,
+                GameSetupType.DISPLAY_BUILD_NAME, GameSetupType.ENERGY_FULL_NOTICE })
+            {
+                GameSetupDTO s = Blank.Of<GameSetupDTO>();
+                s.typeID = (int)setup;
+                s.open = true;
+                dto.setupList.setupList.Add(s);
+            }
             return dto;
+        }
+
+        // Friends: a player finds another by name and adds it (not itself) as a friend; gifts stay blank.
+        private PlayerRecord FindPlayer(long playerID)
+        {
+            lock (mPlayers)
+            {
+                foreach (PlayerRecord p in mPlayers.Values)
+                {
+                    if (p.Created && p.PlayerID == playerID)
+                    {
+                        return p;
+                    }
+                }
+                return null;
+            }
+        }
+
+        private static FriendDTO FriendDTO(PlayerRecord p)
+        {
+            FriendDTO dto = Blank.Of<FriendDTO>();
+            dto.playerID = p.PlayerID;
+            dto.playerName = p.Name;
+            dto.playerLevel = 1;
+            dto.canPresent = true;
+            return dto;
+        }
+
+        private FriendListDTO FriendList(PlayerRecord p)
+        {
+            FriendListDTO dto = Blank.Of<FriendListDTO>();
+            lock (mFriends)
+            {
+                List<long> ids;
+                if (mFriends.TryGetValue(p.PlayerID, out ids))
+                {
+                    foreach (long id in ids)
+                    {
+                        PlayerRecord friend = FindPlayer(id);
+                        if (friend != null)
+                        {
+                            dto.friendList.Add(FriendDTO(friend));
+                        }
+                    }
+                }
+            }
+            return dto;
+        }
+
+        private FriendDTO FindFriend(string name, ref int code)
+        {
+            lock (mPlayers)
+            {
+                foreach (PlayerRecord p in mPlayers.Values)
+                {
+                    if (p.Created && p.Name == name)
+                    {
+                        return FriendDTO(p);
+                    }
+                }
+            }
+            code = NO_SUCH_PLAYER;
+            return null;
+        }
+
+        private FriendListDTO ChangeFriend(PlayerRecord p, long friendID, bool add, ref int code)
+        {
+            if (friendID == p.PlayerID || FindPlayer(friendID) == null)
+            {
+                code = NO_SUCH_PLAYER;
+                return null;
+            }
+            lock (mFriends)
+            {
+                List<long> ids;
+                if (!mFriends.TryGetValue(p.PlayerID, out ids))
+                {
+                    ids = new List<long>();
+                    mFriends[p.PlayerID] = ids;
+                }
+                ids.Remove(friendID);
+                if (add)
+                {
+                    ids.Add(friendID);
+                }
+            }
+            return FriendList(p);
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

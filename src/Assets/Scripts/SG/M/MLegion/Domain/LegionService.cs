@@ -462,7 +462,7 @@ namespace Assets.Src.SG.M.MLegion {
 			applyIDList = new HashSet<long>();
 			memberList = new List<LegionMember>();
 			applicantList = new List<LegionApplicant>();
-			LegionModel model = new LegionModel();;
+			model = new LegionModel();
 			mIS.AddModel(model);			
 			
 			LegionMemberInfoDTO legionMemberInfoDTO = jalbeRixDTOHolder.GameDTO.legionMember;

@@ -16,8 +16,8 @@ class GoodsUsedPanel : MonoBehaviour
         nameText.BindText(viewData.NameInfo);
         descText.BindText(viewData.DescInfo);
         numText.BindText(viewData.NumInfo);
-        useBtnText.text = Local.Ins["PACKAGES_PACKAGESVIEW_USE_BTN"].As<string>();
-        titleText.text = Local.Ins["PACKAGES_GOODSUSEDVIEW_TITLE"].As<string>();
+        useBtnText.text = Local.Ins["PACKAGES_PACKAGESVIEW_USE_BTN"].To_String();
+        titleText.text = Local.Ins["PACKAGES_GOODSUSEDVIEW_TITLE"].To_String();
         numBar.BindData(viewData.NumBar);
         useBtnCatcher.Data = viewData;
     }

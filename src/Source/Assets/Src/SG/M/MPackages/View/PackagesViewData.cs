@@ -20,14 +20,14 @@ namespace Assets.Src.SG.M.MPackages.View
         protected override void Init()
         {
             base.Init();
-            Title = this.NewVal<string>(Local.Ins["PACKAGES_PACKAGESVIEW_TITLE"].As<string>());
+            Title = this.NewVal<string>(Local.Ins["PACKAGES_PACKAGESVIEW_TITLE"].To_String());
             Tabbar = this.NewData<TabbarViewData>();
             var tabList = new List<string>()
             {
-                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_1"].As<string>(),
-                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_2"].As<string>(),
-                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_3"].As<string>(),
-                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_4"].As<string>()
+                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_1"].To_String(),
+                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_2"].To_String(),
+                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_3"].To_String(),
+                Local.Ins["PACKAGES_PACKAGESVIEW_TAB_4"].To_String()
             };
             foreach (var tab in tabList)
             {

@@ -1,0 +1,65 @@
+using Player;
+using SG.Tests.Common;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class FriendTests
+    {
+        private readonly GameAtHome mGame;
+
+        public FriendTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        private static string TextOf(string name)
+        {
+            GameObject go = Commands.FindActive(name);
+            return go == null ? null : go.GetComponent<Text>().text;
+        }
+
+        // HOME's FriendEntry opens FRIEND; it shows the friend count of the server's list against the max of the
+        // settings, and the search box finds a player by name on the server and lists it to be added.
+        [Fact]
+        public void FriendEntryOpensFriendsAndSearchFindsAPlayerByName()
+        {
+            mGame.Opened.Remove("FRIEND");
+            Commands.Run("click FriendEntry");
+            int id = mGame.WaitEntered("FRIEND");
+            BootedGame.StepUntil(() => TextOf("friendNum") == "Friend friend num: 0/50", "the friend count");
+
+            Commands.Run("type input " + GameAtHome.ROLE_NAME);
+            Commands.Run("click SearchBtn");
+            BootedGame.StepUntil(() => Commands.FindActive("friendList/itemTemplate") != null, "the search result listed");
+            Assert.StartsWith(GameAtHome.ROLE_NAME + " ", TextOf("friendList/itemTemplate/Name"));
+            Assert.NotNull(Commands.FindActive("friendList/itemTemplate/addFriendBtn"));
+            Assert.Null(Commands.FindActive("friendList/itemTemplate/sendGiftBtn"));
+
+            mGame.Views.CloseView(id);
+            UnityEngine.Engine.Step(10);
+            Assert.False(mGame.Views.CheckViewActive(id));
+        }
+
+        // A name no player has: the server refuses the search, the refusal floats and nobody is listed to be added.
+        [Fact]
+        public void SearchingANameNobodyHasListsNobody()
+        {
+            mGame.Opened.Remove("FRIEND");
+            Commands.Run("click FriendEntry");
+            int id = mGame.WaitEntered("FRIEND");
+            Commands.Run("type input 无此人");
+            Commands.Run("click SearchBtn");
+            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：3\""), "the refusal");
+            UnityEngine.Engine.Step(10);
+            Assert.Null(Commands.FindActive("friendList/itemTemplate"));
+
+            mGame.Views.CloseView(id);
+            UnityEngine.Engine.Step(10);
+            Assert.False(mGame.Views.CheckViewActive(id));
+        }
+    }
+}

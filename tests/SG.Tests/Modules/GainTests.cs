@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class GainTests
+    {
+        private readonly GameAtHome mGame;
+
+        public GainTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        [Fact]
+        public void GainOpensFromHomeAndItsButtonsOpenVipAndResources()
+        {
+            Player.Commands.Run("click GainEntry");
+            int gain = mGame.WaitEntered("GAIN");
+            mGame.Opened.Remove("VIP");
+            Player.Commands.Run("click VIPBtn");
+            int vip = mGame.WaitEntered("VIP");
+            mGame.Views.CloseView(vip);
+            Engine.Step(30);
+            mGame.Opened.Remove("WAREHOUSE_RESERVE");
+            Player.Commands.Run("click ResBtn");
+            int res = mGame.WaitEntered("WAREHOUSE_RESERVE");
+            mGame.Views.CloseView(res);
+            mGame.Views.CloseView(gain);
+            Engine.Step(30);
+            Assert.False(mGame.Views.CheckViewActive(gain));
+        }
+    }
+}

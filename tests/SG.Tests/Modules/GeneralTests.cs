@@ -1,0 +1,56 @@
+using Assets.Src.SG.M.MGeneral;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.System;
+using Player;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class GeneralTests
+    {
+        private readonly GameAtHome mGame;
+
+        public GeneralTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        // GENERAL (opened as the grand council's and the missions' links open it) lists GeneralService's generals; its
+        // second tab counts the general souls PackagesService holds; closing it brings HOME back.
+        [Fact]
+        public void TheGeneralViewsChipTabCountsTheGeneralSouls()
+        {
+            mGame.Opened.Remove("GENERAL");
+            mGame.Get<SGViewFacade>().OpenGeneral(0);
+            int id = mGame.WaitEntered("GENERAL");
+            try
+            {
+                Assert.Null(GameObject.Find("HomePanel"));
+                Engine.Step(5);
+                // the first tab lists the player's generals, with the info line shown only when there are none
+                Assert.Equal(mGame.Get<GeneralService>().GeneralList.Count == 0, GameObject.Find("infoText") != null);
+
+                Commands.Run("click tabList/itemTemplate");
+                Engine.Step(5);
+                long souls = 0;
+                foreach (var goods in mGame.Get<PackagesService>().GetGoodsList(GoodsType.MULT_GENERAL_SOUL))
+                {
+                    souls += goods.Number;
+                }
+                Assert.Equal("General chip num: " + souls, GameObject.Find("chipNumText").GetComponent<Text>().text);
+                Assert.Null(GameObject.Find("infoText"));
+            }
+            finally
+            {
+                mGame.Views.CloseView(id);
+            }
+            Engine.Step(5);
+            Assert.False(mGame.Views.CheckViewActive(id));
+            Assert.NotNull(GameObject.Find("HomePanel"));
+        }
+    }
+}
