@@ -31,6 +31,10 @@ namespace GameServer
         };
         private const long START_RESOURCE_NUMBER = 10000;
         private const long START_RESOURCE_MAX = 100000;
+        // VIP 0's exp to the next level (the item model VIP$0's maxExp).
+        private const long VIP0_MAX_EXP = 100;
+        // The most players one may shield in chat.
+        private const int SHIELD_MAX_NUM = 50;
 
         // Protocol -> the body type its caller reads (a blank one is sent).
         private static readonly Dictionary<int, Type> BodyTypes = new Dictionary<int, Type>
@@ -200,6 +204,10 @@ namespace GameServer
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
                     return GameDTO(session.Player);
+                case GroupWarRemoteService.P_GetGroupWarRounds:
+                    return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
+                case ChatRemoteService.P_GetShieldList:
+                    return ShieldList();
                 case FriendRemoteService.P_GetFriendInfo:
                     return FriendList(session.Player);
                 case FriendRemoteService.P_FindFriend:
@@ -283,6 +291,7 @@ namespace GameServer
             GameDTO dto = Blank.Of<GameDTO>();
             dto.player = PlayerDTO(p);
             dto.vipDTO.playerID = p.PlayerID;
+            dto.vipDTO.maxExp = VIP0_MAX_EXP;
             foreach (int res in START_RESOURCES)
             {
                 ResourcesDTO r = Blank.Of<ResourcesDTO>();
@@ -388,6 +397,46 @@ namespace GameServer
                 }
             }
             return FriendList(p);
+        }
+
+        // Nobody shielded yet, out of the most a player may shield.
+        private static ShieldListDTO ShieldList()
+        {
+            ShieldListDTO dto = Blank.Of<ShieldListDTO>();
+            dto.maxNum = SHIELD_MAX_NUM;
+            return dto;
+        }
+
+        // A group war of GROUP_WAR_ROUNDS rounds for any named war (an unnamed one has no report): the round asked for,
+        // one attacker and one defender fewer each round, and the result with the last round.
+        private const int GROUP_WAR_ROUNDS = 3;
+
+        private static GroupWarRoundRecordListDTO GroupWarRounds(string warID, int round)
+        {
+            GroupWarRoundRecordListDTO dto = Blank.Of<GroupWarRoundRecordListDTO>();
+            if (string.IsNullOrEmpty(warID) || round < 1 || round > GROUP_WAR_ROUNDS)
+            {
+                return dto;
+            }
+            GroupWarRoundRecordDTO r = Blank.Of<GroupWarRoundRecordDTO>();
+            r.round = round;
+            r.attCamp.name = "攻方";
+            r.defCamp.name = "守方";
+            r.remainAttNum = GROUP_WAR_ROUNDS - round;
+            r.remainDefNum = GROUP_WAR_ROUNDS - round + 1;
+            if (round == GROUP_WAR_ROUNDS)
+            {
+                r.warResult.attackerNum = GROUP_WAR_ROUNDS;
+                r.warResult.lostAttNum = GROUP_WAR_ROUNDS;
+                r.warResult.defendersNum = GROUP_WAR_ROUNDS;
+                r.warResult.lostDefNum = GROUP_WAR_ROUNDS - 1;
+            }
+            else
+            {
+                r.warResult = null;
+            }
+            dto.roundRecords.Add(r);
+            return dto;
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

@@ -30,6 +30,11 @@ namespace SG.Tests.Modules
                 mGame.Opened.Remove(b[1]);
                 Assert.StartsWith("clicked", Player.Commands.Run("click " + b[0]));
                 int id = mGame.WaitEntered(b[1]);
+                if (b[1] == "GAME_SETTINGS")
+                {
+                    // the settings the server sent with the game, as OptionsService keeps them
+                    Assert.Contains("descText [active] \"背景音乐<color=#00FF00FF>(已开启)</color>\"", Player.Commands.Tree());
+                }
                 mGame.Views.CloseView(id);
                 Engine.Step(30);
                 Assert.False(mGame.Views.CheckViewActive(id));

@@ -1,0 +1,37 @@
+using Player;
+using SG.Tests.Common;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class MailTests
+    {
+        private readonly GameAtHome mGame;
+
+        public MailTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        [Fact]
+        public void MailShowsTheBoxAndWriteSendsOnlyWithAReceiverAndContent()
+        {
+            int mail = FromHome.Click(mGame, "MailEntry", "MAIL");
+            Assert.Contains("\"Mail total mail num: <color=#00FF00FF>0</color>\"", Commands.Tree());
+
+            int write = FromHome.Click(mGame, "WriteBtn", "WRITE_MAIL");
+            mGame.Opened.Remove("FLOAT");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            mGame.WaitEntered("FLOAT");
+            Assert.Contains("\"Mail write name blank prompt\"", Commands.Tree());
+            Assert.True(mGame.Views.CheckViewActive(write));
+
+            Commands.Run("type nameInput Bob");
+            Commands.Run("type contentInput hello");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(write), "WRITE_MAIL closed after sending");
+            FromHome.CloseBackHome(mGame, mail);
+        }
+    }
+}
