@@ -31,6 +31,8 @@ namespace GameServer
         };
         private const long START_RESOURCE_NUMBER = 10000;
         private const long START_RESOURCE_MAX = 100000;
+        // Built buildings of a new player: imperial city, barracks, parade ground, academy, manufacturer.
+        private static readonly int[] START_BUILDINGS = { 1071000001, 1071000008, 1071000009, 1071000010, 1071000012 };
         // VIP 0's exp to the next level (the item model VIP$0's maxExp).
         private const long VIP0_MAX_EXP = 100;
         // The most players one may shield in chat.
@@ -291,6 +293,7 @@ namespace GameServer
             GameDTO dto = Blank.Of<GameDTO>();
             dto.player = PlayerDTO(p);
             dto.vipDTO.playerID = p.PlayerID;
+            dto.dailyLogin.open = true; // the daily login award is on (HOME shows its entry; no award times yet)
             dto.vipDTO.maxExp = VIP0_MAX_EXP;
             foreach (int res in START_RESOURCES)
             {
@@ -308,6 +311,16 @@ namespace GameServer
                 s.typeID = (int)setup;
                 s.open = true;
                 dto.setupList.setupList.Add(s);
+            }
+            // The buildings a new player starts with, built at level 1 (item models BUI$...: building, BTY$...: its type).
+            foreach (int building in START_BUILDINGS)
+            {
+                BuildingDTO b = Blank.Of<BuildingDTO>();
+                b.id = building;
+                b.itemID = building;
+                b.level = 1;
+                b.buildingTypeID = building - 1000000;
+                dto.buildingList.buildingList.Add(b);
             }
             return dto;
         }

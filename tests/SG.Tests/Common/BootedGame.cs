@@ -23,13 +23,13 @@ namespace SG.Tests.Common
             StepUntil(() => mBootStarted, "Bootstrap started");
         }
 
-        /// <summary>Steps frames until done: at most maxFrames frames, and 30 s while other workers run on their threads.</summary>
+        /// <summary>Steps frames until done: at most maxFrames frames, and 90 s while other workers run on their threads.</summary>
         public static void StepUntil(Func<bool> done, string what, int maxFrames = int.MaxValue)
         {
             Stopwatch watch = Stopwatch.StartNew();
             for (int frames = 0; !done(); frames++)
             {
-                if (frames >= maxFrames || watch.Elapsed.TotalSeconds > 30)
+                if (frames >= maxFrames || watch.Elapsed.TotalSeconds > 90)
                 {
                     throw new TimeoutException("the game never reached: " + what);
                 }

@@ -1,8 +1,6 @@
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -27,13 +25,9 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("FLOAT");
 
             Assert.Equal(0, mGame.Get<SGViewFacade>().OpenCampaignHangUp(1, null));
-            int floatID = mGame.WaitEntered("FLOAT");
-            Assert.Equal("Campaign hang up not enough energy", GameObject.Find("wordText").GetComponent<Text>().text);
+            // the prompt floats, then closes itself after COMMON_FLOAT_TIME
+            WorldTests.WaitFloat(mGame, "Campaign hang up not enough energy");
             Assert.False(mGame.Opened.ContainsKey("CAMPAIGN_HANG_UP"));
-
-            // the float closes itself after COMMON_FLOAT_TIME
-            Engine.Step(300);
-            Assert.False(mGame.Views.CheckViewActive(floatID));
         }
     }
 }

@@ -43,15 +43,16 @@ namespace SG.Tests.Modules
             throw new System.InvalidOperationException("no " + typeof(T).Name + " in " + presenter.GetType().Name);
         }
 
-        // Steps until the FLOAT view shows that text.
+        // Steps until the FLOAT view shows that text, then until it has closed itself (after COMMON_FLOAT_TIME).
         internal static void WaitFloat(GameAtHome game, string text)
         {
+            int id = 0;
             SG.Tests.Common.BootedGame.StepUntil(delegate
             {
-                int id;
                 return game.Opened.TryGetValue("FLOAT", out id) && game.Views.CheckViewActive(id)
                     && ViewDataOf<Assets.Src.SG.M.MCommon.Float.FloatViewData>(game, id).Desc.Value == text;
             }, "the float " + text);
+            SG.Tests.Common.BootedGame.StepUntil(() => !game.Views.CheckViewActive(id), "the float closed");
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace SG.Tests.Start
                     Assert.Equal((int)Gender.FEMALE, game.player.gender);
                     Assert.Equal(1, game.player.level);
                     Assert.Contains(game.resourcesList.resourcesList, r => r.resType == (int)ResourcesType.GOLD && r.number > 0);
-                    Assert.Empty(game.buildingList.buildingList);
+                    Assert.Contains(game.buildingList.buildingList, b => b.itemID == 1071000001 && b.level == 1);
                 }
                 finally
                 {

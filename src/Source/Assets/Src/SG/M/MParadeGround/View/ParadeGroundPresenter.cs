@@ -227,7 +227,7 @@ namespace Assets.Src.SG.M.MParadeGround.View
             var soldier = mBarracksService.GetSoldier(suinfo.ItemID);
             suinfo.Name = soldier.Name;
             suinfo.TimeTrigger = trigger;
-            suinfo.ShopGoodsItemIDs = Local.Ins["COMMON_SPEEDUPVIEW_SOLIDER_ITEMIDS"].As<string>();
+            suinfo.ShopGoodsItemIDs = Local.Ins["COMMON_SPEEDUPVIEW_SOLIDER_ITEMIDS"].To_String();
             var totalRemainTime = suinfo.TimeTrigger.TotalRemain;
             suinfo.GoldCost = Convert.ToInt32(LuaService.Ins.DoFuncString<double>(CommonExtensions.GetLan("COMMON_SPEEDUP_GOLD_COST_LUA"), totalRemainTime));
             suinfo.GoldSpeedUpAction = (callback) =>

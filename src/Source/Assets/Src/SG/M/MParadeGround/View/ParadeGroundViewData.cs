@@ -22,9 +22,9 @@ namespace Assets.Src.SG.M.MParadeGround.View
             Title.Value = Local.Ins["PARADE_GROUND_TITLE"].To_String();
             var tabList = new List<string>()
             {
-                Local.Ins["PARADE_GROUND_TAB_1"].As<string>(),
-                Local.Ins["PARADE_GROUND_TAB_2"].As<string>(),
-                Local.Ins["PARADE_GROUND_TAB_3"].As<string>()
+                Local.Ins["PARADE_GROUND_TAB_1"].To_String(),
+                Local.Ins["PARADE_GROUND_TAB_2"].To_String(),
+                Local.Ins["PARADE_GROUND_TAB_3"].To_String()
             };
             foreach (var tab in tabList)
             {

@@ -1,0 +1,74 @@
+using SG.Tests.Common;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace SG.Tests.Modules
+{
+    // HOME's activity entries (activityContainerH/V items) each carry a button named "btn" whose UIEventCatcher is
+    // named for the entry (e.g. "DrawEquipEntry"): the player's tap on one of them.
+    internal static class HomeActivityEntries
+    {
+        public static bool IsShown(string elementName)
+        {
+            return Find(elementName) != null;
+        }
+
+        public static void Click(string elementName)
+        {
+            HomeActivityItem item = Find(elementName);
+            Assert(item != null, elementName + " shown on HOME");
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.button = PointerEventData.InputButton.Left;
+            data.clickCount = 1;
+            data.eligibleForClick = true;
+            data.pointerPress = item.btn.gameObject;
+            ExecuteEvents.Execute(item.btn.gameObject, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        // The vertical list (time awards, daily login, draw equip, treasure) shows once the player has tapped
+        // OpenActBtn and HOME has refreshed its entries (HOME refreshes them when it is activated again).
+        public static void ShowVertical(GameAtHome game)
+        {
+            Player.Commands.Run("click OpenActBtn");
+            if (IsShown("TreasureEntry"))
+            {
+                return;
+            }
+            Click("ActivityPeriodEntry");
+            game.Views.CloseView(game.WaitEntered("ACTIVITY_PERIOD"));
+            WaitHome();
+        }
+
+        public static void WaitHome()
+        {
+            BootedGame.StepUntil(() => GameObject.Find("activityContainerH") != null, "HOME shown again");
+        }
+
+        private static HomeActivityItem Find(string elementName)
+        {
+            foreach (string list in new[] { "activityContainerH", "activityContainerV" })
+            {
+                GameObject container = GameObject.Find(list);
+                if (container == null)
+                {
+                    continue;
+                }
+                Transform t = container.transform;
+                for (int i = 0; i < t.childCount; i++)
+                {
+                    HomeActivityItem item = t.GetChild(i).GetComponent<HomeActivityItem>();
+                    if (item != null && item.gameObject.activeInHierarchy && item.btn.ElementName == elementName)
+                    {
+                        return item;
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static void Assert(bool ok, string what)
+        {
+            Xunit.Assert.True(ok, what);
+        }
+    }
+}

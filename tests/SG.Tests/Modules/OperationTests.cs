@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Assets.Src.SG.M.MOperation;
+using SG.Tests.Common;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class OperationTests
+    {
+        private readonly GameAtHome mGame;
+
+        public OperationTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        // The operations a mail's or a chat text's link carries ("LINK,CHAT" ...), as MailReadPresenter passes them.
+        [Fact]
+        public void ALinkOperationOpensItsViewAndAnUnknownOneDoesNothing()
+        {
+            OperationService operations = mGame.Get<OperationService>();
+            mGame.Opened.Remove("CHAT");
+            operations.DoOperation(new List<string> { "NO_SUCH_OPERATION", "CHAT" });
+            operations.DoOperation(new List<string> { "EMPTY" });
+            Player.Commands.Run("frames 10");
+            Assert.False(mGame.Opened.ContainsKey("CHAT"));
+
+            operations.DoOperation(new List<string> { "LINK", "CHAT" });
+            int chat = mGame.WaitEntered("CHAT");
+            mGame.Views.CloseView(chat);
+            BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(chat), "CHAT closed");
+            HomeActivityEntries.WaitHome();
+        }
+    }
+}
