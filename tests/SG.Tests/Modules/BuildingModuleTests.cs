@@ -28,9 +28,9 @@ namespace SG.Tests.Modules
             // the barracks opens at player level 2 (BUI$barracks' BUILDING_OPEN_NORMAL): at level 1 entering it only floats why
             mGame.Opened.Remove("BARRACKS");
             bs.Entry(barracks.ItemID);
-            int id = WRModuleTests.WaitFloat(mGame, "Building open player level tip: 2/兵营");
+            int id = mGame.WaitFloat("Building open player level tip: 2/兵营");
             Assert.False(mGame.Opened.ContainsKey("BARRACKS"));
-            WRModuleTests.Close(mGame, id);
+            mGame.Close(id);
         }
     }
 }

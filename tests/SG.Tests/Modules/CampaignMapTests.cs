@@ -26,7 +26,7 @@ namespace SG.Tests.Modules
 
             Assert.Equal(0, mGame.Get<SGViewFacade>().OpenCampaignHangUp(1, null));
             // the prompt floats, then closes itself after COMMON_FLOAT_TIME
-            WorldTests.WaitFloat(mGame, "Campaign hang up not enough energy");
+            mGame.WaitClosed(mGame.WaitFloat("Campaign hang up not enough energy"));
             Assert.False(mGame.Opened.ContainsKey("CAMPAIGN_HANG_UP"));
         }
     }

@@ -18,7 +18,7 @@ namespace SG.Tests.Modules
         {
             mGame.Opened.Remove("CAPITAL_WAR");
             Assert.Equal(-1, mGame.Get<SGViewFacade>().OpenCapitalWar());
-            WorldTests.WaitFloat(mGame, "LEGION_NOT_JOIN".GetLan());
+            mGame.WaitClosed(mGame.WaitFloat("LEGION_NOT_JOIN".GetLan()));
             Assert.False(mGame.Opened.ContainsKey("CAPITAL_WAR"));
         }
     }

@@ -16,7 +16,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void ChatEntryOpensChatAndShieldShowsTheServersShieldList()
         {
-            int chat = FromHome.Click(mGame, "ChatEntry", "CHAT");
+            int chat = mGame.Click("ChatEntry", "CHAT");
             Assert.Contains("\"Chat title\"", Commands.Tree());
 
             // CHAT's ShieldBtn calls this (its handler isn't reached here: see the report)
@@ -24,7 +24,7 @@ namespace SG.Tests.Modules
             mGame.Get<SGViewFacade>().OpenShield();
             int shield = mGame.WaitEntered("SHIELD");
             SG.Tests.Common.BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 0/50\""), "the shield list shown");
-            FromHome.CloseBackHome(mGame, shield, chat);
+            mGame.CloseBackHome(shield, chat);
         }
     }
 }

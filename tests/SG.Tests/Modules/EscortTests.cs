@@ -27,7 +27,7 @@ namespace SG.Tests.Modules
             EscortService escort = mGame.Get<EscortService>();
             Assert.False(escort.HasSelfCar);
             Assert.False(escort.EscortAgency.HasCar);
-            EscortViewData vd = WorldTests.ViewDataOf<EscortViewData>(mGame, id);
+            EscortViewData vd = mGame.ViewDataOf<EscortViewData>(id);
             Assert.False(vd.ShowSelfCarTime.Value);
             Assert.Empty(vd.CarList.DataList);
 

@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using Assets.Src.SG.System;
 using FF.Worker;
 using Player;
@@ -83,6 +85,74 @@ namespace SG.Tests.Modules
             Job entered = Views.WaitViewState(id, Assets.Src.Core.Framework.ViewState.ENTRYED).RunAsJob();
             BootedGame.StepUntil(() => entered.Finished, code + " entered");
             return id;
+        }
+
+        /// <summary>Clicks the named button and waits until the view of that code (a new one) has entered.</summary>
+        public int Click(string button, string code)
+        {
+            Opened.Remove(code);
+            Assert.StartsWith("clicked", Commands.Run("click " + button));
+            return WaitEntered(code);
+        }
+
+        /// <summary>Closes the views (topmost first) and waits until HOME's panel shows again.</summary>
+        public void CloseBackHome(params int[] ids)
+        {
+            foreach (int id in ids)
+            {
+                Close(id);
+            }
+            BootedGame.StepUntil(() => GameObject.Find("HomePanel") != null, "HOME shown again");
+        }
+
+        public void Close(int id)
+        {
+            if (Views.CheckViewActive(id))
+            {
+                Views.CloseView(id);
+            }
+            WaitClosed(id);
+        }
+
+        public void WaitClosed(int id)
+        {
+            BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
+        }
+
+        /// <summary>Waits until a FLOAT saying text shows (floats queued by earlier steps may show first); returns its id.</summary>
+        public int WaitFloat(string text)
+        {
+            int id = 0;
+            BootedGame.StepUntil(() => Opened.TryGetValue("FLOAT", out id) && Views.CheckViewActive(id)
+                && (string)ViewDataOf<Assets.Src.SG.M.MCommon.Float.FloatViewData>(id).Desc == text, "the float " + text);
+            return id;
+        }
+
+        /// <summary>The view data of type T that the open view of that id holds (the view's or its presenter's field).</summary>
+        public T ViewDataOf<T>(int viewID)
+        {
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(Views))[viewID];
+            object view = node.GetType().GetProperty("Value").GetValue(node);
+            FieldInfo presenterField = null;
+            for (Type t = view.GetType(); presenterField == null && t != null; t = t.BaseType)
+            {
+                presenterField = t.GetField("mPresenter", all);
+            }
+            foreach (object holder in new[] { view, presenterField.GetValue(view) })
+            {
+                for (Type t = holder.GetType(); t != null; t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(all))
+                    {
+                        if (f.FieldType == typeof(T))
+                        {
+                            return (T)f.GetValue(holder);
+                        }
+                    }
+                }
+            }
+            throw new InvalidOperationException("no " + typeof(T).Name + " in view " + viewID);
         }
 
         public void Dispose()

@@ -26,7 +26,7 @@ namespace SG.Tests.Modules
             mGame.Get<MissionService>().DoLinkOperation(new List<string> { "CHECK_GROUP_WAR_REPORT", "war1" });
             int id = mGame.WaitEntered("GROUP_WAR");
             GroupWarService war = mGame.Get<GroupWarService>();
-            GroupWarViewData vd = WorldTests.ViewDataOf<GroupWarViewData>(mGame, id);
+            GroupWarViewData vd = mGame.ViewDataOf<GroupWarViewData>(id);
             Assert.Equal("守方", war.DefName);
 
             // the view plays the rounds one after another (NextRound at each round's anime end) up to the result
@@ -46,7 +46,7 @@ namespace SG.Tests.Modules
         {
             mGame.Opened.Remove("GROUP_WAR");
             mGame.Get<GroupWarService>().CheckGroupWar(null);
-            WorldTests.WaitFloat(mGame, "GROUP_WAR_VIEW_NO_REPORT".GetLan());
+            mGame.WaitClosed(mGame.WaitFloat("GROUP_WAR_VIEW_NO_REPORT".GetLan()));
             Assert.False(mGame.Opened.ContainsKey("GROUP_WAR"));
         }
     }

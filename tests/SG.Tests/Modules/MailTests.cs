@@ -17,10 +17,10 @@ namespace SG.Tests.Modules
         [Fact]
         public void MailShowsTheBoxAndWriteSendsOnlyWithAReceiverAndContent()
         {
-            int mail = FromHome.Click(mGame, "MailEntry", "MAIL");
+            int mail = mGame.Click("MailEntry", "MAIL");
             Assert.Contains("\"Mail total mail num: <color=#00FF00FF>0</color>\"", Commands.Tree());
 
-            int write = FromHome.Click(mGame, "WriteBtn", "WRITE_MAIL");
+            int write = mGame.Click("WriteBtn", "WRITE_MAIL");
             mGame.Opened.Remove("FLOAT");
             Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
             mGame.WaitEntered("FLOAT");
@@ -31,7 +31,7 @@ namespace SG.Tests.Modules
             Commands.Run("type contentInput hello");
             Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
             BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(write), "WRITE_MAIL closed after sending");
-            FromHome.CloseBackHome(mGame, mail);
+            mGame.CloseBackHome(mail);
         }
     }
 }

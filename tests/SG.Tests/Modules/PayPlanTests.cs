@@ -19,13 +19,13 @@ namespace SG.Tests.Modules
         [Fact]
         public void RechargeShowsWhatTheNextVipLevelNeedsAndVipBtnOpensVip()
         {
-            int payPlan = FromHome.Click(mGame, "RechargeEntry", "PAY_PLAN");
+            int payPlan = mGame.Click("RechargeEntry", "PAY_PLAN");
             string tree = Commands.Tree();
             Assert.Contains("\"Vip privilege desc: 100 1 1\"", tree);
             Assert.Contains("\"0/100\"", tree);
 
-            int vip = FromHome.Click(mGame, "VipBtn", "VIP");
-            FromHome.CloseBackHome(mGame, vip, payPlan);
+            int vip = mGame.Click("VipBtn", "VIP");
+            mGame.CloseBackHome(vip, payPlan);
         }
 
         [Fact]
@@ -41,7 +41,7 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click RewardBtn"));
             BootedGame.StepUntil(() => !mGame.Get<PayPlanService>().HasPaidBack(), "the paid-back received");
             BootedGame.StepUntil(() => GameObject.Find("RewardBtn") == null, "RewardBtn hidden");
-            FromHome.CloseBackHome(mGame, paidBack);
+            mGame.CloseBackHome(paidBack);
         }
     }
 }

@@ -23,8 +23,8 @@ namespace SG.Tests.Modules
 
             // at VIP 0 the queue already has the most tasks any VIP level gets: the prompt says so, not "recharge"
             ps.ShowMaxProducerTaskPrompt();
-            int id = WRModuleTests.WaitFloat(mGame, "Errorcode 1075004");
-            WRModuleTests.Close(mGame, id);
+            int id = mGame.WaitFloat("Errorcode 1075004");
+            mGame.Close(id);
         }
     }
 }

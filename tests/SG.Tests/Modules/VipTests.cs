@@ -16,7 +16,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void VipShowsTheLevelAndExpAndRechargeOpensPayPlan()
         {
-            int vip = FromHome.Click(mGame, "VIPEntry", "VIP");
+            int vip = mGame.Click("VIPEntry", "VIP");
             string tree = Commands.Tree();
             Assert.Contains("\"Vip privilege title: 0\"", tree);
             Assert.Contains("\"0/100\"", tree);
@@ -25,15 +25,15 @@ namespace SG.Tests.Modules
             Assert.Contains("\"VIP0特权\"", tree);
 
             // VIP gives way to PAY_PLAN
-            int payPlan = FromHome.Click(mGame, "RechargeBtn", "PAY_PLAN");
+            int payPlan = mGame.Click("RechargeBtn", "PAY_PLAN");
             SG.Tests.Common.BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(vip), "VIP closed");
-            FromHome.CloseBackHome(mGame, payPlan);
+            mGame.CloseBackHome(payPlan);
         }
 
         [Fact]
         public void VipLeftAndRightGoRoundTheLevels()
         {
-            int vip = FromHome.Click(mGame, "VIPEntry", "VIP");
+            int vip = mGame.Click("VIPEntry", "VIP");
             Commands.Run("click LeftBtn");
             string tree = Commands.Tree();
             Assert.Contains("\"Vip privilege title: 3\"", tree);
@@ -43,7 +43,7 @@ namespace SG.Tests.Modules
             tree = Commands.Tree();
             Assert.Contains("\"Vip privilege title: 1\"", tree);
             Assert.Contains("\"VIP1特权\"", tree);
-            FromHome.CloseBackHome(mGame, vip);
+            mGame.CloseBackHome(vip);
         }
     }
 }

@@ -18,50 +18,13 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // The view data an open view's presenter shows (the presenter's own field of that type).
-        internal static T ViewDataOf<T>(GameAtHome game, int viewID)
-        {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(game.Views))[viewID];
-            object view = node.GetType().GetProperty("Value").GetValue(node);
-            FieldInfo presenterField = null;
-            for (System.Type t = view.GetType(); presenterField == null && t != null; t = t.BaseType)
-            {
-                presenterField = t.GetField("mPresenter", all);
-            }
-            object presenter = presenterField.GetValue(view);
-            for (System.Type t = presenter.GetType(); t != null; t = t.BaseType)
-            {
-                foreach (FieldInfo f in t.GetFields(all))
-                {
-                    if (f.FieldType == typeof(T))
-                    {
-                        return (T)f.GetValue(presenter);
-                    }
-                }
-            }
-            throw new System.InvalidOperationException("no " + typeof(T).Name + " in " + presenter.GetType().Name);
-        }
-
-        // Steps until the FLOAT view shows that text, then until it has closed itself (after COMMON_FLOAT_TIME).
-        internal static void WaitFloat(GameAtHome game, string text)
-        {
-            int id = 0;
-            SG.Tests.Common.BootedGame.StepUntil(delegate
-            {
-                return game.Opened.TryGetValue("FLOAT", out id) && game.Views.CheckViewActive(id)
-                    && ViewDataOf<Assets.Src.SG.M.MCommon.Float.FloatViewData>(game, id).Desc.Value == text;
-            }, "the float " + text);
-            SG.Tests.Common.BootedGame.StepUntil(() => !game.Views.CheckViewActive(id), "the float closed");
-        }
-
         [Fact]
         public void TheWorldGoesOverseasAtThePlayersPositionAndBackToTheCity()
         {
             WorldService world = mGame.Get<WorldService>();
             int id = mGame.Get<SGViewFacade>().OpenWorld();
             mGame.WaitEntered("WORLD");
-            WorldViewData vd = ViewDataOf<WorldViewData>(mGame, id);
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(id);
 
             Assert.True(world.ChangeaWorldState(WorldState.OVERSEAS));
             Assert.False(world.ChangeaWorldState(WorldState.OVERSEAS));
