@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MWarehouseReserve;
 using Assets.Src.SG.M.MWarehouseReserve.View;

@@ -1,5 +1,3 @@
-using System.Collections;
-using System.Reflection;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.System;
