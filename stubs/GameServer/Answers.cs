@@ -287,6 +287,14 @@ namespace GameServer
             return dto;
         }
 
+        // Item models the starting data names (Data/res/ab/config/itemmodels): the general treasure, the normal
+        // campaign's first two chapters and their first levels (three levels a chapter).
+        private const int GENERAL_TREASURE_ITEM_ID = 1131000001;
+        private const int FIRST_CAMPAIGN_CHAPTER_ITEM_ID = 1101000001;
+        private const int FIRST_CAMPAIGN_LEVEL_ITEM_ID = 1102000001;
+        private const int CAMPAIGN_CHAPTER_LEVELS = 3;
+        private const int CAMPAIGN_LEVEL_MAX_STAR = 3;
+
         // The plainest game: the player at level 1 with the starting resources, everything else blank.
         private static GameDTO GameDTO(PlayerRecord p)
         {
@@ -312,6 +320,23 @@ namespace GameServer
                 s.open = true;
                 dto.setupList.setupList.Add(s);
             }
+            dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
+            // the form points open at level 1: the front row and the general
+            foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2, FormIndex.INDEX_GEN })
+            {
+                FormPointDTO point = Blank.Of<FormPointDTO>();
+                point.index = (int)index;
+                dto.formOwner.points.Add(point);
+            }
+            // the normal campaign: the first chapter passed with all its stars, the second opened at its first level
+            CampaignDTO campaign = Blank.Of<CampaignDTO>();
+            campaign.typeID = (int)CampaignType.NORMAL;
+            campaign.chapterList.Add(CampaignChapter(FIRST_CAMPAIGN_CHAPTER_ITEM_ID, FIRST_CAMPAIGN_LEVEL_ITEM_ID,
+                CAMPAIGN_CHAPTER_LEVELS, GameLevelsState.PASS));
+            campaign.chapterList.Add(CampaignChapter(FIRST_CAMPAIGN_CHAPTER_ITEM_ID + 1,
+                FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS, 1, GameLevelsState.NORMAL));
+            campaign.topLevels = FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS;
+            dto.campaignList.Add(campaign);
             // The buildings a new player starts with, built at level 1 (item models BUI$...: building, BTY$...: its type).
             foreach (int building in START_BUILDINGS)
             {
@@ -323,6 +348,23 @@ namespace GameServer
                 dto.buildingList.buildingList.Add(b);
             }
             return dto;
+        }
+
+        // An opened chapter with its first levelNum levels in the given state (a passed level has all its stars).
+        private static CampaignChapterDTO CampaignChapter(int itemID, int firstLevelItemID, int levelNum, GameLevelsState state)
+        {
+            CampaignChapterDTO chapter = Blank.Of<CampaignChapterDTO>();
+            chapter.itemID = itemID;
+            for (int i = 0; i < levelNum; i++)
+            {
+                CampaignLevelsDTO level = Blank.Of<CampaignLevelsDTO>();
+                level.itemID = firstLevelItemID + i;
+                level.state = (int)state;
+                level.star = state == GameLevelsState.PASS ? CAMPAIGN_LEVEL_MAX_STAR : 0;
+                chapter.totalStar += level.star;
+                chapter.levelsList.Add(level);
+            }
+            return chapter;
         }
 
         // Friends: a player finds another by name and adds it (not itself) as a friend; gifts stay blank.
