@@ -103,11 +103,11 @@ namespace UnityEngine
             }
         }
 
-        // The object a field names: a descendant whose name matches the field's (case and m_/_/m prefixes aside),
-        // else a new child named after the field.
+        // The object a field names: a descendant whose name matches the field's (case, m_/_/m prefixes and a trailing
+        // "Catcher" aside), else a new child named as a prefab would name it (see ObjectName).
         private static GameObject ChildFor(Component owner, string fieldName)
         {
-            string key = Key(fieldName);
+            string key = ObjectName(fieldName).ToLowerInvariant();
             Queue<Transform> queue = new Queue<Transform>();
             queue.Enqueue(owner.transform);
             while (queue.Count > 0)
@@ -116,7 +116,7 @@ namespace UnityEngine
                 for (int i = 0; i < t.childCount; i++)
                 {
                     Transform c = t.GetChild(i);
-                    if (Key(c.name) == key)
+                    if (ObjectName(c.name).ToLowerInvariant() == key)
                     {
                         c.gameObject.mPlaceholder = true;
                         return c.gameObject;
@@ -124,12 +124,15 @@ namespace UnityEngine
                     queue.Enqueue(c);
                 }
             }
-            return CreatePath(owner.transform, fieldName).gameObject;
+            return CreatePath(owner.transform, ObjectName(fieldName)).gameObject;
         }
 
-        private static string Key(string name)
+        // The prefab's name for the object a field points at, as Unity names objects: the field's name less an m_, _ or
+        // m prefix and a trailing "Catcher", first letter upper-case (addFriendBtn -> AddFriendBtn, m_entryNameText ->
+        // EntryNameText, openBtnCatcher -> OpenBtn), the names the views' catchers filter on.
+        private static string ObjectName(string fieldName)
         {
-            string n = name ?? "";
+            string n = fieldName ?? "";
             if (n.StartsWith("m_", StringComparison.Ordinal))
             {
                 n = n.Substring(2);
@@ -142,7 +145,11 @@ namespace UnityEngine
             {
                 n = n.Substring(1);
             }
-            return n.ToLowerInvariant();
+            if (n.Length > "Catcher".Length && n.EndsWith("Catcher", StringComparison.Ordinal))
+            {
+                n = n.Substring(0, n.Length - "Catcher".Length);
+            }
+            return n.Length == 0 ? n : char.ToUpperInvariant(n[0]) + n.Substring(1);
         }
 
         private static Object MakeObject(Component owner, string fieldName, Type type)

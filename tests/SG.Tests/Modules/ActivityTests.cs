@@ -17,8 +17,8 @@ namespace SG.Tests.Modules
 
         private static int ActiveTabs(string panel)
         {
-            BootedGame.StepUntil(() => Player.Commands.FindActive(panel + "/tabbar/tabList") != null, panel + " loaded");
-            Transform tabList = Player.Commands.FindActive(panel + "/tabbar/tabList").transform;
+            BootedGame.StepUntil(() => Player.Commands.FindActive(panel + "/Tabbar/TabList") != null, panel + " loaded");
+            Transform tabList = Player.Commands.FindActive(panel + "/Tabbar/TabList").transform;
             int n = 0;
             for (int i = 0; i < tabList.childCount; i++)
             {

@@ -33,9 +33,9 @@ namespace SG.Tests.Modules
 
                 Resource energy = mGame.Get<ResourcesService>().GetResource(ResourcesType.ENERGY);
                 Assert.Equal("Campaign energy desc: " + energy.Number + "/" + energy.MaxNumber,
-                    GameObject.Find("resText").GetComponent<Text>().text);
+                    GameObject.Find("ResText").GetComponent<Text>().text);
                 int shown = 0;
-                foreach (Transform item in GameObject.Find("campaignPanel").transform)
+                foreach (Transform item in Commands.FindActive("CampaignPanel/CampaignPanel").transform)
                 {
                     shown += item.gameObject.activeSelf ? 1 : 0;
                 }

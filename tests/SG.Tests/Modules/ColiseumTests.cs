@@ -20,7 +20,7 @@ namespace SG.Tests.Modules
             mGame.Get<SGViewFacade>().OpenColiseumReward();
             int id = mGame.WaitEntered("COLISEUM_REWARD");
             string tree = Player.Commands.Tree();
-            Assert.Contains("desc [active] \"Coliseum reward desc: 1000\"", tree);
+            Assert.Contains("Desc [active] \"Coliseum reward desc: 1000\"", tree);
             Assert.Contains("GainBtn [active] (not interactable)", tree);
             mGame.Views.CloseView(id);
             Engine.Step(30);

@@ -30,14 +30,14 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("FRIEND");
             Commands.Run("click FriendEntry");
             int id = mGame.WaitEntered("FRIEND");
-            BootedGame.StepUntil(() => TextOf("friendNum") == "Friend friend num: 0/50", "the friend count");
+            BootedGame.StepUntil(() => TextOf("FriendNum") == "Friend friend num: 0/50", "the friend count");
 
-            Commands.Run("type input " + GameAtHome.ROLE_NAME);
+            Commands.Run("type Input " + GameAtHome.ROLE_NAME);
             Commands.Run("click SearchBtn");
-            BootedGame.StepUntil(() => Commands.FindActive("friendList/itemTemplate") != null, "the search result listed");
-            Assert.StartsWith(GameAtHome.ROLE_NAME + " ", TextOf("friendList/itemTemplate/Name"));
-            Assert.NotNull(Commands.FindActive("friendList/itemTemplate/addFriendBtn"));
-            Assert.Null(Commands.FindActive("friendList/itemTemplate/sendGiftBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
+            Assert.StartsWith(GameAtHome.ROLE_NAME + " ", TextOf("FriendList/ItemTemplate/Name"));
+            Assert.NotNull(Commands.FindActive("FriendList/ItemTemplate/AddFriendBtn"));
+            Assert.Null(Commands.FindActive("FriendList/ItemTemplate/SendGiftBtn"));
 
             mGame.Views.CloseView(id);
             UnityEngine.Engine.Step(10);
@@ -51,11 +51,11 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("FRIEND");
             Commands.Run("click FriendEntry");
             int id = mGame.WaitEntered("FRIEND");
-            Commands.Run("type input 无此人");
+            Commands.Run("type Input 无此人");
             Commands.Run("click SearchBtn");
             BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：3\""), "the refusal");
             UnityEngine.Engine.Step(10);
-            Assert.Null(Commands.FindActive("friendList/itemTemplate"));
+            Assert.Null(Commands.FindActive("FriendList/ItemTemplate"));
 
             mGame.Views.CloseView(id);
             UnityEngine.Engine.Step(10);

@@ -50,7 +50,7 @@ namespace SG.Tests.Modules
             Commands.Run("click EnterButton");
             WaitEntered("CREATE_ROLE");
             // the view offers random names first (made on the ASSISTANT worker): wait until they stop coming
-            InputField nameInput = GameObject.Find("nameInput").GetComponent<InputField>();
+            InputField nameInput = GameObject.Find("NameInput").GetComponent<InputField>();
             string offered = string.Empty;
             Stopwatch still = Stopwatch.StartNew();
             BootedGame.StepUntil(delegate
@@ -62,7 +62,7 @@ namespace SG.Tests.Modules
                 }
                 return offered != string.Empty && still.ElapsedMilliseconds > 500;
             }, "a random name");
-            Commands.Run("type nameInput " + ROLE_NAME);
+            Commands.Run("type NameInput " + ROLE_NAME);
             Commands.Run("click EnterBtn");
             BootedGame.StepUntil(() => mBootFinished, "the end of the start");
         }

@@ -32,17 +32,17 @@ namespace SG.Tests.Modules
                 Assert.Null(GameObject.Find("HomePanel"));
                 Engine.Step(5);
                 // the first tab lists the player's generals, with the info line shown only when there are none
-                Assert.Equal(mGame.Get<GeneralService>().GeneralList.Count == 0, GameObject.Find("infoText") != null);
+                Assert.Equal(mGame.Get<GeneralService>().GeneralList.Count == 0, GameObject.Find("InfoText") != null);
 
-                Commands.Run("click tabList/itemTemplate");
+                Commands.Run("click TabList/ItemTemplate");
                 Engine.Step(5);
                 long souls = 0;
                 foreach (var goods in mGame.Get<PackagesService>().GetGoodsList(GoodsType.MULT_GENERAL_SOUL))
                 {
                     souls += goods.Number;
                 }
-                Assert.Equal("General chip num: " + souls, GameObject.Find("chipNumText").GetComponent<Text>().text);
-                Assert.Null(GameObject.Find("infoText"));
+                Assert.Equal("General chip num: " + souls, GameObject.Find("ChipNumText").GetComponent<Text>().text);
+                Assert.Null(GameObject.Find("InfoText"));
             }
             finally
             {

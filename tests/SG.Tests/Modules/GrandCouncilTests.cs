@@ -24,9 +24,9 @@ namespace SG.Tests.Modules
             Assert.True(service.IsOpen(GrandCouncilEntryType.CAMPAIGN));
             Assert.False(service.IsOpen(GrandCouncilEntryType.GENERAL));
             string tree = Player.Commands.Tree();
-            Assert.Contains("nameText [active] \"战役\"", tree);
-            Assert.Contains("demandText [active] \"10级开启\"", tree);
-            Assert.Contains("demandText [active] \"20级开启\"", tree);
+            Assert.Contains("NameText [active] \"战役\"", tree);
+            Assert.Contains("DemandText [active] \"10级开启\"", tree);
+            Assert.Contains("DemandText [active] \"20级开启\"", tree);
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));

@@ -19,7 +19,7 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("TOP_CONFIRM");
             Assert.StartsWith("clicked", Player.Commands.Run("click SkipBtn"));
             int id = mGame.WaitEntered("TOP_CONFIRM");
-            Assert.Contains("contentText [active] \"跳过引导\"", Player.Commands.Tree());
+            Assert.Contains("ContentText [active] \"跳过引导\"", Player.Commands.Tree());
             return id;
         }
 

@@ -41,12 +41,12 @@ namespace SG.Tests.Modules
 
         public static void WaitHome()
         {
-            BootedGame.StepUntil(() => GameObject.Find("activityContainerH") != null, "HOME shown again");
+            BootedGame.StepUntil(() => GameObject.Find("ActivityContainerH") != null, "HOME shown again");
         }
 
         private static HomeActivityItem Find(string elementName)
         {
-            foreach (string list in new[] { "activityContainerH", "activityContainerV" })
+            foreach (string list in new[] { "ActivityContainerH", "ActivityContainerV" })
             {
                 GameObject container = GameObject.Find(list);
                 if (container == null)

@@ -27,8 +27,8 @@ namespace SG.Tests.Modules
             Assert.Contains("\"Mail write name blank prompt\"", Commands.Tree());
             Assert.True(mGame.Views.CheckViewActive(write));
 
-            Commands.Run("type nameInput Bob");
-            Commands.Run("type contentInput hello");
+            Commands.Run("type NameInput Bob");
+            Commands.Run("type ContentInput hello");
             Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
             BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(write), "WRITE_MAIL closed after sending");
             mGame.CloseBackHome(mail);

@@ -27,7 +27,7 @@ namespace SG.Tests.Modules
             int id = mGame.WaitEntered("NOVICEPACKS");
             // one award grid a listed award ({"alias":"RES$gold","num":100}|...), with its number
             string[] listed = "NOVICEPACKS_AWARD_LIST".GetLan().Split('|');
-            Transform list = Player.Commands.FindActive("NovicePacksPanel/awardList").transform;
+            Transform list = Player.Commands.FindActive("NovicePacksPanel/AwardList").transform;
             int shown = 0;
             for (int i = 0; i < list.childCount; i++)
             {
@@ -35,7 +35,7 @@ namespace SG.Tests.Modules
                 if (item.gameObject.activeSelf)
                 {
                     string num = Regex.Match(listed[shown], "\"num\":(\\d+)").Groups[1].Value;
-                    Assert.Contains(">" + num + "<", item.Find("grid/rightText").GetComponent<Text>().text);
+                    Assert.Contains(">" + num + "<", item.Find("Grid/RightText").GetComponent<Text>().text);
                     shown++;
                 }
             }

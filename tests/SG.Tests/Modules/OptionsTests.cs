@@ -33,7 +33,7 @@ namespace SG.Tests.Modules
                 if (b[1] == "GAME_SETTINGS")
                 {
                     // the settings the server sent with the game, as OptionsService keeps them
-                    Assert.Contains("descText [active] \"背景音乐<color=#00FF00FF>(已开启)</color>\"", Player.Commands.Tree());
+                    Assert.Contains("DescText [active] \"背景音乐<color=#00FF00FF>(已开启)</color>\"", Player.Commands.Tree());
                 }
                 mGame.Views.CloseView(id);
                 Engine.Step(30);

@@ -18,7 +18,7 @@ namespace SG.Tests.Modules
         {
             Player.Commands.Run("click PackagesEntry");
             int id = mGame.WaitEntered("PACKAGES");
-            Assert.Contains("title [active] \"Packages title\"", Player.Commands.Tree());
+            Assert.Contains("Title [active] \"Packages title\"", Player.Commands.Tree());
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));

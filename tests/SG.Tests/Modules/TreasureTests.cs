@@ -20,7 +20,7 @@ namespace SG.Tests.Modules
             HomeActivityEntries.ShowVertical(mGame);
             HomeActivityEntries.Click("TreasureEntry");
             int id = mGame.WaitEntered("TREASURE");
-            Assert.Equal("TREASURE_VIEW_NORMAL_HUNT_DESC".GetLan(), GameObject.Find("totalDesc").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("TREASURE_VIEW_NORMAL_HUNT_DESC".GetLan(), GameObject.Find("TotalDesc").GetComponent<UnityEngine.UI.Text>().text);
             mGame.Views.CloseView(id);
             HomeActivityEntries.WaitHome();
         }

@@ -51,7 +51,7 @@ namespace SG.Tests.Start
                 Assert.False(views.CheckViewActive(opened["PFTOKEN"]));
                 Assert.True(views.CheckViewActive(opened["GAME_ENTRY"]));
                 Assert.True(auth.PFTokenOK);
-                Assert.Equal("本地服", GameObject.Find("m_entryNameText").GetComponent<Text>().text);
+                Assert.Equal("本地服", GameObject.Find("EntryNameText").GetComponent<Text>().text);
 
                 Assert.StartsWith("clicked", Commands.Run("click EnterButton"));
                 StepUntil(() => game.Pending());
