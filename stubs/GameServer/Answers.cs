@@ -1,7 +1,8 @@
 // Stand-in for the game's server: what each request gets. Login, relogin, create role, rename and load game are
 // answered from the player kept in memory (Players); every other request gets a plain success whose body is a blank
 // object (Blank) of the type its caller reads (BodyTypes, from the callers' GetBody<T>()), or no body where the caller
-// reads none. The protocol numbers are the client's own (the P_ constants of its *RemoteService classes).
+// reads none. The protocol numbers are the client's own (the P_ constants of its *RemoteService classes). A building
+// upgrade is answered from the player too, and pushes what it changed (the building, the player's exp and level).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -206,6 +207,10 @@ namespace GameServer
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
                     return GameDTO(session.Player);
+                case PlayerRemoteService.P_GetPower:
+                    return PlayerPower(session.Player);
+                case BuildingRemoteService.P_Upgrade:
+                    return Upgrade(session, Convert.ToInt64(args[0]), ref code);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
                     return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
                 case ChatRemoteService.P_GetShieldList:
@@ -235,6 +240,10 @@ namespace GameServer
                     p.Account = account;
                     p.Name = string.Empty;
                     p.Gender = (int)Gender.MALE;
+                    foreach (int building in START_BUILDINGS)
+                    {
+                        p.Buildings[building] = 1;
+                    }
                     mPlayers[account] = p;
                 }
                 return p;
@@ -278,12 +287,14 @@ namespace GameServer
             PlayerDTO dto = Blank.Of<PlayerDTO>();
             dto.playerID = p.PlayerID;
             dto.name = p.Name;
-            dto.level = 1;
+            dto.level = p.Level;
+            dto.exp = p.Exp;
+            dto.maxExp = MaxExp(p.Level);
             dto.gender = p.Gender;
             dto.renameTimes = p.RenameTimes;
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
-            dto.leadership.level = 1;
+            dto.leadership.level = LEADERSHIP_LEVEL;
             return dto;
         }
 
@@ -337,16 +348,22 @@ namespace GameServer
                 FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS, 1, GameLevelsState.NORMAL));
             campaign.topLevels = FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS;
             dto.campaignList.Add(campaign);
-            // The buildings a new player starts with, built at level 1 (item models BUI$...: building, BTY$...: its type).
-            foreach (int building in START_BUILDINGS)
+            // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
+            // type), the build queues (all free) and the power they make.
+            lock (p.Buildings)
             {
-                BuildingDTO b = Blank.Of<BuildingDTO>();
-                b.id = building;
-                b.itemID = building;
-                b.level = 1;
-                b.buildingTypeID = building - 1000000;
-                dto.buildingList.buildingList.Add(b);
+                foreach (KeyValuePair<int, int> building in p.Buildings)
+                {
+                    dto.buildingList.buildingList.Add(BuildingDTO(building.Key, building.Value));
+                }
             }
+            for (int i = 1; i <= BUILD_QUEUES; i++)
+            {
+                BuildQueueDTO queue = Blank.Of<BuildQueueDTO>();
+                queue.id = i;
+                dto.buildingList.buildQueueList.buildQueues.Add(queue);
+            }
+            dto.playerPower = PlayerPower(p);
             return dto;
         }
 
@@ -492,6 +509,112 @@ namespace GameServer
             }
             dto.roundRecords.Add(r);
             return dto;
+        }
+
+        // Buildings, power, exp and level. A building upgrade finishes at once (the item models give no upgrade time),
+        // raising the building one level; the player's power is POWER_PER_BUILDING_LEVEL for each level of its
+        // buildings, and each finished upgrade gives EXP_PER_BUILDING_LEVEL exp for each level the building now has;
+        // level L needs MaxExp(L) exp to reach L + 1.
+        private const int BUILD_QUEUES = 2; // BQU$queue's canOpenPosNumFx at VIP 0
+        private const long POWER_PER_BUILDING_LEVEL = 100;
+        private const long EXP_PER_BUILDING_LEVEL = 10;
+        private const long EXP_PER_PLAYER_LEVEL = 100;
+        private const int LEADERSHIP_LEVEL = 1;
+
+        private static long MaxExp(int level)
+        {
+            return EXP_PER_PLAYER_LEVEL * level;
+        }
+
+        // A built building; its capacity item (id: the building's) counts in the player's power.
+        private static BuildingDTO BuildingDTO(int itemID, int level)
+        {
+            BuildingDTO b = Blank.Of<BuildingDTO>();
+            b.id = itemID;
+            b.itemID = itemID;
+            b.level = level;
+            b.buildingTypeID = itemID - 1000000;
+            b.capacityItem.id = itemID;
+            b.capacityItem.aboutPower = true;
+            return b;
+        }
+
+        // PlayerPowerDTO.power is in hundredths (the client's PowerStore divides it by 100).
+        private static PlayerPowerDTO PlayerPower(PlayerRecord p)
+        {
+            long power = 0;
+            lock (p.Buildings)
+            {
+                foreach (int level in p.Buildings.Values)
+                {
+                    power += POWER_PER_BUILDING_LEVEL * level;
+                }
+            }
+            PlayerPowerDTO dto = Blank.Of<PlayerPowerDTO>();
+            dto.power = power * 100;
+            return dto;
+        }
+
+        // Upgrades a built building of the player (the answer has no body): pushes the building at its new level with
+        // the queue it used free again, the exp gained, and the player's new level if the exp reached it.
+        private object Upgrade(Session session, long buildingID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int itemID = (int)buildingID;
+            int level;
+            lock (p.Buildings)
+            {
+                if (!p.Buildings.TryGetValue(itemID, out level))
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                p.Buildings[itemID] = ++level;
+            }
+            BuildResultDTO result = Blank.Of<BuildResultDTO>();
+            result.building = BuildingDTO(itemID, level);
+            result.buildQueue.id = 1;
+            session.Pushes.Add(result);
+
+            long gained = EXP_PER_BUILDING_LEVEL * level;
+            PlayerExpAlterDTO alter = Blank.Of<PlayerExpAlterDTO>();
+            alter.level = p.Level;
+            alter.exp = p.Exp + gained;
+            alter.maxExp = MaxExp(p.Level);
+            alter.recvNum = gained;
+            alter.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.BUILDING_UPGRADE_NORMAL;
+            session.Pushes.Add(alter);
+
+            int oldLevel = p.Level;
+            p.Exp += gained;
+            while (p.Exp >= MaxExp(p.Level))
+            {
+                p.Exp -= MaxExp(p.Level);
+                p.Level++;
+            }
+            if (p.Level > oldLevel)
+            {
+                PlayerUpgradeDTO upgrade = Blank.Of<PlayerUpgradeDTO>();
+                upgrade.playerID = p.PlayerID;
+                upgrade.level = p.Level;
+                upgrade.exp = p.Exp;
+                upgrade.maxExp = MaxExp(p.Level);
+                upgrade.leadership.level = LEADERSHIP_LEVEL;
+                upgrade.alterLevel = p.Level - oldLevel;
+                upgrade.action = alter.action;
+                session.Pushes.Add(upgrade);
+            }
+            return null;
+        }
+
+        // A push: a Response marked as one, numbered on after the connection's last response.
+        public Response Push(Session session, object body)
+        {
+            session.Number++;
+            mLog("GameServer: push " + body.GetType().Name);
+            Response response = NewResponse(-1, -1, 0, body, session.Number);
+            ContractInfo.Get(typeof(Response)).Find(5).Set(response, true);
+            return response;
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

@@ -1,7 +1,8 @@
 // Stand-in for the game's server: a TCP listener on 127.0.0.1 speaking the client's own wire format, by the client's
 // own code: a package is DataPackage's head (sign, option, big-endian body size) and a ProtoEx body; requests are
 // read with DataPackage/ProtoEx into ProtoDef's Request, answers are ProtoDef's Response written with ProtoEx.
-// Each connection is served on its own thread; Answers decides what each request gets.
+// Each connection is served on its own thread; Answers decides what each request gets, and what the request changed
+// is pushed after its answer (a Response marked as push).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -123,6 +124,11 @@ namespace GameServer
                             package.Dispose();
                             package = null;
                             Send(socket, mAnswers.Answer(session, request));
+                            foreach (object push in session.Pushes)
+                            {
+                                Send(socket, mAnswers.Push(session, push));
+                            }
+                            session.Pushes.Clear();
                         }
                     }
                 }

@@ -25,11 +25,13 @@ namespace SG.Tests.Modules
             Assert.Equal(1, barracks.Level);
             Assert.Equal(5, bs.GetBuildedBuildings().Count);
 
-            // the barracks opens at player level 2 (BUI$barracks' BUILDING_OPEN_NORMAL): at level 1 entering it only floats why
-            mGame.Opened.Remove("BARRACKS");
-            bs.Entry(barracks.ItemID);
-            int id = mGame.WaitFloat("Building open player level tip: 2/兵营");
-            Assert.False(mGame.Opened.ContainsKey("BARRACKS"));
+            // the academy opens at player level 5 (BUI$academy's BUILDING_OPEN_NORMAL): below it entering it only floats
+            // why (PlayerUpgradeTests may have brought the player to level 2, where the barracks opens)
+            Building academy = bs.GetBuildedBuildings(BuildingType.ACADEMY).Single();
+            mGame.Opened.Remove("ACADEME");
+            bs.Entry(academy.ItemID);
+            int id = mGame.WaitFloat("Building open player level tip: 5/书院");
+            Assert.False(mGame.Opened.ContainsKey("ACADEME"));
             mGame.Close(id);
         }
     }

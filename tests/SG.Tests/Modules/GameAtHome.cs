@@ -65,6 +65,8 @@ namespace SG.Tests.Modules
             Commands.Run("type NameInput " + ROLE_NAME);
             Commands.Run("click EnterBtn");
             BootedGame.StepUntil(() => mBootFinished, "the end of the start");
+            // the new player's guide runs at HOME (its groups need no clicks here)
+            BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
 
         internal ViewService Views

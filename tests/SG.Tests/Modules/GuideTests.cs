@@ -1,3 +1,5 @@
+using Assets.Src.Core.Common;
+using Assets.Src.SG.M.MGuide;
 using Assets.Src.SG.System;
 using UnityEngine;
 using Xunit;
@@ -23,10 +25,25 @@ namespace SG.Tests.Modules
             return id;
         }
 
+        // The new player's first guide group (GGR$welcome) runs at HOME as the start ends (GameAtHome waits for the
+        // guide): the skip button, the black curtain and the assistant's words show, then the group is kept as
+        // completed for this player and the guide has ended.
+        [Fact]
+        public void TheNewPlayersFirstGroupRanAtHome()
+        {
+            Assert.True(mGame.Opened.ContainsKey("GUIDE_ASSISTANT"));
+            Assert.True(GuideService.AllCompleted);
+            Assert.False(mGame.Get<GuideService>().InGuide);
+            Assert.Contains("2110000001", ((string)PrefStore.ForPlayer()["GUIDE_COMPLETED_GROUPS", string.Empty]).Split(','));
+            Assert.False(mGame.Views.CheckViewActive(mGame.Opened["GUIDE_ASSISTANT"]));
+        }
+
         [Fact]
         public void SkipAsksOnTopAndOnlyTheSureButtonEndsTheGuide()
         {
             SGViewFacade facade = mGame.Get<SGViewFacade>();
+            mGame.Opened.Remove("GUIDE_BLACK_CURTAIN");
+            mGame.Opened.Remove("GUIDE_SKIP");
             facade.OpenGuideBlackCurtain();
             int curtain = mGame.WaitEntered("GUIDE_BLACK_CURTAIN");
             facade.OpenGuideSkip();

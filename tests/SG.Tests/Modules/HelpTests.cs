@@ -1,3 +1,8 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using Assets.Src.SG.M.MHelp.View.Assistant;
+using Assets.Src.SG.System;
 using UnityEngine;
 using Xunit;
 
@@ -16,17 +21,63 @@ namespace SG.Tests.Modules
         [Fact]
         public void HelpAndAssistantOpenFromHomeAndAssistantClosesItself()
         {
+            mGame.Opened.Remove("HELP");
             Player.Commands.Run("click HelpEntry");
             int help = mGame.WaitEntered("HELP");
+            // an item a help model (HLP$...), with its details
+            string tree = Player.Commands.Tree();
+            Assert.Contains("Title [active] \"角色属性\"", tree);
+            Assert.Contains("Desc [active] \"其他建筑升级需要皇城达到相应等级。\"", tree);
+            Assert.Contains("Title [active] \"VIP说明\"", tree);
             mGame.Views.CloseView(help);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(help));
 
+            mGame.Opened.Remove("ASSISTANT");
             Player.Commands.Run("click AssisterEntry");
             int assistant = mGame.WaitEntered("ASSISTANT");
             Assert.StartsWith("clicked", Player.Commands.Run("click CloseBtn"));
             Engine.Step(60);
             Assert.False(mGame.Views.CheckViewActive(assistant));
+        }
+
+        // The assistant's tabs are its top menus (ASM$...); the second lists its menu groups with their menus, and a
+        // menu leads where its params say (ASM$upgrade_imperial_city: the imperial city's BUILDING_UPGRADE), closing
+        // the assistant. (A menu's link in its list item reaches no view yet: the presenter call its click makes.)
+        [Fact]
+        public void TheAssistantsMenusLeadToTheirViews()
+        {
+            mGame.Opened.Remove("ASSISTANT");
+            Player.Commands.Run("click AssisterEntry");
+            int assistant = mGame.WaitEntered("ASSISTANT");
+            Assert.StartsWith("clicked", Player.Commands.Run("click TabList/ItemTemplate"));
+            Engine.Step(10);
+            string tree = Player.Commands.Tree();
+            Assert.Contains("Title [active] \"发展内政\"", tree);
+            Assert.Contains("Link [active] \"升级皇城\"", tree);
+            Assert.Contains("Link [active] \"挑战战役\"", tree);
+
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            PresenterOf(assistant).SelectMenu(2120000005);
+            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            Assert.Contains("NameText [active] \"皇城Lv.", Player.Commands.Tree());
+            mGame.WaitClosed(assistant);
+            mGame.CloseBackHome(upgrade);
+        }
+
+        private AssistantPresenter PresenterOf(int viewID)
+        {
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(mGame.Views))[viewID];
+            object view = node.GetType().GetProperty("Value").GetValue(node);
+            for (Type t = view.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField("mPresenter", all);
+                if (f != null)
+                {
+                    return (AssistantPresenter)f.GetValue(view);
+                }
+            }
         }
     }
 }
