@@ -211,6 +211,8 @@ namespace GameServer
                     return PlayerPower(session.Player);
                 case BuildingRemoteService.P_Upgrade:
                     return Upgrade(session, Convert.ToInt64(args[0]), ref code);
+                case CampaignRemoteService.P_BattleCampaign:
+                    return CampaignBattle(session.Player, Convert.ToInt32(args[0]), (EmbattledDTO)args[1]);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
                     return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
                 case ChatRemoteService.P_GetShieldList:
@@ -615,6 +617,121 @@ namespace GameServer
             Response response = NewResponse(-1, -1, 0, body, session.Number);
             ContractInfo.Get(typeof(Response)).Find(5).Set(response, true);
             return response;
+        }
+
+        // A campaign level's fight (BattleService plays its report on BATTLE, BATTLE_RESULT shows its result): the
+        // player's troop (PTR$troops) of the fighters it sent, against the level's NPC troop (NTR$normal_c_l, the
+        // same place in its numbering as the level's CLV$normal_c_l: its level, and NFI$soldier_1 on the front row,
+        // 50 soldiers a point per troop level, as the item models give). One round: the first fighter charges
+        // (SKI$charge) and the blow takes all soldiers of every defender; the attacker wins, losing none, with all
+        // stars, when no defender is left. A battler's id is its form index * 10 + its camp (BattleUtils).
+        private const int PLAYER_TROOPS_ITEM_ID = 1029000001;
+        private const int FIRST_NPC_TROOP_ITEM_ID = 1028000001;
+        private const int NPC_SOLDIER_ITEM_ID = 1026000001;
+        private const int NPC_SOLDIERS_A_LEVEL = 50;
+        private const int CHARGE_SKILL_ITEM_ID = 1024000001;
+        private const int UNIT_HP = 10;
+        // BattleResultPresenter: winCamp 1 is the attacker's win, mark is the stars + 1.
+        private const int ATTACKER_WON = 1;
+        private const int DEFENDER_WON = 0;
+
+        private static BattleReportDTO CampaignBattle(PlayerRecord p, int levelItemID, EmbattledDTO form)
+        {
+            BattleReportDTO dto = Blank.Of<BattleReportDTO>();
+            dto.id = "campaign-" + p.PlayerID + "-" + levelItemID;
+            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, 1, p.Name);
+            foreach (FormIndexDTO point in form.indexes)
+            {
+                dto.attackTroops.battlers.Add(Battler(Camp.ATTACK, point.index, point.fighter, point.number));
+            }
+            int troopLevel = levelItemID - FIRST_CAMPAIGN_LEVEL_ITEM_ID + 1;
+            dto.defendTroops = BattleTroops(FIRST_NPC_TROOP_ITEM_ID + troopLevel - 1, Camp.DEFEND, troopLevel, string.Empty);
+            foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2 })
+            {
+                dto.defendTroops.battlers.Add(Battler(Camp.DEFEND, (int)index, NPC_SOLDIER_ITEM_ID, NPC_SOLDIERS_A_LEVEL * troopLevel));
+            }
+            dto.skills.Add(CHARGE_SKILL_ITEM_ID);
+
+            dto.motions.Add(Motion(BattleMotionType.BATTLE_START));
+            BattleMotionDTO round = Motion(BattleMotionType.ROUND_START);
+            round.round = 1;
+            dto.motions.Add(round);
+            int lost = 0;
+            if (dto.attackTroops.battlers.Count > 0)
+            {
+                BattlerDTO charger = dto.attackTroops.battlers[0];
+                BattleMotionDTO action = Motion(BattleMotionType.ACTION_START);
+                action.battler = charger.id;
+                dto.motions.Add(action);
+                BattleMotionDTO used = Motion(BattleMotionType.SKILL_USED);
+                used.releaser = charger.id;
+                used.skill = CHARGE_SKILL_ITEM_ID;
+                foreach (BattlerDTO target in dto.defendTroops.battlers)
+                {
+                    used.targets.Add(target.id);
+                }
+                dto.motions.Add(used);
+                foreach (BattlerDTO target in dto.defendTroops.battlers)
+                {
+                    BattleMotionDTO hurt = Motion(BattleMotionType.SKILL_HURT);
+                    hurt.battler = target.id;
+                    hurt.releaser = charger.id;
+                    hurt.skill = CHARGE_SKILL_ITEM_ID;
+                    hurt.hitType = (int)HitType.HIT;
+                    hurt.harm = target.HP;
+                    hurt.HP = 0;
+                    dto.motions.Add(hurt);
+                    lost += target.HP / UNIT_HP;
+                }
+                BattleMotionDTO end = Motion(BattleMotionType.ACTION_END);
+                end.battler = charger.id;
+                dto.motions.Add(end);
+            }
+            dto.motions.Add(Motion(BattleMotionType.ROUND_END));
+            dto.motions.Add(Motion(BattleMotionType.BATTLE_END));
+
+            int defenders = NPC_SOLDIERS_A_LEVEL * troopLevel * dto.defendTroops.battlers.Count;
+            bool won = lost == defenders;
+            dto.result.winCamp = won ? ATTACKER_WON : DEFENDER_WON;
+            dto.result.mark = won ? CAMPAIGN_LEVEL_MAX_STAR + 1 : 1;
+            foreach (BattlerDTO b in dto.attackTroops.battlers)
+            {
+                dto.result.attacker.number += b.HP / UNIT_HP;
+            }
+            dto.result.defender.number = defenders;
+            dto.result.defender.lossNumber = lost;
+            dto.result.awards = null;
+            return dto;
+        }
+
+        private static BattleTroopsDTO BattleTroops(int itemID, Camp camp, int level, string name)
+        {
+            BattleTroopsDTO dto = Blank.Of<BattleTroopsDTO>();
+            dto.itemID = itemID;
+            dto.camp = (int)camp;
+            dto.level = level;
+            dto.name = name;
+            return dto;
+        }
+
+        private static BattlerDTO Battler(Camp camp, int index, int fighterItemID, int number)
+        {
+            BattlerDTO dto = Blank.Of<BattlerDTO>();
+            dto.id = index * 10 + (int)camp;
+            dto.itemID = fighterItemID;
+            dto.level = 1;
+            dto.star = 1;
+            dto.unitMaxHP = UNIT_HP;
+            dto.maxHP = number * UNIT_HP;
+            dto.HP = dto.maxHP;
+            return dto;
+        }
+
+        private static BattleMotionDTO Motion(BattleMotionType type)
+        {
+            BattleMotionDTO dto = Blank.Of<BattleMotionDTO>();
+            dto.type = (int)type;
+            return dto;
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

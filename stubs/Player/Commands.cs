@@ -4,6 +4,7 @@
 //   type <name> <text>     types text into the InputField of that object and ends the edit
 //   key <KeyCode>          presses a key for the next frame (e.g. Escape)
 //   tree                   the UI tree under UIRoot: indented names, [active]/[inactive], texts
+//   show <name or path>    the active object's local position and scale, and its CanvasGroup's alpha if it has one
 //   frames <n>             runs n frames at once
 //   quit                   asks the application to quit
 using System;
@@ -40,6 +41,8 @@ namespace Player
                         return Key(rest);
                     case "tree":
                         return Tree();
+                    case "show":
+                        return Show(rest);
                     case "frames":
                         return Frames(rest);
                     case "quit":
@@ -47,7 +50,7 @@ namespace Player
                         Application.Quit();
                         return "quitting";
                     case "help":
-                        return "commands: click <name or path> | type <name> <text> | key <KeyCode> | tree | frames <n> | quit";
+                        return "commands: click <name or path> | type <name> <text> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
                     default:
                         return "unknown command: " + cmd + " (try help)";
                 }
@@ -218,6 +221,34 @@ namespace Player
             }
             Input.PressKey(key);
             return "pressed " + key;
+        }
+
+        // What tweens move: local position, local scale, the CanvasGroup's alpha.
+        private static string Show(string target)
+        {
+            if (target.Length == 0)
+            {
+                return "usage: show <name or path>";
+            }
+            GameObject go = FindActive(target);
+            if (go == null)
+            {
+                return "no active object " + target;
+            }
+            Transform t = go.transform;
+            string shown = PathOf(t) + " (frame " + Time.frameCount + "): localPosition " + Format(t.localPosition)
+                + " localScale " + Format(t.localScale);
+            CanvasGroup group = Peek<CanvasGroup>(go);
+            if (group != null)
+            {
+                shown += " alpha " + group.alpha.ToString("0.###", CultureInfo.InvariantCulture);
+            }
+            return shown;
+        }
+
+        private static string Format(Vector3 v)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
         }
 
         private static string Frames(string rest)

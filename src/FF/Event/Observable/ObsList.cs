@@ -19,9 +19,13 @@ namespace FF.Event.Observable
         {
         }
 
+        // items may be null: an empty list (BattleViewData's EffectNames)
         public ObsList(IEnumerable<T> items)
         {
-            mList.AddRange(items);
+            if (items != null)
+            {
+                mList.AddRange(items);
+            }
         }
 
         public Event<ObsList<T>, int, T> OnAdded
