@@ -34,6 +34,8 @@ namespace GameServer
         private const long START_RESOURCE_MAX = 100000;
         // Built buildings of a new player: imperial city, barracks, parade ground, academy, manufacturer.
         private static readonly int[] START_BUILDINGS = { 1071000001, 1071000008, 1071000009, 1071000010, 1071000012 };
+        // The barracks' soldier producer (BUI$barracks' producerID, SPR$barracks).
+        private const int BARRACKS_PRODUCER_ITEM_ID = 1075000001;
         // VIP 0's exp to the next level (the item model VIP$0's maxExp).
         private const long VIP0_MAX_EXP = 100;
         // The most players one may shield in chat.
@@ -366,6 +368,15 @@ namespace GameServer
                 dto.buildingList.buildQueueList.buildQueues.Add(queue);
             }
             dto.playerPower = PlayerPower(p);
+            // the barracks' producer, idle (no task in production or waiting)
+            ProducerDTO producer = Blank.Of<ProducerDTO>();
+            producer.id = BARRACKS_PRODUCER_ITEM_ID;
+            producer.itemID = BARRACKS_PRODUCER_ITEM_ID;
+            producer.producerType = (int)ProducerType.SOLDIER;
+            producer.capacityItem.id = BARRACKS_PRODUCER_ITEM_ID;
+            producer.currentTask = null;
+            producer.timeTrigger = null;
+            dto.producerList.producerList.Add(producer);
             return dto;
         }
 

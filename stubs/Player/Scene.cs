@@ -1,8 +1,9 @@
 // Stand-in for the game's first scene as Unity loads it: a "UIRoot" canvas (Canvas, CanvasScaler, GraphicRaycaster)
 // holding the view roots, an "EventSystem", and an object "SGGame" carrying the game's SGGame component (found by name
 // in the game assembly, as the engine would), its serialized fields filled with blank placeholders before Awake.
-// Also what the built asset bundles would hold: the bundle list (SGABNames) and the clickable children of each
-// prefab (SGCatcherNames), added to the engine's placeholder prefabs.
+// Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
+// prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
+// the object of that name inside it, e.g. a list item's button), and how many elements the prefabs' lists hold.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -72,6 +73,9 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
+            Resources.ChildFiller = go => { AddItemCatcher(go); AddBattlerPoint(go); };
+            Resources.PrefabListLength = ListLength;
+            Resources.PrefabObjectName = ObjectName;
             AssetBundleManifest.BundleNames = BundleNames();
             GameObject root = BuildObjects();
             SceneManager.SetActiveLoaded(0);
@@ -200,6 +204,106 @@ namespace Player
                     target.AddComponent(catcher);
                 }
             }
+        }
+
+        // A placeholder made inside a prefab (e.g. FriendItem's addFriendBtn in a row cloned from FRIEND's list) named
+        // as a catcher of a prefab it sits in carries the catcher itself, so that the element the view gets is the
+        // one its item filled with data.
+        private static void AddItemCatcher(GameObject go)
+        {
+            Type catcher = GameType("UIEventCatcher");
+            List<string> constants;
+            if (catcher == null || !CatchersByName().TryGetValue(go.name, out constants) || HasComponent(go, catcher))
+            {
+                return;
+            }
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            {
+                string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
+                if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
+                {
+                    go.AddComponent(catcher);
+                    return;
+                }
+            }
+        }
+
+        // BattlePanel's BattlerPanel.points: the i-th point stands for camp i / 7 at form index i % 7, as the prefab sets
+        // each point's camp and index.
+        private static void AddBattlerPoint(GameObject go)
+        {
+            Type point = GameType("BattlerPoint");
+            int i;
+            if (point == null || go.transform.parent == null || go.transform.parent.name != "BattlerPanel"
+                || !go.name.StartsWith("Points", StringComparison.Ordinal) || !int.TryParse(go.name.Substring(6), out i))
+            {
+                return;
+            }
+            Component c = go.AddComponent(point);
+            FieldInfo camp = point.GetField("camp", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo index = point.GetField("index", BindingFlags.Instance | BindingFlags.NonPublic);
+            camp.SetValue(c, Enum.ToObject(camp.FieldType, i / 7));
+            index.SetValue(c, Enum.ToObject(index.FieldType, i % 7));
+        }
+
+        private static Dictionary<string, List<string>> sCatchersByName;
+
+        // SGCatcherNames' constant names by their value (the element's name).
+        private static Dictionary<string, List<string>> CatchersByName()
+        {
+            if (sCatchersByName == null)
+            {
+                Dictionary<string, List<string>> map = new Dictionary<string, List<string>>();
+                Type names = GameType("SGCatcherNames");
+                FieldInfo[] fields = names == null ? new FieldInfo[0] : names.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                foreach (FieldInfo f in fields)
+                {
+                    if (f.IsLiteral && f.FieldType == typeof(string))
+                    {
+                        string value = (string)f.GetRawConstantValue();
+                        if (!map.ContainsKey(value))
+                        {
+                            map[value] = new List<string>();
+                        }
+                        map[value].Add(f.Name);
+                    }
+                }
+                sCatchersByName = map;
+            }
+            return sCatchersByName;
+        }
+
+        // The elements the prefabs' authors placed in their components' serialized lists, as many as the callers index
+        // (component type name + "." + field name).
+        private static readonly Dictionary<string, int> sListLengths = new Dictionary<string, int>
+        {
+            { "ChatPanel.panelList", 3 },                 // one per channel of CHAT_VIEW_TAB_CHANNEL_TYPE_LIST (WORLD,LEGION,PERSON)
+            { "PlayerInfoPanel.tabContent", 4 },          // BindData: tabContent[0..3]
+            { "ProduceBuildingPanel.tabContent", 3 },     // BindData: tabContent[0..2] (BARRACKS/MANUFACTURE/PARADE_GROUND_TAB_1..3)
+            { "ShopPanel.tabContent", 1 },                // BindData: tabContent[0], shown for every tab (ShopViewData selects 0)
+            { "MissionPanel.tabContent", 4 },             // BindData: tabContent[0..3]
+            { "CreateRolePanel.genderList", 2 },          // Gender: MALE, FEMALE
+            { "CreateRolePanel.spriteList", 2 },          // one per gender of genderList
+            { "DailyLoginAwardItem.awardIconList", 3 },   // DailyLoginViewData: award indexes 0, 1, 2
+            { "BattlerPanel.points", 14 },                // GetPoint(camp, index): Camp x FormIndex, 2 x 7
+        };
+
+        private static int ListLength(Type component, string field)
+        {
+            int n;
+            return sListLengths.TryGetValue(component.Name + "." + field, out n) ? n : 0;
+        }
+
+        // The objects the prefabs name otherwise than their fields (component type name + "." + field name).
+        private static readonly Dictionary<string, string> sObjectNames = new Dictionary<string, string>
+        {
+            { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
+        };
+
+        private static string ObjectName(Type component, string field)
+        {
+            string name;
+            return sObjectNames.TryGetValue(component.Name + "." + field, out name) ? name : null;
         }
 
         private static GameObject Child(GameObject parent, string name)

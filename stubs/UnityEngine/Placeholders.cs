@@ -33,6 +33,7 @@ namespace UnityEngine
                     go.mPlaceholder = true;
                     go.transform.SetParent(t, false);
                     next = go.transform;
+                    Resources.Fill(Resources.ChildFiller, go);
                 }
                 t = next;
             }
@@ -69,7 +70,7 @@ namespace UnityEngine
                         }
                         else
                         {
-                            f.SetValue(c, MakeEmpty(f.FieldType, 0));
+                            f.SetValue(c, MakeList(c, f) ?? MakeEmpty(f.FieldType, 0));
                         }
                     }
                 }
@@ -104,10 +105,12 @@ namespace UnityEngine
         }
 
         // The object a field names: a descendant whose name matches the field's (case, m_/_/m prefixes and a trailing
-        // "Catcher" aside), else a new child named as a prefab would name it (see ObjectName).
+        // "Catcher" aside), else a new child named as a prefab would name it (see ObjectName, Resources.PrefabObjectName).
         private static GameObject ChildFor(Component owner, string fieldName)
         {
-            string key = ObjectName(fieldName).ToLowerInvariant();
+            Func<Type, string, string> named = Resources.PrefabObjectName;
+            string name = (named == null ? null : named(owner.GetType(), fieldName)) ?? ObjectName(fieldName);
+            string key = ObjectName(name).ToLowerInvariant();
             Queue<Transform> queue = new Queue<Transform>();
             queue.Enqueue(owner.transform);
             while (queue.Count > 0)
@@ -124,7 +127,7 @@ namespace UnityEngine
                     queue.Enqueue(c);
                 }
             }
-            return CreatePath(owner.transform, ObjectName(fieldName)).gameObject;
+            return CreatePath(owner.transform, name).gameObject;
         }
 
         // The prefab's name for the object a field points at, as Unity names objects: the field's name less an m_, _ or
@@ -179,6 +182,49 @@ namespace UnityEngine
             Object asset = (Object)Activator.CreateInstance(type, true);
             asset.name = fieldName;
             return asset;
+        }
+
+        // A list or array field holding the elements the prefab's author placed (Resources.PrefabListLength): objects
+        // named after the field and their index (tabContent -> TabContent0, TabContent1...), an enum's values in order,
+        // blank values; null when the host names no elements.
+        private static object MakeList(Component owner, FieldInfo f)
+        {
+            Type type = f.FieldType;
+            bool isList = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            Func<Type, string, int> length = Resources.PrefabListLength;
+            int n = (!type.IsArray && !isList) || length == null ? 0 : length(owner.GetType(), f.Name);
+            if (n <= 0)
+            {
+                return null;
+            }
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            IList list = type.IsArray ? (IList)Array.CreateInstance(element, n) : (IList)Activator.CreateInstance(type);
+            Array values = element.IsEnum ? Enum.GetValues(element) : null;
+            for (int i = 0; i < n; i++)
+            {
+                object v;
+                if (typeof(Object).IsAssignableFrom(element))
+                {
+                    v = MakeObject(owner, f.Name + i, element);
+                }
+                else if (values != null)
+                {
+                    v = i < values.Length ? values.GetValue(i) : Activator.CreateInstance(element);
+                }
+                else
+                {
+                    v = element.IsValueType ? Activator.CreateInstance(element) : MakeEmpty(element, 0);
+                }
+                if (type.IsArray)
+                {
+                    list[i] = v;
+                }
+                else
+                {
+                    list.Add(v);
+                }
+            }
+            return list;
         }
 
         private static Type Concrete(Type type)

@@ -22,6 +22,18 @@ namespace UnityEngine
         // component of that name is added to it: the host adds what the real prefab would hold (e.g. named children).
         public static Action<GameObject> PrefabFiller;
 
+        // Called with each new placeholder child made inside a placeholder prefab (the object a serialized field or a
+        // lookup names), already in its place in the tree: the host adds what the prefab would have on it.
+        public static Action<GameObject> ChildFiller;
+
+        // How many elements the prefab's author placed in a serialized list or array field (component type, field name)
+        // of a game component on a placeholder prefab; 0 (or no host) leaves it empty.
+        public static Func<Type, string, int> PrefabListLength;
+
+        // The name the prefab gives the object a serialized field (component type, field name) points at, where it is
+        // not the field's own (see Placeholders.ObjectName); null (or no host): the field's own.
+        public static Func<Type, string, string> PrefabObjectName;
+
         internal static string Folder
         {
             get { return Path.Combine(Application.dataPath, "Resources"); }
@@ -177,7 +189,17 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(name, true);
             go.mPlaceholder = true;
-            Action<GameObject> filler = PrefabFiller;
+            Fill(PrefabFiller, go);
+            Type t = FindBehaviour(name);
+            if (t != null)
+            {
+                go.AddComponent(t);
+            }
+            return go;
+        }
+
+        internal static void Fill(Action<GameObject> filler, GameObject go)
+        {
             if (filler != null)
             {
                 try
@@ -189,12 +211,6 @@ namespace UnityEngine
                     Debug.LogException(e);
                 }
             }
-            Type t = FindBehaviour(name);
-            if (t != null)
-            {
-                go.AddComponent(t);
-            }
-            return go;
         }
 
         private static bool ReferencesEngine(Assembly a)

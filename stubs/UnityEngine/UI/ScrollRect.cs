@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.UI.ScrollRect: called members only. It keeps its content, viewport and normalized
 // positions (moving the content within the viewport) and raises onValueChanged; drags only reach its handlers.
+// On a placeholder prefab its vertical scrollbar, looked up, is a blank "Scrollbar Vertical" child (as Unity's Scroll View).
 using System;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
@@ -65,7 +66,18 @@ namespace UnityEngine.UI
         public float decelerationRate { get { return m_DecelerationRate; } set { m_DecelerationRate = value; } }
         public float scrollSensitivity { get { return m_ScrollSensitivity; } set { m_ScrollSensitivity = value; } }
         public Scrollbar horizontalScrollbar { get { return m_HorizontalScrollbar; } set { m_HorizontalScrollbar = value; } }
-        public Scrollbar verticalScrollbar { get { return m_VerticalScrollbar; } set { m_VerticalScrollbar = value; } }
+        public Scrollbar verticalScrollbar
+        {
+            get
+            {
+                if (m_VerticalScrollbar == null && gameObject.mPlaceholder)
+                {
+                    m_VerticalScrollbar = transform.Find("Scrollbar Vertical").GetComponent<Scrollbar>();
+                }
+                return m_VerticalScrollbar;
+            }
+            set { m_VerticalScrollbar = value; }
+        }
         public ScrollbarVisibility horizontalScrollbarVisibility { get; set; }
         public ScrollbarVisibility verticalScrollbarVisibility { get; set; }
         public float horizontalScrollbarSpacing { get; set; }

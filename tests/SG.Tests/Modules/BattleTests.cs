@@ -28,9 +28,7 @@ namespace SG.Tests.Modules
 
         // TROOP's challenge of a campaign level: the fight's report opens BATTLE, which plays it (the general's charge
         // takes every soldier of the level's NPC troop) up to BATTLE_RESULT; closing the result ends the battle.
-        // BATTLE loads only once the BattlePanel placeholder's BattlerPanel.points hold the prefab's 14 BattlerPoints
-        // (camp, form index); until then it stops at its first battler (BattlerPanel.GetPoint).
-        [Fact(Skip = "BattlerPanel.points: a prefab list the placeholders leave empty")]
+        [Fact]
         public void ACampaignFightPlaysItsReportOnBattleUpToTheResult()
         {
             mGame.Opened.Remove("BATTLE");
@@ -52,8 +50,8 @@ namespace SG.Tests.Modules
             Assert.Equal(3, vd.BattleMark.Value);
             Assert.Equal("100%", vd.DefLossNumberPercent.Value);
 
-            mGame.Close(result);
-            BootedGame.StepUntil(() => !battles.InBattle, "the battle stopped");
+            mGame.CloseBackHome(result);
+            Assert.False(battles.InBattle);
         }
     }
 }

@@ -14,15 +14,12 @@ namespace SG.Tests.Modules
         }
 
         [Fact]
-        public void ChatEntryOpensChatAndShieldShowsTheServersShieldList()
+        public void ChatEntryOpensChatWhoseShieldBtnShowsTheServersShieldList()
         {
             int chat = mGame.Click("ChatEntry", "CHAT");
             Assert.Contains("\"Chat title\"", Commands.Tree());
 
-            // CHAT's ShieldBtn calls this (its handler isn't reached here: see the report)
-            mGame.Opened.Remove("SHIELD");
-            mGame.Get<SGViewFacade>().OpenShield();
-            int shield = mGame.WaitEntered("SHIELD");
+            int shield = mGame.Click("ShieldBtn", "SHIELD");
             SG.Tests.Common.BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 0/50\""), "the shield list shown");
             mGame.CloseBackHome(shield, chat);
         }

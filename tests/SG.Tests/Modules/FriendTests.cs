@@ -44,6 +44,22 @@ namespace SG.Tests.Modules
             Assert.False(mGame.Views.CheckViewActive(id));
         }
 
+        // The found player's row carries its own AddFriendBtn: clicking it hands the view that row's player; the presenter
+        // empties the search box and asks the server to add that player, which refuses oneself: the refusal floats.
+        [Fact]
+        public void AddFriendBtnInTheFoundRowAsksTheServerToAddThatPlayer()
+        {
+            int id = mGame.Click("FriendEntry", "FRIEND");
+            Commands.Run("type Input " + GameAtHome.ROLE_NAME);
+            Commands.Run("click SearchBtn");
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
+
+            Commands.Run("click FriendList/ItemTemplate/AddFriendBtn");
+            mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
+            Assert.Equal("", Commands.FindActive("Input").GetComponent<InputField>().text);
+            mGame.CloseBackHome(id);
+        }
+
         // A name no player has: the server refuses the search, the refusal floats and nobody is listed to be added.
         [Fact]
         public void SearchingANameNobodyHasListsNobody()

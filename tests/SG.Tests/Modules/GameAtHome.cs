@@ -23,7 +23,7 @@ namespace SG.Tests.Modules
 
     /// <summary>
     /// The game at HOME: the game server and platform stand-ins on 127.0.0.1, the Player's scene built, the start
-    /// signed in, GAME_ENTRY's EnterButton clicked, the role created and named on CREATE_ROLE, the game data loaded and HOME entered.
+    /// signed in, GAME_ENTRY's EnterButton clicked, the role created female and named on CREATE_ROLE, the game data loaded and HOME entered.
     /// Views opened since are kept by code in <see cref="Opened"/>.
     /// </summary>
     public sealed class GameAtHome : IDisposable
@@ -49,6 +49,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Opened.ContainsKey("GAME_ENTRY"), "GAME_ENTRY");
             Commands.Run("click EnterButton");
             WaitEntered("CREATE_ROLE");
+            Commands.Run("click Female");
             // the view offers random names first (made on the ASSISTANT worker): wait until they stop coming
             InputField nameInput = GameObject.Find("NameInput").GetComponent<InputField>();
             string offered = string.Empty;

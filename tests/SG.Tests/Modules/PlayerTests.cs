@@ -1,6 +1,7 @@
 using Player;
 using SG.Tests.Common;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -15,17 +16,27 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // HOME's PlayerInfoEntry opens PLAYER_INFO on its first tab: the role as created (named, female) at its level.
+        [Fact]
+        public void PlayerInfoEntryShowsTheRoleAsCreated()
+        {
+            int id = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            Assert.Equal(GameAtHome.ROLE_NAME, Commands.FindActive("InfoPanel/NameText").GetComponent<Text>().text);
+            Assert.Equal("Lv." + mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.Level, Commands.FindActive("InfoPanel/LevelText").GetComponent<Text>().text);
+            Assert.NotNull(Commands.FindActive("InfoPanel/Female"));
+            Assert.Null(Commands.FindActive("InfoPanel/Male"));
+            mGame.CloseBackHome(id);
+        }
+
         [Fact]
         public void ProsperityInfoShowsThisAndTheNextProsperityLevel()
         {
-            // PLAYER_INFO's ProsperityInfoBtn calls this (PLAYER_INFO itself can't enter here: see the report)
-            mGame.Opened.Remove("PROSPERITY_INFO");
-            mGame.Get<SGViewFacade>().OpenProsperityInfo();
-            int id = mGame.WaitEntered("PROSPERITY_INFO");
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            int id = mGame.Click("ProsperityInfoBtn", "PROSPERITY_INFO");
             string tree = Commands.Tree();
             Assert.Contains("\"Player prosperity level desc: 1 0 <color=#00FF00FF>+50</color>\"", tree);
             Assert.Contains("\"Player prosperity level desc: 2 1000 <color=#00FF00FF>+100</color>\"", tree);
-            mGame.CloseBackHome(id);
+            mGame.CloseBackHome(id, info);
         }
     }
 }
