@@ -1,8 +1,10 @@
 // Stand-in for the game's server: what each request gets. Login, relogin, create role, rename and load game are
-// answered from the player kept in memory (Players); every other request gets a plain success whose body is a blank
-// object (Blank) of the type its caller reads (BodyTypes, from the callers' GetBody<T>()), or no body where the caller
-// reads none. The protocol numbers are the client's own (the P_ constants of its *RemoteService classes). A building
-// upgrade is answered from the player too, and pushes what it changed (the building, the player's exp and level).
+// answered from the player kept in memory (Players); mission rewards, daily login, time and imperial awards and VIP
+// gifts from what it keeps of each player's (AwardState, a mission reward pushing the mission's new state); every
+// other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
+// from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
+// (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
+// what it changed (the building, the player's exp and level).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -23,6 +25,9 @@ namespace GameServer
         public const int BAD_REQUEST = 2;
         // A friend request naming no player the stand-in knows (or the asking player itself).
         public const int NO_SUCH_PLAYER = 3;
+        // A mission reward, login/time/imperial award or VIP gift the player may not take (not finished, no login award
+        // times left, already taken, above its VIP level, or unknown).
+        public const int NOT_GAINABLE = 40;
 
         // Starting resources of a new player.
         private static readonly int[] START_RESOURCES =
@@ -148,6 +153,8 @@ namespace GameServer
         // Player id -> the ids of its friends, in the order added.
         private readonly Dictionary<long, List<long>> mFriends = new Dictionary<long, List<long>>();
         private long mLastPlayerID = 10000;
+        // Player id -> its missions, awards and VIP gifts.
+        private readonly Dictionary<long, AwardState> mAwardStates = new Dictionary<long, AwardState>();
 
         public Answers(Action<string> log)
         {
@@ -208,7 +215,17 @@ namespace GameServer
                 case PlayerRemoteService.P_Rename:
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
-                    return GameDTO(session.Player);
+                    return WithMissionsAndActivities(GameDTO(session.Player), session.Player);
+                case MissionRemoteService.P_ReceiveAward:
+                    return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
+                case DailyLoginRemoteService.P_GainAward:
+                    return GainLoginAward(session.Player, ref code);
+                case TimeAwardRemoteService.P_GainAward:
+                    return GainTimeAward(session.Player, Convert.ToInt32(args[0]), ref code);
+                case ImperialAwardRemoteService.P_GainAward:
+                    return GainImperialAward(session.Player, Convert.ToInt32(args[0]), ref code);
+                case VipRemoteService.P_BuyGift:
+                    return BuyVipGift(session.Player, Convert.ToInt32(args[0]), ref code);
                 case PlayerRemoteService.P_GetPower:
                     return PlayerPower(session.Player);
                 case BuildingRemoteService.P_Upgrade:
@@ -522,6 +539,241 @@ namespace GameServer
             }
             dto.roundRecords.Add(r);
             return dto;
+        }
+
+        // Missions, awards, pay plans and VIP gifts (item models MPK$/PAC$/MIS$, LAW$, TAI$, IMA$, PAY$, VIP$). A new
+        // player has the main, weekly, achievement and period (total consume) missions going, the daily login mission
+        // done, the first pay not made; the day's power award taken and no daily login award to gain yet (one would pop
+        // up on entering the game); the online award ready ONLINE_AWARD_MS after the role's creation; one imperial award
+        // on the world. The capital war takes applications.
+        // { mission type, pack itemID, mission itemID, state, condition current, condition expect }
+        private static readonly int[][] START_MISSIONS =
+        {
+            new[] { (int)SGMissionType.MAIN, 1083000001, 1082000001, (int)MissionState.ACCEPTED, 1, 2 },
+            new[] { (int)SGMissionType.DAILY, 1083000003, 1082000002, (int)MissionState.FINISHED, 1, 1 },
+            new[] { (int)SGMissionType.WEEKLY, 1083000005, 1082000003, (int)MissionState.ACCEPTABLE, 0, 5 },
+            new[] { (int)SGMissionType.PLAYER_ACHI, 1083000007, 1082000004, (int)MissionState.ACCEPTED, 1, 5 },
+            new[] { (int)SGMissionType.ACHI_PROGRESS, 1083000009, 1082000005, (int)MissionState.ACCEPTED, 0, 100 },
+            new[] { (int)SGMissionType.FIRST_PAY_PLAN, 1083000002, 1082000006, (int)MissionState.ACCEPTED, 0, 1 },
+            new[] { (int)SGMissionType.PERIOD_TOTAL_CONSUME, 1213000001, 1082000007, (int)MissionState.ACCEPTED, 0, 100 },
+        };
+        // A weekly mission's award is the server's: 50 gold.
+        private const int WEEKLY_AWARD_ITEM_ID = 1104000061;
+        private const long WEEKLY_AWARD_NUMBER = 50;
+        private static readonly int[] PAY_PLAN_IDS = { 1095000001, 1095000002, 1095000003 };
+        // The login awards: LOGIN_AWARDS_A_TYPE a LoginAwardType, numbered by type from FIRST_LOGIN_AWARD_ID; the
+        // n-th gain gives each type's ((n - 1) % LOGIN_AWARDS_A_TYPE + 1)-th.
+        private const int FIRST_LOGIN_AWARD_ID = 1142000001;
+        private const int LOGIN_AWARD_TYPES = 3;
+        private const int LOGIN_AWARDS_A_TYPE = 2;
+        private const int ONLINE_AWARD_ID = 1141000001;
+        private const long ONLINE_AWARD_MS = 3000;
+        private const int IMPERIAL_AWARD_ID = 1137000001;
+        private const int IMPERIAL_AWARD_X = 10;
+        private const int IMPERIAL_AWARD_Y = 10;
+        // VIP$0's itemID: a gift's VIP level is its itemID less this.
+        private const int VIP0_GIFT_ID = 1201000001;
+
+        private AwardState Awards(PlayerRecord p)
+        {
+            lock (mAwardStates)
+            {
+                AwardState s;
+                if (!mAwardStates.TryGetValue(p.PlayerID, out s))
+                {
+                    s = new AwardState();
+                    foreach (int[] m in START_MISSIONS)
+                    {
+                        s.Missions[m[2]] = m[3];
+                    }
+                    s.OnlineAwardAt = p.CreateAt + ONLINE_AWARD_MS;
+                    s.ImperialAwards.Add(IMPERIAL_AWARD_ID);
+                    mAwardStates[p.PlayerID] = s;
+                }
+                return s;
+            }
+        }
+
+        private GameDTO WithMissionsAndActivities(GameDTO dto, PlayerRecord p)
+        {
+            AwardState s = Awards(p);
+            lock (s)
+            {
+                dto.missionPackList = MissionPackList(s);
+                dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
+                ResourcesDTO times = Blank.Of<ResourcesDTO>();
+                times.resType = (int)ResourcesType.LOGIN_AWARD_TIMES;
+                times.number = s.LoginAwardTimes;
+                times.maxNumber = 1;
+                dto.resourcesList.resourcesList.Add(times);
+                dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID, s.OnlineAwardGained,
+                    s.OnlineAwardAt - DateTime.Now.GetTime(), ONLINE_AWARD_MS));
+                dto.timeAwardList.Add(TimeAward(TimeAwardType.POWER, 0, true, 0, 0));
+                foreach (int award in s.ImperialAwards)
+                {
+                    ImperialAwardDTO a = Blank.Of<ImperialAwardDTO>();
+                    a.itemID = award;
+                    a.x = IMPERIAL_AWARD_X;
+                    a.y = IMPERIAL_AWARD_Y;
+                    dto.imperialAwardList.Add(a);
+                }
+                dto.vipDTO.gifts.AddRange(s.VipGifts);
+            }
+            dto.activityListDTO = StagedActivities();
+            return dto;
+        }
+
+        // The staged activities: the capital war, taking applications for CAPITAL_WAR_APPLY_MS from now.
+        private const long CAPITAL_WAR_APPLY_MS = 3600000;
+
+        private static ActivityListDTO StagedActivities()
+        {
+            ActivityListDTO dto = Blank.Of<ActivityListDTO>();
+            ActivityDTO war = Blank.Of<ActivityDTO>();
+            war.activityType = (int)ActivityType.CAPITAL_WAR;
+            war.activityState = (int)ActivityState.APPLY;
+            war.openTime = DateTime.Now.GetTime();
+            war.closeTime = war.openTime + CAPITAL_WAR_APPLY_MS;
+            war.remMills = CAPITAL_WAR_APPLY_MS;
+            dto.activities.Add(war);
+            return dto;
+        }
+
+        private static MissionPackListDTO MissionPackList(AwardState s)
+        {
+            MissionPackListDTO dto = Blank.Of<MissionPackListDTO>();
+            foreach (int[] m in START_MISSIONS)
+            {
+                MissionPackDTO pack = Blank.Of<MissionPackDTO>();
+                pack.itemID = m[1];
+                pack.missionType = m[0];
+                MissionDTO mission = Blank.Of<MissionDTO>();
+                mission.itemID = m[2];
+                mission.missionState = s.Missions[m[2]];
+                MissionConditionDTO condition = Blank.Of<MissionConditionDTO>();
+                condition.id = 1;
+                condition.current = m[4];
+                condition.expect = m[5];
+                condition.satisfy = m[4] >= m[5];
+                mission.conditions.Add(condition);
+                if (m[0] == (int)SGMissionType.WEEKLY)
+                {
+                    AwardDTO award = Blank.Of<AwardDTO>();
+                    award.itemID = WEEKLY_AWARD_ITEM_ID;
+                    award.itemType = (int)SGItemType.RESOURCES;
+                    award.number = WEEKLY_AWARD_NUMBER;
+                    mission.awardList.awardList.Add(award);
+                }
+                pack.missionList.missionList.Add(mission);
+                dto.packList.Add(pack);
+            }
+            return dto;
+        }
+
+        private static TimeAwardDTO TimeAward(TimeAwardType type, int itemID, bool end, long remain, long duration)
+        {
+            TimeAwardDTO dto = Blank.Of<TimeAwardDTO>();
+            dto.awardType = (int)type;
+            dto.awardItemID = itemID;
+            dto.end = end;
+            dto.timeTrigger.remain = Math.Max(0, remain);
+            dto.timeTrigger.endRemain = Math.Max(0, remain);
+            dto.timeTrigger.duration = duration;
+            dto.timeTrigger.totalDuration = duration;
+            return dto;
+        }
+
+        // A finished mission's reward, once; pushes the mission's new state.
+        private object ReceiveMissionAward(Session session, int missionID, ref int code)
+        {
+            AwardState s = Awards(session.Player);
+            lock (s)
+            {
+                int state;
+                if (!s.Missions.TryGetValue(missionID, out state) || state != (int)MissionState.FINISHED)
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                s.Missions[missionID] = (int)MissionState.REWARDED;
+                MissionAlterDTO alter = Blank.Of<MissionAlterDTO>();
+                alter.itemID = missionID;
+                alter.missionState = (int)MissionState.REWARDED;
+                alter.mission = null;
+                session.Pushes.Add(alter);
+                return null;
+            }
+        }
+
+        // One award of each LoginAwardType, while the player has login award times.
+        private object GainLoginAward(PlayerRecord p, ref int code)
+        {
+            AwardState s = Awards(p);
+            lock (s)
+            {
+                if (s.LoginAwardTimes <= 0)
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                s.LoginAwardTimes--;
+                int nth = s.LoginAwardsGained++ % LOGIN_AWARDS_A_TYPE;
+                DailyLoginResultDTO dto = Blank.Of<DailyLoginResultDTO>();
+                for (int type = 0; type < LOGIN_AWARD_TYPES; type++)
+                {
+                    dto.awardList.Add(FIRST_LOGIN_AWARD_ID + type * LOGIN_AWARDS_A_TYPE + nth);
+                }
+                return dto;
+            }
+        }
+
+        // The online award, once (the client asks when its time trigger is up; the day's power award is already taken).
+        private object GainTimeAward(PlayerRecord p, int itemID, ref int code)
+        {
+            AwardState s = Awards(p);
+            lock (s)
+            {
+                if (itemID != ONLINE_AWARD_ID || s.OnlineAwardGained)
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                s.OnlineAwardGained = true;
+                return null;
+            }
+        }
+
+        private object GainImperialAward(PlayerRecord p, int itemID, ref int code)
+        {
+            AwardState s = Awards(p);
+            lock (s)
+            {
+                if (!s.ImperialAwards.Remove(itemID))
+                {
+                    code = NOT_GAINABLE;
+                }
+                return null;
+            }
+        }
+
+        // A VIP gift of the player's VIP level (0: no VIP exp is kept) or below, once.
+        private object BuyVipGift(PlayerRecord p, int giftID, ref int code)
+        {
+            AwardState s = Awards(p);
+            lock (s)
+            {
+                if (giftID != VIP0_GIFT_ID || s.VipGifts.Contains(giftID))
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                s.VipGifts.Add(giftID);
+                VipDTO dto = Blank.Of<VipDTO>();
+                dto.playerID = p.PlayerID;
+                dto.maxExp = VIP0_MAX_EXP;
+                dto.gifts.AddRange(s.VipGifts);
+                return dto;
+            }
         }
 
         // Buildings, power, exp and level. A building upgrade finishes at once (the item models give no upgrade time),

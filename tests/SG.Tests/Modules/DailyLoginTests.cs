@@ -24,6 +24,9 @@ namespace SG.Tests.Modules
             HomeActivityEntries.Click("DailyLoginEntry");
             int id = mGame.WaitEntered("DAILY_LOGIN");
             Assert.True(mGame.Views.CheckViewActive(id));
+            // no login award times: no GainBtn, CloseBtn instead
+            Assert.Null(Player.Commands.FindActive("DailyLoginPanel/GainBtn"));
+            Assert.NotNull(Player.Commands.FindActive("DailyLoginPanel/CloseBtn"));
             mGame.Views.CloseView(id);
             BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(id), "DAILY_LOGIN closed");
         }

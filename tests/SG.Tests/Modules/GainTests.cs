@@ -18,6 +18,8 @@ namespace SG.Tests.Modules
         {
             Player.Commands.Run("click GainEntry");
             int gain = mGame.WaitEntered("GAIN");
+            // a row for each gain model (GAI$city_protected), not in use
+            Assert.Contains("\"免战期间城池不受攻击\"", Player.Commands.Tree());
             mGame.Opened.Remove("VIP");
             Player.Commands.Run("click VIPBtn");
             int vip = mGame.WaitEntered("VIP");

@@ -29,6 +29,18 @@ namespace SG.Tests.Modules
         }
 
         [Fact]
+        public void TheFirstPayPlanShowsItsAwardsAndItsRewardWaitsForTheFirstPay()
+        {
+            int payPlan = mGame.Click("RechargeEntry", "PAY_PLAN");
+            Assert.NotNull(Commands.FindActive("PayPlanPanel/FirstChargeContainer"));
+            Assert.False(mGame.Get<PayPlanService>().HasFinishFirstPayPlan());
+
+            Assert.StartsWith("clicked", Commands.Run("click FirstPayPlanRewardBtn"));
+            mGame.WaitFloat("First un recharge tip");
+            mGame.CloseBackHome(payPlan);
+        }
+
+        [Fact]
         public void PaidBackShowsTodaysAmountAndItsRewardGoesOnceReceived()
         {
             // HOME's paid-back activity entry calls this while the server reports a paid-back

@@ -1,4 +1,8 @@
+using Assets.Src.SG.M.MVip;
+using Assets.Src.SG.M.MVip.View;
 using Player;
+using SG.Tests.Common;
+using UnityEngine;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -43,6 +47,22 @@ namespace SG.Tests.Modules
             tree = Commands.Tree();
             Assert.Contains("\"Vip privilege title: 1\"", tree);
             Assert.Contains("\"VIP1特权\"", tree);
+            mGame.CloseBackHome(vip);
+        }
+
+        [Fact]
+        public void BuyBtnBuysTheGiftOfTheVipLevelForItsCostAfterConfirming()
+        {
+            int vip = mGame.Click("VIPEntry", "VIP");
+            // VIP_BUY_GIFT_NORMAL of VIP$0: 10 sycee
+            Assert.Equal("10", (string)mGame.ViewDataOf<VipViewData>(vip).CostText);
+            int box = mGame.Click("BuyBtn", "NORMAL_CONFIRM_BOX");
+            Assert.Contains("\"Vip buy confirm tip: 10/0\"", Commands.Tree());
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(box);
+            mGame.WaitFloat("Vip buy succ tip");
+            Assert.True(mGame.Get<VipService>().GetVipGift(0).Buyed);
+            BootedGame.StepUntil(() => GameObject.Find("BuyBtn") == null, "BuyBtn hidden");
             mGame.CloseBackHome(vip);
         }
     }

@@ -1,0 +1,20 @@
+// Stand-in for the game's server: what it keeps of a player's missions, daily login, time and imperial awards and VIP
+// gifts (Answers keeps one a player, in memory).
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class AwardState
+    {
+        // Mission itemID -> its MissionState.
+        public readonly Dictionary<int, int> Missions = new Dictionary<int, int>();
+        public int LoginAwardTimes;
+        // How many times the daily login award has been gained.
+        public int LoginAwardsGained;
+        // When (ms, server time) the online award may be gained; whether it has been.
+        public long OnlineAwardAt;
+        public bool OnlineAwardGained;
+        public readonly List<int> ImperialAwards = new List<int>();
+        public readonly List<int> VipGifts = new List<int>();
+    }
+}
