@@ -5,6 +5,8 @@
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
 // (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
 // what it changed (the building, the player's exp and level).
+// Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
+// (Legions.cs).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,7 +19,7 @@ using FF.ProtoEx;
 
 namespace GameServer
 {
-    public class Answers
+    public partial class Answers
     {
         // The stand-in's own result codes: a request that needs a logged-in player on a connection without one; a
         // request it could not read (e.g. parameters of other types than the remote service sends).
@@ -208,6 +210,11 @@ namespace GameServer
                 code = NOT_LOGGED_IN;
                 return null;
             }
+            object legionBody;
+            if (AnswerLegion(session, request.Protocol, args, ref code, out legionBody))
+            {
+                return legionBody;
+            }
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -215,7 +222,8 @@ namespace GameServer
                 case PlayerRemoteService.P_Rename:
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
-                    return WithMissionsAndActivities(GameDTO(session.Player), session.Player);
+                    return WithLegion(session.Player,
+                        WithMissionsAndActivities(GameDTO(session.Player), session.Player));
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
                 case DailyLoginRemoteService.P_GainAward:

@@ -13,13 +13,17 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // A player in a legion opens the capital war (one without is refused: LegionTests.InLegion, which runs while the
+        // fixture's player has no legion yet).
         [Fact]
-        public void CapitalWarDoesNotOpenForAPlayerWithoutLegion()
+        public void CapitalWarOpensForAPlayerInALegion()
         {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
             mGame.Opened.Remove("CAPITAL_WAR");
-            Assert.Equal(-1, mGame.Get<SGViewFacade>().OpenCapitalWar());
-            mGame.WaitClosed(mGame.WaitFloat("LEGION_NOT_JOIN".GetLan()));
-            Assert.False(mGame.Opened.ContainsKey("CAPITAL_WAR"));
+            int id = mGame.Get<SGViewFacade>().OpenCapitalWar();
+            Assert.NotEqual(-1, id);
+            mGame.WaitEntered("CAPITAL_WAR");
+            mGame.CloseBackHome(id);
         }
     }
 }

@@ -70,6 +70,11 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
 
+        internal GameServer.Server Server
+        {
+            get { return mGameServer; }
+        }
+
         internal ViewService Views
         {
             get { return SGContext.Ins.GlobalInjector.GetObject<ViewService>(); }

@@ -1,4 +1,10 @@
+using System.Linq;
 using Assets.Src.SG.M.MLegion;
+using Assets.Src.SG.M.MLegion.View;
+using Assets.Src.SG.M.MRank;
+using Assets.Src.SG.M.MRank.Domain;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
@@ -9,6 +15,11 @@ namespace SG.Tests.Modules
     [Collection("Home")]
     public class LegionTests
     {
+        // Another player's legion that reviews its applicants, and the fixture player's own legion.
+        private const string OTHER_CHIEF = "孙权";
+        private const string OTHER_LEGION = "东吴";
+        internal const string LEGION_NAME = "蜀汉";
+
         private readonly GameAtHome mGame;
 
         public LegionTests(GameAtHome game)
@@ -16,30 +27,174 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // HOME's legion entry (HomeOPType.LEGION, shown from player level 10) opens LEGION_INTRODUCTION. Without a
-        // legion its award can't be gained (a float says so and the view stays); its create button opens LEGION_CREATE
-        // and closes the introduction.
-        [Fact]
-        public void IntroductionRefusesTheAwardWithoutALegionAndOpensLegionCreate()
+        // Another player on its own connection to the game's server: logged in, its role created.
+        internal static GameServer.Session OtherPlayer(GameAtHome game, string account, string name)
         {
-            Assert.False(mGame.Get<LegionService>().HasLegion);
-            mGame.Opened.Remove("LEGION_INTRODUCTION");
-            mGame.Opened.Remove("LEGION_CREATE");
-            mGame.Get<SGViewFacade>().OpenLegionIntroduction();
-            int intro = mGame.WaitEntered("LEGION_INTRODUCTION");
+            GameServer.Session session = new GameServer.Session();
+            Send(game, session, PlayerRemoteService.P_Login, account);
+            Send(game, session, PlayerRemoteService.P_Create, name, (int)Gender.MALE);
+            return session;
+        }
 
+        internal static void Send(GameAtHome game, GameServer.Session session, int protocol, params object[] args)
+        {
+            GameServer.Server server = game.Server;
+            Request request = new Request(protocol, null, 0);
+            foreach (object arg in args)
+            {
+                request.AddParam(arg);
+            }
+            Assert.Equal(0, server.Answers.Answer(session, request).ResultCode);
+        }
+
+        /// <summary>
+        /// Brings the fixture's player into a legion of its own (once: the player persists across tests). Without a
+        /// legion, the capital war refuses it (LEGION_NOT_JOIN) and HOME's legion entry opens LEGION_INTRODUCTION, whose award can't be gained (a float says so); its
+        /// create button opens LEGION_CREATE, listing the legions; the player checks another player's legion and
+        /// applies (it reviews applicants, so the player is only listed among them), then creates its own legion (not
+        /// under a name another legion has), which opens LEGION. Returns LEGION's id.
+        /// </summary>
+        internal static int InLegion(GameAtHome game)
+        {
+            LegionService legions = game.Get<LegionService>();
+            if (legions.HasLegion)
+            {
+                game.Opened.Remove("LEGION");
+                game.Get<SGViewFacade>().OpenLegion(0);
+                return game.WaitEntered("LEGION");
+            }
+            // what needs a legion refuses: the capital war says the player joined none
+            game.Opened.Remove("CAPITAL_WAR");
+            Assert.Equal(-1, game.Get<SGViewFacade>().OpenCapitalWar());
+            game.WaitClosed(game.WaitFloat("Legion not join"));
+            Assert.False(game.Opened.ContainsKey("CAPITAL_WAR"));
+
+            GameServer.Session other = OtherPlayer(game, "legion-chief", OTHER_CHIEF);
+            Send(game, other, LegionRemoteService.P_Create, OTHER_LEGION, "", (int)LegionAcceptType.ACCEPT_REVIEW, (int)LegionCreateType.NOMAL);
+
+            game.Opened.Remove("LEGION_INTRODUCTION");
+            game.Get<SGViewFacade>().OpenLegionIntroduction();
+            int intro = game.WaitEntered("LEGION_INTRODUCTION");
             Commands.Run("click GainBtn");
             BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"Legion can not gain info\""), "the float");
-            Assert.True(mGame.Views.CheckViewActive(intro));
+            Assert.True(game.Views.CheckViewActive(intro));
+            int create = game.Click("CreateBtn", "LEGION_CREATE");
+            game.WaitClosed(intro);
 
+            // the legion list (the legion rank): the other player's legion, which the player checks and applies to
+            Rank rank = game.Get<RankService>().GetRank(SGRankType.LEGION_RANK);
+            BootedGame.StepUntil(() => rank.Stream.Count() > 0, "the legion list");
+            RankItem item = rank.GetRankItem(1);
+            Assert.Equal(OTHER_LEGION, item.LegionName);
+            Assert.Equal(OTHER_CHIEF, item.LegionChairman);
+            game.Opened.Remove("LEGION_CHECK");
+            game.ViewDataOf<LegionCreatePresenter>(create).CheckLegion(item);
+            int check = game.WaitEntered("LEGION_CHECK");
+            Assert.True((bool)game.ViewDataOf<LegionCheckViewData>(check).Apply);
+            Commands.Run("click ApplyBtn");
+            game.WaitFloat("Legion apply info");
+            Assert.True(legions.HasApplyLegion(item.LegionID));
+            Assert.False(legions.HasLegion);
+            game.Close(check);
+
+            // a name another legion has is refused; the player's own name creates its legion
+            Commands.Run("type NameInput " + OTHER_LEGION);
             Commands.Run("click CreateBtn");
-            int create = mGame.WaitEntered("LEGION_CREATE");
-            UnityEngine.Engine.Step(10);
-            Assert.False(mGame.Views.CheckViewActive(intro));
+            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：64\""), "the refusal");
+            Assert.False(legions.HasLegion);
+            game.Opened.Remove("LEGION");
+            Commands.Run("type NameInput " + LEGION_NAME);
+            Commands.Run("click CreateBtn");
+            int legion = game.WaitEntered("LEGION");
+            game.WaitClosed(create);
+            return legion;
+        }
 
-            mGame.Views.CloseView(create);
-            UnityEngine.Engine.Step(10);
-            Assert.False(mGame.Views.CheckViewActive(create));
+        // Its own legion created, LEGION shows it: its name, the player as its chief and a member, how it takes players in.
+        [Fact]
+        public void APlayerWithoutALegionCreatesOneAndLegionShowsIt()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            Assert.Equal(LEGION_NAME, legions.Legion.Name);
+            LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            BootedGame.StepUntil(() => (string)info.ChairMan == GameAtHome.ROLE_NAME && info.LegionMemberList.Count > 0, "the legion's info");
+            Assert.Equal(LEGION_NAME, (string)info.Name);
+            Assert.True(legions.IsChief);
+            Assert.Equal(legions.Legion.AccpetType == LegionAcceptType.ACCEPT_AUTO ? "Legion info accept type 1"
+                : "Legion info accept type 2", (string)info.AcceptType);
+            mGame.CloseBackHome(id);
+        }
+
+        // A player applying to the legion, created taking everyone in, joins at once and LEGION lists it as a member.
+        // Then the chief sets the legion to review its applicants (LEGION's EditBtn opens LEGION_SETTING) and a new
+        // notice: a player applying waits among the applicants LEGION lists, until the chief accepts it as a member.
+        [Fact]
+        public void PlayersJoinTheLegionAtOnceOrOnceTheChiefAcceptsThem()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            Assert.Equal(LegionAcceptType.ACCEPT_AUTO, legions.Legion.AccpetType);
+            GameServer.Session joiner = OtherPlayer(mGame, "legion-joiner", "赵云");
+            Send(mGame, joiner, LegionRemoteService.P_Apply, legions.Legion.ID);
+            mGame.CloseBackHome(id);
+            mGame.Opened.Remove("LEGION");
+            id = mGame.Get<SGViewFacade>().OpenLegion(0);
+            mGame.WaitEntered("LEGION");
+            LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            BootedGame.StepUntil(() => info.LegionMemberList.ToList(m => (string)m.Name).Contains("赵云"), "the new member listed");
+
+            int setting = mGame.Click("LegionPanel/EditBtn", "LEGION_SETTING");
+            Assert.True((bool)mGame.ViewDataOf<LegionSettingViewData>(setting).AutoJoin);
+            Commands.Run("click LegionSettingPanel/AutoJoin");
+            Commands.Run("type LegionSettingPanel/NoticeInput 招贤纳士");
+            Commands.Run("click LegionSettingPanel/SaveBtn");
+            BootedGame.StepUntil(() => (string)info.Notice == "招贤纳士", "the new notice");
+            Assert.Equal(LegionAcceptType.ACCEPT_REVIEW, legions.Legion.AccpetType);
+            Assert.Equal("Legion info accept type 2", (string)info.AcceptType);
+            mGame.Close(setting);
+            mGame.CloseBackHome(id);
+
+            GameServer.Session applicant = OtherPlayer(mGame, "legion-applicant", "马超");
+            Send(mGame, applicant, LegionRemoteService.P_Apply, legions.Legion.ID);
+            mGame.Opened.Remove("LEGION");
+            id = mGame.Get<SGViewFacade>().OpenLegion(0);
+            mGame.WaitEntered("LEGION");
+            info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            BootedGame.StepUntil(() => info.legionApplicantList.ToList(a => (string)a.Name).Contains("马超"), "the applicant listed");
+            Assert.DoesNotContain("马超", info.LegionMemberList.ToList(m => (string)m.Name));
+
+            long applicantID = legions.ApplicantList.Find(a => a.Name == "马超").PlayerID;
+            mGame.ViewDataOf<LegionPresenter>(id).AcceptApplicant(applicantID);
+            BootedGame.StepUntil(() => info.LegionMemberList.ToList(m => (string)m.Name).Contains("马超"), "the applicant a member");
+            Assert.DoesNotContain("马超", info.legionApplicantList.ToList(a => (string)a.Name));
+            mGame.CloseBackHome(id);
+        }
+    
+        // The chief dismisses the legion (LEGION's ExitBtn opens LEGION_DIMISS; typing OK confirms it): the server drops
+        // it and tells the player it is in no legion, and LEGION closes. The player then creates a legion again.
+        [Fact]
+        public void TheChiefDismissesTheLegionAndCreatesAnother()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            long dismissed = legions.Legion.ID;
+            mGame.Click("LegionPanel/ExitBtn", "LEGION_DIMISS");
+            Commands.Run("type LegionDismissPanel/Input OK");
+            Commands.Run("click LegionDismissPanel/SureBtn");
+            mGame.WaitClosed(id);
+            BootedGame.StepUntil(() => !legions.HasLegion, "the legion gone");
+
+            mGame.Opened.Remove("LEGION_CREATE");
+            mGame.Get<SGViewFacade>().OpenLegionCreate(1);
+            int create = mGame.WaitEntered("LEGION_CREATE");
+            mGame.Opened.Remove("LEGION");
+            Commands.Run("type NameInput " + LEGION_NAME);
+            Commands.Run("click CreateBtn");
+            id = mGame.WaitEntered("LEGION");
+            mGame.WaitClosed(create);
+            Assert.NotEqual(dismissed, legions.Legion.ID);
+            mGame.CloseBackHome(id);
         }
     }
 }

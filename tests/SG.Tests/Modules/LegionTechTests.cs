@@ -1,0 +1,52 @@
+using Assets.Src.SG.M.MLegion.View;
+using Assets.Src.SG.M.MLegionTech;
+using Assets.Src.SG.M.MLegionTech.View;
+using Assets.Src.SG.Server.Enum;
+using SG.Tests.Common;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class LegionTechTests
+    {
+        // The legion level tech (item model LTE$legion_level): the legion's level is its level.
+        private const int LEGION_LEVEL_TECH = 1066000001;
+
+        private readonly GameAtHome mGame;
+
+        public LegionTechTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        // LEGION's tech function opens LEGION_TECH, listing the legion's techs at the levels the server keeps; a tech
+        // opens LEGION_TECH_INFO, where contributing gold adds to the tech's exp and to the legion's constructions.
+        [Fact]
+        public void ContributingToATechRaisesItsExpAndTheLegionsConstructions()
+        {
+            int legion = LegionTests.InLegion(mGame);
+            mGame.Opened.Remove("LEGION_TECH");
+            mGame.ViewDataOf<LegionPresenter>(legion).OpenFunc(0);
+            int techView = mGame.WaitEntered("LEGION_TECH");
+            LegionTechViewData techs = mGame.ViewDataOf<LegionTechViewData>(techView);
+            BootedGame.StepUntil(() => techs.TechItemList.ToList(t => (string)t.Name).Contains("军团等级（Lv.1）"), "the techs of the server");
+            Assert.Equal(3, techs.TechItemList.Count);
+
+            LegionTechService service = mGame.Get<LegionTechService>();
+            long exp = service.GetTech(LEGION_LEVEL_TECH).Exp;
+            long constructions = service.Constructions;
+            mGame.Opened.Remove("LEGION_TECH_INFO");
+            mGame.ViewDataOf<LegionTechPresenter>(techView).CheckTech(LEGION_LEVEL_TECH);
+            int infoView = mGame.WaitEntered("LEGION_TECH_INFO");
+            LegionTechInfoViewData info = mGame.ViewDataOf<LegionTechInfoViewData>(infoView);
+            Assert.Equal(exp + "/100", (string)info.Tech.ExpBar.Desc);
+
+            mGame.ViewDataOf<LegionTechInfoPresenter>(infoView).Contribute(TechContributeType.GOLD);
+            BootedGame.StepUntil(() => (string)info.Tech.ExpBar.Desc == (exp + 10) + "/100", "the tech's new exp");
+            Assert.Equal(constructions + 10, service.Constructions);
+            Assert.Equal(1, service.GetContributeNum(TechContributeType.GOLD));
+            mGame.CloseBackHome(infoView, techView, legion);
+        }
+    }
+}
