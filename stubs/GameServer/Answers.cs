@@ -7,6 +7,7 @@
 // what it changed (the building, the player's exp and level).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
+// The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -155,6 +156,9 @@ namespace GameServer
         // Player id -> the ids of its friends, in the order added.
         private readonly Dictionary<long, List<long>> mFriends = new Dictionary<long, List<long>>();
         private long mLastPlayerID = 10000;
+        private readonly World mWorld = new World();
+        // Player id -> its embattled forms by item id.
+        private readonly Dictionary<long, Dictionary<int, FormDTO>> mForms = new Dictionary<long, Dictionary<int, FormDTO>>();
         // Player id -> its missions, awards and VIP gifts.
         private readonly Dictionary<long, AwardState> mAwardStates = new Dictionary<long, AwardState>();
 
@@ -222,8 +226,11 @@ namespace GameServer
                 case PlayerRemoteService.P_Rename:
                     return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_LoadGame:
-                    return WithLegion(session.Player,
+                    GameDTO game = WithLegion(session.Player,
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
+                    mWorld.Load(session.Player, game);
+                    game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
+                    return game;
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
                 case DailyLoginRemoteService.P_GainAward:
@@ -252,6 +259,22 @@ namespace GameServer
                     return ChangeFriend(session.Player, Convert.ToInt64(args[0]), true, ref code);
                 case FriendRemoteService.P_DeleteFriend:
                     return ChangeFriend(session.Player, Convert.ToInt64(args[0]), false, ref code);
+                case FormRemoteService.P_Embattled:
+                    Embattled(session, Convert.ToInt32(args[0]), (EmbattledDTO)args[1]);
+                    return null;
+                case WorldRemoteService.P_GetPlaces:
+                    return mWorld.Places(Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), (PositionListDTO)args[2]);
+                case WorldRemoteService.P_Mine:
+                    mWorld.Mine(session, (PositionDTO)args[0], (EmbattledDTO)args[1], ref code);
+                    return null;
+                case WorldRemoteService.P_GetCapital:
+                    return mWorld.Capital(Convert.ToInt32(args[0]), ref code);
+                case EscortRemoteService.P_GetEscortAgency:
+                    return mWorld.Agency(session.Player);
+                case EscortRemoteService.P_RefreshCar:
+                    return mWorld.RefreshCar(session.Player, Convert.ToInt32(args[0]));
+                case EscortRemoteService.P_Escort:
+                    return mWorld.Escort(session.Player, Convert.ToInt64(args[1]), ref code);
             }
             Type type;
             return BodyTypes.TryGetValue(request.Protocol, out type) ? Blank.Of(type) : null;
@@ -420,6 +443,33 @@ namespace GameServer
                 chapter.levelsList.Add(level);
             }
             return chapter;
+        }
+
+        // Forms: what a player embattles on a form (item model FOR$...) is kept and pushed back as the form.
+        private Dictionary<int, FormDTO> Forms(long playerID)
+        {
+            lock (mForms)
+            {
+                Dictionary<int, FormDTO> forms;
+                if (!mForms.TryGetValue(playerID, out forms))
+                {
+                    forms = new Dictionary<int, FormDTO>();
+                    mForms[playerID] = forms;
+                }
+                return forms;
+            }
+        }
+
+        private void Embattled(Session session, int itemID, EmbattledDTO embattled)
+        {
+            FormDTO form = Blank.Of<FormDTO>();
+            form.itemID = itemID;
+            form.indexes.AddRange(embattled.indexes);
+            lock (mForms)
+            {
+                Forms(session.Player.PlayerID)[itemID] = form;
+            }
+            session.Pushes.Add(form);
         }
 
         // Friends: a player finds another by name and adds it (not itself) as a friend; gifts stay blank.

@@ -1,6 +1,15 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MWorld;
+using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
+using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
+using FF.Common;
+using Player;
+using SG.Tests.Common;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +39,35 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.OVERSEAS, vd.State.Value);
             Assert.Equal(world.MyPosition, vd.Overseas.SelfPos.Value);
 
+            // the map the game server gives: the player's own city, a mine wherever col and row are 1 modulo 5, Luoyang
+            Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the overseas places");
+            CityPlaceViewData city = Assert.IsType<CityPlaceViewData>(vd.Overseas.PlaceDic[world.MyPosition]);
+            Assert.True(city.CityPlace.Value.IsMyself);
+            Assert.Equal(GameAtHome.ROLE_NAME, city.CityPlace.Value.Name);
+            Assert.IsType<MinePlaceViewData>(vd.Overseas.PlaceDic[minePos]);
+            CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
+            Assert.Equal("洛阳", luoyang.Name);
+            Assert.Equal(Nation.QUN, luoyang.Homeland.Nation);
+            // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: WORLD's clicks reach
+            // no handler yet, see below), which opens MINE_INFO on it
+            WorldPresenter presenter = PresenterOf<WorldPresenter>(id);
+            presenter.AccessPlace(vd.Overseas.PlaceDic[minePos]);
+            int mineInfo = mGame.WaitEntered("MINE_INFO");
+            MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
+            Assert.Equal(minePos, mine.Position);
+            Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
+            mGame.Close(mineInfo);
+            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says. WORLD's
+            // clicks reach no handler yet: WorldView.DoLoad stops in MainCityPanel.BindData (the prefab's building list
+            // is empty in the placeholder) before it adds them, so the test opens CAPITAL as the handler does.
+            int capital = mGame.Get<SGViewFacade>().OpenCapital(0);
+            mGame.WaitEntered("CAPITAL");
+            CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
+            BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
+            Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
+            mGame.Close(capital);
+
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
             Engine.Step(5);
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
@@ -37,6 +75,35 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));
+        }
+
+        private T PresenterOf<T>(int viewID)
+        {
+            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(mGame.Views))[viewID];
+            object view = node.GetType().GetProperty("Value").GetValue(node);
+            for (Type t = view.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField("mPresenter", all);
+                if (f != null)
+                {
+                    return (T)f.GetValue(view);
+                }
+            }
+            throw new InvalidOperationException("no presenter in view " + viewID);
+        }
+
+        // How a player switches the world on HOME (nothing opens WORLD itself yet): its MainCity catcher takes the world
+        // overseas and HOME hides the city's panels; its WorldEntry catcher brings it back to the city.
+        [Fact]
+        public void HomesMainCityAndWorldEntrySwitchTheWorldOverseasAndBack()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            HomeViewData home = mGame.ViewDataOf<HomeViewData>(mGame.Opened["HOME"]);
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            BootedGame.StepUntil(() => world.State == WorldState.OVERSEAS && !home.ShowCity.Value, "the world overseas");
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY && home.ShowCity.Value, "the world back in the city");
         }
 
         [Fact]

@@ -1,0 +1,352 @@
+// Stand-in for the game's server: its world map and marches (WorldRemoteService) and its escort agency
+// (EscortRemoteService), kept in memory while the server runs. The map is OVERSEAS_PLACE_VALID_AREA (0,0,500,500):
+// the four capitals (item models CAP$...) each in the middle of its nation's homeland, the players' cities in a row
+// (one a player, placed when it first loads the game) and a mine (MIN$...) wherever col and row are both 1 modulo 5.
+// A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there. The
+// capitals are held by their NPC lords, guarded by two NPC guards (CGU$...).
+// Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
+using System;
+using System.Collections.Generic;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+
+namespace GameServer
+{
+    public class World
+    {
+        // The stand-in's result codes for world and escort requests.
+        public const int NO_SUCH_PLACE = 20;
+        public const int NO_FREE_QUEST = 21;
+        public const int NO_FIGHTER = 22;
+        public const int NO_CAR = 23;
+
+        private const int MAP_SIZE = 500;
+        private const int HOMELAND_SIZE = 40;
+        // capital item ID, nation, col, row (as the item models CAP$luoyang, CAP$xuchang, CAP$chengdu, CAP$jianye say)
+        private static readonly int[][] CAPITALS =
+        {
+            new[] { 1034000001, (int)Nation.QUN, 250, 250 },
+            new[] { 1034000002, (int)Nation.WEI, 250, 100 },
+            new[] { 1034000003, (int)Nation.SHU, 100, 350 },
+            new[] { 1034000004, (int)Nation.WU, 400, 350 },
+        };
+        // Each capital's occupation rank (SGRankType LUO_YANG_, XU_CHANG_, CHENG_DU_, JIAN_YE_OCCUPY_RANK) and its NPC
+        // guards (CGU$guard_1, CGU$guard_2) with their shares.
+        private static readonly int[] CAPITAL_RANKS = { 1035000013, 1035000015, 1035000016, 1035000014 };
+        private static readonly int[] GUARDS = { 1046000001, 1046000002 };
+        private static readonly int[] GUARD_SHARES = { 60, 40 };
+        private const int CITY_ITEM_ID = 1035000001;   // CIT$city (the client's WORLD_CITY_ITEMID)
+        private const int FIRST_CITY_COL = 200;
+        private const int CITY_ROW = 200;
+        private const int CITY_GAP = 4;
+        private const int CITY_MAX_BOOM = 1000;
+        private const int MINE_EVERY = 5;
+        private const int FIRST_MINE_ITEM_ID = 1036000001; // MIN$iron, MIN$wood, MIN$food
+        private const int MINE_KINDS = 3;
+        private const int MINE_LEVELS = 3;
+        private static readonly int[] QUEST_SLOTS = { 1040000001, 1040000002, 1040000003 }; // QUE$quest_1..3
+        private const long MARCH_MS_A_PLACE = 10000;
+        // ECA$green .. ECA$gold and how long each is on its way; the last is the top quality (refreshed with sycee)
+        private static readonly int[] CARS = { 1209000001, 1209000002, 1209000003, 1209000004, 1209000005 };
+        private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
+        private const int ESCORT_TIMES_A_DAY = 3;
+
+        private readonly List<PlayerRecord> mCities = new List<PlayerRecord>();
+        private readonly Dictionary<long, List<QuestDTO>> mQuests = new Dictionary<long, List<QuestDTO>>();
+        private readonly Dictionary<long, int> mRefreshedCars = new Dictionary<long, int>();
+        // player ID -> its escort and when it arrives (DateTime ticks)
+        private readonly Dictionary<long, KeyValuePair<EscortHeadDTO, long>> mEscorts = new Dictionary<long, KeyValuePair<EscortHeadDTO, long>>();
+        private readonly Random mRandom = new Random();
+        private long mLastEscortID;
+
+        // The player's part of the game data: its city's position, the homelands, its marches, its escort times.
+        public void Load(PlayerRecord p, GameDTO dto)
+        {
+            lock (this)
+            {
+                int index = mCities.IndexOf(p);
+                if (index < 0)
+                {
+                    index = mCities.Count;
+                    mCities.Add(p);
+                }
+                dto.location = Position(FIRST_CITY_COL + index * CITY_GAP, CITY_ROW);
+                dto.homelands = new List<HomelandDTO>();
+                foreach (int[] capital in CAPITALS)
+                {
+                    HomelandDTO h = Blank.Of<HomelandDTO>();
+                    h.nation = capital[1];
+                    h.area.ltCol = capital[2] - HOMELAND_SIZE / 2;
+                    h.area.ltRow = capital[3] - HOMELAND_SIZE / 2;
+                    h.area.width = HOMELAND_SIZE;
+                    h.area.height = HOMELAND_SIZE;
+                    h.legionInfo = null;
+                    dto.homelands.Add(h);
+                }
+                dto.questList.quests.AddRange(Quests(p.PlayerID));
+            }
+            ResourcesDTO times = Blank.Of<ResourcesDTO>();
+            times.resType = (int)ResourcesType.ESCORT_TIMES;
+            times.number = ESCORT_TIMES_A_DAY;
+            times.maxNumber = ESCORT_TIMES_A_DAY;
+            dto.resourcesList.resourcesList.Add(times);
+        }
+
+        // The places of the chunks asked for (chunks of width x height places from 0,0).
+        public PlaceListDTO Places(int width, int height, PositionListDTO chunks)
+        {
+            PlaceListDTO dto = Blank.Of<PlaceListDTO>();
+            lock (this)
+            {
+                foreach (PositionDTO chunk in chunks.values)
+                {
+                    for (int col = chunk.col * width; col < (chunk.col + 1) * width; col++)
+                    {
+                        for (int row = chunk.row * height; row < (chunk.row + 1) * height; row++)
+                        {
+                            PlaceDTO place = Place(col, row);
+                            if (place != null)
+                            {
+                                dto.places.Add(place);
+                            }
+                        }
+                    }
+                }
+            }
+            return dto;
+        }
+
+        private PlaceDTO Place(int col, int row)
+        {
+            if (col < 0 || row < 0 || col >= MAP_SIZE || row >= MAP_SIZE)
+            {
+                return null;
+            }
+            PlaceDTO dto = Blank.Of<PlaceDTO>();
+            dto.col = col;
+            dto.row = row;
+            dto.cityDestroyer = null;
+            foreach (int[] capital in CAPITALS)
+            {
+                if (capital[2] == col && capital[3] == row)
+                {
+                    dto.id = capital[0];
+                    dto.itemID = capital[0];
+                    dto.placeType = 3; // PlaceType.CAPITAL
+                    return dto;
+                }
+            }
+            for (int i = 0; i < mCities.Count; i++)
+            {
+                if (FIRST_CITY_COL + i * CITY_GAP == col && CITY_ROW == row)
+                {
+                    PlayerRecord p = mCities[i];
+                    dto.id = p.PlayerID;
+                    dto.itemID = CITY_ITEM_ID;
+                    dto.placeType = 2; // PlaceType.CITY
+                    dto.name = p.Name;
+                    dto.playerID = p.PlayerID;
+                    dto.level = 1;
+                    dto.cityBoom = CITY_MAX_BOOM;
+                    dto.cityMaxBoom = CITY_MAX_BOOM;
+                    return dto;
+                }
+            }
+            if (col % MINE_EVERY == 1 && row % MINE_EVERY == 1)
+            {
+                dto.id = col * MAP_SIZE + row;
+                dto.itemID = FIRST_MINE_ITEM_ID + (col / MINE_EVERY + row / MINE_EVERY) % MINE_KINDS;
+                dto.placeType = 1; // PlaceType.MINE
+                dto.level = 1 + (col + row) % MINE_LEVELS;
+                return dto;
+            }
+            return null;
+        }
+
+        // A capital as its NPC lord holds it (no player lord, no legion yet): its guards and its empty rank.
+        public CapitalDTO Capital(int capitalID, ref int code)
+        {
+            int index = Array.FindIndex(CAPITALS, c => c[0] == capitalID);
+            if (index < 0)
+            {
+                code = NO_SUCH_PLACE;
+                return null;
+            }
+            CapitalDTO dto = Blank.Of<CapitalDTO>();
+            dto.itemID = capitalID;
+            dto.lord = null;
+            dto.rank.rankType = CAPITAL_RANKS[index];
+            dto.rank.ownRank = null;
+            for (int i = 0; i < GUARDS.Length; i++)
+            {
+                CapitalGuardDTO guard = Blank.Of<CapitalGuardDTO>();
+                guard.itemID = GUARDS[i];
+                guard.shares = GUARD_SHARES[i];
+                guard.troops = null;
+                dto.guards.Add(guard);
+            }
+            return dto;
+        }
+
+        private List<QuestDTO> Quests(long playerID)
+        {
+            List<QuestDTO> quests;
+            if (!mQuests.TryGetValue(playerID, out quests))
+            {
+                quests = new List<QuestDTO>();
+                mQuests[playerID] = quests;
+            }
+            return quests;
+        }
+
+        // A march of the form to the mine at location, in the player's first free quest slot; the quest is pushed.
+        public void Mine(Session session, PositionDTO location, EmbattledDTO embattled, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (this)
+            {
+                PlaceDTO mine = Place(location.col, location.row);
+                if (mine == null || mine.placeType != 1)
+                {
+                    code = NO_SUCH_PLACE;
+                    return;
+                }
+                if (embattled == null || embattled.indexes == null || embattled.indexes.Count == 0)
+                {
+                    code = NO_FIGHTER;
+                    return;
+                }
+                List<QuestDTO> quests = Quests(p.PlayerID);
+                int slot = Array.Find(QUEST_SLOTS, id => !quests.Exists(q => q.id == id));
+                if (slot == 0)
+                {
+                    code = NO_FREE_QUEST;
+                    return;
+                }
+                int index = mCities.IndexOf(p);
+                int distance = Math.Abs(FIRST_CITY_COL + index * CITY_GAP - mine.col) + Math.Abs(CITY_ROW - mine.row);
+                QuestDTO quest = Blank.Of<QuestDTO>();
+                quest.id = slot;
+                quest.playerID = p.PlayerID;
+                quest.taskType = (int)QuestType.MINE;
+                quest.state = (int)QuestState.GO_TO;
+                quest.target = mine;
+                quest.troops = Troops(p, embattled);
+                quest.trigger = Trigger(Math.Max(1, distance) * MARCH_MS_A_PLACE);
+                quests.Add(quest);
+                session.Pushes.Add(quest);
+            }
+        }
+
+        private static TroopsThumbDTO Troops(PlayerRecord p, EmbattledDTO embattled)
+        {
+            TroopsThumbDTO troops = Blank.Of<TroopsThumbDTO>();
+            troops.name = p.Name;
+            troops.level = 1;
+            foreach (FormIndexDTO i in embattled.indexes)
+            {
+                FighterThumbDTO f = Blank.Of<FighterThumbDTO>();
+                f.index = i.index;
+                f.itemID = i.fighter;
+                f.number = i.number;
+                f.maxNumber = i.number;
+                troops.form.indexes.Add(f);
+                troops.form.number += i.number;
+            }
+            troops.form.maxNumber = troops.form.number;
+            return troops;
+        }
+
+        private static TimeTriggerDTO Trigger(long remain, long duration)
+        {
+            TimeTriggerDTO t = Blank.Of<TimeTriggerDTO>();
+            t.remain = remain;
+            t.endRemain = remain;
+            t.duration = duration;
+            t.totalDuration = duration;
+            return t;
+        }
+
+        private static TimeTriggerDTO Trigger(long duration)
+        {
+            return Trigger(duration, duration);
+        }
+
+        private static PositionDTO Position(int col, int row)
+        {
+            PositionDTO dto = Blank.Of<PositionDTO>();
+            dto.col = col;
+            dto.row = row;
+            return dto;
+        }
+
+        // A new car for the player: any but the top quality, or (with sycee) the top quality one.
+        public int RefreshCar(PlayerRecord p, int type)
+        {
+            int car = type == (int)CarRefreshType.SYCEE ? CARS[CARS.Length - 1] : CARS[mRandom.Next(CARS.Length - 1)];
+            lock (this)
+            {
+                mRefreshedCars[p.PlayerID] = car;
+            }
+            return car;
+        }
+
+        // The player's refreshed car sets out (helped by another player or not); no car, no escort.
+        public EscortHeadDTO Escort(PlayerRecord p, long helperID, ref int code)
+        {
+            lock (this)
+            {
+                int car;
+                if (!mRefreshedCars.TryGetValue(p.PlayerID, out car))
+                {
+                    code = NO_CAR;
+                    return null;
+                }
+                mRefreshedCars.Remove(p.PlayerID);
+                long duration = CAR_DURATIONS[Array.IndexOf(CARS, car)];
+                EscortHeadDTO dto = Blank.Of<EscortHeadDTO>();
+                dto.id = ++mLastEscortID;
+                dto.playerName = p.Name;
+                dto.escortCarItemID = car;
+                dto.escortPlayerName = p.Name;
+                dto.hasEscortHelper = helperID > 0;
+                dto.trigger = Trigger(duration);
+                mEscorts[p.PlayerID] = new KeyValuePair<EscortHeadDTO, long>(dto, DateTime.Now.Ticks + duration * TimeSpan.TicksPerMillisecond);
+                return dto;
+            }
+        }
+
+        // The player's refreshed car, its own escort and the others' still on their way (their time left as of now).
+        public EscortAgencyDTO Agency(PlayerRecord p)
+        {
+            EscortAgencyDTO dto = Blank.Of<EscortAgencyDTO>();
+            dto.selfEscort = null;
+            dto.qualities = null;
+            long now = DateTime.Now.Ticks;
+            lock (this)
+            {
+                int car;
+                dto.escortCarItemID = mRefreshedCars.TryGetValue(p.PlayerID, out car) ? car : 0;
+                foreach (KeyValuePair<long, KeyValuePair<EscortHeadDTO, long>> e in mEscorts)
+                {
+                    long remain = (e.Value.Value - now) / TimeSpan.TicksPerMillisecond;
+                    if (remain <= 0)
+                    {
+                        continue;
+                    }
+                    EscortHeadDTO head = e.Value.Key;
+                    head.trigger = Trigger(remain, head.trigger.totalDuration);
+                    if (e.Key == p.PlayerID)
+                    {
+                        dto.selfEscort = head;
+                    }
+                    else
+                    {
+                        dto.escorts.Add(head);
+                    }
+                }
+            }
+            return dto;
+        }
+    }
+}
