@@ -8,6 +8,7 @@
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -65,10 +66,6 @@ namespace GameServer
             { CapitalWarRemoteService.P_GetCapitalWar, typeof(CapitalWarDTO) },
             { CapitalWarRemoteService.P_GetMember, typeof(CapitalWarMemberDTO) },
             { CapitalWarRemoteService.P_Inspire, typeof(InspireAdditionDTO) },
-            { ChatRemoteService.P_GetChannel, typeof(ChannelDTO) },
-            { ChatRemoteService.P_GetShieldList, typeof(ShieldListDTO) },
-            { ChatRemoteService.P_Speak, typeof(ChannelDTO) },
-            { ChatRemoteService.P_SpeakToOther, typeof(ChannelDTO) },
             { ColiseumRemoteService.P_ColiseumBattle, typeof(ColiseumBattleResultDTO) },
             { ColiseumRemoteService.P_GetColiseum, typeof(ColiseumDTO) },
             { ColiseumRemoteService.P_RefreshOpponents, typeof(ColiseumOpponentListDTO) },
@@ -92,9 +89,7 @@ namespace GameServer
             { GeneralRemoteService.P_UpgradeSkill, typeof(GeneralSkillDTO) },
             { GiftRemoteService.P_BuyGift, typeof(GiftListDTO) },
             { GroupWarRemoteService.P_GetGroupWarRounds, typeof(GroupWarRoundRecordListDTO) },
-            { LeaderRemoteService.P_ChangeGameSetup, typeof(GameSetupDTO) },
             { LeaderRemoteService.P_GetHeadList, typeof(HeadListDTO) },
-            { LeaderRemoteService.P_GetPlayerInfo, typeof(RoleDTO) },
             { LegionRemoteService.P_Accept, typeof(LegionMemberDTO) },
             { LegionRemoteService.P_Apply, typeof(BooleanListDTO) },
             { LegionRemoteService.P_Appoint, typeof(LegionMemberDTO) },
@@ -114,8 +109,6 @@ namespace GameServer
             { LegionRemoteService.P_TransferChief, typeof(LegionMemberListDTO) },
             { LegionWelfareRemoteService.P_GetLegionWelfareInfo, typeof(LegionWelfareDTO) },
             { LegionWelfareRemoteService.P_ReceiveActiveWelfare, typeof(LegionWelfareDTO) },
-            { MailRemoteService.P_GetMailList, typeof(MailBoxDTO) },
-            { MailRemoteService.P_ReadMail, typeof(MailDTO) },
             { MissionRemoteService.P_GetSysMissions, typeof(MissionPackListDTO) },
             { OSActivityRemoteService.P_GetOSActivityInfo, typeof(OSActivityDayDTO) },
             { PayPlanRemoteService.P_Order, typeof(PayPlanOrderDTO) },
@@ -219,6 +212,11 @@ namespace GameServer
             {
                 return legionBody;
             }
+            object socialBody;
+            if (AnswerSocial(session, request, args, ref code, out socialBody))
+            {
+                return socialBody;
+            }
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -249,8 +247,6 @@ namespace GameServer
                     return CampaignBattle(session.Player, Convert.ToInt32(args[0]), (EmbattledDTO)args[1]);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
                     return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
-                case ChatRemoteService.P_GetShieldList:
-                    return ShieldList();
                 case FriendRemoteService.P_GetFriendInfo:
                     return FriendList(session.Player);
                 case FriendRemoteService.P_FindFriend:
@@ -359,7 +355,7 @@ namespace GameServer
         private const int CAMPAIGN_LEVEL_MAX_STAR = 3;
 
         // The plainest game: the player at level 1 with the starting resources, everything else blank.
-        private static GameDTO GameDTO(PlayerRecord p)
+        private GameDTO GameDTO(PlayerRecord p)
         {
             GameDTO dto = Blank.Of<GameDTO>();
             dto.player = PlayerDTO(p);
@@ -374,13 +370,14 @@ namespace GameServer
                 r.maxNumber = START_RESOURCE_MAX;
                 dto.resourcesList.resourcesList.Add(r);
             }
-            // game settings (OptionsService reads one per GameSetupType shown on GAME_SETTINGS): all on for a new player
+            // game settings (OptionsService reads one per GameSetupType shown on GAME_SETTINGS): all on for a new player,
+            // as the player has turned them since (Social.cs)
             foreach (GameSetupType setup in new[] { GameSetupType.BACKGROUND_MUSIC, GameSetupType.KEYBOARD_MUSIC,
                 GameSetupType.DISPLAY_BUILD_NAME, GameSetupType.ENERGY_FULL_NOTICE })
             {
                 GameSetupDTO s = Blank.Of<GameSetupDTO>();
                 s.typeID = (int)setup;
-                s.open = true;
+                s.open = GameSetupOpen(p, setup);
                 dto.setupList.setupList.Add(s);
             }
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
@@ -557,14 +554,6 @@ namespace GameServer
                 }
             }
             return FriendList(p);
-        }
-
-        // Nobody shielded yet, out of the most a player may shield.
-        private static ShieldListDTO ShieldList()
-        {
-            ShieldListDTO dto = Blank.Of<ShieldListDTO>();
-            dto.maxNum = SHIELD_MAX_NUM;
-            return dto;
         }
 
         // A group war of GROUP_WAR_ROUNDS rounds for any named war (an unnamed one has no report): the round asked for,

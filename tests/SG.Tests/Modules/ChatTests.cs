@@ -1,4 +1,12 @@
+using Assets.Src.SG.M.MChat;
+using Assets.Src.SG.M.MCommon.PlayerInfo;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
+using Assets.Src.SG.System;
 using Player;
+using SG.Tests.Common;
+using UnityEngine.UI;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -20,7 +28,67 @@ namespace SG.Tests.Modules
             Assert.Contains("\"Chat title\"", Commands.Tree());
 
             int shield = mGame.Click("ShieldBtn", "SHIELD");
-            SG.Tests.Common.BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 0/50\""), "the shield list shown");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 0/50\""), "the shield list shown");
+            mGame.CloseBackHome(shield, chat);
+        }
+
+        // A message sent to the world channel comes back from the server as the player's own chat.
+        [Fact]
+        public void AMessageSentToTheWorldComesBackInTheChannel()
+        {
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            Commands.Run("type ContentInput 天下大势");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"天下大势\""), "the message back");
+            Assert.Equal("天下大势", Commands.FindActive("PanelList0/ItemTemplate/MyChat/Content").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("", Commands.FindActive("ContentInput").GetComponent<UnityEngine.UI.InputField>().text);
+            mGame.CloseBackHome(chat);
+        }
+
+        // A private chat (CHAT opened on the person channel for a player, as the player info's ChatBtn does) reaches
+        // that player, and its answer shows in the channel.
+        [Fact]
+        public void APrivateChatReachesTheOtherPlayerAndItsAnswerComesBack()
+        {
+            GameServer.Session peer = mGame.Peer("chat-peer", "诸葛亮");
+            mGame.Opened.Remove("CHAT");
+            mGame.Get<SGViewFacade>().OpenPrivateChat("诸葛亮");
+            int chat = mGame.WaitEntered("CHAT");
+            Commands.Run("type ContentInput 三顾茅庐");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("PanelList2/ItemTemplate/MyChat") != null, "the private chat shown");
+            ChannelDTO got = mGame.Ask(peer, ChatRemoteService.P_GetChannel, (int)ChatChannelType.PERSON, 0L).GetBody<ChannelDTO>();
+            Assert.Contains(got.chatList, c => c.speakerName == GameAtHome.ROLE_NAME && c.content == "三顾茅庐");
+
+            Assert.Equal(0, mGame.Ask(peer, ChatRemoteService.P_SpeakToOther, GameAtHome.ROLE_NAME, "愿效犬马", 0L).ResultCode);
+            // the channel's next pull brings it as new; scrolling the list to its end shows it
+            BootedGame.StepUntil(() => mGame.Get<ChatService>().GetChannel(ChatChannelType.PERSON).NewNum == 1, "the answer pulled");
+            Scrollbar bar = Commands.FindActive("PanelList2/Scrollbar Vertical").GetComponent<Scrollbar>();
+            bar.value = 1;
+            bar.value = 0;
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"愿效犬马\""), "the answer shown");
+            mGame.CloseBackHome(chat);
+        }
+
+        // The player info's ShieldBtn shields that player: SHIELD lists it; its DeleteBtn takes it off again.
+        [Fact]
+        public void AShieldedPlayerIsListedInShieldAndRemoved()
+        {
+            GameServer.Session peer = mGame.Peer("shield-peer", "曹操");
+            long peerID = peer.Player.PlayerID;
+            mGame.Opened.Remove("COMMON_PLAYER_INFO");
+            mGame.Get<SGViewFacade>().OpenCommonPlayerInfo(peerID, PlayerInfoOpenType.CHAT);
+            int info = mGame.WaitEntered("COMMON_PLAYER_INFO");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"曹操\""), "the player's info");
+            Assert.StartsWith("clicked", Commands.Run("click ShieldBtn"));
+            mGame.WaitClosed(info);
+
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            int shield = mGame.Click("ShieldBtn", "SHIELD");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 1/50\""), "the shielded player counted");
+            Assert.Contains("曹操", Commands.Tree());
+            Assert.StartsWith("clicked", Commands.Run("click ItemTemplate/DeleteBtn"));
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"Chat shield shield num: 0/50\""), "the shield removed");
             mGame.CloseBackHome(shield, chat);
         }
     }

@@ -1,3 +1,6 @@
+using Assets.Src.SG.M.MCommon.PlayerInfo;
+using Assets.Src.SG.M.MFriend;
+using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
 using UnityEngine;
@@ -57,6 +60,34 @@ namespace SG.Tests.Modules
             Commands.Run("click FriendList/ItemTemplate/AddFriendBtn");
             mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
             Assert.Equal("", Commands.FindActive("Input").GetComponent<InputField>().text);
+            mGame.CloseBackHome(id);
+        }
+
+        // Another player found by name is added: the friend count and the list hold it; its row opens its info, whose
+        // DeleteFriendBtn (confirmed) deletes it again.
+        [Fact]
+        public void AFoundPlayerIsAddedAsFriendListedAndDeleted()
+        {
+            mGame.Peer("friend-peer", "关羽");
+            int id = mGame.Click("FriendEntry", "FRIEND");
+            Commands.Run("type Input 关羽");
+            Commands.Run("click SearchBtn");
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
+            Commands.Run("click FriendList/ItemTemplate/AddFriendBtn");
+            BootedGame.StepUntil(() => TextOf("FriendNum") == "Friend friend num: 1/50", "the friend counted");
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate/SendGiftBtn") != null, "the friend's row");
+            Assert.StartsWith("关羽 ", TextOf("FriendList/ItemTemplate/Name"));
+
+            // what the row's FriendItem click opens (the placeholder row carries no catcher of its own)
+            long friendID = mGame.Get<FriendService>().FriendStream.GetFirst().Value.ID;
+            mGame.Opened.Remove("COMMON_PLAYER_INFO");
+            mGame.Get<SGViewFacade>().OpenCommonPlayerInfo(friendID, PlayerInfoOpenType.FRIEND);
+            int info = mGame.WaitEntered("COMMON_PLAYER_INFO");
+            int confirm = mGame.Click("DeleteFriendBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            mGame.WaitClosed(info);
+            BootedGame.StepUntil(() => TextOf("FriendNum") == "Friend friend num: 0/50", "the friend deleted");
             mGame.CloseBackHome(id);
         }
 

@@ -70,11 +70,6 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
 
-        internal GameServer.Server Server
-        {
-            get { return mGameServer; }
-        }
-
         internal ViewService Views
         {
             get { return SGContext.Ins.GlobalInjector.GetObject<ViewService>(); }
@@ -83,6 +78,29 @@ namespace SG.Tests.Modules
         public T Get<T>()
         {
             return SGContext.Ins.GlobalInjector.GetObject<T>();
+        }
+
+        /// <summary>
+        /// Another player of the game server, as a second client makes one: its account logged in and its role created
+        /// through the server's own answers (an account already there logs in again). Returns the session it asks on.
+        /// </summary>
+        public GameServer.Session Peer(string account, string name)
+        {
+            GameServer.Session peer = new GameServer.Session();
+            Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_Login, account);
+            Assert.Equal(0, Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_Create, name, 1).ResultCode);
+            return peer;
+        }
+
+        /// <summary>The game server's answer to a request of that protocol asked on the peer's session.</summary>
+        public Response Ask(GameServer.Session peer, int protocol, params object[] args)
+        {
+            Request request = new Request(protocol, null);
+            foreach (object arg in args)
+            {
+                request.AddParam(arg);
+            }
+            return mGameServer.Answers.Answer(peer, request);
         }
 
         /// <summary>Waits until the view of that code (opened by the last call) has entered, and returns its id.</summary>

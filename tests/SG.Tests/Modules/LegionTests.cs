@@ -27,26 +27,6 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // Another player on its own connection to the game's server: logged in, its role created.
-        internal static GameServer.Session OtherPlayer(GameAtHome game, string account, string name)
-        {
-            GameServer.Session session = new GameServer.Session();
-            Send(game, session, PlayerRemoteService.P_Login, account);
-            Send(game, session, PlayerRemoteService.P_Create, name, (int)Gender.MALE);
-            return session;
-        }
-
-        internal static void Send(GameAtHome game, GameServer.Session session, int protocol, params object[] args)
-        {
-            GameServer.Server server = game.Server;
-            Request request = new Request(protocol, null, 0);
-            foreach (object arg in args)
-            {
-                request.AddParam(arg);
-            }
-            Assert.Equal(0, server.Answers.Answer(session, request).ResultCode);
-        }
-
         /// <summary>
         /// Brings the fixture's player into a legion of its own (once: the player persists across tests). Without a
         /// legion, the capital war refuses it (LEGION_NOT_JOIN) and HOME's legion entry opens LEGION_INTRODUCTION, whose award can't be gained (a float says so); its
@@ -69,8 +49,8 @@ namespace SG.Tests.Modules
             game.WaitClosed(game.WaitFloat("Legion not join"));
             Assert.False(game.Opened.ContainsKey("CAPITAL_WAR"));
 
-            GameServer.Session other = OtherPlayer(game, "legion-chief", OTHER_CHIEF);
-            Send(game, other, LegionRemoteService.P_Create, OTHER_LEGION, "", (int)LegionAcceptType.ACCEPT_REVIEW, (int)LegionCreateType.NOMAL);
+            GameServer.Session other = game.Peer("legion-chief", OTHER_CHIEF);
+            Assert.Equal(0, game.Ask(other, LegionRemoteService.P_Create, OTHER_LEGION, "", (int)LegionAcceptType.ACCEPT_REVIEW, (int)LegionCreateType.NOMAL).ResultCode);
 
             game.Opened.Remove("LEGION_INTRODUCTION");
             game.Get<SGViewFacade>().OpenLegionIntroduction();
@@ -135,8 +115,8 @@ namespace SG.Tests.Modules
             int id = InLegion(mGame);
             LegionService legions = mGame.Get<LegionService>();
             Assert.Equal(LegionAcceptType.ACCEPT_AUTO, legions.Legion.AccpetType);
-            GameServer.Session joiner = OtherPlayer(mGame, "legion-joiner", "赵云");
-            Send(mGame, joiner, LegionRemoteService.P_Apply, legions.Legion.ID);
+            GameServer.Session joiner = mGame.Peer("legion-joiner", "赵云");
+            Assert.Equal(0, mGame.Ask(joiner, LegionRemoteService.P_Apply, legions.Legion.ID).ResultCode);
             mGame.CloseBackHome(id);
             mGame.Opened.Remove("LEGION");
             id = mGame.Get<SGViewFacade>().OpenLegion(0);
@@ -155,8 +135,8 @@ namespace SG.Tests.Modules
             mGame.Close(setting);
             mGame.CloseBackHome(id);
 
-            GameServer.Session applicant = OtherPlayer(mGame, "legion-applicant", "马超");
-            Send(mGame, applicant, LegionRemoteService.P_Apply, legions.Legion.ID);
+            GameServer.Session applicant = mGame.Peer("legion-applicant", "马超");
+            Assert.Equal(0, mGame.Ask(applicant, LegionRemoteService.P_Apply, legions.Legion.ID).ResultCode);
             mGame.Opened.Remove("LEGION");
             id = mGame.Get<SGViewFacade>().OpenLegion(0);
             mGame.WaitEntered("LEGION");

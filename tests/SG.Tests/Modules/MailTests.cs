@@ -1,3 +1,8 @@
+using Assets.Src.SG.M.MMail;
+using Assets.Src.SG.M.MMail.Domain;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Player;
 using SG.Tests.Common;
 using Xunit;
@@ -14,11 +19,14 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // WRITE_MAIL sends only with a receiver and content, to a player the server knows: the mail lands in that
+        // player's box (another player of the server, made by its own login and create role).
         [Fact]
         public void MailShowsTheBoxAndWriteSendsOnlyWithAReceiverAndContent()
         {
+            GameServer.Session reader = mGame.Peer("mail-reader", "周瑜");
             int mail = mGame.Click("MailEntry", "MAIL");
-            Assert.Contains("\"Mail total mail num: <color=#00FF00FF>0</color>\"", Commands.Tree());
+            Assert.Contains("\"Mail total mail num: ", Commands.Tree());
 
             int write = mGame.Click("WriteBtn", "WRITE_MAIL");
             mGame.Opened.Remove("FLOAT");
@@ -27,10 +35,44 @@ namespace SG.Tests.Modules
             Assert.Contains("\"Mail write name blank prompt\"", Commands.Tree());
             Assert.True(mGame.Views.CheckViewActive(write));
 
-            Commands.Run("type NameInput Bob");
+            Commands.Run("type NameInput 无此人");
             Commands.Run("type ContentInput hello");
+            Commands.Run("click SendBtn");
+            mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
+            Assert.True(mGame.Views.CheckViewActive(write));
+
+            Commands.Run("type NameInput 周瑜");
             Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
             BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(write), "WRITE_MAIL closed after sending");
+            MailBoxDTO box = mGame.Ask(reader, MailRemoteService.P_GetMailList, (int)MailBoxType.PLAYER).GetBody<MailBoxDTO>();
+            Assert.Contains(box.mailList, m => m.sendName == GameAtHome.ROLE_NAME && m.content.content == "hello"
+                && m.typeID == (int)MailType.LETTER);
+            mGame.CloseBackHome(mail);
+        }
+
+        // A letter from another player shows unread in the box; its InfoBtn opens it (read), DeleteBtn deletes it.
+        [Fact]
+        public void ALetterFromAnotherPlayerIsListedReadAndDeleted()
+        {
+            GameServer.Session writer = mGame.Peer("mail-writer", "孙权");
+            Assert.Equal(0, mGame.Ask(writer, MailRemoteService.P_SendMail, GameAtHome.ROLE_NAME, "问候", "江东问安").ResultCode);
+            int mail = mGame.Click("MailEntry", "MAIL");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Title [active] \"问候\""), "the letter listed");
+            Assert.NotNull(Commands.FindActive("ScrollPanel/ItemTemplate/UnreadIcon"));
+
+            // what the row's MailItem/InfoBtn click makes MailPresenter do (the placeholder row carries no catcher)
+            Mail letter = mGame.Get<MailService>().GetMailBox(MailBoxType.PLAYER).MailStream.Filter(m => m.TextContent.Title == "问候").GetFirst().Value;
+            mGame.Opened.Remove("COMMON_MAIL");
+            mGame.Get<MailService>().ReadAndOpenMail(MailBoxType.PLAYER, letter.ID);
+            int read = mGame.WaitEntered("COMMON_MAIL");
+            Assert.Contains("\"江东问安\"", Commands.Tree());
+            Assert.Contains("SenderName [active] \"孙权\"", Commands.Tree());
+            int confirm = mGame.Click("DeleteBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            mGame.WaitClosed(read);
+            BootedGame.StepUntil(() => !Commands.Tree().Contains("\"问候\""), "the letter gone from the box");
+            Assert.False(letter.IsUnread);
             mGame.CloseBackHome(mail);
         }
     }

@@ -1,3 +1,7 @@
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
+using Assets.Src.SG.System;
 using UnityEngine;
 using Xunit;
 
@@ -16,8 +20,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void OptionsButtonsOpenTheirSettingViews()
         {
-            Player.Commands.Run("click OptionsEntry");
-            int options = mGame.WaitEntered("OPTIONS");
+            int options = mGame.Click("OptionsEntry", "OPTIONS");
             string[][] buttons =
             {
                 new[] { "GameSettingsBtn", "GAME_SETTINGS" },
@@ -41,6 +44,46 @@ namespace SG.Tests.Modules
             }
             mGame.Views.CloseView(options);
             Engine.Step(30);
+        }
+
+        // USE_GIFT_CARD's UseGiftBtn asks for a key first; a key the server has not issued is refused.
+        [Fact]
+        public void AGiftCardNeedsAKeyAndAnUnissuedKeyIsRefused()
+        {
+            int options = mGame.Click("OptionsEntry", "OPTIONS");
+            int card = mGame.Click("UseGiftCardBtn", "USE_GIFT_CARD");
+            Player.Commands.Run("click UseGiftBtn");
+            mGame.Close(mGame.WaitFloat("Use gift card input tip"));
+            Player.Commands.Run("type Input ABCD 1234");
+            Player.Commands.Run("click UseGiftBtn");
+            mGame.Close(mGame.WaitFloat("ERRORCODE：41"));
+            Assert.True(mGame.Views.CheckViewActive(card));
+            mGame.CloseBackHome(card, options);
+        }
+
+        // The setting as the server keeps it: the game it loads for the player's account (logged in again).
+        private bool KeptOpen(GameSetupType type)
+        {
+            GameServer.Session again = new GameServer.Session();
+            mGame.Ask(again, PlayerRemoteService.P_Login, mGame.Get<AuthService>().PFToken.OpenID);
+            GameDTO game = mGame.Ask(again, PlayerRemoteService.P_LoadGame).GetBody<GameDTO>();
+            return game.setupList.setupList.Find(s => s.typeID == (int)type).open;
+        }
+
+        // A setting's CloseBtn turns it off on the server, which answers the setting as it keeps it; OpenBtn turns it on.
+        [Fact]
+        public void GameSettingsCloseBtnTurnsTheSettingOffAndOpenBtnOn()
+        {
+            int options = mGame.Click("OptionsEntry", "OPTIONS");
+            int settings = mGame.Click("GameSettingsBtn", "GAME_SETTINGS");
+            Assert.StartsWith("clicked", Player.Commands.Run("click ItemTemplate/CloseBtn"));
+            SG.Tests.Common.BootedGame.StepUntil(() => Player.Commands.Tree().Contains("按键音效<color=#FF0000FF>(已关闭)</color>"), "the setting shown off");
+            Assert.False(KeptOpen(GameSetupType.KEYBOARD_MUSIC));
+
+            Assert.StartsWith("clicked", Player.Commands.Run("click ItemTemplate/OpenBtn"));
+            SG.Tests.Common.BootedGame.StepUntil(() => !Player.Commands.Tree().Contains("(已关闭)"), "the setting shown on");
+            Assert.True(KeptOpen(GameSetupType.KEYBOARD_MUSIC));
+            mGame.CloseBackHome(settings, options);
         }
     }
 }
