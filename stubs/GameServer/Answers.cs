@@ -9,6 +9,9 @@
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
+// The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
+// gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
+// they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,6 +21,7 @@ using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using FF.ProtoEx;
+using LocalAction = Assets.Src.Core.Framework.Domain.LocalAction;
 
 namespace GameServer
 {
@@ -32,6 +36,8 @@ namespace GameServer
         // A mission reward, login/time/imperial award or VIP gift the player may not take (not finished, no login award
         // times left, already taken, above its VIP level, or unknown).
         public const int NOT_GAINABLE = 40;
+        // A buy or use the player lacks the means for: too little gold, too few goods or shop goods left.
+        public const int NOT_ENOUGH = 4;
 
         // Starting resources of a new player.
         private static readonly int[] START_RESOURCES =
@@ -271,6 +277,26 @@ namespace GameServer
                     return mWorld.RefreshCar(session.Player, Convert.ToInt32(args[0]));
                 case EscortRemoteService.P_Escort:
                     return mWorld.Escort(session.Player, Convert.ToInt64(args[1]), ref code);
+                case ShopRemoteService.P_GetShopInfos:
+                    return ShopList(session.Player, (string)args[0]);
+                case ShopRemoteService.P_BuyGoods:
+                    return BuyGoods(session, Convert.ToInt32(args[0]), Convert.ToInt64(args[1]), Convert.ToInt32(args[2]), ref code);
+                case EquipRemoteService.P_PutOn:
+                    return PutOnEquip(session, Convert.ToInt64(args[0]), ref code);
+                case ScienceRemoteService.P_GetScienceList:
+                    return ScienceList(session.Player);
+                case RoleSkillRemoteService.P_UpgradeSkill:
+                    return UpgradeRoleSkill(session, Convert.ToInt32(args[0]), ref code);
+                case LeaderRemoteService.P_AwardExploit:
+                    return AwardExploit(session, Convert.ToInt32(args[0]), ref code);
+                case LeaderRemoteService.P_GetHeadList:
+                    return HeadList();
+                case LeaderRemoteService.P_ChangeHead:
+                    return ChangeHead(session.Player, Convert.ToInt32(args[0]), ref code);
+                case TreasureBoxRemoteService.P_OpenEquipTreasure:
+                    return OpenEquipTreasure(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
+                case PackagesRemoteService.P_UseGoods:
+                    return UseGoods(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
             }
             Type type;
             return BodyTypes.TryGetValue(request.Protocol, out type) ? Blank.Of(type) : null;
@@ -291,6 +317,21 @@ namespace GameServer
                     foreach (int building in START_BUILDINGS)
                     {
                         p.Buildings[building] = 1;
+                    }
+                    foreach (int res in START_RESOURCES)
+                    {
+                        p.Resources[res] = START_RESOURCE_NUMBER;
+                    }
+                    p.Resources[(int)ResourcesType.NORMAL_EQUIP_TREASURE_FREE_TIMES] = START_FREE_EQUIP_DRAWS;
+                    p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
+                    p.Resources[(int)ResourcesType.PRESTIGE] = 0;
+                    foreach (int[] goods in START_GOODS)
+                    {
+                        p.Goods[goods[0]] = goods[1];
+                    }
+                    foreach (int equip in START_EQUIPS)
+                    {
+                        p.Equips[p.Equips.Count + 1] = equip;
                     }
                     mPlayers[account] = p;
                 }
@@ -340,6 +381,7 @@ namespace GameServer
             dto.maxExp = MaxExp(p.Level);
             dto.gender = p.Gender;
             dto.renameTimes = p.RenameTimes;
+            dto.head = p.Head;
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
             dto.leadership.level = LEADERSHIP_LEVEL;
@@ -362,11 +404,11 @@ namespace GameServer
             dto.vipDTO.playerID = p.PlayerID;
             dto.dailyLogin.open = true; // the daily login award is on (HOME shows its entry; no award times yet)
             dto.vipDTO.maxExp = VIP0_MAX_EXP;
-            foreach (int res in START_RESOURCES)
+            foreach (int res in p.Resources.Keys)
             {
                 ResourcesDTO r = Blank.Of<ResourcesDTO>();
                 r.resType = res;
-                r.number = START_RESOURCE_NUMBER;
+                r.number = p.Resources[res];
                 r.maxNumber = START_RESOURCE_MAX;
                 dto.resourcesList.resourcesList.Add(r);
             }
@@ -380,6 +422,28 @@ namespace GameServer
                 s.open = GameSetupOpen(p, setup);
                 dto.setupList.setupList.Add(s);
             }
+            lock (p.Goods)
+            {
+                foreach (KeyValuePair<int, long> goods in p.Goods)
+                {
+                    GoodsDTO g = Blank.Of<GoodsDTO>();
+                    g.itemID = goods.Key;
+                    g.number = goods.Value;
+                    dto.goodsList.goodsList.Add(g);
+                }
+            }
+            lock (p.Equips)
+            {
+                foreach (KeyValuePair<long, int> equip in p.Equips)
+                {
+                    dto.equipList.equips.Add(EquipDTO(equip.Key, equip.Value));
+                }
+                foreach (int armStore in p.WornEquips.Keys)
+                {
+                    dto.armStoreList.armStores.Add(ArmStoreDTO(p, armStore));
+                }
+            }
+            dto.producerList.producerList.Add(AcademyProducer());
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
             // the form points open at level 1: the front row and the general
             foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2, FormIndex.INDEX_GEN })
@@ -1042,6 +1106,449 @@ namespace GameServer
             BattleMotionDTO dto = Blank.Of<BattleMotionDTO>();
             dto.type = (int)type;
             return dto;
+        }
+
+        // Goods (item models GOO$..., id 1055TTNNNN with TT the GoodsType) and the normal shop (SHOP_GOODS models SGO$...):
+        // a new player has START_GOODS; the shop sells each of NORMAL_SHOP's goods (shop goods item id, goods item id,
+        // price in gold, how many one player may buy) one at a time. A general card is used to get its general.
+        private static readonly int[][] START_GOODS =
+        {
+            new[] { 1055000003, 1 }, // GOO$general_card_3
+        };
+        private static readonly int[][] NORMAL_SHOP =
+        {
+            new[] { 1117000001, 1055080001, 20, 99 }, // SGO$stren_stone: GOO$stren_stone
+            new[] { 1117000002, 1055000003, 800, 1 }, // SGO$general_card_3: GOO$general_card_3
+        };
+        // General card item id -> the general it gives (GEN$...).
+        private static readonly Dictionary<int, int> GENERAL_CARDS = new Dictionary<int, int>
+        {
+            { 1055000003, 1089000003 }, // GOO$general_card_3: GEN$general_3
+        };
+        private const int GENERAL_CARD_LEVEL = 1;
+        private const int GENERAL_CARD_STAR = 1;
+
+        // The shops of the types asked for ("1,3"): the normal one with what the player may still buy, others empty.
+        private static ShopListDTO ShopList(PlayerRecord p, string types)
+        {
+            ShopListDTO dto = Blank.Of<ShopListDTO>();
+            foreach (string type in (types ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                ShopDTO shop = Blank.Of<ShopDTO>();
+                shop.shopType = Convert.ToInt32(type);
+                shop.everOpen = true;
+                if (shop.shopType == (int)ShopType.NORMAL)
+                {
+                    foreach (int[] row in NORMAL_SHOP)
+                    {
+                        ShopGoodsDTO g = Blank.Of<ShopGoodsDTO>();
+                        g.id = row[0];
+                        g.itemID = row[0];
+                        g.price = row[2];
+                        g.discount = 1;
+                        g.number = row[3] - Bought(p, row[0]);
+                        shop.goodsList.Add(g);
+                    }
+                }
+                dto.shopList.Add(shop);
+            }
+            return dto;
+        }
+
+        private static int Bought(PlayerRecord p, int shopGoodsID)
+        {
+            lock (p.ShopBought)
+            {
+                int n;
+                return p.ShopBought.TryGetValue(shopGoodsID, out n) ? n : 0;
+            }
+        }
+
+        // Buys num of a normal shop's goods for gold (the answer has no body); pushes the gold and the goods changed.
+        private static object BuyGoods(Session session, int shopType, long shopGoodsID, int num, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int[] row = null;
+            foreach (int[] r in NORMAL_SHOP)
+            {
+                if (r[0] == shopGoodsID)
+                {
+                    row = r;
+                }
+            }
+            if (shopType != (int)ShopType.NORMAL || row == null || num <= 0)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            long cost = (long)row[2] * num;
+            if (Bought(p, row[0]) + num > row[3] || p.Resources[(int)ResourcesType.GOLD] < cost)
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            lock (p.ShopBought)
+            {
+                p.ShopBought[row[0]] = Bought(p, row[0]) + num;
+            }
+            session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -cost));
+            session.Pushes.Add(AlterGoods(p, row[1], num, (int)LocalAction.SHOP_BUY_GOODS));
+            return null;
+        }
+
+        // Uses num of the player's goods (the answer has no body): pushes the goods used up and what they gave.
+        private static object UseGoods(Session session, int itemID, int num, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int general;
+            if (!GENERAL_CARDS.TryGetValue(itemID, out general) || num <= 0)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            long have;
+            lock (p.Goods)
+            {
+                p.Goods.TryGetValue(itemID, out have);
+            }
+            if (have < num)
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            session.Pushes.Add(AlterGoods(p, itemID, -num, (int)LocalAction.GOODS_USE_NORMAL));
+            lock (p.Generals)
+            {
+                if (!p.Generals.Contains(general))
+                {
+                    p.Generals.Add(general);
+                }
+            }
+            GeneralReceiveDTO receive = Blank.Of<GeneralReceiveDTO>();
+            receive.action = (int)LocalAction.GOODS_USE_NORMAL;
+            receive.general.itemID = general;
+            receive.general.level = GENERAL_CARD_LEVEL;
+            receive.general.star = GENERAL_CARD_STAR;
+            session.Pushes.Add(receive);
+            return null;
+        }
+
+        private static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
+        {
+            ResourcesAlterDTO dto = Blank.Of<ResourcesAlterDTO>();
+            lock (p.Resources)
+            {
+                p.Resources[(int)type] += alter;
+                dto.current = p.Resources[(int)type];
+            }
+            dto.resType = (int)type;
+            dto.alter = alter;
+            dto.maxNum = START_RESOURCE_MAX;
+            return dto;
+        }
+
+        private static GoodsAlterDTO AlterGoods(PlayerRecord p, int itemID, long alter, int action)
+        {
+            lock (p.Goods)
+            {
+                long have;
+                p.Goods.TryGetValue(itemID, out have);
+                if (have + alter > 0)
+                {
+                    p.Goods[itemID] = have + alter;
+                }
+                else
+                {
+                    p.Goods.Remove(itemID);
+                }
+            }
+            GoodsAlterDTO dto = Blank.Of<GoodsAlterDTO>();
+            dto.action = action;
+            dto.itemID = itemID;
+            dto.alterNum = Math.Abs(alter);
+            dto.positive = alter > 0;
+            return dto;
+        }
+
+        // Equips (item models EQU$...) and the arm stores (ARM$..., one a fighter category, in FighterCategory's order)
+        // they are worn in, one of each EquipType: a new player has START_EQUIPS in its storage.
+        private static readonly int[] START_EQUIPS = { 1057000001, 1057000002 }; // EQU$pavise_weapon_1, EQU$pavise_armor_1
+        // EQUIP_TYPES[i] = (fighter category, equip type) of equip item id 1057000001 + i
+        private static readonly int[][] EQUIP_TYPES =
+        {
+            new[] { (int)FighterCategory.PAVISE, (int)EquipType.WEAPON },
+            new[] { (int)FighterCategory.PAVISE, (int)EquipType.ARMOR },
+        };
+        private const int FIRST_EQUIP_ITEM_ID = 1057000001;
+        private const int FIRST_ARM_STORE_ITEM_ID = 1059000001;
+
+        private static EquipDTO EquipDTO(long id, int itemID)
+        {
+            EquipDTO dto = Blank.Of<EquipDTO>();
+            dto.id = id;
+            dto.itemID = itemID;
+            dto.starLevel = 1;
+            return dto;
+        }
+
+        private static ArmStoreDTO ArmStoreDTO(PlayerRecord p, int armStore)
+        {
+            ArmStoreDTO dto = Blank.Of<ArmStoreDTO>();
+            dto.itemID = armStore;
+            dto.wornEquips.AddRange(p.WornEquips[armStore]);
+            return dto;
+        }
+
+        // Puts an equip of the player on in its category's arm store, taking off the one of its type worn there (the
+        // answer has no body); pushes the arm store as it now is.
+        private static object PutOnEquip(Session session, long equipID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            EquipPutOnDTO dto = Blank.Of<EquipPutOnDTO>();
+            lock (p.Equips)
+            {
+                int itemID;
+                if (!p.Equips.TryGetValue(equipID, out itemID))
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                int[] type = EQUIP_TYPES[itemID - FIRST_EQUIP_ITEM_ID];
+                int armStore = FIRST_ARM_STORE_ITEM_ID + type[0];
+                List<long> worn;
+                if (!p.WornEquips.TryGetValue(armStore, out worn))
+                {
+                    worn = new List<long>();
+                    p.WornEquips[armStore] = worn;
+                }
+                foreach (long other in worn.ToArray())
+                {
+                    if (other != equipID && EQUIP_TYPES[p.Equips[other] - FIRST_EQUIP_ITEM_ID][1] == type[1])
+                    {
+                        worn.Remove(other);
+                        dto.takeOffID = other;
+                    }
+                }
+                worn.Add(equipID);
+                dto.equipID = equipID;
+                dto.armStore = ArmStoreDTO(p, armStore);
+            }
+            session.Pushes.Add(dto);
+            return null;
+        }
+
+        // Drawing equips from the equip treasure boxes (TBX$..._equip_treasure): once for a free draw, a goods
+        // (GOO$equip_brand) or the box's gold, nine times for its nine-draw gold; each draw gives one of DRAWN_EQUIPS.
+        private const int START_FREE_EQUIP_DRAWS = 1;
+        private const int EQUIP_BRAND_ITEM_ID = 1055130001; // GOO$equip_brand
+        private const int MORE_DRAWS = 9;
+        private const int EQUIP_TREASURE_ACTION = 0; // no LocalAction names an equip draw
+        private static readonly int[] DRAWN_EQUIPS = { 1057000001, 1057000002 };
+        // EQUIP_BOXES[box type] = (free draws resource, gold for one draw, gold for nine)
+        private static readonly int[][] EQUIP_BOXES =
+        {
+            new[] { (int)ResourcesType.NORMAL_EQUIP_TREASURE_FREE_TIMES, 20, 180 },
+            new[] { (int)ResourcesType.HIGH_EQUIP_TREASURE_FREE_TIMES, 200, 1800 },
+        };
+        private static readonly Random sDraws = new Random();
+
+        private static EquipTreasureAwardDTO OpenEquipTreasure(Session session, int boxType, int openType, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            if (boxType < 0 || boxType >= EQUIP_BOXES.Length || openType < 0 || openType > (int)OpenTreasureType.EQUIP_TREASURE_MORE_OPEN)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            int[] box = EQUIP_BOXES[boxType];
+            long have;
+            switch ((OpenTreasureType)openType)
+            {
+                case OpenTreasureType.EQUIP_TREASURE_FREE_OPEN:
+                    lock (p.Resources)
+                    {
+                        p.Resources.TryGetValue(box[0], out have);
+                        p.Resources[box[0]] = have;
+                    }
+                    if (have < 1)
+                    {
+                        code = NOT_ENOUGH;
+                        return null;
+                    }
+                    session.Pushes.Add(AlterResource(p, (ResourcesType)box[0], -1));
+                    break;
+                case OpenTreasureType.EQUIP_TREASURE_GOODS_OPEN:
+                    lock (p.Goods)
+                    {
+                        p.Goods.TryGetValue(EQUIP_BRAND_ITEM_ID, out have);
+                    }
+                    if (have < 1)
+                    {
+                        code = NOT_ENOUGH;
+                        return null;
+                    }
+                    session.Pushes.Add(AlterGoods(p, EQUIP_BRAND_ITEM_ID, -1, EQUIP_TREASURE_ACTION));
+                    break;
+                default:
+                    long cost = openType == (int)OpenTreasureType.EQUIP_TREASURE_MORE_OPEN ? box[2] : box[1];
+                    if (p.Resources[(int)ResourcesType.GOLD] < cost)
+                    {
+                        code = NOT_ENOUGH;
+                        return null;
+                    }
+                    session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -cost));
+                    break;
+            }
+            EquipTreasureAwardDTO dto = Blank.Of<EquipTreasureAwardDTO>();
+            dto.boxInfo.boxType = boxType;
+            EquipReceiveDTO receive = Blank.Of<EquipReceiveDTO>();
+            receive.action = EQUIP_TREASURE_ACTION;
+            int draws = openType == (int)OpenTreasureType.EQUIP_TREASURE_MORE_OPEN ? MORE_DRAWS : 1;
+            lock (p.Equips)
+            {
+                for (int i = 0; i < draws; i++)
+                {
+                    int itemID = DRAWN_EQUIPS[sDraws.Next(DRAWN_EQUIPS.Length)];
+                    long id = p.Equips.Count + 1;
+                    p.Equips[id] = itemID;
+                    receive.equipList.equips.Add(EquipDTO(id, itemID));
+                    AwardDTO award = Blank.Of<AwardDTO>();
+                    award.itemID = itemID;
+                    award.itemType = (int)SGItemType.EQUIP;
+                    award.number = 1;
+                    dto.awardList.Add(award);
+                }
+            }
+            session.Pushes.Add(receive);
+            return dto;
+        }
+
+        // Prestige (PRESTIGE_LEVEL models PRL$...): each award of an AwardExploitType uses one of the player's award
+        // times and costs silver for prestige (AWARD_EXPLOITS[type] = silver, prestige).
+        private const int START_AWARD_EXPLOIT_TIMES = 3;
+        private static readonly int[][] AWARD_EXPLOITS =
+        {
+            new[] { 1000, 100 }, // PRL$one
+        };
+
+        private static object AwardExploit(Session session, int type, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            if (type < 0 || type >= AWARD_EXPLOITS.Length)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            if (p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] < 1
+                || p.Resources[(int)ResourcesType.SILVER] < AWARD_EXPLOITS[type][0])
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            session.Pushes.Add(AlterResource(p, ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES, -1));
+            session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -AWARD_EXPLOITS[type][0]));
+            session.Pushes.Add(AlterResource(p, ResourcesType.PRESTIGE, AWARD_EXPLOITS[type][1]));
+            return null;
+        }
+
+        // The academy's sciences (SCIENCE models SCI$..., item ids 1109000001 on) researched by its producer (SPR item id
+        // BUI$academy names); researching level L + 1 takes SCIENCE_TIMES[i] * (L + 1) ms (their produceTimeFx).
+        private const int ACADEMY_PRODUCER_ITEM_ID = 1111000001;
+        private const int FIRST_SCIENCE_ITEM_ID = 1109000001;
+        private static readonly long[] SCIENCE_TIMES = { 60000, 60000, 120000 };
+
+        private static ProducerDTO AcademyProducer()
+        {
+            ProducerDTO dto = Blank.Of<ProducerDTO>();
+            dto.id = ACADEMY_PRODUCER_ITEM_ID;
+            dto.itemID = ACADEMY_PRODUCER_ITEM_ID;
+            dto.producerType = (int)ProducerType.SCIENCE;
+            dto.currentTask = null;
+            dto.timeTrigger = null;
+            return dto;
+        }
+
+        private static ScienceListDTO ScienceList(PlayerRecord p)
+        {
+            ScienceListDTO dto = Blank.Of<ScienceListDTO>();
+            lock (p.Sciences)
+            {
+                for (int i = 0; i < SCIENCE_TIMES.Length; i++)
+                {
+                    int level;
+                    p.Sciences.TryGetValue(FIRST_SCIENCE_ITEM_ID + i, out level);
+                    ScienceDTO science = Blank.Of<ScienceDTO>();
+                    science.itemID = FIRST_SCIENCE_ITEM_ID + i;
+                    science.level = level;
+                    science.produceTimeCost = SCIENCE_TIMES[i] * (level + 1);
+                    dto.sciences.Add(science);
+                }
+            }
+            return dto;
+        }
+
+        // Role skills (RSK$...): upgrading one to level L + 1 needs player level ROLE_SKILLS[i][0] + L and costs
+        // ROLE_SKILLS[i][1] * (L + 1) silver (their ROLE_SKILL_UPGRADE plans); skill i has item id 1107000001 + i.
+        private const int FIRST_ROLE_SKILL_ITEM_ID = 1107000001;
+        private static readonly int[][] ROLE_SKILLS =
+        {
+            new[] { 1, 100 }, new[] { 1, 100 }, new[] { 5, 200 },
+        };
+
+        private static RoleSkillDTO UpgradeRoleSkill(Session session, int itemID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int i = itemID - FIRST_ROLE_SKILL_ITEM_ID;
+            if (i < 0 || i >= ROLE_SKILLS.Length)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            int level;
+            lock (p.RoleSkills)
+            {
+                p.RoleSkills.TryGetValue(itemID, out level);
+            }
+            long cost = ROLE_SKILLS[i][1] * (level + 1);
+            if (p.Level < ROLE_SKILLS[i][0] + level || p.Resources[(int)ResourcesType.SILVER] < cost)
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -cost));
+            lock (p.RoleSkills)
+            {
+                p.RoleSkills[itemID] = level + 1;
+            }
+            RoleSkillDTO dto = Blank.Of<RoleSkillDTO>();
+            dto.itemID = itemID;
+            dto.level = level + 1;
+            return dto;
+        }
+
+        // Heads (HEA$...): the normal ones are open to every player (VIP heads open with VIP levels, and a VIP 0 player has
+        // none).
+        private static readonly int[] OPEN_HEADS = { 1053000001, 1053000002 }; // HEA$head_1, HEA$head_2
+        private static readonly int[] OPEN_HEAD_PENDANTS = { 1053000004 }; // HEA$pendant_1
+
+        private static HeadListDTO HeadList()
+        {
+            HeadListDTO dto = Blank.Of<HeadListDTO>();
+            dto.headList.AddRange(OPEN_HEADS);
+            dto.headPendant.AddRange(OPEN_HEAD_PENDANTS);
+            return dto;
+        }
+
+        // Shows an open head for the player (the answer has no body).
+        private static object ChangeHead(PlayerRecord p, int headID, ref int code)
+        {
+            if (Array.IndexOf(OPEN_HEADS, headID) < 0)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            p.Head = headID;
+            return null;
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

@@ -30,5 +30,19 @@ namespace GameServer
         public long Exp;
         // Building item id -> level, of the buildings built.
         public readonly Dictionary<int, int> Buildings = new Dictionary<int, int>();
+        // Resource type -> number; goods item id -> number; shop goods item id -> number bought; general item ids got.
+        public readonly Dictionary<int, long> Resources = new Dictionary<int, long>();
+        public readonly Dictionary<int, long> Goods = new Dictionary<int, long>();
+        public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
+        public readonly List<int> Generals = new List<int>();
+        // Equip id -> its item id; arm store item id -> the ids of the equips worn there.
+        public readonly Dictionary<long, int> Equips = new Dictionary<long, int>();
+        public readonly Dictionary<int, List<long>> WornEquips = new Dictionary<int, List<long>>();
+        // Role skill item id -> level (0 until upgraded).
+        public readonly Dictionary<int, int> RoleSkills = new Dictionary<int, int>();
+        // Science item id -> level (0 until researched).
+        public readonly Dictionary<int, int> Sciences = new Dictionary<int, int>();
+        // The head (HEA$...) shown for the player.
+        public int Head = 1053000001;
     }
 }

@@ -32,7 +32,8 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(shield, chat);
         }
 
-        // A message sent to the world channel comes back from the server as the player's own chat.
+        // A message sent to the world channel comes back from the server as the player's own chat (made a NORMAL text
+        // content by TextContentService).
         [Fact]
         public void AMessageSentToTheWorldComesBackInTheChannel()
         {

@@ -1,3 +1,6 @@
+using Assets.Src.SG.M.MPlayer.View.Prestige;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.Server.Enum;
 using Player;
 using SG.Tests.Common;
 using UnityEngine;
@@ -37,6 +40,29 @@ namespace SG.Tests.Modules
             Assert.Contains("\"Player prosperity level desc: 1 0 <color=#00FF00FF>+50</color>\"", tree);
             Assert.Contains("\"Player prosperity level desc: 2 1000 <color=#00FF00FF>+100</color>\"", tree);
             mGame.CloseBackHome(id, info);
+        }
+
+        // PLAYER_INFO's OpenPrestigeBtn opens PRESTIGE_INFO on the prestige levels (PRESTIGE_LEVEL models); an item's
+        // GainPrestigeBtn (PlayerPrestigePresenter.GainPrestige, what it calls) pays its silver and one of the award times
+        // for its prestige.
+        [Fact]
+        public void GainingPrestigePaysSilverForIt()
+        {
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            long prestige = resources.GetResourceNum(ResourcesType.PRESTIGE);
+            long times = resources.GetResourceNum(ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES);
+            mGame.Opened.Remove("PRESTIGE_INFO");
+            mGame.Get<SGViewFacade>().OpenPrestigeInfo();
+            int id = mGame.WaitEntered("PRESTIGE_INFO");
+            PlayerPrestigeLevelViewData item = mGame.ViewDataOf<PlayerPrestigeViewData>(id).List.DataList[0];
+            Assert.Equal(1000, item.CostNum.Value);
+
+            mGame.ViewDataOf<PlayerPrestigePresenter>(id).GainPrestige(item);
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.PRESTIGE) == prestige + 100, "the prestige gained");
+            Assert.Equal(silver - 1000, resources.GetResourceNum(ResourcesType.SILVER));
+            Assert.Equal(times - 1, resources.GetResourceNum(ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES));
+            mGame.CloseBackHome(id);
         }
     }
 }

@@ -1,3 +1,12 @@
+using System.Collections.Generic;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MShop;
+using Assets.Src.SG.M.MShop.Domain;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.System;
+using FF.Worker;
+using SG.Tests.Common;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +30,40 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));
+        }
+
+        // A shop goods' BuyBtn opens SHOP_GOODS_BUY for it (ShopPresenter.BuyGoods: SHOP itself stops loading on its
+        // placeholder prefab's empty tabContent); its BuyBtn buys one for gold: the gold, the goods in the packages and
+        // what the shop has left change by what the server pushed.
+        [Fact]
+        public void BuyingAShopGoodsPaysItsPriceInGold()
+        {
+            ShopService shop = mGame.Get<ShopService>();
+            // the start's shop info is read on the ASSISTANT worker in one go: once it began, a later job there follows it
+            BootedGame.StepUntil(() => shop.HasShopGoodsList(ShopType.NORMAL), "the normal shop");
+            Job after = JobCenter.Ins.RunJob(Nothing(), "ASSISTANT");
+            BootedGame.StepUntil(() => after.Finished, "the normal shop read");
+            ShopGoods stone = shop.GetShopGoodsListByTabType(ShopType.NORMAL, ShopTabType.GROW_UP)[0];
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            PackagesService packages = mGame.Get<PackagesService>();
+            long gold = resources.GetResourceNum(ResourcesType.GOLD);
+            long stones = packages.GetGoodsNum(stone.GoodsModel.ItemID);
+            int left = stone.Number;
+
+            mGame.Opened.Remove("SHOP_GOODS_BUY");
+            mGame.Get<SGViewFacade>().OpenShopBuy(ShopType.NORMAL, stone);
+            int id = mGame.WaitEntered("SHOP_GOODS_BUY");
+            Player.Commands.Run("click BuyBtn");
+            mGame.WaitClosed(id);
+
+            BootedGame.StepUntil(() => packages.GetGoodsNum(stone.GoodsModel.ItemID) == stones + 1, "the goods bought");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.GOLD) == gold - stone.Price, "the gold paid");
+            BootedGame.StepUntil(() => shop.GetShopGoods(ShopType.NORMAL, stone.ItemID).Number == left - 1, "one fewer left");
+        }
+
+        private static IEnumerator<Yieldable> Nothing()
+        {
+            yield break;
         }
     }
 }

@@ -16,5 +16,6 @@ namespace Assets.Src.SG.Server.Enum
         EQUIP_UP_STAR_SECURER = 10,
         MIGRATION = 11,
         RANDOM_MIGRATION = 12,
+        EQUIP_TREASURE_BRAND = 13,
     }
 }

@@ -3,7 +3,7 @@ namespace Assets.Src.SG.Server.Enum
 {
     public enum HeadType
     {
-        HEAD = 0,
-        HEAD_PENDANT = 1,
+        HEAD = 1,
+        HEAD_PENDANT = 2,
     }
 }

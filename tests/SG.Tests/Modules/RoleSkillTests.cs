@@ -1,0 +1,43 @@
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MRoleSkill;
+using Assets.Src.SG.M.MRoleSkill.Domain;
+using Assets.Src.SG.Server.Enum;
+using SG.Tests.Common;
+using Xunit;
+
+namespace SG.Tests.Modules
+{
+    [Collection("Home")]
+    public class RoleSkillTests
+    {
+        private readonly GameAtHome mGame;
+
+        public RoleSkillTests(GameAtHome game)
+        {
+            mGame = game;
+        }
+
+        // ROLE_SKILL (opened as PLAYER_INFO's skill item opens it) shows what the next level needs; the upgrade PLAYER_INFO
+        // asks for when the silver suffices (RoleSkillService.UpgradeSkill) pays it and raises the skill a level.
+        [Fact]
+        public void UpgradingARoleSkillPaysTheSilverItsInfoShows()
+        {
+            RoleSkillService skills = mGame.Get<RoleSkillService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            RoleSkill skill = skills.SkillList[0];
+            int level = skill.Level;
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            long cost = (level + 1) * 100;
+
+            mGame.Opened.Remove("ROLE_SKILL");
+            mGame.Get<SGViewFacade>().OpenRoleSkillInfo(skill);
+            int id = mGame.WaitEntered("ROLE_SKILL");
+            Assert.Contains("Roleskill upgrade demand 2: " + cost, mGame.ViewDataOf<RoleSkillInfoViewData>(id).DemandDesc2.Value);
+            mGame.CloseBackHome(id);
+
+            skills.UpgradeSkill(skill.ItemID, false);
+            BootedGame.StepUntil(() => skill.Level == level + 1, "the skill upgraded");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver - cost, "the silver paid");
+        }
+    }
+}
