@@ -4,7 +4,8 @@
 // other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
 // (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
-// what it changed (the building, the player's exp and level).
+// what it changed (the building, the player's exp and level, the building positions it opened); so is a build on an
+// open position.
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
@@ -249,6 +250,8 @@ namespace GameServer
                     return PlayerPower(session.Player);
                 case BuildingRemoteService.P_Upgrade:
                     return Upgrade(session, Convert.ToInt64(args[0]), ref code);
+                case BuildingRemoteService.P_Build:
+                    return Build(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
                 case CampaignRemoteService.P_BattleCampaign:
                     return CampaignBattle(session.Player, Convert.ToInt32(args[0]), (EmbattledDTO)args[1]);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
@@ -469,6 +472,10 @@ namespace GameServer
                 {
                     dto.buildingList.buildingList.Add(BuildingDTO(building.Key, building.Value));
                 }
+            }
+            foreach (int position in OpenPositions(p))
+            {
+                dto.buildingList.buildingList.Add(BuildablePosition(position));
             }
             for (int i = 1; i <= BUILD_QUEUES; i++)
             {
@@ -937,6 +944,7 @@ namespace GameServer
         {
             PlayerRecord p = session.Player;
             int itemID = (int)buildingID;
+            List<int> openBefore = OpenPositions(p);
             int level;
             lock (p.Buildings)
             {
@@ -980,6 +988,74 @@ namespace GameServer
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
             }
+            foreach (int position in OpenPositions(p))
+            {
+                if (!openBefore.Contains(position))
+                {
+                    session.Pushes.Add(BuildablePosition(position));
+                }
+            }
+            return null;
+        }
+
+        // The building positions a new player has not built, with what opens each (BUI$...'s BUILDING_OPEN_NORMAL: the
+        // player's level and the imperial city's): { building itemID, player level, imperial city level }. An open
+        // position is sent as a building without a type (the client shows it buildable); one opened by an upgrade is
+        // pushed.
+        private const int IMPERIAL_CITY_ITEM_ID = 1071000001;
+        private static readonly int[][] POSITIONS =
+        {
+            new[] { 1071000002, 1, 1 }, new[] { 1071000003, 1, 1 }, new[] { 1071000004, 1, 1 },
+            new[] { 1071000005, 1, 3 }, new[] { 1071000006, 1, 4 }, new[] { 1071000007, 1, 1 },
+            new[] { 1071000011, 8, 4 }, new[] { 1071000013, 10, 5 }, new[] { 1071000014, 5, 3 },
+            new[] { 1071000015, 15, 8 }, new[] { 1071000016, 10, 5 },
+        };
+
+        private static List<int> OpenPositions(PlayerRecord p)
+        {
+            List<int> open = new List<int>();
+            lock (p.Buildings)
+            {
+                int imperialCity;
+                p.Buildings.TryGetValue(IMPERIAL_CITY_ITEM_ID, out imperialCity);
+                foreach (int[] position in POSITIONS)
+                {
+                    if (!p.Buildings.ContainsKey(position[0]) && p.Level >= position[1] && imperialCity >= position[2])
+                    {
+                        open.Add(position[0]);
+                    }
+                }
+            }
+            return open;
+        }
+
+        private static BuildingDTO BuildablePosition(int itemID)
+        {
+            BuildingDTO b = BuildingDTO(itemID, 0);
+            b.buildingTypeID = 0;
+            b.capacityItem = null;
+            return b;
+        }
+
+        // Builds on an open position the building type it allows (BTY$...: the position's itemID less 1000000), at
+        // level 1 at once and free, as an upgrade finishes (no body): pushes the building with the queue it used free.
+        private object Build(Session session, long buildingID, int buildingTypeID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int itemID = (int)buildingID;
+            if (!OpenPositions(p).Contains(itemID) || buildingTypeID != itemID - 1000000)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            lock (p.Buildings)
+            {
+                p.Buildings[itemID] = 1;
+            }
+            BuildResultDTO result = Blank.Of<BuildResultDTO>();
+            result.building = BuildingDTO(itemID, 1);
+            result.buildQueue.id = 1;
+            session.Pushes.Add(result);
             return null;
         }
 

@@ -3,7 +3,8 @@
 // in the game assembly, as the engine would), its serialized fields filled with blank placeholders before Awake.
 // Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
 // prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
-// the object of that name inside it, e.g. a list item's button), and how many elements the prefabs' lists hold.
+// the object of that name inside it, e.g. a list item's button), how many elements the prefabs' lists hold, and the
+// buttons whose On Click the prefabs set to a method of their component.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -76,6 +77,7 @@ namespace Player
             Resources.ChildFiller = go => { AddItemCatcher(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
+            Resources.PrefabLinker = LinkOnClicks;
             AssetBundleManifest.BundleNames = BundleNames();
             GameObject root = BuildObjects();
             SceneManager.SetActiveLoaded(0);
@@ -298,12 +300,38 @@ namespace Player
         private static readonly Dictionary<string, string> sObjectNames = new Dictionary<string, string>
         {
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
+            { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
+            { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
         };
 
         private static string ObjectName(Type component, string field)
         {
             string name;
             return sObjectNames.TryGetValue(component.Name + "." + field, out name) ? name : null;
+        }
+
+        // The buttons whose On Click the prefabs' authors set to a method of the prefab's component (nothing in code
+        // calls these methods): { prefab, button object, method }. The button is the object of that name in the prefab.
+        private static readonly string[][] sOnClicks =
+        {
+            new[] { "HomePanel", "OpenActBtn", "ShowActivityBtnClickHanlder" },   // shows the activity entries one by one
+            new[] { "HomePanel", "CloseActBtn", "HideActivityBtnClickHandler" },  // hides them
+        };
+
+        private static void LinkOnClicks(GameObject prefab)
+        {
+            foreach (string[] link in sOnClicks)
+            {
+                Type type = GameType(link[0]);
+                if (link[0] != prefab.name || type == null || prefab.GetComponent(type) == null)
+                {
+                    continue;
+                }
+                GameObject target = Child(prefab, link[1]);
+                Button button = target.GetComponent<Button>() ?? target.AddComponent<Button>();
+                UnityEditor.Events.UnityEventTools.AddVoidPersistentListener(button.onClick,
+                    (UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), prefab.GetComponent(type), link[2]));
+            }
         }
 
         private static GameObject Child(GameObject parent, string name)

@@ -241,7 +241,9 @@ namespace UnityEngine
             }
             if (v is Events.UnityEventBase)
             {
-                return Activator.CreateInstance(t, true);
+                Events.UnityEventBase copy = (Events.UnityEventBase)Activator.CreateInstance(t, true);
+                ((Events.UnityEventBase)v).CopyPersistent(copy, o => { object m; return map.TryGetValue(o, out m) ? (Object)m : o; });
+                return copy;
             }
             if (depth > 10)
             {

@@ -34,6 +34,10 @@ namespace UnityEngine
         // not the field's own (see Placeholders.ObjectName); null (or no host): the field's own.
         public static Func<Type, string, string> PrefabObjectName;
 
+        // Called with each new placeholder prefab once the game's component of that name is on it: the host sets what
+        // the prefab's inspector links (e.g. a button's On Click calling a method of that component).
+        public static Action<GameObject> PrefabLinker;
+
         internal static string Folder
         {
             get { return Path.Combine(Application.dataPath, "Resources"); }
@@ -195,6 +199,7 @@ namespace UnityEngine
             {
                 go.AddComponent(t);
             }
+            Fill(PrefabLinker, go);
             return go;
         }
 

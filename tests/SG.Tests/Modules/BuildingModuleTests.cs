@@ -1,7 +1,15 @@
+using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.SG.M.MBuilding;
 using Assets.Src.SG.M.MBuilding.Domain;
+using Assets.Src.SG.M.MHome.View;
+using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.System;
+using FF.Common;
+using FF.Event;
+using Player;
+using SG.Tests.Common;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -9,6 +17,8 @@ namespace SG.Tests.Modules
     [Collection("Home")]
     public class BuildingModuleTests
     {
+        private const int IMPERIAL_CITY = 1071000001;
+
         private readonly GameAtHome mGame;
 
         public BuildingModuleTests(GameAtHome game)
@@ -23,7 +33,7 @@ namespace SG.Tests.Modules
             Building barracks = bs.GetBuildedBuildings(BuildingType.BARRACKS).Single();
             Assert.Equal(1071000008, barracks.ItemID);
             Assert.Equal(1, barracks.Level);
-            Assert.Equal(5, bs.GetBuildedBuildings().Count);
+            Assert.True(bs.GetBuildedBuildings().Count >= 5);
 
             // the academy opens at player level 5 (BUI$academy's BUILDING_OPEN_NORMAL): below it entering it only floats
             // why (PlayerUpgradeTests may have brought the player to level 2, where the barracks opens)
@@ -33,6 +43,61 @@ namespace SG.Tests.Modules
             int id = mGame.WaitFloat("Building open player level tip: 5/书院");
             Assert.False(mGame.Opened.ContainsKey("ACADEME"));
             mGame.Close(id);
+        }
+
+        // An open position (the server sends it without a building type) shows as buildable; entering it opens
+        // BUILDING_UPGRADE, whose UpgradeBtn builds the position's building type there at level 1 (the view closes).
+        [Fact]
+        public void UpgradeBtnBuildsOnAFreePosition()
+        {
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building free = bs.GetBuildingList(BuildingState.BUILDABLE).First(b => b.Model.IsResourceBuilding);
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            bs.Entry(free.ItemID);
+            int id = mGame.WaitEntered("BUILDING_UPGRADE");
+            Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            BootedGame.StepUntil(() => free.Builded, "the building built");
+            Assert.Equal(1, free.Level);
+            Assert.Equal(free.Model.DefType, free.TypeModel.Type);
+            mGame.WaitClosed(id);
+        }
+
+        // A resource building position that an imperial city upgrade opens (BUI$silver_mine at level 3, BUI$mint at 4)
+        // shows HOME's new buildable building tip; its GOTO button focuses the city on the position and hides the tip.
+        [Fact]
+        public void AnOpenedPositionShowsTheBuildableTipWhoseGotoFocusesIt()
+        {
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building next = bs.GetBuildingList(BuildingState.NONE).FirstOrDefault(b => b.Model.IsResourceBuilding);
+            Assert.NotNull(next);
+            Building imperialCity = bs.GetBuilding(IMPERIAL_CITY);
+            HashSet<int> before = new HashSet<int>(mGame.Opened.Values);
+            while (next.State == BuildingState.NONE && imperialCity.Level < imperialCity.MaxLevel)
+            {
+                int level = imperialCity.Level;
+                mGame.Opened.Remove("BUILDING_UPGRADE");
+                mGame.Get<SGViewFacade>().OpenBuildingUgrade(imperialCity, false);
+                int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+                Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                BootedGame.StepUntil(() => imperialCity.Level == level + 1, "the imperial city upgraded");
+                mGame.WaitClosed(upgrade);
+            }
+            Assert.Equal(BuildingState.BUILDABLE, next.State);
+            BootedGame.StepUntil(() => Commands.FindActive("HomePanel/NewBuildableBuildingTip") != null, "the buildable tip");
+
+            Pos? focused = null;
+            Handler<WorldService, WorldState, Pos> onFocus = (ws, state, pos) => focused = pos;
+            EventHelper.Ins.Get<WorldEventGroup>().onAbsoluteFocus.AddHandler(onFocus);
+            Assert.StartsWith("clicked", Commands.Run("click BuildableBuildingGOTOBtn"));
+            EventHelper.Ins.Get<WorldEventGroup>().onAbsoluteFocus.RemoveHandler(onFocus);
+            Assert.Equal(next.Model.Pos, focused);
+            Assert.Null(Commands.FindActive("HomePanel/NewBuildableBuildingTip"));
+
+            // what the upgrades opened over HOME (POWER, PLAYER_UPGRADE_CONTENT) closed
+            foreach (int id in mGame.Opened.Values.Where(id => !before.Contains(id)).ToList())
+            {
+                mGame.Close(id);
+            }
         }
     }
 }

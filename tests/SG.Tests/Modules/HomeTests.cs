@@ -1,4 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Src.SG.M.MBuilding;
+using Assets.Src.SG.M.MCommon.Prompt;
+using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MPlayer;
+using Assets.Src.SG.M.MPlayer.View;
+using Assets.Src.SG.M.MWorld;
+using Player;
+using SG.Tests.Common;
+using UnityEngine;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -13,12 +23,92 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        private HomeViewData Home
+        {
+            get { return mGame.ViewDataOf<HomeViewData>(mGame.Opened["HOME"]); }
+        }
+
         [Fact]
         public void TheStartEndsAtHomeWithTheRoleNamedOnCreateRole()
         {
             Assert.True(mGame.Views.CheckViewActive(mGame.Opened["HOME"]));
             Assert.False(mGame.Views.CheckViewActive(mGame.Opened["CREATE_ROLE"]));
             Assert.Equal(GameAtHome.ROLE_NAME, mGame.Get<PlayerService>().Player.Name);
+        }
+
+        // MoreEntry shows the more entries (and ReduceEntry in its place), ReduceEntry hides them again.
+        [Fact]
+        public void MoreEntryShowsTheMoreEntriesAndReduceEntryHidesThem()
+        {
+            Assert.StartsWith("clicked", Commands.Run("click MoreEntry"));
+            Assert.True((bool)Home.ShowMore);
+            Assert.NotNull(Commands.FindActive("HomePanel/ReduceBtn"));
+            Assert.Null(Commands.FindActive("HomePanel/MoreBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click ReduceEntry"));
+            Assert.False((bool)Home.ShowMore);
+            Assert.NotNull(Commands.FindActive("HomePanel/MoreBtn"));
+        }
+
+        // MainCity leaves the city for the world (HOME shows its world panel), WorldEntry comes back.
+        [Fact]
+        public void MainCityGoesOverseasAndWorldEntryBackToTheCity()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Assert.Equal(WorldState.OVERSEAS, world.State);
+            Assert.NotNull(Commands.FindActive("HomePanel/WorldUIPanel"));
+            Assert.Null(Commands.FindActive("HomePanel/HomeTopPanel"));
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            Assert.Equal(WorldState.MAIN_CITY, world.State);
+            Assert.NotNull(Commands.FindActive("HomePanel/HomeTopPanel"));
+            Assert.Null(Commands.FindActive("HomePanel/WorldUIPanel"));
+        }
+
+        // OpenActBtn (its On Click: HomePanel.ShowActivityBtnClickHanlder) shows the activity entries one by one, the
+        // first at once (HOME_ENTRY_QUEUE_ACTIVE_TIME apart), and gives way to CloseActBtn, which hides them, the last first.
+        [Fact]
+        public void OpenActBtnShowsTheActivityEntriesAndCloseActBtnHidesThem()
+        {
+            List<GameObject> items = GameObject.Find("ActivityContainerV").GetComponent<ListPanel>().ItemList;
+            Assert.True(items.Count > 1);
+            GameObject first = items[0];
+            GameObject last = items[items.Count - 1];
+            Commands.Run("click CloseActBtn");
+            Assert.StartsWith("clicked", Commands.Run("click OpenActBtn"));
+            BootedGame.StepUntil(() => first.activeSelf, "the first entry shown");
+            Assert.False(last.activeSelf);
+            Assert.Null(Commands.FindActive("HomePanel/OpenActBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click CloseActBtn"));
+            BootedGame.StepUntil(() => !last.activeSelf, "the last entry hidden");
+            Assert.True(first.activeSelf);
+            Assert.Null(Commands.FindActive("HomePanel/CloseActBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click OpenActBtn"));
+        }
+
+        // BuildingInfoEntry opens PLAYER_INFO on its building tab, listing the built buildings.
+        [Fact]
+        public void BuildingInfoEntryListsTheBuiltBuildings()
+        {
+            int id = mGame.Click("BuildingInfoEntry", "PLAYER_INFO");
+            PlayerInfoViewData vd = mGame.ViewDataOf<PlayerInfoViewData>(id);
+            Assert.Equal(2, (int)vd.Tabbar.SelectedIndex);
+            int built = mGame.Get<BuildingService>().GetBuildedBuildings().Count;
+            BootedGame.StepUntil(() => vd.BuildingInfo.BuildingList.DataList.Count == built, "the built buildings listed");
+            Assert.Contains(vd.BuildingInfo.BuildingList.DataList, b => ((string)b.Name).StartsWith("皇城  Lv."));
+            mGame.CloseBackHome(id);
+        }
+
+        // BuildPosEntry: at VIP 0 the player has the build queues BQU$queue opens (canOpenPosNumFx "return 2"), so it
+        // offers to recharge for the VIP level that opens the next one (nextOpenPosVipLevelFx "return num").
+        [Fact]
+        public void BuildPosEntryAtTheQueuesOfTheVipLevelOffersToRecharge()
+        {
+            Assert.Equal(2, mGame.Get<BuildingService>().BuildingQueueNum);
+            int id = mGame.Click("BuildPosEntry", "COMMON_OPERATION_PROMPT");
+            CommonOperationPromptViewData vd = mGame.ViewDataOf<CommonOperationPromptViewData>(id);
+            Assert.Equal("Building open next building pos vip level desc: 2", (string)vd.Desc);
+            Assert.Equal(OperationPromptType.RECHARGE, (OperationPromptType)vd.Type);
+            mGame.CloseBackHome(id);
         }
     }
 }
