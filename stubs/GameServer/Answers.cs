@@ -1,6 +1,7 @@
 // Stand-in for the game's server: what each request gets. Login, relogin, create role, rename and load game are
 // answered from the player kept in memory (Players); mission rewards, daily login, time and imperial awards and VIP
-// gifts from what it keeps of each player's (AwardState, a mission reward pushing the mission's new state); every
+// gifts from what it keeps of each player's (AwardState, a mission reward pushing the mission's new state); a
+// campaign fight and a general's recruit from the player's campaign and fighters (CampaignState, pushing what changed); every
 // other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
 // (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
@@ -235,7 +236,7 @@ namespace GameServer
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
-                    return game;
+                    return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
                 case DailyLoginRemoteService.P_GainAward:
@@ -253,7 +254,9 @@ namespace GameServer
                 case BuildingRemoteService.P_Build:
                     return Build(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
                 case CampaignRemoteService.P_BattleCampaign:
-                    return CampaignBattle(session.Player, Convert.ToInt32(args[0]), (EmbattledDTO)args[1]);
+                    return CampaignFight(session, Convert.ToInt32(args[0]), (EmbattledDTO)args[1], ref code);
+                case GeneralRemoteService.P_Recruit:
+                    return Recruit(session, Convert.ToInt32(args[0]), ref code);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
                     return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
                 case FriendRemoteService.P_GetFriendInfo:
@@ -455,15 +458,6 @@ namespace GameServer
                 point.index = (int)index;
                 dto.formOwner.points.Add(point);
             }
-            // the normal campaign: the first chapter passed with all its stars, the second opened at its first level
-            CampaignDTO campaign = Blank.Of<CampaignDTO>();
-            campaign.typeID = (int)CampaignType.NORMAL;
-            campaign.chapterList.Add(CampaignChapter(FIRST_CAMPAIGN_CHAPTER_ITEM_ID, FIRST_CAMPAIGN_LEVEL_ITEM_ID,
-                CAMPAIGN_CHAPTER_LEVELS, GameLevelsState.PASS));
-            campaign.chapterList.Add(CampaignChapter(FIRST_CAMPAIGN_CHAPTER_ITEM_ID + 1,
-                FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS, 1, GameLevelsState.NORMAL));
-            campaign.topLevels = FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS;
-            dto.campaignList.Add(campaign);
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
             // type), the build queues (all free) and the power they make.
             lock (p.Buildings)
@@ -494,23 +488,6 @@ namespace GameServer
             producer.timeTrigger = null;
             dto.producerList.producerList.Add(producer);
             return dto;
-        }
-
-        // An opened chapter with its first levelNum levels in the given state (a passed level has all its stars).
-        private static CampaignChapterDTO CampaignChapter(int itemID, int firstLevelItemID, int levelNum, GameLevelsState state)
-        {
-            CampaignChapterDTO chapter = Blank.Of<CampaignChapterDTO>();
-            chapter.itemID = itemID;
-            for (int i = 0; i < levelNum; i++)
-            {
-                CampaignLevelsDTO level = Blank.Of<CampaignLevelsDTO>();
-                level.itemID = firstLevelItemID + i;
-                level.state = (int)state;
-                level.star = state == GameLevelsState.PASS ? CAMPAIGN_LEVEL_MAX_STAR : 0;
-                chapter.totalStar += level.star;
-                chapter.levelsList.Add(level);
-            }
-            return chapter;
         }
 
         // Forms: what a player embattles on a form (item model FOR$...) is kept and pushed back as the form.
@@ -1625,6 +1602,282 @@ namespace GameServer
             }
             p.Head = headID;
             return null;
+        }
+
+        // The campaign and the fighters (CampaignState). A new player has passed the normal campaign's first chapter
+        // with all its stars and opened the second at its first level, and holds energy for some fights, the general
+        // GEN$general_1 and the soldiers SOL$pavise. A fight costs the level's energy (the CLV$ models' costResNum); a
+        // won one passes the level (its stars kept at the best), opens the next level, or the next chapter at its
+        // first level after a chapter's last, and awards silver; each change is pushed after the report.
+        public const int NOT_ENOUGH_ENERGY = 50;
+        public const int LEVEL_LOCKED = 51;
+        // A recruit of a general the player has already, of no general model, or without the souls it costs.
+        public const int NOT_RECRUITABLE = 52;
+        private const int CAMPAIGN_CHAPTERS = 2;
+        private const long START_ENERGY = 50;
+        private const long MAX_ENERGY = 100;
+        private const long ENERGY_A_FIGHT = 5;
+        private const int FIRST_GENERAL_ITEM_ID = 1089000001;
+        private const int GENERALS = 3;
+        private const int GENERAL_EMPLOYED = 1; // GeneralState: 0 is UNEMPLOYED
+        // A general's souls (GOO$general_soul_N, N as in GEN$general_N) and how many a recruit costs (the GEN$ models'
+        // GENERAL_RECRUIT_NORMAL demand); a new player holds enough for the second general.
+        private const int FIRST_GENERAL_SOUL_ITEM_ID = 1055000101;
+        private const long RECRUIT_SOULS = 10;
+        private const int START_SOLDIER_ITEM_ID = 1080000001;
+        private const long START_SOLDIERS = 600;
+        private const long SILVER_A_TROOP_LEVEL = 100;
+        // The leadership's supply (the LEADER supplier, SGItemType.LEADER): the soldiers a form point of the battle form
+        // (FOR$battle) takes at leadership level 1.
+        private const long LEADER_SUPPLIER_ID = (long)SGItemType.LEADER;
+        private const int BATTLE_FORM_ITEM_ID = 1021000002;
+        private const int LEADERSHIP_TROOPS_NUM = 200;
+
+        private readonly Dictionary<long, CampaignState> mCampaignStates = new Dictionary<long, CampaignState>();
+
+        private CampaignState Campaign(PlayerRecord p)
+        {
+            lock (mCampaignStates)
+            {
+                CampaignState s;
+                if (!mCampaignStates.TryGetValue(p.PlayerID, out s))
+                {
+                    s = new CampaignState();
+                    for (int i = 0; i < CAMPAIGN_CHAPTER_LEVELS; i++)
+                    {
+                        s.LevelStates[FIRST_CAMPAIGN_LEVEL_ITEM_ID + i] = (int)GameLevelsState.PASS;
+                        s.LevelStars[FIRST_CAMPAIGN_LEVEL_ITEM_ID + i] = CAMPAIGN_LEVEL_MAX_STAR;
+                    }
+                    s.LevelStates[FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS] = (int)GameLevelsState.NORMAL;
+                    s.LevelStars[FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS] = 0;
+                    s.Energy = START_ENERGY;
+                    s.Generals[FIRST_GENERAL_ITEM_ID] = 1;
+                    s.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
+                    s.Souls[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
+                    mCampaignStates[p.PlayerID] = s;
+                }
+                return s;
+            }
+        }
+
+        private GameDTO WithCampaign(GameDTO dto, PlayerRecord p)
+        {
+            CampaignState s = Campaign(p);
+            lock (s)
+            {
+                CampaignDTO campaign = Blank.Of<CampaignDTO>();
+                campaign.typeID = (int)CampaignType.NORMAL;
+                for (int c = 0; c < CAMPAIGN_CHAPTERS; c++)
+                {
+                    CampaignChapterDTO chapter = CampaignChapter(s, FIRST_CAMPAIGN_CHAPTER_ITEM_ID + c);
+                    if (chapter.levelsList.Count > 0)
+                    {
+                        campaign.chapterList.Add(chapter);
+                    }
+                }
+                foreach (int level in s.LevelStates.Keys)
+                {
+                    campaign.topLevels = Math.Max(campaign.topLevels, level);
+                }
+                dto.campaignList.Add(campaign);
+                dto.resourcesList.resourcesList.Add(ResourceDTO(ResourcesType.ENERGY, s.Energy, MAX_ENERGY));
+                foreach (ResourcesDTO r in dto.resourcesList.resourcesList)
+                {
+                    long gained;
+                    r.number += s.ResourcesGained.TryGetValue(r.resType, out gained) ? gained : 0;
+                }
+                foreach (KeyValuePair<int, int> general in s.Generals)
+                {
+                    dto.generals.Add(GeneralDTO(general.Key, general.Value));
+                }
+                foreach (KeyValuePair<int, long> soul in s.Souls)
+                {
+                    GoodsDTO goods = Blank.Of<GoodsDTO>();
+                    goods.itemID = soul.Key;
+                    goods.number = soul.Value;
+                    dto.goodsList.goodsList.Add(goods);
+                }
+                CapacityItemDTO leader = Blank.Of<CapacityItemDTO>();
+                leader.id = LEADER_SUPPLIER_ID;
+                CapacityDTO troops = Blank.Of<CapacityDTO>();
+                troops.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.TROOPS_NUM;
+                troops.value = LEADERSHIP_TROOPS_NUM;
+                leader.capacities.Add(troops);
+                dto.capacityItems.Add(leader);
+                // the forms kept so far, and the battle form, are supplied by the leadership
+                if (!dto.formOwner.forms.Exists(f => f.itemID == BATTLE_FORM_ITEM_ID))
+                {
+                    FormDTO battleForm = Blank.Of<FormDTO>();
+                    battleForm.itemID = BATTLE_FORM_ITEM_ID;
+                    dto.formOwner.forms.Add(battleForm);
+                }
+                foreach (FormDTO form in dto.formOwner.forms)
+                {
+                    if (!form.suppliers.Contains(LEADER_SUPPLIER_ID))
+                    {
+                        form.suppliers.Add(LEADER_SUPPLIER_ID);
+                    }
+                }
+                foreach (KeyValuePair<int, long> soldier in s.Soldiers)
+                {
+                    SoldierDTO sd = Blank.Of<SoldierDTO>();
+                    sd.itemID = soldier.Key;
+                    sd.number = soldier.Value;
+                    sd.capacityItem.id = soldier.Key;
+                    dto.soldierList.soldiers.Add(sd);
+                }
+            }
+            return dto;
+        }
+
+        // A chapter with the levels the player has opened (none when it is not open yet).
+        private static CampaignChapterDTO CampaignChapter(CampaignState s, int chapterItemID)
+        {
+            CampaignChapterDTO chapter = Blank.Of<CampaignChapterDTO>();
+            chapter.itemID = chapterItemID;
+            int first = FIRST_CAMPAIGN_LEVEL_ITEM_ID + (chapterItemID - FIRST_CAMPAIGN_CHAPTER_ITEM_ID) * CAMPAIGN_CHAPTER_LEVELS;
+            for (int level = first; level < first + CAMPAIGN_CHAPTER_LEVELS; level++)
+            {
+                if (s.LevelStates.ContainsKey(level))
+                {
+                    CampaignLevelsDTO l = CampaignLevel(s, level);
+                    chapter.totalStar += l.star;
+                    chapter.levelsList.Add(l);
+                }
+            }
+            return chapter;
+        }
+
+        private static CampaignLevelsDTO CampaignLevel(CampaignState s, int levelItemID)
+        {
+            CampaignLevelsDTO l = Blank.Of<CampaignLevelsDTO>();
+            l.itemID = levelItemID;
+            l.state = s.LevelStates[levelItemID];
+            l.star = s.LevelStars[levelItemID];
+            return l;
+        }
+
+        private static ResourcesDTO ResourceDTO(ResourcesType type, long number, long max)
+        {
+            ResourcesDTO r = Blank.Of<ResourcesDTO>();
+            r.resType = (int)type;
+            r.number = number;
+            r.maxNumber = max;
+            return r;
+        }
+
+        private static ResourcesAlterDTO ResourceAlter(ResourcesType type, long alter, long current, long max)
+        {
+            ResourcesAlterDTO a = Blank.Of<ResourcesAlterDTO>();
+            a.resType = (int)type;
+            a.alter = alter;
+            a.current = current;
+            a.maxNum = max;
+            return a;
+        }
+
+        private static GeneralDTO GeneralDTO(int itemID, int level)
+        {
+            GeneralDTO g = Blank.Of<GeneralDTO>();
+            g.itemID = itemID;
+            g.state = GENERAL_EMPLOYED;
+            g.level = level;
+            g.star = 1;
+            g.capacityItem.id = itemID;
+            return g;
+        }
+
+        // A fight of an opened level with the energy it costs: the report, then the pushes of what it changed.
+        private object CampaignFight(Session session, int levelItemID, EmbattledDTO form, ref int code)
+        {
+            CampaignState s = Campaign(session.Player);
+            lock (s)
+            {
+                if (!s.LevelStates.ContainsKey(levelItemID))
+                {
+                    code = LEVEL_LOCKED;
+                    return null;
+                }
+                if (s.Energy < ENERGY_A_FIGHT)
+                {
+                    code = NOT_ENOUGH_ENERGY;
+                    return null;
+                }
+                BattleReportDTO report = CampaignBattle(session.Player, levelItemID, form);
+                s.Energy -= ENERGY_A_FIGHT;
+                session.Pushes.Add(ResourceAlter(ResourcesType.ENERGY, -ENERGY_A_FIGHT, s.Energy, MAX_ENERGY));
+                if (report.result.winCamp != ATTACKER_WON)
+                {
+                    return report;
+                }
+                s.LevelStates[levelItemID] = (int)GameLevelsState.PASS;
+                s.LevelStars[levelItemID] = Math.Max(s.LevelStars[levelItemID], report.result.mark - 1);
+                session.Pushes.Add(CampaignLevel(s, levelItemID));
+                int next = levelItemID + 1;
+                int chapterIndex = (next - FIRST_CAMPAIGN_LEVEL_ITEM_ID) / CAMPAIGN_CHAPTER_LEVELS;
+                if (!s.LevelStates.ContainsKey(next) && chapterIndex < CAMPAIGN_CHAPTERS)
+                {
+                    s.LevelStates[next] = (int)GameLevelsState.NORMAL;
+                    s.LevelStars[next] = 0;
+                    bool newChapter = (next - FIRST_CAMPAIGN_LEVEL_ITEM_ID) % CAMPAIGN_CHAPTER_LEVELS == 0;
+                    session.Pushes.Add(newChapter
+                        ? (object)CampaignChapter(s, FIRST_CAMPAIGN_CHAPTER_ITEM_ID + chapterIndex)
+                        : CampaignLevel(s, next));
+                }
+                report.result.awards = Blank.Of<AwardListDTO>();
+                report.result.awards.awardList.Add(GainResource(session, s, ResourcesType.SILVER, SILVER_A_TROOP_LEVEL * report.defendTroops.level));
+                return report;
+            }
+        }
+
+        // A resource award of the starting resources, added to what the player holds and pushed.
+        private static readonly Dictionary<ResourcesType, int> RESOURCE_ITEM_IDS = new Dictionary<ResourcesType, int>
+        {
+            { ResourcesType.SILVER, 1104000065 }, // RES$silver
+        };
+
+        private AwardDTO GainResource(Session session, CampaignState s, ResourcesType type, long number)
+        {
+            long gained;
+            s.ResourcesGained.TryGetValue((int)type, out gained);
+            s.ResourcesGained[(int)type] = gained + number;
+            session.Pushes.Add(ResourceAlter(type, number, START_RESOURCE_NUMBER + gained + number, START_RESOURCE_MAX));
+            AwardDTO award = Blank.Of<AwardDTO>();
+            award.itemID = RESOURCE_ITEM_IDS[type];
+            award.itemType = (int)SGItemType.RESOURCES;
+            award.number = number;
+            return award;
+        }
+
+        // Recruits a general the player has not (GEN$ models) for its souls: pushes the souls spent and the general.
+        private object Recruit(Session session, int generalItemID, ref int code)
+        {
+            CampaignState s = Campaign(session.Player);
+            lock (s)
+            {
+                int soul = FIRST_GENERAL_SOUL_ITEM_ID + generalItemID - FIRST_GENERAL_ITEM_ID;
+                long souls;
+                if (s.Generals.ContainsKey(generalItemID) || generalItemID < FIRST_GENERAL_ITEM_ID
+                    || generalItemID >= FIRST_GENERAL_ITEM_ID + GENERALS
+                    || !s.Souls.TryGetValue(soul, out souls) || souls < RECRUIT_SOULS)
+                {
+                    code = NOT_RECRUITABLE;
+                    return null;
+                }
+                s.Souls[soul] = souls - RECRUIT_SOULS;
+                GoodsAlterDTO spent = Blank.Of<GoodsAlterDTO>();
+                spent.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL;
+                spent.itemID = soul;
+                spent.alterNum = RECRUIT_SOULS;
+                spent.positive = false;
+                session.Pushes.Add(spent);
+                s.Generals[generalItemID] = 1;
+                GeneralReceiveDTO received = Blank.Of<GeneralReceiveDTO>();
+                received.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL;
+                received.general = GeneralDTO(generalItemID, 1);
+                session.Pushes.Add(received);
+                return null;
+            }
         }
 
         // A Response as the client reads it, its fields set through ProtoEx's own view of the contract (by tag).

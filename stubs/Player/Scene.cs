@@ -74,7 +74,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { AddItemCatcher(go); AddBattlerPoint(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = LinkOnClicks;
@@ -288,6 +288,8 @@ namespace Player
             { "CreateRolePanel.spriteList", 2 },          // one per gender of genderList
             { "DailyLoginAwardItem.awardIconList", 3 },   // DailyLoginViewData: award indexes 0, 1, 2
             { "BattlerPanel.points", 14 },                // GetPoint(camp, index): Camp x FormIndex, 2 x 7
+            { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
+            { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
         };
 
         private static int ListLength(Type component, string field)
@@ -331,6 +333,52 @@ namespace Player
                 Button button = target.GetComponent<Button>() ?? target.AddComponent<Button>();
                 UnityEditor.Events.UnityEventTools.AddVoidPersistentListener(button.onClick,
                     (UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), prefab.GetComponent(type), link[2]));
+            }
+        }
+
+        // The list item templates the prefabs name as the catcher their views filter on (prefab name + "/" + the list's
+        // object + "/ItemTemplate", the name a ListPanel's itemTemplate placeholder gets): the items cloned from them carry
+        // that name and its catcher, with the item's data on it.
+        private static readonly Dictionary<string, string> sTemplateNames = new Dictionary<string, string>
+        {
+            { "CampaignPanel/CampaignPanel/ItemTemplate", "CampaignChapterPanel" },  // CampaignView filters CampaignChapterPanel, its data the chapter's
+            { "CampaignMapPanel/LevelsPanel/ItemTemplate", "CampaignItem" },         // CampaignMapView filters CampaignItem, its data the level's
+        };
+
+        private static void NameTemplate(GameObject go)
+        {
+            Transform list = go.transform.parent;
+            Transform prefab = list == null ? null : list.parent;
+            string name;
+            if (prefab != null && sTemplateNames.TryGetValue(prefab.name.Replace("(Clone)", "") + "/" + list.name + "/" + go.name, out name))
+            {
+                go.name = name;
+            }
+        }
+
+        // The children that objects of the prefabs hold and their callers reach by index (GetChildAt(0)): the type of
+        // the component on the object's parent + "." + the object's name -> the child's name.
+        private static readonly Dictionary<string, string> sFirstChildren = new Dictionary<string, string>
+        {
+            { "FormPanel.Point", "FormPointVisual" },         // FormPanel.BindData: point.Clone().GetChildAt(0)'s FormPointVisual
+            { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
+        };
+
+        private static void AddFirstChild(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            if (parent == null || go.transform.childCount > 0)
+            {
+                return;
+            }
+            foreach (Component c in parent.GetComponents<Component>())
+            {
+                string name;
+                if (c != null && sFirstChildren.TryGetValue(c.GetType().Name + "." + go.name, out name))
+                {
+                    go.transform.Find(name);
+                    return;
+                }
             }
         }
 

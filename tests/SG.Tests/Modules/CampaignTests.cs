@@ -1,4 +1,7 @@
+using System.Linq;
 using Assets.Src.SG.M.MCampaign;
+using Assets.Src.SG.M.MCampaign.Domain;
+using Assets.Src.SG.M.MCampaignMap.Map;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MResources.Domain;
 using Assets.Src.SG.Server.Enum;
@@ -50,6 +53,25 @@ namespace SG.Tests.Modules
             }
             Engine.Step(5);
             Assert.False(mGame.Views.CheckViewActive(id));
+        }
+
+        // A chapter's item on CAMPAIGN opens CAMPAIGN_MAP on that chapter, showing the levels it has opened; the map's
+        // close button brings CAMPAIGN back.
+        [Fact]
+        public void AChapterOfTheCampaignOpensItsMap()
+        {
+            int id = mGame.Click("CampaignEntry", "CAMPAIGN");
+            Engine.Step(5);
+            int map = mGame.Click("CampaignChapterPanel", "CAMPAIGN_MAP");
+            CampaignMapViewData vd = mGame.ViewDataOf<CampaignMapViewData>(map);
+            CampaignChapter chapter = mGame.Get<CampaignService>().GetChapter(vd.ChapterItemID.Value);
+            Assert.True(chapter.Opened);
+            Assert.Equal(chapter.LevelStream.Filter(l => l.Opened).Count(), vd.LevelList.DataList.Count(l => l.Opened.Value));
+
+            Assert.StartsWith("clicked", Commands.Run("click CampaignMapPanel/CloseButton"));
+            mGame.WaitClosed(map);
+            Assert.True(mGame.Views.CheckViewActive(id));
+            mGame.CloseBackHome(id);
         }
     }
 }

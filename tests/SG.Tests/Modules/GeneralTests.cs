@@ -3,6 +3,7 @@ using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Player;
+using SG.Tests.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -41,7 +42,7 @@ namespace SG.Tests.Modules
                 {
                     souls += goods.Number;
                 }
-                Assert.Equal("General chip num: " + souls, GameObject.Find("ChipNumText").GetComponent<Text>().text);
+                Assert.Equal("General chip num: " + souls, Commands.FindActive("GeneralPanel/ChipNumText").GetComponent<Text>().text);
                 Assert.Null(GameObject.Find("InfoText"));
             }
             finally
@@ -51,6 +52,24 @@ namespace SG.Tests.Modules
             Engine.Step(5);
             Assert.False(mGame.Views.CheckViewActive(id));
             Assert.NotNull(GameObject.Find("HomePanel"));
+        }
+
+        // The chip tab's compose button of a general not recruited yet whose souls the player holds (the new player has
+        // the second general's) recruits it for them: GeneralService lists it among the player's generals, and no
+        // general is left both recruited and on the chip tab.
+        [Fact]
+        public void ComposingAGeneralOnTheChipTabRecruitsIt()
+        {
+            GeneralService generals = mGame.Get<GeneralService>();
+            int count = generals.GeneralList.Count;
+            mGame.Opened.Remove("GENERAL");
+            mGame.Get<SGViewFacade>().OpenGeneral(1);
+            int id = mGame.WaitEntered("GENERAL");
+            Engine.Step(5);
+            Assert.StartsWith("clicked", Commands.Run("click ComposeBtn"));
+            BootedGame.StepUntil(() => generals.GeneralList.Count == count + 1, "the general recruited");
+            Assert.DoesNotContain(generals.GeneralModelList, m => generals.HasGeneral(m.ItemID) && !generals.GetGeneral(m.ItemID).Unemployed);
+            mGame.CloseBackHome(id);
         }
     }
 }
