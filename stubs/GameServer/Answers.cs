@@ -1,7 +1,7 @@
 // Stand-in for the game's server: what each request gets. Login, relogin, create role, rename and load game are
 // answered from the player kept in memory (Players); mission rewards, daily login, time and imperial awards and VIP
 // gifts from what it keeps of each player's (AwardState, a mission reward pushing the mission's new state); a
-// campaign fight and a general's recruit from the player's campaign and fighters (CampaignState, pushing what changed); every
+// campaign fight and a general's recruit from the player's campaign (CampaignState) and fighters, pushing what changed; every
 // other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
 // (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
@@ -331,10 +331,14 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.NORMAL_EQUIP_TREASURE_FREE_TIMES] = START_FREE_EQUIP_DRAWS;
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
+                    p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
                     foreach (int[] goods in START_GOODS)
                     {
                         p.Goods[goods[0]] = goods[1];
                     }
+                    p.Goods[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
+                    p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
+                    p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
                     foreach (int equip in START_EQUIPS)
                     {
                         p.Equips[p.Equips.Count + 1] = equip;
@@ -415,7 +419,7 @@ namespace GameServer
                 ResourcesDTO r = Blank.Of<ResourcesDTO>();
                 r.resType = res;
                 r.number = p.Resources[res];
-                r.maxNumber = START_RESOURCE_MAX;
+                r.maxNumber = ResourceMax(res);
                 dto.resourcesList.resourcesList.Add(r);
             }
             // game settings (OptionsService reads one per GameSetupType shown on GAME_SETTINGS): all on for a new player,
@@ -1179,7 +1183,6 @@ namespace GameServer
             { 1055000003, 1089000003 }, // GOO$general_card_3: GEN$general_3
         };
         private const int GENERAL_CARD_LEVEL = 1;
-        private const int GENERAL_CARD_STAR = 1;
 
         // The shops of the types asked for ("1,3"): the normal one with what the player may still buy, others empty.
         private static ShopListDTO ShopList(PlayerRecord p, string types)
@@ -1272,16 +1275,14 @@ namespace GameServer
             session.Pushes.Add(AlterGoods(p, itemID, -num, (int)LocalAction.GOODS_USE_NORMAL));
             lock (p.Generals)
             {
-                if (!p.Generals.Contains(general))
+                if (!p.Generals.ContainsKey(general))
                 {
-                    p.Generals.Add(general);
+                    p.Generals[general] = GENERAL_CARD_LEVEL;
                 }
             }
             GeneralReceiveDTO receive = Blank.Of<GeneralReceiveDTO>();
             receive.action = (int)LocalAction.GOODS_USE_NORMAL;
-            receive.general.itemID = general;
-            receive.general.level = GENERAL_CARD_LEVEL;
-            receive.general.star = GENERAL_CARD_STAR;
+            receive.general = GeneralDTO(general, GENERAL_CARD_LEVEL);
             session.Pushes.Add(receive);
             return null;
         }
@@ -1296,8 +1297,13 @@ namespace GameServer
             }
             dto.resType = (int)type;
             dto.alter = alter;
-            dto.maxNum = START_RESOURCE_MAX;
+            dto.maxNum = ResourceMax((int)type);
             return dto;
+        }
+
+        private static long ResourceMax(int type)
+        {
+            return type == (int)ResourcesType.ENERGY ? MAX_ENERGY : START_RESOURCE_MAX;
         }
 
         private static GoodsAlterDTO AlterGoods(PlayerRecord p, int itemID, long alter, int action)
@@ -1604,7 +1610,7 @@ namespace GameServer
             return null;
         }
 
-        // The campaign and the fighters (CampaignState). A new player has passed the normal campaign's first chapter
+        // The campaign (CampaignState) and the fighters (the player's). A new player has passed the normal campaign's first chapter
         // with all its stars and opened the second at its first level, and holds energy for some fights, the general
         // GEN$general_1 and the soldiers SOL$pavise. A fight costs the level's energy (the CLV$ models' costResNum); a
         // won one passes the level (its stars kept at the best), opens the next level, or the next chapter at its
@@ -1650,10 +1656,6 @@ namespace GameServer
                     }
                     s.LevelStates[FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS] = (int)GameLevelsState.NORMAL;
                     s.LevelStars[FIRST_CAMPAIGN_LEVEL_ITEM_ID + CAMPAIGN_CHAPTER_LEVELS] = 0;
-                    s.Energy = START_ENERGY;
-                    s.Generals[FIRST_GENERAL_ITEM_ID] = 1;
-                    s.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
-                    s.Souls[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
                     mCampaignStates[p.PlayerID] = s;
                 }
                 return s;
@@ -1680,22 +1682,12 @@ namespace GameServer
                     campaign.topLevels = Math.Max(campaign.topLevels, level);
                 }
                 dto.campaignList.Add(campaign);
-                dto.resourcesList.resourcesList.Add(ResourceDTO(ResourcesType.ENERGY, s.Energy, MAX_ENERGY));
-                foreach (ResourcesDTO r in dto.resourcesList.resourcesList)
+                lock (p.Generals)
                 {
-                    long gained;
-                    r.number += s.ResourcesGained.TryGetValue(r.resType, out gained) ? gained : 0;
-                }
-                foreach (KeyValuePair<int, int> general in s.Generals)
-                {
-                    dto.generals.Add(GeneralDTO(general.Key, general.Value));
-                }
-                foreach (KeyValuePair<int, long> soul in s.Souls)
-                {
-                    GoodsDTO goods = Blank.Of<GoodsDTO>();
-                    goods.itemID = soul.Key;
-                    goods.number = soul.Value;
-                    dto.goodsList.goodsList.Add(goods);
+                    foreach (KeyValuePair<int, int> general in p.Generals)
+                    {
+                        dto.generals.Add(GeneralDTO(general.Key, general.Value));
+                    }
                 }
                 CapacityItemDTO leader = Blank.Of<CapacityItemDTO>();
                 leader.id = LEADER_SUPPLIER_ID;
@@ -1718,7 +1710,7 @@ namespace GameServer
                         form.suppliers.Add(LEADER_SUPPLIER_ID);
                     }
                 }
-                foreach (KeyValuePair<int, long> soldier in s.Soldiers)
+                foreach (KeyValuePair<int, long> soldier in p.Soldiers)
                 {
                     SoldierDTO sd = Blank.Of<SoldierDTO>();
                     sd.itemID = soldier.Key;
@@ -1757,25 +1749,6 @@ namespace GameServer
             return l;
         }
 
-        private static ResourcesDTO ResourceDTO(ResourcesType type, long number, long max)
-        {
-            ResourcesDTO r = Blank.Of<ResourcesDTO>();
-            r.resType = (int)type;
-            r.number = number;
-            r.maxNumber = max;
-            return r;
-        }
-
-        private static ResourcesAlterDTO ResourceAlter(ResourcesType type, long alter, long current, long max)
-        {
-            ResourcesAlterDTO a = Blank.Of<ResourcesAlterDTO>();
-            a.resType = (int)type;
-            a.alter = alter;
-            a.current = current;
-            a.maxNum = max;
-            return a;
-        }
-
         private static GeneralDTO GeneralDTO(int itemID, int level)
         {
             GeneralDTO g = Blank.Of<GeneralDTO>();
@@ -1798,14 +1771,13 @@ namespace GameServer
                     code = LEVEL_LOCKED;
                     return null;
                 }
-                if (s.Energy < ENERGY_A_FIGHT)
+                if (session.Player.Resources[(int)ResourcesType.ENERGY] < ENERGY_A_FIGHT)
                 {
                     code = NOT_ENOUGH_ENERGY;
                     return null;
                 }
                 BattleReportDTO report = CampaignBattle(session.Player, levelItemID, form);
-                s.Energy -= ENERGY_A_FIGHT;
-                session.Pushes.Add(ResourceAlter(ResourcesType.ENERGY, -ENERGY_A_FIGHT, s.Energy, MAX_ENERGY));
+                session.Pushes.Add(AlterResource(session.Player, ResourcesType.ENERGY, -ENERGY_A_FIGHT));
                 if (report.result.winCamp != ATTACKER_WON)
                 {
                     return report;
@@ -1825,23 +1797,20 @@ namespace GameServer
                         : CampaignLevel(s, next));
                 }
                 report.result.awards = Blank.Of<AwardListDTO>();
-                report.result.awards.awardList.Add(GainResource(session, s, ResourcesType.SILVER, SILVER_A_TROOP_LEVEL * report.defendTroops.level));
+                report.result.awards.awardList.Add(GainResource(session, ResourcesType.SILVER, SILVER_A_TROOP_LEVEL * report.defendTroops.level));
                 return report;
             }
         }
 
-        // A resource award of the starting resources, added to what the player holds and pushed.
+        // A resource award, added to what the player holds and pushed.
         private static readonly Dictionary<ResourcesType, int> RESOURCE_ITEM_IDS = new Dictionary<ResourcesType, int>
         {
             { ResourcesType.SILVER, 1104000065 }, // RES$silver
         };
 
-        private AwardDTO GainResource(Session session, CampaignState s, ResourcesType type, long number)
+        private static AwardDTO GainResource(Session session, ResourcesType type, long number)
         {
-            long gained;
-            s.ResourcesGained.TryGetValue((int)type, out gained);
-            s.ResourcesGained[(int)type] = gained + number;
-            session.Pushes.Add(ResourceAlter(type, number, START_RESOURCE_NUMBER + gained + number, START_RESOURCE_MAX));
+            session.Pushes.Add(AlterResource(session.Player, type, number));
             AwardDTO award = Blank.Of<AwardDTO>();
             award.itemID = RESOURCE_ITEM_IDS[type];
             award.itemType = (int)SGItemType.RESOURCES;
@@ -1852,26 +1821,24 @@ namespace GameServer
         // Recruits a general the player has not (GEN$ models) for its souls: pushes the souls spent and the general.
         private object Recruit(Session session, int generalItemID, ref int code)
         {
-            CampaignState s = Campaign(session.Player);
-            lock (s)
+            PlayerRecord p = session.Player;
+            lock (p.Generals)
             {
                 int soul = FIRST_GENERAL_SOUL_ITEM_ID + generalItemID - FIRST_GENERAL_ITEM_ID;
                 long souls;
-                if (s.Generals.ContainsKey(generalItemID) || generalItemID < FIRST_GENERAL_ITEM_ID
-                    || generalItemID >= FIRST_GENERAL_ITEM_ID + GENERALS
-                    || !s.Souls.TryGetValue(soul, out souls) || souls < RECRUIT_SOULS)
+                lock (p.Goods)
+                {
+                    p.Goods.TryGetValue(soul, out souls);
+                }
+                if (p.Generals.ContainsKey(generalItemID) || generalItemID < FIRST_GENERAL_ITEM_ID
+                    || generalItemID >= FIRST_GENERAL_ITEM_ID + GENERALS || souls < RECRUIT_SOULS)
                 {
                     code = NOT_RECRUITABLE;
                     return null;
                 }
-                s.Souls[soul] = souls - RECRUIT_SOULS;
-                GoodsAlterDTO spent = Blank.Of<GoodsAlterDTO>();
-                spent.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL;
-                spent.itemID = soul;
-                spent.alterNum = RECRUIT_SOULS;
-                spent.positive = false;
-                session.Pushes.Add(spent);
-                s.Generals[generalItemID] = 1;
+                session.Pushes.Add(AlterGoods(p, soul, -RECRUIT_SOULS,
+                    (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL));
+                p.Generals[generalItemID] = 1;
                 GeneralReceiveDTO received = Blank.Of<GeneralReceiveDTO>();
                 received.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL;
                 received.general = GeneralDTO(generalItemID, 1);

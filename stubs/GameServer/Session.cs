@@ -30,11 +30,13 @@ namespace GameServer
         public long Exp;
         // Building item id -> level, of the buildings built.
         public readonly Dictionary<int, int> Buildings = new Dictionary<int, int>();
-        // Resource type -> number; goods item id -> number; shop goods item id -> number bought; general item ids got.
+        // Resource type -> number; goods item id -> number; shop goods item id -> number bought; general item id -> its
+        // level, of the generals got; soldier item id -> number owned.
         public readonly Dictionary<int, long> Resources = new Dictionary<int, long>();
         public readonly Dictionary<int, long> Goods = new Dictionary<int, long>();
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
-        public readonly List<int> Generals = new List<int>();
+        public readonly Dictionary<int, int> Generals = new Dictionary<int, int>();
+        public readonly Dictionary<int, long> Soldiers = new Dictionary<int, long>();
         // Equip id -> its item id; arm store item id -> the ids of the equips worn there.
         public readonly Dictionary<long, int> Equips = new Dictionary<long, int>();
         public readonly Dictionary<int, List<long>> WornEquips = new Dictionary<int, List<long>>();

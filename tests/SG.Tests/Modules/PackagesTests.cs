@@ -34,7 +34,8 @@ namespace SG.Tests.Modules
         }
 
         // A goods' use button in PACKAGES (PackagesPresenter.UseGoods, what the list item's OperationBtn calls) uses the
-        // player's only general card at once: the card is used up and its general joins the player's generals.
+        // player's only general card at once: the card is used up and its general joins the player's generals (listed,
+        // so employed).
         [Fact]
         public void UsingAGeneralCardGivesItsGeneral()
         {
@@ -47,7 +48,8 @@ namespace SG.Tests.Modules
             mGame.ViewDataOf<PackagesPresenter>(id).UseGoods(card.ItemID);
             mGame.WaitFloat("SHOP_GOODS_BUY_SUCCESS_INFO".GetLan());
             BootedGame.StepUntil(() => !packages.HasGoods(card.ItemID), "the card used up");
-            BootedGame.StepUntil(() => generals.HasGeneral(mGame.Get<ItemService>().AliasToItemID("GEN$general_3")), "the general got");
+            int general = mGame.Get<ItemService>().AliasToItemID("GEN$general_3");
+            BootedGame.StepUntil(() => generals.GetGenerals().MatchAny(g => g.ID == general), "the general got");
             mGame.CloseBackHome(id);
         }
     }
