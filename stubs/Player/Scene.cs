@@ -1,6 +1,7 @@
-// Stand-in for the game's first scene as Unity loads it: a "UIRoot" canvas (Canvas, CanvasScaler, GraphicRaycaster)
-// holding the view roots, an "EventSystem", and an object "SGGame" carrying the game's SGGame component (found by name
-// in the game assembly, as the engine would), its serialized fields filled with blank placeholders before Awake.
+// Stand-in for the game's first scene as Unity loads it: a "Canvas" (Canvas, CanvasScaler, GraphicRaycaster; the game
+// finds it by that name) holding "UIRoot" with the view roots, an "EventSystem", and an object "SGGame" carrying the
+// game's SGGame component (found by name in the game assembly, as the engine would), its serialized fields filled with
+// blank placeholders before Awake.
 // Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
 // prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
 // the object of that name inside it, e.g. a list item's button), how many elements the prefabs' lists hold, and the
@@ -19,6 +20,7 @@ namespace Player
     {
         public const string GameAssemblyName = "SG";
         public const string RootName = "UIRoot";
+        public const string CanvasName = "Canvas";
         public const string GameObjectName = "SGGame";
 
         // The full-screen children of UIRoot that the game's VisualService looks up.
@@ -86,25 +88,20 @@ namespace Player
 
         private static GameObject BuildObjects()
         {
-            GameObject uiRoot = new GameObject(RootName);
-            Canvas canvas = uiRoot.AddComponent<Canvas>();
+            GameObject canvasRoot = new GameObject(CanvasName);
+            Canvas canvas = canvasRoot.AddComponent<Canvas>();
             canvas.renderMode = RenderMode.ScreenSpaceOverlay;
-            CanvasScaler scaler = uiRoot.AddComponent<CanvasScaler>();
+            CanvasScaler scaler = canvasRoot.AddComponent<CanvasScaler>();
             scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
             scaler.referenceResolution = new Vector2(Screen.width, Screen.height);
-            uiRoot.AddComponent<GraphicRaycaster>();
-            RectTransform rt = (RectTransform)uiRoot.transform;
+            canvasRoot.AddComponent<GraphicRaycaster>();
+            RectTransform rt = (RectTransform)canvasRoot.transform;
             rt.sizeDelta = new Vector2(Screen.width, Screen.height);
+            GameObject uiRoot = FullScreenChild(canvasRoot, RootName);
 
             foreach (string name in ViewRoots)
             {
-                GameObject child = new GameObject(name);
-                child.transform.SetParent(uiRoot.transform, false);
-                RectTransform crt = (RectTransform)child.transform;
-                crt.anchorMin = Vector2.zero;
-                crt.anchorMax = Vector2.one;
-                crt.sizeDelta = Vector2.zero;
-                crt.anchoredPosition = Vector2.zero;
+                FullScreenChild(uiRoot, name);
             }
 
             GameObject es = new GameObject("EventSystem");
@@ -125,7 +122,19 @@ namespace Player
             return uiRoot;
         }
 
-        // Fills the serialized fields left empty: the canvas parts from UIRoot, other components on blank children of
+        private static GameObject FullScreenChild(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            RectTransform crt = (RectTransform)child.transform;
+            crt.anchorMin = Vector2.zero;
+            crt.anchorMax = Vector2.one;
+            crt.sizeDelta = Vector2.zero;
+            crt.anchoredPosition = Vector2.zero;
+            return child;
+        }
+
+        // Fills the serialized fields left empty: the canvas parts from Canvas, other components on blank children of
         // UIRoot (inactive), GameObjects with blank placeholder prefabs named after the field, other assets blank.
         private static void FillFields(Component component, GameObject uiRoot)
         {
@@ -160,7 +169,7 @@ namespace Player
             }
             if (typeof(Component).IsAssignableFrom(type))
             {
-                Component existing = uiRoot.GetComponent(type);
+                Component existing = uiRoot.transform.parent.GetComponent(type);
                 if (existing != null)
                 {
                     return existing;
@@ -290,6 +299,7 @@ namespace Player
             { "BattlerPanel.points", 14 },                // GetPoint(camp, index): Camp x FormIndex, 2 x 7
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
+            { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
         };
 
         private static int ListLength(Type component, string field)
@@ -306,10 +316,30 @@ namespace Player
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
         };
 
+        // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
+        // + field name -> { name prefix, enum }): the element is named prefix + "_" + the value's name.
+        private static readonly Dictionary<string, string[]> sEnumListNames = new Dictionary<string, string[]>
+        {
+            { "MainCityPanel.bvpList", new[] { "Building", "BuildingType" } },  // BindData: the type after "_" keys mBVPMap
+        };
+
         private static string ObjectName(Type component, string field)
         {
             string name;
-            return sObjectNames.TryGetValue(component.Name + "." + field, out name) ? name : null;
+            if (sObjectNames.TryGetValue(component.Name + "." + field, out name))
+            {
+                return name;
+            }
+            string list = field.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+            string[] named;
+            Type e;
+            int i;
+            if (!sEnumListNames.TryGetValue(component.Name + "." + list, out named) || (e = GameType(named[1])) == null
+                || !int.TryParse(field.Substring(list.Length), out i) || i >= Enum.GetValues(e).Length)
+            {
+                return null;
+            }
+            return named[0] + "_" + Enum.GetValues(e).GetValue(i);
         }
 
         // The buttons whose On Click the prefabs' authors set to a method of the prefab's component (nothing in code
@@ -343,6 +373,8 @@ namespace Player
         {
             { "CampaignPanel/CampaignPanel/ItemTemplate", "CampaignChapterPanel" },  // CampaignView filters CampaignChapterPanel, its data the chapter's
             { "CampaignMapPanel/LevelsPanel/ItemTemplate", "CampaignItem" },         // CampaignMapView filters CampaignItem, its data the level's
+            { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
+            { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
         };
 
         private static void NameTemplate(GameObject go)
@@ -353,15 +385,22 @@ namespace Player
             if (prefab != null && sTemplateNames.TryGetValue(prefab.name.Replace("(Clone)", "") + "/" + list.name + "/" + go.name, out name))
             {
                 go.name = name;
+                Type catcher = GameType("UIEventCatcher");
+                if (catcher != null && !HasComponent(go, catcher))
+                {
+                    go.AddComponent(catcher);
+                }
             }
         }
 
         // The children that objects of the prefabs hold and their callers reach by index (GetChildAt(0)): the type of
-        // the component on the object's parent + "." + the object's name -> the child's name.
+        // the component on the object's parent + "." + the object's name (or on its grandparent + "." + the parent's
+        // name + "/" + the object's name) -> the child's name.
         private static readonly Dictionary<string, string> sFirstChildren = new Dictionary<string, string>
         {
             { "FormPanel.Point", "FormPointVisual" },         // FormPanel.BindData: point.Clone().GetChildAt(0)'s FormPointVisual
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
+            { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
         };
 
         private static void AddFirstChild(GameObject go)
@@ -371,10 +410,20 @@ namespace Player
             {
                 return;
             }
+            Transform grandparent = parent.parent;
             foreach (Component c in parent.GetComponents<Component>())
             {
                 string name;
                 if (c != null && sFirstChildren.TryGetValue(c.GetType().Name + "." + go.name, out name))
+                {
+                    go.transform.Find(name);
+                    return;
+                }
+            }
+            foreach (Component c in grandparent == null ? new Component[0] : grandparent.GetComponents<Component>())
+            {
+                string name;
+                if (c != null && sFirstChildren.TryGetValue(c.GetType().Name + "." + parent.name + "/" + go.name, out name))
                 {
                     go.transform.Find(name);
                     return;

@@ -1,12 +1,7 @@
-using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.SG.M.MEscort;
 using Assets.Src.SG.M.MEscort.View.Escort;
 using Assets.Src.SG.M.MEscort.View.SelectCar;
-using Assets.Src.SG.M.MForm;
-using Assets.Src.SG.M.MForm.Domain;
-using Assets.Src.SG.M.MPlayer;
-using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
@@ -49,11 +44,14 @@ namespace SG.Tests.Modules
             int car = escort.EscortAgency.CarItemID;
             Assert.Contains(car, escort.CarModelList.Select(m => m.ItemID));
 
-            // escorting it oneself opens TROOP, whose set panel's EscortBtn is not found active in the placeholder yet:
-            // the car sets out as that button sends it (TroopPresenter.Escort), with 100 shield soldiers on the front point
-            FormInfo form = new FormInfo(mGame.Get<FormService>().GetForm(FormType.ESCORT).ItemID,
-                new List<FormFighterInfo> { new FormFighterInfo(1080000001, 100, FormIndex.INDEX_0_0) }, 100, 100);
-            escort.EscortCar(mGame.Get<PlayerService>().Player.PlayerID, FormUtils.FormInfoToDTO(form));
+            // once the roll selects it, escorting it oneself opens TROOP on the escort form; MaxPowerBtn sets the strongest
+            // troop there and EscortBtn sends the car
+            EscortSelectCarItemViewData drawn = mGame.ViewDataOf<EscortSelectCarViewData>(select).CarList.DataList[escort.CarModelList.Select(m => m.ItemID).ToList().IndexOf(car)];
+            BootedGame.StepUntil(() => drawn.Selected.Value, "the roll stopped on the drawn car");
+            int troop = mGame.Click("EscortSelfBtn", "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click TroopPanel/EscortBtn"));
+            mGame.WaitClosed(troop);
             mGame.WaitClosed(select);
             Assert.True(escort.HasSelfCar);
             Assert.Equal(car, escort.SelfCar.ItemID);

@@ -1,6 +1,3 @@
-using Assets.Src.SG.M.MCommon.PlayerInfo;
-using Assets.Src.SG.M.MFriend;
-using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
 using UnityEngine;
@@ -37,10 +34,10 @@ namespace SG.Tests.Modules
 
             Commands.Run("type Input " + GameAtHome.ROLE_NAME);
             Commands.Run("click SearchBtn");
-            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
-            Assert.StartsWith(GameAtHome.ROLE_NAME + " ", TextOf("FriendList/ItemTemplate/Name"));
-            Assert.NotNull(Commands.FindActive("FriendList/ItemTemplate/AddFriendBtn"));
-            Assert.Null(Commands.FindActive("FriendList/ItemTemplate/SendGiftBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem") != null, "the search result listed");
+            Assert.StartsWith(GameAtHome.ROLE_NAME + " ", TextOf("FriendList/FriendItem/Name"));
+            Assert.NotNull(Commands.FindActive("FriendList/FriendItem/AddFriendBtn"));
+            Assert.Null(Commands.FindActive("FriendList/FriendItem/SendGiftBtn"));
 
             mGame.Views.CloseView(id);
             UnityEngine.Engine.Step(10);
@@ -55,9 +52,9 @@ namespace SG.Tests.Modules
             int id = mGame.Click("FriendEntry", "FRIEND");
             Commands.Run("type Input " + GameAtHome.ROLE_NAME);
             Commands.Run("click SearchBtn");
-            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem") != null, "the search result listed");
 
-            Commands.Run("click FriendList/ItemTemplate/AddFriendBtn");
+            Commands.Run("click FriendList/FriendItem/AddFriendBtn");
             mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
             Assert.Equal("", Commands.FindActive("Input").GetComponent<InputField>().text);
             mGame.CloseBackHome(id);
@@ -72,17 +69,13 @@ namespace SG.Tests.Modules
             int id = mGame.Click("FriendEntry", "FRIEND");
             Commands.Run("type Input 关羽");
             Commands.Run("click SearchBtn");
-            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate") != null, "the search result listed");
-            Commands.Run("click FriendList/ItemTemplate/AddFriendBtn");
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem") != null, "the search result listed");
+            Commands.Run("click FriendList/FriendItem/AddFriendBtn");
             BootedGame.StepUntil(() => TextOf("FriendNum") == "Friend friend num: 1/50", "the friend counted");
-            BootedGame.StepUntil(() => Commands.FindActive("FriendList/ItemTemplate/SendGiftBtn") != null, "the friend's row");
-            Assert.StartsWith("关羽 ", TextOf("FriendList/ItemTemplate/Name"));
+            BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem/SendGiftBtn") != null, "the friend's row");
+            Assert.StartsWith("关羽 ", TextOf("FriendList/FriendItem/Name"));
 
-            // what the row's FriendItem click opens (the placeholder row carries no catcher of its own)
-            long friendID = mGame.Get<FriendService>().FriendStream.GetFirst().Value.ID;
-            mGame.Opened.Remove("COMMON_PLAYER_INFO");
-            mGame.Get<SGViewFacade>().OpenCommonPlayerInfo(friendID, PlayerInfoOpenType.FRIEND);
-            int info = mGame.WaitEntered("COMMON_PLAYER_INFO");
+            int info = mGame.Click("FriendList/FriendItem", "COMMON_PLAYER_INFO");
             int confirm = mGame.Click("DeleteFriendBtn", "NORMAL_CONFIRM_BOX");
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             mGame.WaitClosed(confirm);
@@ -102,7 +95,7 @@ namespace SG.Tests.Modules
             Commands.Run("click SearchBtn");
             BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：3\""), "the refusal");
             UnityEngine.Engine.Step(10);
-            Assert.Null(Commands.FindActive("FriendList/ItemTemplate"));
+            Assert.Null(Commands.FindActive("FriendList/FriendItem"));
 
             mGame.Views.CloseView(id);
             UnityEngine.Engine.Step(10);

@@ -50,7 +50,7 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(mail);
         }
 
-        // A letter from another player shows unread in the box; its InfoBtn opens it (read), DeleteBtn deletes it.
+        // A letter from another player shows unread in the box; its row opens it (read), DeleteBtn deletes it.
         [Fact]
         public void ALetterFromAnotherPlayerIsListedReadAndDeleted()
         {
@@ -58,13 +58,10 @@ namespace SG.Tests.Modules
             Assert.Equal(0, mGame.Ask(writer, MailRemoteService.P_SendMail, GameAtHome.ROLE_NAME, "问候", "江东问安").ResultCode);
             int mail = mGame.Click("MailEntry", "MAIL");
             BootedGame.StepUntil(() => Commands.Tree().Contains("Title [active] \"问候\""), "the letter listed");
-            Assert.NotNull(Commands.FindActive("ScrollPanel/ItemTemplate/UnreadIcon"));
-
-            // what the row's MailItem/InfoBtn click makes MailPresenter do (the placeholder row carries no catcher)
+            Assert.NotNull(Commands.FindActive("ScrollPanel/MailItem/UnreadIcon"));
             Mail letter = mGame.Get<MailService>().GetMailBox(MailBoxType.PLAYER).MailStream.Filter(m => m.TextContent.Title == "问候").GetFirst().Value;
-            mGame.Opened.Remove("COMMON_MAIL");
-            mGame.Get<MailService>().ReadAndOpenMail(MailBoxType.PLAYER, letter.ID);
-            int read = mGame.WaitEntered("COMMON_MAIL");
+
+            int read = mGame.Click("ScrollPanel/MailItem", "COMMON_MAIL");
             Assert.Contains("\"江东问安\"", Commands.Tree());
             Assert.Contains("SenderName [active] \"孙权\"", Commands.Tree());
             int confirm = mGame.Click("DeleteBtn", "NORMAL_CONFIRM_BOX");

@@ -22,8 +22,7 @@ namespace SG.Tests.Modules
         }
 
         // BUILDING_UPGRADE's UpgradeBtn upgrades the building; the server pushes the finished upgrade, the client asks
-        // for the power again and POWER shows the rise. (Its panel's roll of digits stops on the placeholder's list
-        // items, which have no child, so POWER does not close itself here: the test closes it.)
+        // for the power again and POWER shows the rise, rolls its digits and closes itself.
         [Fact]
         public void AFinishedUpgradeShowsThePowerRise()
         {
@@ -41,7 +40,7 @@ namespace SG.Tests.Modules
             Assert.Equal(before + 100, PowerStore.Ins.Power);
             Assert.Equal("+100".FormatColor(Color.green), (string)mGame.ViewDataOf<PowerViewData>(power).Alter);
 
-            mGame.Close(power);
+            mGame.WaitClosed(power);
             mGame.CloseBackHome(upgrade);
         }
     }

@@ -25,8 +25,9 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // TROOP opens on the city's defence form; its set panel's buttons (BattleBtn) are not found active in the
-        // placeholder yet, so the march goes as TroopPresenter.Challenge sends a JOBS form to a mine: WorldService.Mine.
+        // TROOP opens on the city's defence form. Opened on a mine (MINE_INFO's AttackBtn), TROOP does not enter yet
+        // (TroopFormViewData.UpdateFormInfo overflows the march time of the empty form), so the march goes as
+        // TroopPresenter.Challenge (TroopPanel/BattleBtn) sends a JOBS form to a mine: WorldService.Mine.
         [Fact]
         public void TroopsEntryShowsTheCityDefenceAndAMarchToAMineBecomesTheQuestThatHomeShows()
         {

@@ -49,8 +49,8 @@ namespace SG.Tests.Modules
             CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
             Assert.Equal("洛阳", luoyang.Name);
             Assert.Equal(Nation.QUN, luoyang.Homeland.Nation);
-            // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: WORLD's clicks reach
-            // no handler yet, see below), which opens MINE_INFO on it
+            // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: the placeholder map
+            // holds no place visuals, OverseasPanel.placeVisualProtos being empty), which opens MINE_INFO on it
             WorldPresenter presenter = PresenterOf<WorldPresenter>(id);
             presenter.AccessPlace(vd.Overseas.PlaceDic[minePos]);
             int mineInfo = mGame.WaitEntered("MINE_INFO");
@@ -58,11 +58,8 @@ namespace SG.Tests.Modules
             Assert.Equal(minePos, mine.Position);
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
             mGame.Close(mineInfo);
-            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says. WORLD's
-            // clicks reach no handler yet: WorldView.DoLoad stops in MainCityPanel.BindData (the prefab's building list
-            // is empty in the placeholder) before it adds them, so the test opens CAPITAL as the handler does.
-            int capital = mGame.Get<SGViewFacade>().OpenCapital(0);
-            mGame.WaitEntered("CAPITAL");
+            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says
+            int capital = mGame.Click("DetailsButton", "CAPITAL");
             CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
             BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
             Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
