@@ -225,6 +225,7 @@ namespace GameServer
             {
                 return socialBody;
             }
+            if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:

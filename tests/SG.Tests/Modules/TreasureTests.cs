@@ -1,4 +1,9 @@
 using Assets.Src.Core.Common;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MTreasure.View;
+using Assets.Src.SG.Server.Enum;
+using SG.Tests.Common;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +28,27 @@ namespace SG.Tests.Modules
             Assert.Equal("TREASURE_VIEW_NORMAL_HUNT_DESC".GetLan(), GameObject.Find("TotalDesc").GetComponent<UnityEngine.UI.Text>().text);
             mGame.Views.CloseView(id);
             HomeActivityEntries.WaitHome();
+        }
+
+        // A hunt as a player with no free hunt runs it: the one-hunt button offers to buy the ten hunt tokens it lacks
+        // (two gold each), a box then spends them on one hunt and shows what it gave.
+        [Fact]
+        public void ABoxHuntsForTheTokensTheOneHuntButtonBuys()
+        {
+            mGame.Opened.Remove("TREASURE");
+            mGame.Get<SGViewFacade>().OpenTreasure(0);
+            int id = mGame.WaitEntered("TREASURE");
+            long gold = mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD);
+            int confirm = mGame.Click("BuyTimeBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Player.Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$hunt_token") == 10, "the tokens bought");
+            Assert.Equal(gold - 20, mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD));
+            // what a box's TreasureBox click calls (the placeholder rows carry no catcher of their own)
+            mGame.ViewDataOf<TreasurePresenter>(id).OnTreasureBoxBtn(mGame.ViewDataOf<TreasureViewData>(id).BoxList.DataList[0]);
+            BootedGame.StepUntil(() => Player.Commands.FindActive("TreasurePanel/AwardPanel") != null, "the award shown");
+            BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$hunt_token") == 0, "the tokens spent");
+            mGame.CloseBackHome(id);
         }
     }
 }
