@@ -585,6 +585,18 @@ namespace GameServer
             return null;
         }
 
+        // The list kept under key in map, made empty on first use.
+        private static List<T> ListOf<TKey, T>(Dictionary<TKey, List<T>> map, TKey key)
+        {
+            List<T> list;
+            if (!map.TryGetValue(key, out list))
+            {
+                list = new List<T>();
+                map[key] = list;
+            }
+            return list;
+        }
+
         private FriendListDTO ChangeFriend(PlayerRecord p, long friendID, bool add, ref int code)
         {
             if (friendID == p.PlayerID || FindPlayer(friendID) == null)
@@ -594,12 +606,7 @@ namespace GameServer
             }
             lock (mFriends)
             {
-                List<long> ids;
-                if (!mFriends.TryGetValue(p.PlayerID, out ids))
-                {
-                    ids = new List<long>();
-                    mFriends[p.PlayerID] = ids;
-                }
+                List<long> ids = ListOf(mFriends, p.PlayerID);
                 ids.Remove(friendID);
                 if (add)
                 {
@@ -1375,12 +1382,7 @@ namespace GameServer
                 }
                 int[] type = EQUIP_TYPES[itemID - FIRST_EQUIP_ITEM_ID];
                 int armStore = FIRST_ARM_STORE_ITEM_ID + type[0];
-                List<long> worn;
-                if (!p.WornEquips.TryGetValue(armStore, out worn))
-                {
-                    worn = new List<long>();
-                    p.WornEquips[armStore] = worn;
-                }
+                List<long> worn = ListOf(p.WornEquips, armStore);
                 foreach (long other in worn.ToArray())
                 {
                     if (other != equipID && EQUIP_TYPES[p.Equips[other] - FIRST_EQUIP_ITEM_ID][1] == type[1])

@@ -88,13 +88,7 @@ namespace GameServer
 
         private List<MailDTO> Mails(long playerID)
         {
-            List<MailDTO> mails;
-            if (!mMails.TryGetValue(playerID, out mails))
-            {
-                mails = new List<MailDTO>();
-                mMails[playerID] = mails;
-            }
-            return mails;
+            return ListOf(mMails, playerID);
         }
 
         private PlayerRecord FindPlayerByName(string name)
@@ -156,12 +150,7 @@ namespace GameServer
             }
             lock (mMails)
             {
-                List<long> mailed;
-                if (!mMailedTo.TryGetValue(p.PlayerID, out mailed))
-                {
-                    mailed = new List<long>();
-                    mMailedTo[p.PlayerID] = mailed;
-                }
+                List<long> mailed = ListOf(mMailedTo, p.PlayerID);
                 foreach (PlayerRecord r in to)
                 {
                     Mails(r.PlayerID).Add(Letter(p, r, title, content, MailType.LETTER, (int)MailStatus.UNREAD));
@@ -369,12 +358,7 @@ namespace GameServer
             }
             lock (mShields)
             {
-                List<long> ids;
-                if (!mShields.TryGetValue(p.PlayerID, out ids))
-                {
-                    ids = new List<long>();
-                    mShields[p.PlayerID] = ids;
-                }
+                List<long> ids = ListOf(mShields, p.PlayerID);
                 if (add && ids.Count >= SHIELD_MAX_NUM)
                 {
                     code = BAD_REQUEST;
