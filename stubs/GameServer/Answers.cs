@@ -571,15 +571,10 @@ namespace GameServer
 
         private FriendDTO FindFriend(string name, ref int code)
         {
-            lock (mPlayers)
+            PlayerRecord p = FindPlayerByName(name);
+            if (p != null)
             {
-                foreach (PlayerRecord p in mPlayers.Values)
-                {
-                    if (p.Created && p.Name == name)
-                    {
-                        return FriendDTO(p);
-                    }
-                }
+                return FriendDTO(p);
             }
             code = NO_SUCH_PLAYER;
             return null;
