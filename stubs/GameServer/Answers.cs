@@ -417,11 +417,7 @@ namespace GameServer
             dto.vipDTO.maxExp = VIP0_MAX_EXP;
             foreach (int res in p.Resources.Keys)
             {
-                ResourcesDTO r = Blank.Of<ResourcesDTO>();
-                r.resType = res;
-                r.number = p.Resources[res];
-                r.maxNumber = ResourceMax(res);
-                dto.resourcesList.resourcesList.Add(r);
+                dto.resourcesList.resourcesList.Add(ResourceDTO(res, p.Resources[res], ResourceMax(res)));
             }
             // game settings (OptionsService reads one per GameSetupType shown on GAME_SETTINGS): all on for a new player,
             // as the player has turned them since (Social.cs)
@@ -703,11 +699,7 @@ namespace GameServer
             {
                 dto.missionPackList = MissionPackList(s);
                 dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
-                ResourcesDTO times = Blank.Of<ResourcesDTO>();
-                times.resType = (int)ResourcesType.LOGIN_AWARD_TIMES;
-                times.number = s.LoginAwardTimes;
-                times.maxNumber = 1;
-                dto.resourcesList.resourcesList.Add(times);
+                dto.resourcesList.resourcesList.Add(ResourceDTO((int)ResourcesType.LOGIN_AWARD_TIMES, s.LoginAwardTimes, 1));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID, s.OnlineAwardGained,
                     s.OnlineAwardAt - DateTime.Now.GetTime(), ONLINE_AWARD_MS));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.POWER, 0, true, 0, 0));
@@ -1288,6 +1280,16 @@ namespace GameServer
             receive.general = GeneralDTO(general, GENERAL_CARD_LEVEL);
             session.Pushes.Add(receive);
             return null;
+        }
+
+        // A resource as the game data lists it.
+        internal static ResourcesDTO ResourceDTO(int type, long number, long max)
+        {
+            ResourcesDTO r = Blank.Of<ResourcesDTO>();
+            r.resType = type;
+            r.number = number;
+            r.maxNumber = max;
+            return r;
         }
 
         private static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)

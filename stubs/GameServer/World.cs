@@ -85,11 +85,7 @@ namespace GameServer
                 }
                 dto.questList.quests.AddRange(Quests(p.PlayerID));
             }
-            ResourcesDTO times = Blank.Of<ResourcesDTO>();
-            times.resType = (int)ResourcesType.ESCORT_TIMES;
-            times.number = ESCORT_TIMES_A_DAY;
-            times.maxNumber = ESCORT_TIMES_A_DAY;
-            dto.resourcesList.resourcesList.Add(times);
+            dto.resourcesList.resourcesList.Add(Answers.ResourceDTO((int)ResourcesType.ESCORT_TIMES, ESCORT_TIMES_A_DAY, ESCORT_TIMES_A_DAY));
         }
 
         // The places of the chunks asked for (chunks of width x height places from 0,0).
