@@ -67,7 +67,6 @@ namespace Assets.Src.SG.System
         {
             // 资源
             helper.Bind<ResPreprocessingService>();
-            helper.Bind<ResUpdateService>();
             helper.Bind<ABService>();
             helper.Bind<ResService>();
             helper.Bind<LocalService>();
@@ -77,6 +76,8 @@ namespace Assets.Src.SG.System
             helper.Bind<LoopService>();
             helper.Bind<VisualService>();
             helper.Bind<ViewService>();
+            // 资源更新用到界面服务(RES_UPDATE 的进度)，在其后启动
+            helper.Bind<ResUpdateService>();
             helper.Bind<AudioService>();
 
             // 网络
