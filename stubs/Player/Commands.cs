@@ -1,9 +1,11 @@
 // Stand-in for the player's hands on the screen: typed commands acting on the running scene, as Unity's EventSystem
 // would pass a tap or typing to the UI. Run(line) executes one command between frames and returns what it prints.
-//   click <name or path>   pointer down, up and click on the active object (topmost of that name)
+//   click <name or path>   pointer down, up and click on the active object (topmost of that name; Name#k the k-th of
+//                          that name as tree numbers them; a catcher's name as the game gave it also reaches it)
 //   type <name> <text>     types text into the InputField of that object and ends the edit
+//   scroll <name> <0..1>   drags a ScrollRect or Scrollbar to that position (vertical: 0 the end, 1 the top)
 //   key <KeyCode>          presses a key for the next frame (e.g. Escape)
-//   tree                   the UI tree under UIRoot: indented names, [active]/[inactive], texts
+//   tree                   the UI tree under UIRoot: indented names, [active]/[inactive], texts, #k and catcher names
 //   show <name or path>    the active object's local position and scale, and its CanvasGroup's alpha if it has one
 //   frames <n>             runs n frames at once
 //   quit                   asks the application to quit
@@ -39,6 +41,8 @@ namespace Player
                         return Type(rest);
                     case "key":
                         return Key(rest);
+                    case "scroll":
+                        return Scroll(rest);
                     case "tree":
                         return Tree();
                     case "show":
@@ -50,7 +54,7 @@ namespace Player
                         Application.Quit();
                         return "quitting";
                     case "help":
-                        return "commands: click <name or path> | type <name> <text> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
+                        return "commands: click <name or path> | type <name> <text> | scroll <name> <0..1> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
                     default:
                         return "unknown command: " + cmd + " (try help)";
                 }
@@ -64,14 +68,33 @@ namespace Player
         // ---------------------------------------------------------------- finding
 
         // The active object named so (or whose path ends with the given a/b/c); of several, the last in tree order,
-        // which is the one drawn on top.
+        // which is the one drawn on top. A part matches an object of that name or whose catcher the game named so
+        // (UIEventCatcher.ElementName); "Name#k" is the k-th (from 1) of the objects matching Name in tree order, active
+        // or not, as tree numbers them.
         public static GameObject FindActive(string nameOrPath)
         {
             string[] parts = nameOrPath.Trim('/').Split('/');
+            GameObject[] chosen = new GameObject[parts.Length];
+            List<GameObject> all = null;
+            for (int i = 0; i < parts.Length; i++)
+            {
+                int k;
+                int hash = parts[i].LastIndexOf('#');
+                if (hash > 0 && int.TryParse(parts[i].Substring(hash + 1), NumberStyles.None, CultureInfo.InvariantCulture, out k))
+                {
+                    parts[i] = parts[i].Substring(0, hash);
+                    List<GameObject> same = SameNamed(all = all ?? AllObjects(), parts[i]);
+                    if (k < 1 || k > same.Count)
+                    {
+                        return null;
+                    }
+                    chosen[i] = same[k - 1];
+                }
+            }
             GameObject found = null;
             foreach (GameObject root in SceneRoots())
             {
-                Walk(root, parts, ref found);
+                Walk(root, parts, chosen, ref found);
             }
             return found;
         }
@@ -81,33 +104,86 @@ namespace Player
             return UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects();
         }
 
-        private static void Walk(GameObject go, string[] parts, ref GameObject found)
+        private static void Walk(GameObject go, string[] parts, GameObject[] chosen, ref GameObject found)
         {
             if (!go.activeSelf)
             {
                 return;
             }
-            if (Matches(go.transform, parts))
+            if (Matches(go.transform, parts, chosen))
             {
                 found = go;
             }
             foreach (Transform c in go.transform)
             {
-                Walk(c.gameObject, parts, ref found);
+                Walk(c.gameObject, parts, chosen, ref found);
             }
         }
 
-        private static bool Matches(Transform t, string[] parts)
+        private static bool Matches(Transform t, string[] parts, GameObject[] chosen)
         {
             for (int i = parts.Length - 1; i >= 0; i--)
             {
-                if (t == null || t.name != parts[i])
+                if (t == null || (chosen[i] != null ? chosen[i] != t.gameObject : !Named(t.gameObject, parts[i])))
                 {
                     return false;
                 }
                 t = t.parent;
             }
             return true;
+        }
+
+        // Named so, or carrying a catcher the game named so.
+        private static bool Named(GameObject go, string name)
+        {
+            return go.name == name || ElementName(go) == name;
+        }
+
+        // The name the game gave the object's catcher (UIVisualElement.ElementName) where it is not the object's own.
+        private static string ElementName(GameObject go)
+        {
+            Type element = Scene.GameType("UIVisualElement");
+            if (element == null)
+            {
+                return null;
+            }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (element.IsInstanceOfType(c))
+                {
+                    string name = (string)element.GetProperty("ElementName").GetValue(c);
+                    if (name != go.name)
+                    {
+                        return name;
+                    }
+                }
+            }
+            return null;
+        }
+
+        // Every object of the scene in tree order, active or not.
+        private static List<GameObject> AllObjects()
+        {
+            List<GameObject> all = new List<GameObject>();
+            foreach (GameObject root in SceneRoots())
+            {
+                AddAll(root.transform, all);
+            }
+            return all;
+        }
+
+        private static void AddAll(Transform t, List<GameObject> all)
+        {
+            all.Add(t.gameObject);
+            foreach (Transform c in t)
+            {
+                AddAll(c, all);
+            }
+        }
+
+        private static List<GameObject> SameNamed(List<GameObject> all, string name)
+        {
+            return all.FindAll(go => Named(go, name));
         }
 
         private static string PathOf(Transform t)
@@ -212,6 +288,55 @@ namespace Player
             return "typed into " + PathOf(field.transform) + ": " + field.text;
         }
 
+        // As a drag would: the drag begins on the object, moves its ScrollRect's content (and, as the ScrollRect does,
+        // the bar along its axis) or its Scrollbar's handle to the position, and ends; the game's handlers of
+        // onValueChanged run.
+        private static string Scroll(string rest)
+        {
+            int space = rest.LastIndexOf(' ');
+            float position;
+            if (space < 0 || !float.TryParse(rest.Substring(space + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out position)
+                || position < 0f || position > 1f)
+            {
+                return "usage: scroll <name> <0..1>";
+            }
+            string target = rest.Substring(0, space).Trim();
+            GameObject go = FindActive(target);
+            if (go == null)
+            {
+                return "no active object " + target;
+            }
+            ScrollRect scrollRect = Peek<ScrollRect>(go);
+            Scrollbar bar = Peek<Scrollbar>(go);
+            if (scrollRect == null && bar == null)
+            {
+                return "no ScrollRect or Scrollbar on " + PathOf(go.transform);
+            }
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.button = PointerEventData.InputButton.Left;
+            ExecuteEvents.Execute(go, data, ExecuteEvents.initializePotentialDrag);
+            ExecuteEvents.Execute(go, data, ExecuteEvents.beginDragHandler);
+            if (scrollRect != null)
+            {
+                bool vertical = scrollRect.vertical || !scrollRect.horizontal;
+                if (vertical)
+                {
+                    scrollRect.verticalNormalizedPosition = position;
+                }
+                else
+                {
+                    scrollRect.horizontalNormalizedPosition = position;
+                }
+                bar = vertical ? scrollRect.verticalScrollbar : scrollRect.horizontalScrollbar;
+            }
+            if (bar != null)
+            {
+                bar.value = position;
+            }
+            ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
+            return "scrolled " + PathOf(go.transform) + " to " + position.ToString("0.###", CultureInfo.InvariantCulture);
+        }
+
         private static string Key(string rest)
         {
             KeyCode key;
@@ -265,6 +390,8 @@ namespace Player
             return "ran " + n + " frames (frame " + Time.frameCount + ")";
         }
 
+        // The UI tree; after an object's states what to type for it where its name alone is not enough: "#k" where
+        // several objects match its name (Name#k), "catcher=E" where the game named its catcher otherwise (E, or E#k).
         public static string Tree()
         {
             GameObject root = GameObject.Find(Scene.RootName);
@@ -272,12 +399,28 @@ namespace Player
             {
                 return "no " + Scene.RootName;
             }
+            Dictionary<string, int> counts = new Dictionary<string, int>();
+            Dictionary<GameObject, string> elements = new Dictionary<GameObject, string>();
+            Dictionary<string, int> ordinals = new Dictionary<string, int>();
+            foreach (GameObject go in AllObjects())
+            {
+                string element = ElementName(go);
+                elements[go] = element;
+                foreach (string name in element == null ? new[] { go.name } : new[] { go.name, element })
+                {
+                    int n;
+                    counts.TryGetValue(name, out n);
+                    counts[name] = ++n;
+                    ordinals[go.GetInstanceID() + "/" + name] = n;
+                }
+            }
             StringBuilder sb = new StringBuilder();
-            Print(root.transform, 0, sb);
+            Print(root.transform, 0, sb, counts, elements, ordinals);
             return sb.ToString().TrimEnd('\n');
         }
 
-        private static void Print(Transform t, int depth, StringBuilder sb)
+        private static void Print(Transform t, int depth, StringBuilder sb, Dictionary<string, int> counts,
+            Dictionary<GameObject, string> elements, Dictionary<string, int> ordinals)
         {
             GameObject go = t.gameObject;
             sb.Append(' ', depth * 2).Append(go.name).Append(go.activeSelf ? " [active]" : " [inactive]");
@@ -301,10 +444,23 @@ namespace Player
             {
                 sb.Append(" (not interactable)");
             }
+            if (counts[go.name] > 1)
+            {
+                sb.Append(" #").Append(ordinals[go.GetInstanceID() + "/" + go.name]);
+            }
+            string element;
+            if (elements.TryGetValue(go, out element) && element != null)
+            {
+                sb.Append(" catcher=").Append(element);
+                if (counts[element] > 1)
+                {
+                    sb.Append('#').Append(ordinals[go.GetInstanceID() + "/" + element]);
+                }
+            }
             sb.Append('\n');
             foreach (Transform c in t)
             {
-                Print(c, depth + 1, sb);
+                Print(c, depth + 1, sb, counts, elements, ordinals);
             }
         }
 

@@ -210,9 +210,10 @@ namespace Player
                 }
                 string childName = (string)f.GetRawConstantValue();
                 GameObject target = childName == prefab.name ? prefab : Child(prefab, childName);
-                if (!HasComponent(target, catcher))
+                Type own = CatcherNamed(childName, catcher);
+                if (!HasComponent(target, catcher) && (target != prefab || own == catcher))  // a root of a catcher class gets it as its component
                 {
-                    target.AddComponent(catcher);
+                    target.AddComponent(own);
                 }
             }
         }
@@ -233,10 +234,18 @@ namespace Player
                 string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
                 if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
                 {
-                    go.AddComponent(catcher);
+                    go.AddComponent(CatcherNamed(go.name, catcher));
                     return;
                 }
             }
+        }
+
+        // The game's catcher class of that name where there is one (the form's FormPointVisual: one catcher, not a bare
+        // one besides), else the plain UIEventCatcher.
+        private static Type CatcherNamed(string name, Type catcher)
+        {
+            Type own = GameType(name);
+            return own != null && catcher.IsAssignableFrom(own) ? own : catcher;
         }
 
         // BattlePanel's BattlerPanel.points: the i-th point stands for camp i / 7 at form index i % 7, as the prefab sets

@@ -104,27 +104,22 @@ namespace UnityEngine
             }
         }
 
-        // The object a field names: a descendant whose name matches the field's (case, m_/_/m prefixes and a trailing
-        // "Catcher" aside), else a new child named as a prefab would name it (see ObjectName, Resources.PrefabObjectName).
+        // The object a field names: the owner's own child whose name matches the field's (case, m_/_/m prefixes and a
+        // trailing "Catcher" aside), as the prefab holds it (not a same-named object deeper down, which is another
+        // component's), else a new child named as a prefab would name it (see ObjectName, Resources.PrefabObjectName).
         private static GameObject ChildFor(Component owner, string fieldName)
         {
             Func<Type, string, string> named = Resources.PrefabObjectName;
             string name = (named == null ? null : named(owner.GetType(), fieldName)) ?? ObjectName(fieldName);
             string key = ObjectName(name).ToLowerInvariant();
-            Queue<Transform> queue = new Queue<Transform>();
-            queue.Enqueue(owner.transform);
-            while (queue.Count > 0)
+            Transform t = owner.transform;
+            for (int i = 0; i < t.childCount; i++)
             {
-                Transform t = queue.Dequeue();
-                for (int i = 0; i < t.childCount; i++)
+                Transform c = t.GetChild(i);
+                if (ObjectName(c.name).ToLowerInvariant() == key)
                 {
-                    Transform c = t.GetChild(i);
-                    if (ObjectName(c.name).ToLowerInvariant() == key)
-                    {
-                        c.gameObject.mPlaceholder = true;
-                        return c.gameObject;
-                    }
-                    queue.Enqueue(c);
+                    c.gameObject.mPlaceholder = true;
+                    return c.gameObject;
                 }
             }
             return CreatePath(owner.transform, name).gameObject;
