@@ -70,7 +70,7 @@ namespace Player
         // The active object named so (or whose path ends with the given a/b/c); of several, the last in tree order,
         // which is the one drawn on top. A part matches an object of that name or whose catcher the game named so
         // (UIEventCatcher.ElementName); "Name#k" is the k-th (from 1) of the objects matching Name in tree order, active
-        // or not, as tree numbers them.
+        // or not, as tree numbers them ("List/Name#k": the k-th of those matching List/Name, e.g. a list's k-th row).
         public static GameObject FindActive(string nameOrPath)
         {
             string[] parts = nameOrPath.Trim('/').Split('/');
@@ -83,7 +83,8 @@ namespace Player
                 if (hash > 0 && int.TryParse(parts[i].Substring(hash + 1), NumberStyles.None, CultureInfo.InvariantCulture, out k))
                 {
                     parts[i] = parts[i].Substring(0, hash);
-                    List<GameObject> same = SameNamed(all = all ?? AllObjects(), parts[i]);
+                    int last = i;
+                    List<GameObject> same = (all = all ?? AllObjects()).FindAll(go => Matches(go.transform, parts, chosen, last));
                     if (k < 1 || k > same.Count)
                     {
                         return null;
@@ -110,7 +111,7 @@ namespace Player
             {
                 return;
             }
-            if (Matches(go.transform, parts, chosen))
+            if (Matches(go.transform, parts, chosen, parts.Length - 1))
             {
                 found = go;
             }
@@ -120,9 +121,10 @@ namespace Player
             }
         }
 
-        private static bool Matches(Transform t, string[] parts, GameObject[] chosen)
+        // Whether t is the object of parts[0..last] (its path ends with them).
+        private static bool Matches(Transform t, string[] parts, GameObject[] chosen, int last)
         {
-            for (int i = parts.Length - 1; i >= 0; i--)
+            for (int i = last; i >= 0; i--)
             {
                 if (t == null || (chosen[i] != null ? chosen[i] != t.gameObject : !Named(t.gameObject, parts[i])))
                 {
@@ -179,11 +181,6 @@ namespace Player
             {
                 AddAll(c, all);
             }
-        }
-
-        private static List<GameObject> SameNamed(List<GameObject> all, string name)
-        {
-            return all.FindAll(go => Named(go, name));
         }
 
         private static string PathOf(Transform t)

@@ -6,7 +6,6 @@ using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
-using UnityEngine.UI;
 using Xunit;
 
 namespace SG.Tests.Modules
@@ -64,9 +63,8 @@ namespace SG.Tests.Modules
             Assert.Equal(0, mGame.Ask(peer, ChatRemoteService.P_SpeakToOther, GameAtHome.ROLE_NAME, "愿效犬马", 0L).ResultCode);
             // the channel's next pull brings it as new; scrolling the list to its end shows it
             BootedGame.StepUntil(() => mGame.Get<ChatService>().GetChannel(ChatChannelType.PERSON).NewNum == 1, "the answer pulled");
-            Scrollbar bar = Commands.FindActive("PanelList2/Scrollbar Vertical").GetComponent<Scrollbar>();
-            bar.value = 1;
-            bar.value = 0;
+            Assert.StartsWith("scrolled", Commands.Run("scroll PanelList2 1"));
+            Assert.StartsWith("scrolled", Commands.Run("scroll PanelList2 0"));
             BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"愿效犬马\""), "the answer shown");
             mGame.CloseBackHome(chat);
         }

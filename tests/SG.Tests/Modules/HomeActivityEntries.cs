@@ -1,11 +1,10 @@
 using SG.Tests.Common;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 namespace SG.Tests.Modules
 {
     // HOME's activity entries (activityContainerH/V items) each carry a button named "btn" whose UIEventCatcher is
-    // named for the entry (e.g. "DrawEquipEntry"): the player's tap on one of them.
+    // named for the entry (e.g. "DrawEquipEntry"): the player's tap on one of them by that name.
     internal static class HomeActivityEntries
     {
         public static bool IsShown(string elementName)
@@ -13,16 +12,11 @@ namespace SG.Tests.Modules
             return Find(elementName) != null;
         }
 
+        // The Player's tap by the catcher's name, the row's own whichever row of the column it is.
         public static void Click(string elementName)
         {
-            HomeActivityItem item = Find(elementName);
-            Assert(item != null, elementName + " shown on HOME");
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.button = PointerEventData.InputButton.Left;
-            data.clickCount = 1;
-            data.eligibleForClick = true;
-            data.pointerPress = item.btn.gameObject;
-            ExecuteEvents.Execute(item.btn.gameObject, data, ExecuteEvents.pointerClickHandler);
+            Assert(Find(elementName) != null, elementName + " shown on HOME");
+            Assert(Player.Commands.Run("click " + elementName).StartsWith("clicked", System.StringComparison.Ordinal), elementName + " clicked");
         }
 
         // The vertical list (time awards, daily login, draw equip, treasure) shows once the player has tapped

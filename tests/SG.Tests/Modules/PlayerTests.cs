@@ -31,6 +31,18 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // The tab bar's rows all carry the template's name: the second tab (the third ItemTemplate of the list, the
+        // first being the template itself) shows the skills.
+        [Fact]
+        public void TheSecondTabRowShowsTheSkillTab()
+        {
+            int id = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            Assert.StartsWith("clicked", Commands.Run("click PlayerInfoPanel/Tabbar/TabList/ItemTemplate#3"));
+            BootedGame.StepUntil(() => Commands.FindActive("PlayerInfoPanel/TabContent1") != null, "the skill tab shown");
+            Assert.Null(Commands.FindActive("PlayerInfoPanel/TabContent0"));
+            mGame.CloseBackHome(id);
+        }
+
         [Fact]
         public void ProsperityInfoShowsThisAndTheNextProsperityLevel()
         {

@@ -25,6 +25,15 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // A tap on a form point (its FormPointVisual, the one catcher the point carries) opens the soldier select.
+        [Fact]
+        public void AFormPointTapOpensTheSoldierSelect()
+        {
+            int id = mGame.Click("TroopsEntry", "TROOP");
+            int select = mGame.Click("FormPanel(Clone)/Point(Clone)#2/FormPointVisual", "TROOP_SOLIDER_SELECT");
+            mGame.CloseBackHome(select, id);
+        }
+
         // TROOP opens on the city's defence form. Opened on a mine (MINE_INFO's AttackBtn), TROOP does not enter yet
         // (TroopFormViewData.UpdateFormInfo overflows the march time of the empty form), so the march goes as
         // TroopPresenter.Challenge (TroopPanel/BattleBtn) sends a JOBS form to a mine: WorldService.Mine.
