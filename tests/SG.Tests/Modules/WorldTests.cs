@@ -29,8 +29,8 @@ namespace SG.Tests.Modules
         public void TheWorldGoesOverseasAtThePlayersPositionAndBackToTheCity()
         {
             WorldService world = mGame.Get<WorldService>();
-            int id = mGame.Get<SGViewFacade>().OpenWorld();
-            mGame.WaitEntered("WORLD");
+            // the start opens WORLD under HOME
+            int id = mGame.Opened["WORLD"];
             WorldViewData vd = mGame.ViewDataOf<WorldViewData>(id);
 
             Assert.True(world.ChangeaWorldState(WorldState.OVERSEAS));
@@ -39,12 +39,11 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.OVERSEAS, vd.State.Value);
             Assert.Equal(world.MyPosition, vd.Overseas.SelfPos.Value);
 
-            // the map the game server gives: the player's own city, a mine wherever col and row are 1 modulo 5, Luoyang
+            // the map the game server gives (loaded at the start, before CREATE_ROLE names the role): the player's own city, a mine wherever col and row are 1 modulo 5, Luoyang
             Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
             BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the overseas places");
             CityPlaceViewData city = Assert.IsType<CityPlaceViewData>(vd.Overseas.PlaceDic[world.MyPosition]);
             Assert.True(city.CityPlace.Value.IsMyself);
-            Assert.Equal(GameAtHome.ROLE_NAME, city.CityPlace.Value.Name);
             Assert.IsType<MinePlaceViewData>(vd.Overseas.PlaceDic[minePos]);
             CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
             Assert.Equal("洛阳", luoyang.Name);
@@ -68,10 +67,6 @@ namespace SG.Tests.Modules
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
             Engine.Step(5);
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
-
-            mGame.Views.CloseView(id);
-            Engine.Step(30);
-            Assert.False(mGame.Views.CheckViewActive(id));
         }
 
         private T PresenterOf<T>(int viewID)
@@ -90,7 +85,7 @@ namespace SG.Tests.Modules
             throw new InvalidOperationException("no presenter in view " + viewID);
         }
 
-        // How a player switches the world on HOME (nothing opens WORLD itself yet): its MainCity catcher takes the world
+        // How a player switches the world on HOME: its MainCity catcher takes the world
         // overseas and HOME hides the city's panels; its WorldEntry catcher brings it back to the city.
         [Fact]
         public void HomesMainCityAndWorldEntrySwitchTheWorldOverseasAndBack()

@@ -16,7 +16,7 @@ namespace Assets.Src.SG.System
     using Assets.Src.SG.Server.Enum;
 
     /// <summary>
-    /// 引导: 授权 -> 选服 -> 连接 -> 登录(或创建角色) -> 载入游戏数据 -> 启动各模块服务 -> 进入主页
+    /// 引导: 授权 -> 选服 -> 连接 -> 登录(或创建角色) -> 载入游戏数据 -> 启动各模块服务 -> 进入世界与主页
     /// </summary>
     internal partial class Bootstrap
     {
@@ -153,10 +153,14 @@ namespace Assets.Src.SG.System
             mSEG.onLoadedGame.Trigger(this);
 
             //------------------------------------------------------------
-            // 进入主页
+            // 进入世界(主城)及其上的主页: 主页不遮挡，先开的世界界面留在其下
             //------------------------------------------------------------
             {
+                int worldID = mViewFacade.OpenWorld();
+
                 int homeID = mViewFacade.OpenHome();
+
+                yield return mViewService.WaitViewState(worldID, ViewState.ENTRYED).RunAsJob();
 
                 yield return mViewService.WaitViewState(homeID, ViewState.ENTRYED).RunAsJob();
             }
