@@ -5,7 +5,7 @@
 // Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
 // prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
 // the object of that name inside it, e.g. a list item's button), how many elements the prefabs' lists hold, and the
-// buttons whose On Click the prefabs set to a method of their component.
+// buttons whose On Click the prefabs set to a method of their component, and the fields their inspector sets.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -79,7 +79,7 @@ namespace Player
             Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
-            Resources.PrefabLinker = LinkOnClicks;
+            Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
             AssetBundleManifest.BundleNames = BundleNames();
             GameObject root = BuildObjects();
             SceneManager.SetActiveLoaded(0);
@@ -300,6 +300,7 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
         };
 
         private static int ListLength(Type component, string field)
@@ -314,6 +315,11 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "BuildingVisual.image", "Building" },            // a city building's picture: WorldView takes a click on "Building..." with its BuildingViewData
+            { "ImperialAwardItem.iconCatcher", "ImperialAwardItem" },  // WorldView filters ImperialAwardItem, its data the award's
+            { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
+            { "HomePanel.queueItemList1", "BuildingInfoEntry" },
+            { "HomePanel.queueItemList2", "AcademeEntry" },
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -348,7 +354,33 @@ namespace Player
         {
             new[] { "HomePanel", "OpenActBtn", "ShowActivityBtnClickHanlder" },   // shows the activity entries one by one
             new[] { "HomePanel", "CloseActBtn", "HideActivityBtnClickHandler" },  // hides them
+            new[] { "HomePanel", "ShowQueueBtn", "ShowQueueBtnClickHanlder" },    // shows the build queue's entries one by one
+            new[] { "HomePanel", "HideQueueBtn", "HideQueueBtnClickHandler" },    // hides them
         };
+
+        // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
+        // component, field, value (an enum member's name) }.
+        private static readonly string[][] sFieldValues =
+        {
+            new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
+            new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
+            new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+        };
+
+        private static void SetFields(GameObject prefab)
+        {
+            foreach (string[] set in sFieldValues)
+            {
+                Type type = GameType(set[2]);
+                if (set[0] != prefab.name || type == null)
+                {
+                    continue;
+                }
+                Component c = Child(prefab, set[1]).AddComponent(type);
+                FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+            }
+        }
 
         private static void LinkOnClicks(GameObject prefab)
         {

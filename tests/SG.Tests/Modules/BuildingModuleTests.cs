@@ -45,21 +45,25 @@ namespace SG.Tests.Modules
             mGame.Close(id);
         }
 
-        // An open position (the server sends it without a building type) shows as buildable; entering it opens
-        // BUILDING_UPGRADE, whose UpgradeBtn builds the position's building type there at level 1 (the view closes).
+        // An open position (the server sends it without a building type) shows in the city as buildable, nameless; a tap
+        // on it opens BUILDING_UPGRADE, whose UpgradeBtn builds the position's building type there at level 1 (the view
+        // closes) and the city shows it with its name and level.
         [Fact]
-        public void UpgradeBtnBuildsOnAFreePosition()
+        public void TappingAFreePositionBuildsOnIt()
         {
             BuildingService bs = mGame.Get<BuildingService>();
             Building free = bs.GetBuildingList(BuildingState.BUILDABLE).First(b => b.Model.IsResourceBuilding);
-            mGame.Opened.Remove("BUILDING_UPGRADE");
-            bs.Entry(free.ItemID);
-            int id = mGame.WaitEntered("BUILDING_UPGRADE");
+            string visual = "Building_" + free.TypeModel.Type + "(Clone)";
+            Assert.Null(Commands.FindActive(visual + "/NamePanel(Clone)"));
+            int id = mGame.Click(visual + "/Building", "BUILDING_UPGRADE");
             Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
             BootedGame.StepUntil(() => free.Builded, "the building built");
             Assert.Equal(1, free.Level);
             Assert.Equal(free.Model.DefType, free.TypeModel.Type);
             mGame.WaitClosed(id);
+            visual = "Building_" + free.TypeModel.Type + "(Clone)";
+            BootedGame.StepUntil(() => Commands.FindActive(visual + "/NamePanel(Clone)") != null, "the new building's name shown");
+            Assert.Equal("1", Commands.FindActive(visual + "/NamePanel(Clone)/LevelText").GetComponent<UnityEngine.UI.Text>().text);
         }
 
         // A resource building position that an imperial city upgrade opens (BUI$silver_mine at level 3, BUI$mint at 4)

@@ -85,6 +85,27 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click OpenActBtn"));
         }
 
+        // HideQueueBtn (its On Click: HomePanel.HideQueueBtnClickHandler) hides the build queue's entries, the last first,
+        // and gives way to ShowQueueBtn, which shows them one by one; each entry shows its work: BuildingInfoEntry the
+        // build queues in use of the player's (BQU$queue opens 2 at VIP 0).
+        [Fact]
+        public void HideQueueBtnHidesTheBuildQueueAndShowQueueBtnShowsIt()
+        {
+            GameObject barracks = Commands.FindActive("HomePanel/BarrackEntry");
+            GameObject academe = Commands.FindActive("HomePanel/AcademeEntry");
+            BootedGame.StepUntil(() => Commands.FindActive("BuildingInfoEntry/Desc").GetComponent<UnityEngine.UI.Text>().text == "0/2", "the build queues in use");
+            Assert.StartsWith("clicked", Commands.Run("click HideQueueBtn"));
+            BootedGame.StepUntil(() => !academe.activeSelf, "the last entry hidden");
+            Assert.True(barracks.activeSelf);
+            BootedGame.StepUntil(() => !barracks.activeSelf, "the first entry hidden");
+            Assert.Null(Commands.FindActive("HomePanel/HideQueueBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click ShowQueueBtn"));
+            BootedGame.StepUntil(() => barracks.activeSelf, "the first entry shown");
+            Assert.False(academe.activeSelf);
+            BootedGame.StepUntil(() => academe.activeSelf, "the last entry shown");
+            Assert.NotNull(Commands.FindActive("HomePanel/HideQueueBtn"));
+        }
+
         // BuildingInfoEntry opens PLAYER_INFO on its building tab, listing the built buildings.
         [Fact]
         public void BuildingInfoEntryListsTheBuiltBuildings()

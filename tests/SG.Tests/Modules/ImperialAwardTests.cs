@@ -17,12 +17,12 @@ namespace SG.Tests.Modules
         [Fact]
         public void TheServersImperialAwardIsGainedAndLeavesTheList()
         {
-            // the main city's ImperialAwardItem hands its award to WorldPresenter.GainImperialAward, which calls this
+            // a tap on the award in the city (WORLD's ImperialAwardItem) gains it
             ImperialAwardService awards = mGame.Get<ImperialAwardService>();
             Assert.Single(awards.Awards);
             bool changed = false;
             mGame.Get<ImperialAwardEventGroup>().onImperialAwardChanged.AddHandler(() => changed = true, 0, true);
-            awards.GainAward(awards.Awards[0].ItemID);
+            Assert.StartsWith("clicked", Player.Commands.Run("click ImperialAwardPanel/ItemTemplate/ImperialAwardItem"));
             mGame.WaitFloat("领取成功");
             BootedGame.StepUntil(() => changed, "the imperial awards changed");
             Assert.Empty(awards.Awards);

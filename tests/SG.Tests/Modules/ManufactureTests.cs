@@ -17,14 +17,11 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // Entering the manufacturer (what a click on it in the city calls) opens MANUFACTURE on its produce tab.
+        // A tap on the manufacturer in the city (the WORLD view the start opens) opens MANUFACTURE on its produce tab.
         [Fact]
-        public void EnteringTheManufacturerOpensManufacture()
+        public void TappingTheManufacturerOpensManufacture()
         {
-            BuildingService bs = mGame.Get<BuildingService>();
-            mGame.Opened.Remove("MANUFATURE");
-            bs.Entry(bs.GetBuildedBuildings(BuildingType.MANUFACTURER).Single().ItemID);
-            int id = mGame.WaitEntered("MANUFATURE");
+            int id = mGame.Click("Building_MANUFACTURER(Clone)/Building", "MANUFATURE");
             Assert.Equal("Manufacture title", Commands.FindActive("curtainpanel/Title").GetComponent<Text>().text);
             Assert.NotNull(Commands.FindActive("ManufacturePanel/TabContent1"));
             Assert.Null(Commands.FindActive("ManufacturePanel/TabContent0"));

@@ -17,14 +17,11 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // Entering the parade ground (what a click on it in the city calls) opens PARADE_GROUND on its building tab with its level.
+        // A tap on the parade ground in the city opens PARADE_GROUND on its building tab with its level.
         [Fact]
-        public void EnteringTheParadeGroundOpensIt()
+        public void TappingTheParadeGroundOpensIt()
         {
-            BuildingService bs = mGame.Get<BuildingService>();
-            mGame.Opened.Remove("PARADE_GROUND");
-            bs.Entry(bs.GetBuildedBuildings(BuildingType.PARADE_GROUND).Single().ItemID);
-            int id = mGame.WaitEntered("PARADE_GROUND");
+            int id = mGame.Click("Building_PARADE_GROUND(Clone)/Building", "PARADE_GROUND");
             Assert.Equal("校场Lv.1", Commands.FindActive("ParadeGroundPanel/TabContent0/BuildingUpgradePanel(Clone)/SingleUpgradeContainer/NameText").GetComponent<Text>().text);
             mGame.CloseBackHome(id);
         }
