@@ -192,7 +192,10 @@ namespace GameServer
                 code = BAD_REQUEST;
                 body = null;
             }
-            session.Number++;
+            lock (session)
+            {
+                session.Number++;
+            }
             mLog("GameServer: " + Describe(request) + " -> " + code + (body == null ? "" : " " + body.GetType().Name));
             return NewResponse(request.ID, request.Protocol, code, body, session.Number);
         }
@@ -1033,6 +1036,45 @@ namespace GameServer
             result.buildQueue.id = 1;
             session.Pushes.Add(result);
             return null;
+        }
+
+        // The connections open now (the Server's), to push to other players.
+        private readonly List<Session> mSessions = new List<Session>();
+
+        public void AddSession(Session session)
+        {
+            lock (mSessions)
+            {
+                mSessions.Add(session);
+            }
+        }
+
+        public void RemoveSession(Session session)
+        {
+            lock (mSessions)
+            {
+                mSessions.Remove(session);
+            }
+        }
+
+        // Pushes what a request changed for a player: after the answer on the asking connection when it is that
+        // player's, at once on each connection of the player otherwise.
+        public void PushTo(Session from, long playerID, object body)
+        {
+            if (from.Player != null && from.Player.PlayerID == playerID)
+            {
+                from.Pushes.Add(body);
+                return;
+            }
+            List<Session> sessions;
+            lock (mSessions)
+            {
+                sessions = mSessions.FindAll(s => s != from && s.Player != null && s.Player.PlayerID == playerID && s.PushNow != null);
+            }
+            foreach (Session s in sessions)
+            {
+                s.PushNow(body);
+            }
         }
 
         // A push: a Response marked as one, numbered on after the connection's last response.

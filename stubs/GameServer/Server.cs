@@ -2,7 +2,8 @@
 // own code: a package is DataPackage's head (sign, option, big-endian body size) and a ProtoEx body; requests are
 // read with DataPackage/ProtoEx into ProtoDef's Request, answers are ProtoDef's Response written with ProtoEx.
 // Each connection is served on its own thread; Answers decides what each request gets, and what the request changed
-// is pushed after its answer (a Response marked as push).
+// is pushed after its answer (a Response marked as push); what it changed for another player is pushed at once to that
+// player's connections (Answers.PushTo).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -97,6 +98,14 @@ namespace GameServer
         {
             mLog("GameServer: client connected " + socket.RemoteEndPoint);
             Session session = new Session();
+            session.PushNow = body =>
+            {
+                lock (session)
+                {
+                    Send(socket, mAnswers.Push(session, body));
+                }
+            };
+            mAnswers.AddSession(session);
             byte[] buffer = new byte[64 * 1024];
             DataPackage package = null;
             try
@@ -123,12 +132,16 @@ namespace GameServer
                             package.Unpack(ref request);
                             package.Dispose();
                             package = null;
-                            Send(socket, mAnswers.Answer(session, request));
-                            foreach (object push in session.Pushes)
+                            Response answer = mAnswers.Answer(session, request);
+                            lock (session)
                             {
-                                Send(socket, mAnswers.Push(session, push));
+                                Send(socket, answer);
+                                foreach (object push in session.Pushes)
+                                {
+                                    Send(socket, mAnswers.Push(session, push));
+                                }
+                                session.Pushes.Clear();
                             }
-                            session.Pushes.Clear();
                         }
                     }
                 }
@@ -140,6 +153,7 @@ namespace GameServer
                     mLog("GameServer: connection failed: " + e);
                 }
             }
+            mAnswers.RemoveSession(session);
             lock (mClients)
             {
                 mClients.Remove(socket);

@@ -1,6 +1,8 @@
 // Stand-in for the game's server: what it keeps in memory. A Session is one client connection (the account it logged
-// in with, the count of responses sent, the pushes due); a PlayerRecord is one account's player, kept while the server
+// in with, the count of responses sent, the pushes due, how to push to it at once from another connection's request);
+// a PlayerRecord is one account's player, kept while the server
 // runs.
+using System;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -14,6 +16,9 @@ namespace GameServer
 
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
+
+        // Sends a push to this connection now (set by the Server for its connections; null for a test's own session).
+        public Action<object> PushNow;
     }
 
     public class PlayerRecord
