@@ -329,6 +329,7 @@ namespace Player
             { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
             { "HomePanel.queueItemList1", "BuildingInfoEntry" },
             { "HomePanel.queueItemList2", "AcademeEntry" },
+            { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
