@@ -10,6 +10,7 @@
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
@@ -226,6 +227,7 @@ namespace GameServer
                 return socialBody;
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
+            if (AnswerCampaign(session, request, args, ref code, out object campaignBody)) return campaignBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -452,13 +454,7 @@ namespace GameServer
             }
             dto.producerList.producerList.Add(AcademyProducer());
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
-            // the form points open at level 1: the front row and the general
-            foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2, FormIndex.INDEX_GEN })
-            {
-                FormPointDTO point = Blank.Of<FormPointDTO>();
-                point.index = (int)index;
-                dto.formOwner.points.Add(point);
-            }
+            AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
             // type), the build queues (all free) and the power they make.
             lock (p.Buildings)
@@ -511,6 +507,7 @@ namespace GameServer
             FormDTO form = Blank.Of<FormDTO>();
             form.itemID = itemID;
             form.indexes.AddRange(embattled.indexes);
+            form.suppliers.Add(LEADER_SUPPLIER_ID);
             lock (mForms)
             {
                 Forms(session.Player.PlayerID)[itemID] = form;
@@ -911,6 +908,7 @@ namespace GameServer
             }
             PlayerPowerDTO dto = Blank.Of<PlayerPowerDTO>();
             dto.power = power * 100;
+            AddFighterPowers(p, dto);
             return dto;
         }
 
@@ -963,6 +961,7 @@ namespace GameServer
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
+                PushOpenedFormPoints(session, oldLevel);
             }
             foreach (int position in OpenPositions(p))
             {
@@ -1696,13 +1695,10 @@ namespace GameServer
                 troops.value = LEADERSHIP_TROOPS_NUM;
                 leader.capacities.Add(troops);
                 dto.capacityItems.Add(leader);
-                // the forms kept so far, and the battle form, are supplied by the leadership
-                if (!dto.formOwner.forms.Exists(f => f.itemID == BATTLE_FORM_ITEM_ID))
-                {
-                    FormDTO battleForm = Blank.Of<FormDTO>();
-                    battleForm.itemID = BATTLE_FORM_ITEM_ID;
-                    dto.formOwner.forms.Add(battleForm);
-                }
+                // the forms kept so far, and the player's forms (Campaign.cs), are supplied by the leadership
+                AddSuppliedForms(dto);
+                AddEnergyBuys(s, dto);
+                dto.vipDTO.level = Awards(p).VipLevel;
                 foreach (FormDTO form in dto.formOwner.forms)
                 {
                     if (!form.suppliers.Contains(LEADER_SUPPLIER_ID))
@@ -1737,6 +1733,7 @@ namespace GameServer
                     chapter.levelsList.Add(l);
                 }
             }
+            AddBoxes(s, chapter);
             return chapter;
         }
 

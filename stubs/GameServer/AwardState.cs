@@ -16,5 +16,8 @@ namespace GameServer
         public bool OnlineAwardGained;
         public readonly List<int> ImperialAwards = new List<int>();
         public readonly List<int> VipGifts = new List<int>();
+        // The VIP level a payment would give (0; a test's call may grant one, pushed with the next answer: Campaign.cs).
+        public int VipLevel;
+        public bool VipGranted;
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game's server: what it keeps of a player's campaign: the normal campaign's levels (state and stars)
+// Stand-in for the game's server: what it keeps of a player's campaign: the normal campaign's levels (state and stars),
+// the chapters' boxes gained and the energy bought (Campaign.cs)
 // (Answers keeps one a player, in memory; the energy, resources, souls, generals and soldiers are the PlayerRecord's).
 using System.Collections.Generic;
 
@@ -9,5 +10,8 @@ namespace GameServer
         // Campaign level itemID -> its GameLevelsState and stars, of the levels opened.
         public readonly Dictionary<int, int> LevelStates = new Dictionary<int, int>();
         public readonly Dictionary<int, int> LevelStars = new Dictionary<int, int>();
+        // The chapters (itemID) whose box has been gained; the energy's buys today.
+        public readonly List<int> GainedBoxes = new List<int>();
+        public int EnergyBuyTimes;
     }
 }

@@ -314,6 +314,7 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "PlayerSkillItem.infoBtnCatcher", "SkillInfoBtn" },  // PLAYER_INFO's skill row: PlayerInfoView filters SkillInfoBtn (ROLE_SKILL)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -373,6 +374,7 @@ namespace Player
         {
             { "CampaignPanel/CampaignPanel/ItemTemplate", "CampaignChapterPanel" },  // CampaignView filters CampaignChapterPanel, its data the chapter's
             { "CampaignMapPanel/LevelsPanel/ItemTemplate", "CampaignItem" },         // CampaignMapView filters CampaignItem, its data the level's
+            { "CampaignMapPanel/BoxesPanel/ItemTemplate", "GainRewardButton" },      // CampaignMapView filters GainRewardButton, its data the chapter box's
             { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
         };
