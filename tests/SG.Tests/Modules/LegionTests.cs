@@ -100,6 +100,7 @@ namespace SG.Tests.Modules
             LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
             BootedGame.StepUntil(() => (string)info.ChairMan == GameAtHome.ROLE_NAME && info.LegionMemberList.Count > 0, "the legion's info");
             Assert.Equal(LEGION_NAME, (string)info.Name);
+            Assert.Equal(LEGION_NAME, Commands.FindActive("InfoContainer/NameText").GetComponent<UnityEngine.UI.Text>().text);
             Assert.True(legions.IsChief);
             Assert.Equal(legions.Legion.AccpetType == LegionAcceptType.ACCEPT_AUTO ? "Legion info accept type 1"
                 : "Legion info accept type 2", (string)info.AcceptType);
