@@ -142,6 +142,8 @@ namespace Player
         }
 
         // The name the game gave the object's catcher (UIVisualElement.ElementName) where it is not the object's own.
+        private static System.Reflection.PropertyInfo sElementName;
+
         private static string ElementName(GameObject go)
         {
             Type element = Scene.GameType("UIVisualElement");
@@ -149,11 +151,12 @@ namespace Player
             {
                 return null;
             }
+            sElementName = sElementName ?? element.GetProperty("ElementName");
             foreach (Component c in go.GetComponents<Component>())
             {
                 if (element.IsInstanceOfType(c))
                 {
-                    string name = (string)element.GetProperty("ElementName").GetValue(c);
+                    string name = (string)sElementName.GetValue(c);
                     if (name != go.name)
                     {
                         return name;
