@@ -1,6 +1,3 @@
-using System.Linq;
-using Assets.Src.SG.M.MBuilding;
-using Assets.Src.SG.Server.Enum;
 using Player;
 using UnityEngine.UI;
 using Xunit;
