@@ -53,6 +53,7 @@ namespace GameServer
         private static readonly int[] START_BUILDINGS = { 1071000001, 1071000008, 1071000009, 1071000010, 1071000012 };
         // The barracks' soldier producer (BUI$barracks' producerID, SPR$barracks).
         private const int BARRACKS_PRODUCER_ITEM_ID = 1075000001;
+        private const int MANUFACTURER_PRODUCER_ITEM_ID = 1061000001;
         // VIP 0's exp to the next level (the item model VIP$0's maxExp).
         private const long VIP0_MAX_EXP = 100;
         // The most players one may shield in chat.
@@ -485,6 +486,15 @@ namespace GameServer
             producer.itemID = BARRACKS_PRODUCER_ITEM_ID;
             producer.producerType = (int)ProducerType.SOLDIER;
             producer.capacityItem.id = BARRACKS_PRODUCER_ITEM_ID;
+            producer.currentTask = null;
+            producer.timeTrigger = null;
+            dto.producerList.producerList.Add(producer);
+            // the manufacturer's producer (GPR$manufacturer), idle: MANUFATURE produces goods on it
+            producer = Blank.Of<ProducerDTO>();
+            producer.id = MANUFACTURER_PRODUCER_ITEM_ID;
+            producer.itemID = MANUFACTURER_PRODUCER_ITEM_ID;
+            producer.producerType = (int)ProducerType.GOODS;
+            producer.capacityItem.id = MANUFACTURER_PRODUCER_ITEM_ID;
             producer.currentTask = null;
             producer.timeTrigger = null;
             dto.producerList.producerList.Add(producer);

@@ -7,6 +7,8 @@ namespace SG.Tests.Modules
     [Collection("Home")]
     public class ManufactureTests
     {
+        private const int STREN_STONE = 1055080001;
+
         private readonly GameAtHome mGame;
 
         public ManufactureTests(GameAtHome game)
@@ -14,14 +16,34 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // A tap on the manufacturer in the city (the WORLD view the start opens) opens MANUFACTURE on its produce tab.
+        // A tap on the manufacturer in the city (the WORLD view the start opens) opens MANUFACTURE on its produce tab,
+        // listing the producible goods (GOO$stren_stone); a row's ProduceBtn opens MANUFATURE_PRODUCE on it, whose
+        // SureBtn sends the produce to the manufacturer's producer (GPR$manufacturer) and closes it.
         [Fact]
-        public void TappingTheManufacturerOpensManufacture()
+        public void TappingTheManufacturerOpensManufactureWhichProduces()
         {
+            // what the manufacturer produces is read on the ASSISTANT worker when the start ends
+            Assets.Src.SG.M.MManufacture.ManufactureService ms = mGame.Get<Assets.Src.SG.M.MManufacture.ManufactureService>();
+            SG.Tests.Common.BootedGame.StepUntil(delegate
+            {
+                try
+                {
+                    return ms.HasProducibleGoods(STREN_STONE);
+                }
+                catch (System.NullReferenceException)
+                {
+                    return false; // not read yet
+                }
+            }, "the producible goods");
             int id = mGame.Click("Building_MANUFACTURER(Clone)/Building", "MANUFATURE");
             Assert.Equal("Manufacture title", Commands.FindActive("curtainpanel/Title").GetComponent<Text>().text);
             Assert.NotNull(Commands.FindActive("ManufacturePanel/TabContent1"));
             Assert.Null(Commands.FindActive("ManufacturePanel/TabContent0"));
+            Assert.Equal("<color=#00FF00FF>强化石[]</color>", Commands.FindActive("ScrollViewPanel/ItemTemplate/NameText").GetComponent<Text>().text);
+            int produce = mGame.Click("ScrollViewPanel/ItemTemplate/ProduceBtn", "MANUFATURE_PRODUCE");
+            Assert.Equal("01m00s", Commands.FindActive("ManufactureProducePanel/TimeDescText").GetComponent<Text>().text);
+            Assert.StartsWith("clicked", Commands.Run("click ManufactureProducePanel/SureBtn"));
+            mGame.WaitClosed(produce);
             mGame.CloseBackHome(id);
         }
     }
