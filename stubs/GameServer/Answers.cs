@@ -4,9 +4,9 @@
 // campaign fight and a general's recruit from the player's campaign (CampaignState) and fighters, pushing what changed; every
 // other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
-// (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
-// what it changed (the building, the player's exp and level, the building positions it opened); so is a build on an
-// open position.
+// (the P_ constants of its *RemoteService classes). Building upgrades and builds, soldiers' production and the
+// academy's research run as tasks on the server's clock (Tasks.cs); an upgrade's end pushes what it changed (the
+// building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
@@ -226,6 +226,7 @@ namespace GameServer
                 return socialBody;
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
+            if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -250,10 +251,6 @@ namespace GameServer
                     return BuyVipGift(session.Player, Convert.ToInt32(args[0]), ref code);
                 case PlayerRemoteService.P_GetPower:
                     return PlayerPower(session.Player);
-                case BuildingRemoteService.P_Upgrade:
-                    return Upgrade(session, Convert.ToInt64(args[0]), ref code);
-                case BuildingRemoteService.P_Build:
-                    return Build(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
                 case CampaignRemoteService.P_BattleCampaign:
                     return CampaignFight(session, Convert.ToInt32(args[0]), (EmbattledDTO)args[1], ref code);
                 case GeneralRemoteService.P_Recruit:
@@ -340,6 +337,7 @@ namespace GameServer
                     p.Goods[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
                     p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
                     p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
+                    p.Soldiers[START_SOLDIER_ITEM_ID + 1] = 0; // the other producible soldier (SOL$lancer), none yet
                     foreach (int equip in START_EQUIPS)
                     {
                         p.Equips[p.Equips.Count + 1] = equip;
@@ -396,6 +394,7 @@ namespace GameServer
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
             dto.leadership.level = LEADERSHIP_LEVEL;
+            dto.suppliers.Add(LEADER_SUPPLIER_ID); // so the player has capacities (Building.BuildCD reads BUILD_CD on it)
             return dto;
         }
 
@@ -450,7 +449,7 @@ namespace GameServer
                     dto.armStoreList.armStores.Add(ArmStoreDTO(p, armStore));
                 }
             }
-            dto.producerList.producerList.Add(AcademyProducer());
+            dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
             // the form points open at level 1: the front row and the general
             foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2, FormIndex.INDEX_GEN })
@@ -474,20 +473,11 @@ namespace GameServer
             }
             for (int i = 1; i <= BUILD_QUEUES; i++)
             {
-                BuildQueueDTO queue = Blank.Of<BuildQueueDTO>();
-                queue.id = i;
-                dto.buildingList.buildQueueList.buildQueues.Add(queue);
+                dto.buildingList.buildQueueList.buildQueues.Add(BuildQueue(i, FindTask(p, i)));
             }
             dto.playerPower = PlayerPower(p);
-            // the barracks' producer, idle (no task in production or waiting)
-            ProducerDTO producer = Blank.Of<ProducerDTO>();
-            producer.id = BARRACKS_PRODUCER_ITEM_ID;
-            producer.itemID = BARRACKS_PRODUCER_ITEM_ID;
-            producer.producerType = (int)ProducerType.SOLDIER;
-            producer.capacityItem.id = BARRACKS_PRODUCER_ITEM_ID;
-            producer.currentTask = null;
-            producer.timeTrigger = null;
-            dto.producerList.producerList.Add(producer);
+            // the barracks' producer, with its task in production if one runs (Tasks.cs)
+            dto.producerList.producerList.Add(Producer(BARRACKS_PRODUCER_ITEM_ID, FindTask(p, BARRACKS_PRODUCER_ITEM_ID)));
             return dto;
         }
 
@@ -895,6 +885,7 @@ namespace GameServer
             b.buildingTypeID = itemID - 1000000;
             b.capacityItem.id = itemID;
             b.capacityItem.aboutPower = true;
+            b.buildCD = UpgradeCD(level);
             return b;
         }
 
@@ -914,27 +905,27 @@ namespace GameServer
             return dto;
         }
 
-        // Upgrades a built building of the player (the answer has no body): pushes the building at its new level with
-        // the queue it used free again, the exp gained, and the player's new level if the exp reached it.
-        private object Upgrade(Session session, long buildingID, ref int code)
+        // The end of a building's upgrade or build (Tasks.cs runs it): pushes the building at its new level with the queue
+        // it used free again; an upgrade also the exp gained, and the player's new level if the exp reached it.
+        private void Upgraded(Session session, int itemID, long queueID, long duration)
         {
             PlayerRecord p = session.Player;
-            int itemID = (int)buildingID;
             List<int> openBefore = OpenPositions(p);
             int level;
             lock (p.Buildings)
             {
-                if (!p.Buildings.TryGetValue(itemID, out level))
-                {
-                    code = BAD_REQUEST;
-                    return null;
-                }
+                p.Buildings.TryGetValue(itemID, out level);
                 p.Buildings[itemID] = ++level;
             }
             BuildResultDTO result = Blank.Of<BuildResultDTO>();
             result.building = BuildingDTO(itemID, level);
-            result.buildQueue.id = 1;
+            result.buildQueue.id = queueID;
+            result.buildQueue.timeTrigger = TaskTrigger(0, duration);
             session.Pushes.Add(result);
+            if (level == 1)
+            {
+                return;
+            }
 
             long gained = EXP_PER_BUILDING_LEVEL * level;
             PlayerExpAlterDTO alter = Blank.Of<PlayerExpAlterDTO>();
@@ -971,7 +962,6 @@ namespace GameServer
                     session.Pushes.Add(BuildablePosition(position));
                 }
             }
-            return null;
         }
 
         // The building positions a new player has not built, with what opens each (BUI$...'s BUILDING_OPEN_NORMAL: the
@@ -1011,28 +1001,6 @@ namespace GameServer
             b.buildingTypeID = 0;
             b.capacityItem = null;
             return b;
-        }
-
-        // Builds on an open position the building type it allows (BTY$...: the position's itemID less 1000000), at
-        // level 1 at once and free, as an upgrade finishes (no body): pushes the building with the queue it used free.
-        private object Build(Session session, long buildingID, int buildingTypeID, ref int code)
-        {
-            PlayerRecord p = session.Player;
-            int itemID = (int)buildingID;
-            if (!OpenPositions(p).Contains(itemID) || buildingTypeID != itemID - 1000000)
-            {
-                code = BAD_REQUEST;
-                return null;
-            }
-            lock (p.Buildings)
-            {
-                p.Buildings[itemID] = 1;
-            }
-            BuildResultDTO result = Blank.Of<BuildResultDTO>();
-            result.building = BuildingDTO(itemID, 1);
-            result.buildQueue.id = 1;
-            session.Pushes.Add(result);
-            return null;
         }
 
         // A push: a Response marked as one, numbered on after the connection's last response.
@@ -1516,17 +1484,6 @@ namespace GameServer
         private const int FIRST_SCIENCE_ITEM_ID = 1109000001;
         private static readonly long[] SCIENCE_TIMES = { 60000, 60000, 120000 };
 
-        private static ProducerDTO AcademyProducer()
-        {
-            ProducerDTO dto = Blank.Of<ProducerDTO>();
-            dto.id = ACADEMY_PRODUCER_ITEM_ID;
-            dto.itemID = ACADEMY_PRODUCER_ITEM_ID;
-            dto.producerType = (int)ProducerType.SCIENCE;
-            dto.currentTask = null;
-            dto.timeTrigger = null;
-            return dto;
-        }
-
         private static ScienceListDTO ScienceList(PlayerRecord p)
         {
             ScienceListDTO dto = Blank.Of<ScienceListDTO>();
@@ -1712,11 +1669,7 @@ namespace GameServer
                 }
                 foreach (KeyValuePair<int, long> soldier in p.Soldiers)
                 {
-                    SoldierDTO sd = Blank.Of<SoldierDTO>();
-                    sd.itemID = soldier.Key;
-                    sd.number = soldier.Value;
-                    sd.capacityItem.id = soldier.Key;
-                    dto.soldierList.soldiers.Add(sd);
+                    dto.soldierList.soldiers.Add(Soldier(soldier.Key, soldier.Value));
                 }
             }
             return dto;

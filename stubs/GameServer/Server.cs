@@ -97,6 +97,7 @@ namespace GameServer
         {
             mLog("GameServer: client connected " + socket.RemoteEndPoint);
             Session session = new Session();
+            session.PushNow = body => Send(socket, mAnswers.Push(session, body));
             byte[] buffer = new byte[64 * 1024];
             DataPackage package = null;
             try
@@ -123,12 +124,15 @@ namespace GameServer
                             package.Unpack(ref request);
                             package.Dispose();
                             package = null;
-                            Send(socket, mAnswers.Answer(session, request));
-                            foreach (object push in session.Pushes)
+                            lock (session)
                             {
-                                Send(socket, mAnswers.Push(session, push));
+                                Send(socket, mAnswers.Answer(session, request));
+                                foreach (object push in session.Pushes)
+                                {
+                                    Send(socket, mAnswers.Push(session, push));
+                                }
+                                session.Pushes.Clear();
                             }
-                            session.Pushes.Clear();
                         }
                     }
                 }

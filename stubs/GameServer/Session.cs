@@ -14,6 +14,10 @@ namespace GameServer
 
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
+
+        // Sends a body at once, as a push on the server's own clock (a task's end); set by Server. Lock the session
+        // around it, as Server does around a request's answer and pushes.
+        public System.Action<object> PushNow = delegate { };
     }
 
     public class PlayerRecord

@@ -300,6 +300,7 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
         };
 
         private static int ListLength(Type component, string field)
@@ -314,6 +315,14 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
+            { "PlayerBuildingItem.cdBtnCatcher", "CDBtn" },                    // and CDBtn (a building row's speed-up)
+            { "AcademeTechnologyItemPanel.infoBtn", "InfoButton" },            // AcademeView filters InfoButton,
+            { "AcademeTechnologyItemPanel.upgradeBtn", "UpgradeButton" },      // UpgradeButton,
+            { "AcademeTechnologyItemPanel.stopBtn", "StopButton" },            // StopButton
+            { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
+            { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
+            { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."

@@ -1,4 +1,10 @@
+using Assets.Src.SG.M.MBarracks;
+using Assets.Src.SG.M.MBarracks.Domain;
+using Assets.Src.SG.M.MProduction;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.Server.Enum;
 using Player;
+using SG.Tests.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -30,6 +36,31 @@ namespace SG.Tests.Modules
             int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
             Assert.Equal("<color=#FFFFFFFF>枪兵</color>", Commands.FindActive("BarracksProducePanel/NameText").GetComponent<Text>().text);
             Assert.Contains("\"<color=#00FF00FF>1K</color>\"", Commands.Tree());
+            mGame.Close(produce);
+            mGame.CloseBackHome(id);
+        }
+
+        // BARRACKS_PRODUCE's SureBtn produces the soldiers as a task on the server's clock (a soldier a second, the
+        // SoldierDTO's produce time): the food is taken at once, the soldiers come when the task ends (here at once,
+        // through the producer's sycee speed-up).
+        [Fact]
+        public void SureBtnProducesTheSoldiersWhenTheTaskEnds()
+        {
+            const int BARRACKS_PRODUCER = 1075000001;
+            Soldier lancer = mGame.Get<BarracksService>().GetSoldier(1080000002);
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            ProductionService production = mGame.Get<ProductionService>();
+            long food = resources.GetResourceNum(ResourcesType.FOOD);
+            long before = lancer.Number;
+            Assert.Equal(1000, lancer.BasicProduceTime);
+            int id = mGame.Click("BarrackEntry", "BARRACKS");
+            int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => production.CheckInProduction(BARRACKS_PRODUCER), "the production running");
+            Assert.Equal(food - 100 * 10, resources.GetResourceNum(ResourcesType.FOOD));
+            production.SpeedUp(BARRACKS_PRODUCER, ProduceSpeedType.SOLDIER_PRODUCE_SPEED_UP_SYCEE);
+            BootedGame.StepUntil(() => !production.CheckInProduction(BARRACKS_PRODUCER), "the production ended");
+            BootedGame.StepUntil(() => lancer.Number == before + 100, "the soldiers counted");
             mGame.Close(produce);
             mGame.CloseBackHome(id);
         }

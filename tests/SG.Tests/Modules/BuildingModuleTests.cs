@@ -3,6 +3,7 @@ using System.Linq;
 using Assets.Src.SG.M.MBuilding;
 using Assets.Src.SG.M.MBuilding.Domain;
 using Assets.Src.SG.M.MHome.View;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
@@ -18,6 +19,7 @@ namespace SG.Tests.Modules
     public class BuildingModuleTests
     {
         private const int IMPERIAL_CITY = 1071000001;
+        private const int PARADE_GROUND = 1071000009;
 
         private readonly GameAtHome mGame;
 
@@ -56,10 +58,42 @@ namespace SG.Tests.Modules
             bs.Entry(free.ItemID);
             int id = mGame.WaitEntered("BUILDING_UPGRADE");
             Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            mGame.SpeedUpBuilding(free);
             BootedGame.StepUntil(() => free.Builded, "the building built");
             Assert.Equal(1, free.Level);
             Assert.Equal(free.Model.DefType, free.TypeModel.Type);
             mGame.WaitClosed(id);
+        }
+
+        // An upgrade runs as a task on the server's clock: the building keeps its level while its queue counts down;
+        // BUILDING_UPGRADE's UpgradeSpeedUpBtn opens SPEED_UP, whose SpeedUpBtn ends it at once for a sycee a started
+        // minute left (the parade ground's upgrade from level L takes L + 1 minutes).
+        [Fact]
+        public void ARunningUpgradeEndsThroughSPEED_UP()
+        {
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building building = bs.GetBuilding(PARADE_GROUND);
+            int level = building.Level;
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(building, false);
+            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            BootedGame.StepUntil(() => bs.HasUpgradeBuilding(building.ID), "the upgrade running");
+            Assert.Equal(level, building.Level);
+            mGame.Close(upgrade);
+
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(building, false);
+            upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            int speedUp = mGame.Click("SingleUpgradeContainer/UpgradeSpeedUpBtn", "SPEED_UP");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long sycee = resources.GetResourceNum(ResourcesType.SYCEE);
+            Assert.StartsWith("clicked", Commands.Run("click SpeedUpBtn"));
+            BootedGame.StepUntil(() => building.Level == level + 1, "the upgrade sped up");
+            Assert.Equal(sycee - (level + 1), resources.GetResourceNum(ResourcesType.SYCEE));
+            Assert.False(bs.HasUpgradeBuilding(building.ID));
+            mGame.WaitClosed(speedUp);
+            mGame.Close(upgrade);
         }
 
         // A resource building position that an imperial city upgrade opens (BUI$silver_mine at level 3, BUI$mint at 4)
@@ -79,6 +113,7 @@ namespace SG.Tests.Modules
                 mGame.Get<SGViewFacade>().OpenBuildingUgrade(imperialCity, false);
                 int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
                 Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                mGame.SpeedUpBuilding(imperialCity);
                 BootedGame.StepUntil(() => imperialCity.Level == level + 1, "the imperial city upgraded");
                 mGame.WaitClosed(upgrade);
             }

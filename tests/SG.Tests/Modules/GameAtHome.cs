@@ -145,6 +145,14 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
         }
 
+        /// <summary>Ends a building's running upgrade or build (a task on the server's clock) at once, as a sycee speed-up does.</summary>
+        public void SpeedUpBuilding(Assets.Src.SG.M.MBuilding.Domain.Building building)
+        {
+            Assets.Src.SG.M.MBuilding.BuildingService bs = Get<Assets.Src.SG.M.MBuilding.BuildingService>();
+            BootedGame.StepUntil(() => bs.HasUpgradeBuilding(building.ID), "the upgrade running");
+            bs.SpeedUp(bs.GetBuildingBuildQueue(building.ID).ID, Assets.Src.SG.Server.Enum.BuildingSpeedType.SYCEE);
+        }
+
         /// <summary>Waits until a FLOAT saying text shows (floats queued by earlier steps may show first); returns its id.</summary>
         public int WaitFloat(string text)
         {

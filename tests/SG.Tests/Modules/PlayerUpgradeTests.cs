@@ -39,6 +39,7 @@ namespace SG.Tests.Modules
                 int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
                 mGame.Opened.Remove("POWER");
                 Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                mGame.SpeedUpBuilding(building);
                 // the upgrade raises the power too: POWER shows it (and stays, see PowerTests)
                 BootedGame.StepUntil(() => building.Level == level + 1 && mGame.Opened.ContainsKey("POWER"), "the upgrade");
                 mGame.Close(mGame.Opened["POWER"]);

@@ -35,6 +35,7 @@ namespace SG.Tests.Modules
 
             mGame.Opened.Remove("POWER");
             Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            mGame.SpeedUpBuilding(building);
             int power = mGame.WaitEntered("POWER");
             Assert.Equal(level + 1, building.Level);
             Assert.Equal(before + 100, PowerStore.Ins.Power);

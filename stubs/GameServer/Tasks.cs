@@ -1,0 +1,414 @@
+// Stand-in for the game's server: tasks that take time on the server's own clock. A building's upgrade or build runs on
+// a free build queue, a producer's production (the barracks' soldiers, the academy's sciences) on its producer; each
+// costs what its item model says when it starts and pushes what the client waits for (the queue or the producer with
+// its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made (the building's new level, the
+// soldiers, the science's level) with the queue or producer free again. A start the player can't afford is refused.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
+using Assets.Src.SG.System;
+using CapacityType = Assets.Src.Core.Framework.Domain.CapacityType;
+using FF.ProtoEx;
+
+namespace GameServer
+{
+    public partial class Answers
+    {
+        // A running task: its key (a build queue's id, or a producer's item id), what it makes, when it ends.
+        private sealed class RunningTask
+        {
+            public Session Session;
+            public long Key;
+            public long TaskID;
+            public int ItemID;
+            public int Number;
+            public long Duration;
+            public DateTime End;
+            public Timer Timer;
+            public Action Finish;
+        }
+
+        // Player id -> its running tasks by key.
+        private readonly Dictionary<long, Dictionary<long, RunningTask>> mTasks = new Dictionary<long, Dictionary<long, RunningTask>>();
+        private long mLastTaskID;
+
+        // A building's upgrade from level L (and a build, L = 0) takes (L + 1) minutes, sent as the building's buildCD;
+        // it costs wood (BTY$...'s BUILDING_UPGRADE_NORMAL and BUILDING_BUILD_NORMAL plans).
+        private const long UPGRADE_CD_PER_LEVEL = 60000;
+        private const long UPGRADE_WOOD = 200;
+        private const long BUILD_WOOD = 100;
+        private const int MAX_BUILDING_LEVEL = 30;
+        // A speed-up costs a sycee a started minute left (BQU$queue's BUILDING_BUILD_QUEUE_SPEED_UP_GOLD,
+        // COMMON_SPEEDUP_GOLD_COST_LUA).
+        private const long SPEED_UP_MS_A_SYCEE = 60000;
+        // A soldier (SOL$...) takes SOLDIER_PRODUCE_TIME ms and SOLDIER_FOOD food (SOLDIER_PRODUCE_NORMAL) to produce;
+        // its stats: attack, HP and load (CapacityType ATTACK, MAX_HP, DEAD_WEIGHT).
+        private const long SOLDIER_PRODUCE_TIME = 1000;
+        private const long SOLDIER_FOOD = 10;
+        private static readonly int[] SOLDIER_STATS = { (int)CapacityType.ATTACK, 10, (int)CapacityType.MAX_HP, 100, (int)CapacityType.DEAD_WEIGHT, 5 };
+        // A science's research from level L costs (L + 1) * SCIENCE_COSTS[i][1] of resource SCIENCE_COSTS[i][0] and
+        // needs the academy at level L + SCIENCE_COSTS[i][2] (SCI$...'s SCIENCE_PRODUCE_NORMAL).
+        private static readonly int[][] SCIENCE_COSTS =
+        {
+            new[] { (int)ResourcesType.WOOD, 100, 1 }, new[] { (int)ResourcesType.FOOD, 100, 1 }, new[] { (int)ResourcesType.IRON, 200, 5 },
+        };
+        private const int ACADEMY_ITEM_ID = 1071000010;
+
+        // The requests of tasks: building upgrades, builds, productions and their speed-ups.
+        private bool AnswerTask(Session session, Request request, List<object> args, ref int code, out object body)
+        {
+            body = null;
+            switch (request.Protocol)
+            {
+                case BuildingRemoteService.P_Upgrade:
+                    body = StartUpgrade(session, Convert.ToInt64(args[0]), 0, ref code);
+                    return true;
+                case BuildingRemoteService.P_Build:
+                    body = StartUpgrade(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
+                    return true;
+                case BuildingRemoteService.P_SpeedUp:
+                    body = SpeedUp(session, FindTask(session, Convert.ToInt64(args[0])), ref code);
+                    return true;
+                case ProduceRemoteService.P_Produce:
+                    body = Produce(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), Convert.ToInt32(args[2]), ref code);
+                    return true;
+                case ProduceRemoteService.P_SpeedUp:
+                    body = SpeedUp(session, FindTask(session, Convert.ToInt64(args[0])), ref code);
+                    return true;
+            }
+            return false;
+        }
+
+        private static long UpgradeCD(int level)
+        {
+            return UPGRADE_CD_PER_LEVEL * (level + 1);
+        }
+
+        private Dictionary<long, RunningTask> Tasks(long playerID)
+        {
+            Dictionary<long, RunningTask> tasks;
+            if (!mTasks.TryGetValue(playerID, out tasks))
+            {
+                tasks = new Dictionary<long, RunningTask>();
+                mTasks[playerID] = tasks;
+            }
+            return tasks;
+        }
+
+        private RunningTask FindTask(Session session, long key)
+        {
+            return FindTask(session.Player, key);
+        }
+
+        private RunningTask FindTask(PlayerRecord p, long key)
+        {
+            lock (mTasks)
+            {
+                RunningTask task;
+                return Tasks(p.PlayerID).TryGetValue(key, out task) ? task : null;
+            }
+        }
+
+        // Starts a task; at its end (its timer, under the session's lock as a request is) finish runs and what it adds to
+        // the session's pushes is sent at once.
+        private RunningTask StartTask(Session session, long key, int itemID, int number, long duration, Action<RunningTask> finish)
+        {
+            RunningTask task = new RunningTask();
+            task.Session = session;
+            task.Key = key;
+            task.TaskID = Interlocked.Increment(ref mLastTaskID);
+            task.ItemID = itemID;
+            task.Number = number;
+            task.Duration = duration;
+            task.End = DateTime.Now.AddMilliseconds(duration);
+            task.Finish = () => finish(task);
+            lock (mTasks)
+            {
+                Tasks(session.Player.PlayerID)[key] = task;
+            }
+            task.Timer = new Timer(_ =>
+            {
+                lock (session)
+                {
+                    if (EndTask(task))
+                    {
+                        foreach (object push in session.Pushes)
+                        {
+                            session.PushNow(push);
+                        }
+                        session.Pushes.Clear();
+                    }
+                }
+            }, null, duration, Timeout.Infinite);
+            return task;
+        }
+
+        // Ends a running task (false if it has ended already).
+        private bool EndTask(RunningTask task)
+        {
+            lock (mTasks)
+            {
+                Dictionary<long, RunningTask> tasks = Tasks(task.Session.Player.PlayerID);
+                RunningTask running;
+                if (!tasks.TryGetValue(task.Key, out running) || running != task)
+                {
+                    return false;
+                }
+                tasks.Remove(task.Key);
+            }
+            task.Timer.Dispose();
+            task.Finish();
+            return true;
+        }
+
+        private static long Remain(RunningTask task)
+        {
+            return Math.Max(0, (long)(task.End - DateTime.Now).TotalMilliseconds);
+        }
+
+        private static TimeTriggerDTO TaskTrigger(long remain, long duration)
+        {
+            TimeTriggerDTO t = Blank.Of<TimeTriggerDTO>();
+            t.remain = remain;
+            t.endRemain = remain;
+            t.duration = duration;
+            t.totalDuration = duration;
+            return t;
+        }
+
+        // Takes a cost from the player's resources, pushing the change; false (nothing taken) if it has too little.
+        private static bool Pay(Session session, ResourcesType type, long cost)
+        {
+            PlayerRecord p = session.Player;
+            lock (p.Resources)
+            {
+                long have;
+                if (!p.Resources.TryGetValue((int)type, out have) || have < cost)
+                {
+                    return false;
+                }
+            }
+            session.Pushes.Add(AlterResource(p, type, -cost));
+            return true;
+        }
+
+        private BuildQueueDTO BuildQueue(long id, RunningTask task)
+        {
+            BuildQueueDTO queue = Blank.Of<BuildQueueDTO>();
+            queue.id = id;
+            if (task != null)
+            {
+                queue.buildingID = task.ItemID;
+                queue.timeTrigger = TaskTrigger(Remain(task), task.Duration);
+            }
+            return queue;
+        }
+
+        // A free build queue's id (0 if all are in use).
+        private long FreeBuildQueue(Session session)
+        {
+            for (long id = 1; id <= BUILD_QUEUES; id++)
+            {
+                if (FindTask(session, id) == null)
+                {
+                    return id;
+                }
+            }
+            return 0;
+        }
+
+        // BuildingRemoteService.P_Upgrade / P_Build (no body): starts the upgrade (or build) on a free queue, taking its
+        // wood, and pushes the queue with its timer; at its end the building's new level is pushed (Upgraded).
+        private object StartUpgrade(Session session, long buildingID, int buildingTypeID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int itemID = (int)buildingID;
+            int level;
+            bool build = buildingTypeID != 0;
+            lock (p.Buildings)
+            {
+                p.Buildings.TryGetValue(itemID, out level);
+            }
+            bool upgrading = false;
+            for (long id = 1; id <= BUILD_QUEUES; id++)
+            {
+                RunningTask t = FindTask(session, id);
+                upgrading |= t != null && t.ItemID == itemID;
+            }
+            if (upgrading || (build ? !OpenPositions(p).Contains(itemID) || buildingTypeID != itemID - 1000000
+                : level == 0 || level >= MAX_BUILDING_LEVEL))
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            long queueID = FreeBuildQueue(session);
+            if (queueID == 0 || !Pay(session, ResourcesType.WOOD, build ? BUILD_WOOD : UPGRADE_WOOD))
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            RunningTask task = StartTask(session, queueID, itemID, 1, UpgradeCD(level), t => Upgraded(t.Session, t.ItemID, t.Key, t.Duration));
+            session.Pushes.Add(BuildQueue(queueID, task));
+            return null;
+        }
+
+        // BuildingRemoteService.P_SpeedUp(queue id, BuildingSpeedType), ProduceRemoteService.P_SpeedUp(producer,
+        // ProduceSpeedType) (no body): ends the task at once for a sycee a minute left.
+        private object SpeedUp(Session session, RunningTask task, ref int code)
+        {
+            if (task == null)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            long cost = (Remain(task) + SPEED_UP_MS_A_SYCEE - 1) / SPEED_UP_MS_A_SYCEE;
+            if (!Pay(session, ResourcesType.SYCEE, cost))
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            EndTask(task);
+            return null;
+        }
+
+        // ProduceRemoteService.P_Produce(producer, product, number) (no body): soldiers on the barracks' producer,
+        // a science's next level on the academy's; pushes the producer with its task and timer.
+        private object Produce(Session session, int producerItemID, int productItemID, int number, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            if (FindTask(session, producerItemID) != null || number < 1)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            long duration;
+            if (producerItemID == BARRACKS_PRODUCER_ITEM_ID && IsProducibleSoldier(productItemID))
+            {
+                if (!Pay(session, ResourcesType.FOOD, SOLDIER_FOOD * number))
+                {
+                    code = NOT_ENOUGH;
+                    return null;
+                }
+                duration = SOLDIER_PRODUCE_TIME * number;
+            }
+            else if (producerItemID == ACADEMY_PRODUCER_ITEM_ID && productItemID >= FIRST_SCIENCE_ITEM_ID
+                && productItemID < FIRST_SCIENCE_ITEM_ID + SCIENCE_COSTS.Length)
+            {
+                int i = productItemID - FIRST_SCIENCE_ITEM_ID;
+                int level, academy;
+                lock (p.Sciences)
+                {
+                    p.Sciences.TryGetValue(productItemID, out level);
+                }
+                lock (p.Buildings)
+                {
+                    p.Buildings.TryGetValue(ACADEMY_ITEM_ID, out academy);
+                }
+                if (academy < level + SCIENCE_COSTS[i][2] || !Pay(session, (ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1)))
+                {
+                    code = NOT_ENOUGH;
+                    return null;
+                }
+                number = 1;
+                duration = SCIENCE_TIMES[i] * (level + 1);
+            }
+            else
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            RunningTask task = StartTask(session, producerItemID, productItemID, number, duration, Produced);
+            session.Pushes.Add(Producer((int)task.Key, task));
+            return null;
+        }
+
+        private static bool IsProducibleSoldier(int itemID)
+        {
+            return itemID == START_SOLDIER_ITEM_ID || itemID == START_SOLDIER_ITEM_ID + 1;
+        }
+
+        // The end of a production: the soldiers or the science's level, and the producer idle again.
+        private void Produced(RunningTask task)
+        {
+            PlayerRecord p = task.Session.Player;
+            if (task.Key == BARRACKS_PRODUCER_ITEM_ID)
+            {
+                long number;
+                lock (p.Soldiers)
+                {
+                    p.Soldiers.TryGetValue(task.ItemID, out number);
+                    number += task.Number;
+                    p.Soldiers[task.ItemID] = number;
+                }
+                task.Session.Pushes.Add(Soldier(task.ItemID, number));
+            }
+            else
+            {
+                int level;
+                lock (p.Sciences)
+                {
+                    p.Sciences.TryGetValue(task.ItemID, out level);
+                    p.Sciences[task.ItemID] = ++level;
+                }
+                task.Session.Pushes.Add(Science(task.ItemID, level));
+            }
+            task.Session.Pushes.Add(Producer((int)task.Key, null));
+        }
+
+        // A producer with its task in production (or idle).
+        private ProducerDTO Producer(int itemID, RunningTask task)
+        {
+            ProducerDTO dto = Blank.Of<ProducerDTO>();
+            dto.id = itemID;
+            dto.itemID = itemID;
+            dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER : ProducerType.SCIENCE);
+            dto.capacityItem.id = itemID;
+            dto.suppliers.Add(itemID); // its own capacities: the produce times read SOLDIER_PRD_TIME on it
+            dto.currentTask = null;
+            dto.timeTrigger = null;
+            if (task != null)
+            {
+                ProduceTaskDTO current = Blank.Of<ProduceTaskDTO>();
+                current.id = task.TaskID;
+                ProductDTO product = Blank.Of<ProductDTO>();
+                product.itemID = task.ItemID;
+                product.output = task.Number;
+                current.products.Add(product);
+                current.totalNumber = task.Number;
+                dto.currentTask = current;
+                dto.timeTrigger = TaskTrigger(Remain(task), task.Duration);
+            }
+            return dto;
+        }
+
+        // A soldier with its stats and produce time.
+        internal static SoldierDTO Soldier(int itemID, long number)
+        {
+            SoldierDTO sd = Blank.Of<SoldierDTO>();
+            sd.itemID = itemID;
+            sd.number = number;
+            sd.produceTimeCost = SOLDIER_PRODUCE_TIME;
+            sd.capacityItem.id = itemID;
+            for (int i = 0; i < SOLDIER_STATS.Length; i += 2)
+            {
+                CapacityDTO c = Blank.Of<CapacityDTO>();
+                c.capacity = SOLDIER_STATS[i];
+                c.value = SOLDIER_STATS[i + 1];
+                sd.capacityItem.capacities.Add(c);
+            }
+            return sd;
+        }
+
+        private static ScienceDTO Science(int itemID, int level)
+        {
+            ScienceDTO science = Blank.Of<ScienceDTO>();
+            science.itemID = itemID;
+            science.level = level;
+            science.produceTimeCost = SCIENCE_TIMES[itemID - FIRST_SCIENCE_ITEM_ID] * (level + 1);
+            return science;
+        }
+    }
+}
