@@ -210,9 +210,10 @@ namespace Player
                 }
                 string childName = (string)f.GetRawConstantValue();
                 GameObject target = childName == prefab.name ? prefab : Child(prefab, childName);
-                if (!HasComponent(target, catcher))
+                Type own = CatcherNamed(childName, catcher);
+                if (!HasComponent(target, catcher) && (target != prefab || own == catcher))  // a root of a catcher class gets it as its component
                 {
-                    target.AddComponent(catcher);
+                    target.AddComponent(own);
                 }
             }
         }
@@ -233,10 +234,18 @@ namespace Player
                 string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
                 if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
                 {
-                    go.AddComponent(catcher);
+                    go.AddComponent(CatcherNamed(go.name, catcher));
                     return;
                 }
             }
+        }
+
+        // The game's catcher class of that name where there is one (the form's FormPointVisual: one catcher, not a bare
+        // one besides), else the plain UIEventCatcher.
+        private static Type CatcherNamed(string name, Type catcher)
+        {
+            Type own = GameType(name);
+            return own != null && catcher.IsAssignableFrom(own) ? own : catcher;
         }
 
         // BattlePanel's BattlerPanel.points: the i-th point stands for camp i / 7 at form index i % 7, as the prefab sets
@@ -301,6 +310,7 @@ namespace Player
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
             { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
+            { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
         };
 
         private static int ListLength(Type component, string field)
@@ -320,6 +330,14 @@ namespace Player
             { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
             { "HomePanel.queueItemList1", "BuildingInfoEntry" },
             { "HomePanel.queueItemList2", "AcademeEntry" },
+            { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
+            { "PlayerBuildingItem.cdBtnCatcher", "CDBtn" },                    // and CDBtn (a building row's speed-up)
+            { "AcademeTechnologyItemPanel.infoBtn", "InfoButton" },            // AcademeView filters InfoButton,
+            { "AcademeTechnologyItemPanel.upgradeBtn", "UpgradeButton" },      // UpgradeButton,
+            { "AcademeTechnologyItemPanel.stopBtn", "StopButton" },            // StopButton
+            { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
+            { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
+            { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
