@@ -1,8 +1,9 @@
 // Stand-in for the game's server: tasks that take time on the server's own clock. A building's upgrade or build runs on
-// a free build queue, a producer's production (the barracks' soldiers, the academy's sciences) on its producer; each
-// costs what its item model says when it starts and pushes what the client waits for (the queue or the producer with
-// its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made (the building's new level, the
-// soldiers, the science's level) with the queue or producer free again. A start the player can't afford is refused.
+// a free build queue, a producer's production (the barracks' soldiers, the manufacturer's goods, the academy's
+// sciences) on its producer; each costs what its item model says when it starts and pushes what the client waits for
+// (the queue or the producer with its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made
+// (the building's new level, the soldiers, the goods, the science's level) with the queue or producer free again. A start
+// the player can't afford is refused.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -34,6 +35,11 @@ namespace GameServer
         // Player id -> its running tasks by key.
         private readonly Dictionary<long, Dictionary<long, RunningTask>> mTasks = new Dictionary<long, Dictionary<long, RunningTask>>();
         private long mLastTaskID;
+
+        private const int STREN_STONE_ITEM_ID = 1055080001;
+        private const long STREN_STONE_PRODUCE_TIME = 60000;
+        private const int STREN_STONE_MAX_PRODUCE = 10;
+        private const long STREN_STONE_WOOD = 100;
 
         // A building's upgrade from level L (and a build, L = 0) takes (L + 1) minutes, sent as the building's buildCD;
         // it costs wood (BTY$...'s BUILDING_UPGRADE_NORMAL and BUILDING_BUILD_NORMAL plans).
@@ -275,7 +281,8 @@ namespace GameServer
         }
 
         // ProduceRemoteService.P_Produce(producer, product, number) (no body): soldiers on the barracks' producer,
-        // a science's next level on the academy's; pushes the producer with its task and timer.
+        // goods on the manufacturer's (GOO$stren_stone: its produceTime and maxProduceNum, GOODS_PRODUCE_NORMAL's wood
+        // a piece), a science's next level on the academy's; pushes the producer with its task and timer.
         private object Produce(Session session, int producerItemID, int productItemID, int number, ref int code)
         {
             PlayerRecord p = session.Player;
@@ -315,6 +322,15 @@ namespace GameServer
                 number = 1;
                 duration = SCIENCE_TIMES[i] * (level + 1);
             }
+            else if (producerItemID == MANUFACTURER_PRODUCER_ITEM_ID && productItemID == STREN_STONE_ITEM_ID)
+            {
+                if (number > STREN_STONE_MAX_PRODUCE || !Pay(session, ResourcesType.WOOD, STREN_STONE_WOOD * number))
+                {
+                    code = NOT_ENOUGH;
+                    return null;
+                }
+                duration = STREN_STONE_PRODUCE_TIME * number;
+            }
             else
             {
                 code = BAD_REQUEST;
@@ -345,6 +361,10 @@ namespace GameServer
                 }
                 task.Session.Pushes.Add(Soldier(task.ItemID, number));
             }
+            else if (task.Key == MANUFACTURER_PRODUCER_ITEM_ID)
+            {
+                task.Session.Pushes.Add(AlterGoods(p, task.ItemID, task.Number, (int)Assets.Src.Core.Framework.Domain.LocalAction.GOODS_PRODUCE_NORMAL));
+            }
             else
             {
                 int level;
@@ -364,7 +384,8 @@ namespace GameServer
             ProducerDTO dto = Blank.Of<ProducerDTO>();
             dto.id = itemID;
             dto.itemID = itemID;
-            dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER : ProducerType.SCIENCE);
+            dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER
+                : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? ProducerType.GOODS : ProducerType.SCIENCE);
             dto.capacityItem.id = itemID;
             dto.suppliers.Add(itemID); // its own capacities: the produce times read SOLDIER_PRD_TIME on it
             dto.currentTask = null;
