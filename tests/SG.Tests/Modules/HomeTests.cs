@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.SG.M.MBuilding;
+using Assets.Src.SG.M.MBuilding.Domain;
 using Assets.Src.SG.M.MCommon.Prompt;
 using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MPlayer;
@@ -85,15 +86,25 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click OpenActBtn"));
         }
 
-        // HideQueueBtn (its On Click: HomePanel.HideQueueBtnClickHandler) hides the build queue's entries, the last first,
-        // and gives way to ShowQueueBtn, which shows them one by one; each entry shows its work: BuildingInfoEntry the
-        // build queues in use of the player's (BQU$queue opens 2 at VIP 0).
+        // The build queue shows a running upgrade: a tap on the imperial city in the city opens BUILDING_UPGRADE, whose
+        // UpgradeBtn starts one (a task on the server's clock), and BuildingInfoEntry counts 1 of the player's 2 build
+        // queues in use (BQU$queue at VIP 0). HideQueueBtn (its On Click: HomePanel.HideQueueBtnClickHandler) hides the
+        // queue's entries, the last first, and gives way to ShowQueueBtn, which shows them one by one.
         [Fact]
-        public void HideQueueBtnHidesTheBuildQueueAndShowQueueBtnShowsIt()
+        public void TheBuildQueueShowsARunningUpgradeAndHidesAndShows()
         {
+            Building imperialCity = mGame.Get<BuildingService>().GetBuilding(1071000001);
+            int level = imperialCity.Level;
+            HashSet<int> before = new HashSet<int>(mGame.Opened.Values);
+            int upgrade = mGame.Click("Building_IMPERIAL_CITY(Clone)/Building", "BUILDING_UPGRADE");
+            Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            BootedGame.StepUntil(() => mGame.Get<BuildingService>().HasUpgradeBuilding(imperialCity.ID), "the upgrade running");
+            mGame.CloseBackHome(upgrade);
+            UnityEngine.UI.Text desc = Commands.FindActive("BuildingInfoEntry/Desc").GetComponent<UnityEngine.UI.Text>();
+            BootedGame.StepUntil(() => desc.text == "1/2", "the running upgrade in the queue");
+
             GameObject barracks = Commands.FindActive("HomePanel/BarrackEntry");
             GameObject academe = Commands.FindActive("HomePanel/AcademeEntry");
-            BootedGame.StepUntil(() => Commands.FindActive("BuildingInfoEntry/Desc").GetComponent<UnityEngine.UI.Text>().text == "0/2", "the build queues in use");
             Assert.StartsWith("clicked", Commands.Run("click HideQueueBtn"));
             BootedGame.StepUntil(() => !academe.activeSelf, "the last entry hidden");
             Assert.True(barracks.activeSelf);
@@ -104,6 +115,15 @@ namespace SG.Tests.Modules
             Assert.False(academe.activeSelf);
             BootedGame.StepUntil(() => academe.activeSelf, "the last entry shown");
             Assert.NotNull(Commands.FindActive("HomePanel/HideQueueBtn"));
+            Assert.Equal("1/2", desc.text);
+
+            // the upgrade ended (sped up), what it opened over HOME (POWER, PLAYER_UPGRADE_CONTENT) closed
+            mGame.SpeedUpBuilding(imperialCity);
+            BootedGame.StepUntil(() => imperialCity.Level == level + 1 && desc.text == "0/2", "the upgrade ended");
+            foreach (int id in mGame.Opened.Values.Where(id => !before.Contains(id)).ToList())
+            {
+                mGame.Close(id);
+            }
         }
 
         // BuildingInfoEntry opens PLAYER_INFO on its building tab, listing the built buildings.

@@ -8,6 +8,7 @@ namespace SG.Tests.Modules
     public class ManufactureTests
     {
         private const int STREN_STONE = 1055080001;
+        private const int MANUFACTURER_PRODUCER = 1061000001;
 
         private readonly GameAtHome mGame;
 
@@ -44,6 +45,9 @@ namespace SG.Tests.Modules
             Assert.Equal("01m00s", Commands.FindActive("ManufactureProducePanel/TimeDescText").GetComponent<Text>().text);
             Assert.StartsWith("clicked", Commands.Run("click ManufactureProducePanel/SureBtn"));
             mGame.WaitClosed(produce);
+            // the game server runs it on its clock: MANUFATURE turns to its tasks tab, showing the stone in production
+            SG.Tests.Common.BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MProduction.ProductionService>().CheckInProduction(MANUFACTURER_PRODUCER), "the production running");
+            SG.Tests.Common.BootedGame.StepUntil(() => Commands.FindActive("ManufacturePanel/TabContent2") != null, "the tasks tab");
             mGame.CloseBackHome(id);
         }
     }
