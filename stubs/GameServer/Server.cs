@@ -132,10 +132,9 @@ namespace GameServer
                             package.Unpack(ref request);
                             package.Dispose();
                             package = null;
-                            Response answer = mAnswers.Answer(session, request);
                             lock (session)
                             {
-                                Send(socket, answer);
+                                Send(socket, mAnswers.Answer(session, request));
                                 foreach (object push in session.Pushes)
                                 {
                                     Send(socket, mAnswers.Push(session, push));

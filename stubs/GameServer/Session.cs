@@ -17,8 +17,10 @@ namespace GameServer
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
 
-        // Sends a push to this connection now (set by the Server for its connections; null for a test's own session).
-        public Action<object> PushNow;
+        // Sends a push to this connection now, as a push on the server's own clock (a task's end) or another player's
+        // change (set by the Server for its connections; a test's own session drops it). Lock the session around it, as
+        // Server does around a request's answer and pushes.
+        public Action<object> PushNow = delegate { };
     }
 
     public class PlayerRecord

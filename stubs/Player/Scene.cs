@@ -310,6 +310,7 @@ namespace Player
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
             { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
+            { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
         };
 
         private static int ListLength(Type component, string field)
@@ -331,6 +332,14 @@ namespace Player
             { "HomePanel.queueItemList2", "AcademeEntry" },
             { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
             { "PlayerSkillItem.infoBtnCatcher", "SkillInfoBtn" },  // PLAYER_INFO's skill row: PlayerInfoView filters SkillInfoBtn (ROLE_SKILL)
+            { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
+            { "PlayerBuildingItem.cdBtnCatcher", "CDBtn" },                    // and CDBtn (a building row's speed-up)
+            { "AcademeTechnologyItemPanel.infoBtn", "InfoButton" },            // AcademeView filters InfoButton,
+            { "AcademeTechnologyItemPanel.upgradeBtn", "UpgradeButton" },      // UpgradeButton,
+            { "AcademeTechnologyItemPanel.stopBtn", "StopButton" },            // StopButton
+            { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
+            { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
+            { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
