@@ -35,7 +35,7 @@ namespace SG.Tests.Modules
         // A message sent to the world channel comes back from the server as the player's own chat (made a NORMAL text
         // content by TextContentService).
         [Fact]
-        public void AMessageSentToTheWorldComesBackInTheChannel()
+        public void AMessageSentToTheWorldComesBackAndStaysWhenAnotherArrives()
         {
             int chat = mGame.Click("ChatEntry", "CHAT");
             Commands.Run("type ContentInput 天下大势");
@@ -43,6 +43,16 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"天下大势\""), "the message back");
             Assert.Equal("天下大势", Commands.FindActive("PanelList0/ItemTemplate/MyChat/Content").GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal("", Commands.FindActive("ContentInput").GetComponent<UnityEngine.UI.InputField>().text);
+
+            // another player's line arrives below it (scrolled to the end), and it stays
+            GameServer.Session peer = mGame.Peer("world-peer", "孙权");
+            Assert.Equal(0, mGame.Ask(peer, ChatRemoteService.P_Speak, (int)ChatChannelType.WORLD, "江东之主", 0L).ResultCode);
+            BootedGame.StepUntil(() => mGame.Get<ChatService>().GetChannel(ChatChannelType.WORLD).NewNum == 1, "the line pulled");
+            Scrollbar bar = Commands.FindActive("PanelList0/Scrollbar Vertical").GetComponent<Scrollbar>();
+            bar.value = 1;
+            bar.value = 0;
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"江东之主\""), "the other player's line");
+            Assert.Contains("Content [active] \"天下大势\"", Commands.Tree());
             mGame.CloseBackHome(chat);
         }
 
