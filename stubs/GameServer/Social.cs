@@ -1,6 +1,6 @@
 // Stand-in for the game's server: mail, chat, shields, other players' info, game settings and gift cards of the
 // server's players, kept in memory while it runs like the players themselves. A mail goes to players by name; a chat
-// to the world channel or privately to a player by name; a player shields others from its chat; the settings a
+// to the world channel, the player's legion's or privately to a player by name; a player shields others from its chat; the settings a
 // player turns on and off come back with its game.
 using System;
 using System.Collections.Generic;
@@ -247,6 +247,15 @@ namespace GameServer
         {
             bool person = channel == (int)ChatChannelType.PERSON;
             long key = person ? p.PlayerID : channel;
+            if (channel == (int)ChatChannelType.LEGION)
+            {
+                LegionRecord legion;
+                lock (mLegions)
+                {
+                    legion = LegionOf(p);
+                }
+                key = legion == null ? 0 : -legion.ID; // a legion's channel: its members'
+            }
             Dictionary<long, List<ChatDTO>> kept = person ? mPrivateChats : mChannels;
             List<ChatDTO> chats;
             if (!kept.TryGetValue(key, out chats))
@@ -289,10 +298,18 @@ namespace GameServer
 
         private ChannelDTO Speak(PlayerRecord p, int channel, string content, long after, ref int code)
         {
-            if (channel != (int)ChatChannelType.WORLD)
+            if (channel != (int)ChatChannelType.WORLD && channel != (int)ChatChannelType.LEGION)
             {
-                code = BAD_REQUEST; // the legion channel needs a legion; private chat goes by SpeakToOther
+                code = BAD_REQUEST; // private chat goes by SpeakToOther
                 return null;
+            }
+            lock (mLegions)
+            {
+                if (channel == (int)ChatChannelType.LEGION && LegionOf(p) == null)
+                {
+                    code = NOT_IN_LEGION;
+                    return null;
+                }
             }
             lock (mChannels)
             {

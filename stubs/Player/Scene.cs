@@ -314,6 +314,7 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "ChatFace.face", "ChatFace" },                   // ChatView filters a face row's ChatFace, its data the face's (ChatFace.BindData)
             { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
         };
 

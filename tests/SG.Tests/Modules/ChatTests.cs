@@ -1,4 +1,6 @@
+using System.Linq;
 using Assets.Src.SG.M.MChat;
+using Assets.Src.SG.M.MChat.View;
 using Assets.Src.SG.M.MCommon.PlayerInfo;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -53,6 +55,35 @@ namespace SG.Tests.Modules
             bar.value = 0;
             BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"江东之主\""), "the other player's line");
             Assert.Contains("Content [active] \"天下大势\"", Commands.Tree());
+            mGame.CloseBackHome(chat);
+        }
+
+        // A member of a legion speaks in CHAT's legion tab: the line comes back in the legion's channel.
+        [Fact]
+        public void ALegionMemberSpeaksInTheLegionChannel()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            mGame.ViewDataOf<ChatPresenter>(chat).SelectTab(ChatUtil.ChannelTypeList.IndexOf(ChatChannelType.LEGION));
+            BootedGame.StepUntil(() => !mGame.Get<ChatService>().CheckSpeakInCD(ChatChannelType.LEGION), "the channel's cd over");
+            Commands.Run("type ContentInput 桃园结义");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("PanelList1/ItemTemplate/MyChat") != null
+                && Commands.Tree().Contains("Content [active] \"桃园结义\""), "the legion line shown");
+            mGame.CloseBackHome(chat);
+        }
+
+        // A face picked from CHAT's face panel (SelectFaceBtn) is sent to the channel as the player's chat.
+        [Fact]
+        public void AFacePickedIsSent()
+        {
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            ChatService chats = mGame.Get<ChatService>();
+            BootedGame.StepUntil(() => !chats.CheckSpeakInCD(ChatChannelType.WORLD), "the channel's cd over");
+            Assert.StartsWith("clicked", Commands.Run("click SelectFaceBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click ChatFacePanel/ItemTemplate/ChatFace"));
+            BootedGame.StepUntil(() => chats.GetChannel(ChatChannelType.WORLD).ChatList.Concat(chats.GetChannel(ChatChannelType.WORLD).NewList)
+                .Any(c => c.Speaker.Name == GameAtHome.ROLE_NAME && ChatUtil.GetFaceWordList().Contains(c.TextContent.Content)), "the face sent");
             mGame.CloseBackHome(chat);
         }
 
