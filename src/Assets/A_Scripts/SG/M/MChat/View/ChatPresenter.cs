@@ -75,7 +75,7 @@ namespace Assets.Src.SG.M.MChat.View
 				!ChatUtil.ContainSameChat(showingChatList, chatInfo));
 
 			canCancelUpdateJob = false;
-			mViewData.GetChatList((ChatChannelType)mViewData.ChannelType).RefreshDataList(newChatInfoList, UpdateChat);
+			mViewData.GetChatList((ChatChannelType)mViewData.ChannelType).RefreshDataList(chatList, UpdateChat);
 			canCancelUpdateJob = true;
 
 			mViewData.GetChatList((ChatChannelType)mViewData.ChannelType).RemoveWhere((chatVD) => 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Assets.Src.Core.Framework;
 using FF.Event.Observable;
 using FF.Worker;
@@ -13,8 +12,6 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
     internal class ListViewData<TItem> : ViewData where TItem : ViewData, new()
     {
         private Job mRefreshJob;
-        // 子项 -> 最近一次更新它的源数据
-        private readonly Dictionary<TItem, object> mSources = new Dictionary<TItem, object>();
 
         public ObsList<TItem> DataList { get; private set; }
 
@@ -29,18 +26,16 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
         }
 
         /// <summary>
-        /// 按源数据刷新列表: 复用已有子项, 不足时新建, 多余的移除; 每项都经 updater 更新.
-        /// 给出的源数据都未显示过时 (如聊天只给出新消息), 追加在已有子项之后, 已有的保留
+        /// 按源数据刷新列表: 复用已有子项, 不足时新建, 多余的移除; 每项都经 updater 更新
         /// </summary>
         public void RefreshDataList<TSrc>(IList<TSrc> list, Action<TItem, TSrc> updater)
         {
             int count = list.IsNull() ? 0 : list.Count;
-            int start = count > 0 && list.All(src => !mSources.ContainsValue(src)) ? DataList.Count : 0;
             for (int i = 0; i < count; i++)
             {
-                UpdateAt(start + i, list[i], updater, null);
+                UpdateAt(i, list[i], updater, null);
             }
-            RemoveFrom(start + count, null);
+            RemoveFrom(count, null);
         }
 
         /// <summary>
@@ -121,7 +116,6 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
                 if (predicate(item))
                 {
                     DataList.RemoveAt(i);
-                    mSources.Remove(item);
                     item.Dispose();
                 }
             }
@@ -131,7 +125,6 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
         {
             if (index < DataList.Count)
             {
-                mSources[DataList[index]] = src;
                 if (updater.IsNotNull())
                 {
                     updater(DataList[index], src);
@@ -139,7 +132,6 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
                 return;
             }
             var item = AddItem(src, updater);
-            mSources[item] = src;
             if (onAdded.IsNotNull())
             {
                 onAdded(item);
@@ -152,7 +144,6 @@ namespace Assets.Src.SG.M.MCommon.ScrollView
             {
                 var item = DataList[DataList.Count - 1];
                 DataList.RemoveAt(DataList.Count - 1);
-                mSources.Remove(item);
                 if (onRemoved.IsNotNull())
                 {
                     onRemoved(item);
