@@ -1,6 +1,7 @@
 // Stand-in for the game's server: legions, their techs, welfare and campaign, and the rank lists. Legions are kept in
 // memory while the server runs, like its players: a player makes a legion (as its chief) or applies to one (joined at
-// once where the legion takes everyone in, else listed as an applicant until the chief or a vice chief accepts it); the
+// once where the legion takes everyone in, else listed as an applicant until the chief or a vice chief accepts it, and
+// it is told then); the chief appoints members to positions and may hand the legion to another member; the
 // chief sets how the legion takes players in and its notice, and may dismiss it; the others may quit it. The legion
 // rank lists the legions, the other ranks the created players. The item IDs are those of the item models
 // (Data/res/ab/config/itemmodels: LTE$... legion techs, LCC$... legion campaign chapters).
@@ -102,8 +103,14 @@ namespace GameServer
                     case LegionRemoteService.P_Apply:
                         body = ApplyLegion(p, Convert.ToInt64(args[0]), ref code);
                         return true;
+                    case LegionRemoteService.P_Appoint:
+                        body = Appoint(p, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
+                        return true;
+                    case LegionRemoteService.P_TransferChief:
+                        body = TransferChief(session, Convert.ToInt64(args[0]), ref code);
+                        return true;
                     case LegionRemoteService.P_Accept:
-                        body = AcceptApplicant(p, Convert.ToInt64(args[0]), ref code);
+                        body = AcceptApplicant(session, Convert.ToInt64(args[0]), ref code);
                         return true;
                     case LegionRemoteService.P_RejectApplication:
                         body = RejectApplicants(p, Convert.ToInt64(args[0]), ref code);
@@ -350,9 +357,10 @@ namespace GameServer
             }
         }
 
-        // The chief or a vice chief takes an applicant (still in no legion) in.
-        private LegionMemberDTO AcceptApplicant(PlayerRecord p, long applicantID, ref int code)
+        // The chief or a vice chief takes an applicant (still in no legion) in; the applicant is told it joined.
+        private LegionMemberDTO AcceptApplicant(Session session, long applicantID, ref int code)
         {
+            PlayerRecord p = session.Player;
             LegionRecord legion = OfficersLegion(p, ref code);
             if (legion == null)
             {
@@ -366,7 +374,47 @@ namespace GameServer
                 return null;
             }
             Join(legion, applicantID);
+            PushTo(session, applicantID, LegionMemberInfo(applicant));
             return LegionMemberDTO(applicant, (int)LegionPosition.NORMAL);
+        }
+
+        // The chief gives another member a position below its own.
+        private LegionMemberDTO Appoint(PlayerRecord p, long memberID, int position, ref int code)
+        {
+            LegionRecord legion = LegionOf(p);
+            PlayerRecord member = FindPlayer(memberID);
+            if (legion == null || legion.Members[p.PlayerID] != (int)LegionPosition.CHIEF)
+            {
+                code = NOT_LEGION_OFFICER;
+                return null;
+            }
+            if (member == null || memberID == p.PlayerID || !legion.Members.ContainsKey(memberID)
+                || position <= (int)LegionPosition.CHIEF || position > (int)LegionPosition.NORMAL)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            legion.Members[memberID] = position;
+            return LegionMemberDTO(member, position);
+        }
+
+        // The chief hands the legion to another member and becomes a plain member; the new chief is told.
+        private LegionMemberListDTO TransferChief(Session session, long memberID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            LegionMemberDTO chief = Appoint(p, memberID, (int)LegionPosition.NORMAL, ref code);
+            if (chief == null)
+            {
+                return null;
+            }
+            LegionRecord legion = LegionOf(p);
+            legion.Members[memberID] = (int)LegionPosition.CHIEF;
+            legion.Members[p.PlayerID] = (int)LegionPosition.NORMAL;
+            PushTo(session, memberID, LegionMemberInfo(FindPlayer(memberID)));
+            LegionMemberListDTO dto = Blank.Of<LegionMemberListDTO>();
+            dto.members.Add(LegionMemberDTO(FindPlayer(memberID), (int)LegionPosition.CHIEF));
+            dto.members.Add(LegionMemberDTO(p, (int)LegionPosition.NORMAL));
+            return dto;
         }
 
         // The chief's or a vice chief's legion (null, with the refusal, for others).

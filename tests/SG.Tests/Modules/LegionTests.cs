@@ -151,6 +151,35 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
     
+        // The chief appoints a member vice chief and hands the legion to it; the new chief hands it back, and the
+        // player, told by the server, is the chief again.
+        [Fact]
+        public void TheChiefAppointsAMemberAndTransfersTheLegion()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            GameServer.Session officer = mGame.Peer("legion-officer", "关羽");
+            long officerID = officer.Player.PlayerID;
+            Assert.Equal(0, mGame.Ask(officer, LegionRemoteService.P_Apply, legions.Legion.ID).ResultCode);
+            if (legions.Legion.AccpetType == LegionAcceptType.ACCEPT_REVIEW)
+            {
+                legions.AcceptApplicant(officerID);
+            }
+            legions.GetLegionMembers();
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == officerID), "the member listed");
+
+            legions.Appoint(officerID, LegionPosition.VICE_CHIEF);
+            BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == officerID).Position == LegionPosition.VICE_CHIEF, "the vice chief");
+            legions.TransferChief(officerID);
+            BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == officerID).Position == LegionPosition.CHIEF
+                && legions.MySelf.Position == LegionPosition.NORMAL, "the legion handed over");
+
+            Assert.Equal(0, mGame.Ask(officer, LegionRemoteService.P_TransferChief, mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID).ResultCode);
+            legions.GetLegion();
+            BootedGame.StepUntil(() => legions.IsChief, "the player chief again");
+            mGame.CloseBackHome(id);
+        }
+
         // The chief dismisses the legion (LEGION's ExitBtn opens LEGION_DIMISS; typing OK confirms it): the server drops
         // it and tells the player it is in no legion, and LEGION closes. The player then creates a legion again.
         [Fact]
