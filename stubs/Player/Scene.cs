@@ -330,6 +330,7 @@ namespace Player
             { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
             { "HomePanel.queueItemList1", "BuildingInfoEntry" },
             { "HomePanel.queueItemList2", "AcademeEntry" },
+            { "ChatFace.face", "ChatFace" },                   // ChatView filters a face row's ChatFace, its data the face's (ChatFace.BindData)
             { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
             { "PlayerSkillItem.infoBtnCatcher", "SkillInfoBtn" },  // PLAYER_INFO's skill row: PlayerInfoView filters SkillInfoBtn (ROLE_SKILL)
             { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
@@ -428,6 +429,7 @@ namespace Player
             { "CampaignMapPanel/BoxesPanel/ItemTemplate", "GainRewardButton" },      // CampaignMapView filters GainRewardButton, its data the chapter box's
             { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
+            { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
         };
 
         private static void NameTemplate(GameObject go)

@@ -1,4 +1,6 @@
+using System.Linq;
 using Assets.Src.SG.M.MChat;
+using Assets.Src.SG.M.MChat.View;
 using Assets.Src.SG.M.MCommon.PlayerInfo;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -34,7 +36,7 @@ namespace SG.Tests.Modules
         // A message sent to the world channel comes back from the server as the player's own chat (made a NORMAL text
         // content by TextContentService).
         [Fact]
-        public void AMessageSentToTheWorldComesBackInTheChannel()
+        public void AMessageSentToTheWorldComesBackAndStaysWhenAnotherArrives()
         {
             int chat = mGame.Click("ChatEntry", "CHAT");
             Commands.Run("type ContentInput 天下大势");
@@ -42,6 +44,45 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"天下大势\""), "the message back");
             Assert.Equal("天下大势", Commands.FindActive("PanelList0/ItemTemplate/MyChat/Content").GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal("", Commands.FindActive("ContentInput").GetComponent<UnityEngine.UI.InputField>().text);
+
+            // another player's line arrives below it (scrolled to the end), and it stays
+            GameServer.Session peer = mGame.Peer("world-peer", "孙权");
+            Assert.Equal(0, mGame.Ask(peer, ChatRemoteService.P_Speak, (int)ChatChannelType.WORLD, "江东之主", 0L).ResultCode);
+            BootedGame.StepUntil(() => mGame.Get<ChatService>().GetChannel(ChatChannelType.WORLD).NewNum == 1, "the line pulled");
+            Scrollbar bar = Commands.FindActive("PanelList0/Scrollbar Vertical").GetComponent<Scrollbar>();
+            bar.value = 1;
+            bar.value = 0;
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"江东之主\""), "the other player's line");
+            Assert.Contains("Content [active] \"天下大势\"", Commands.Tree());
+            mGame.CloseBackHome(chat);
+        }
+
+        // A member of a legion speaks in CHAT's legion tab: the line comes back in the legion's channel.
+        [Fact]
+        public void ALegionMemberSpeaksInTheLegionChannel()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            mGame.ViewDataOf<ChatPresenter>(chat).SelectTab(ChatUtil.ChannelTypeList.IndexOf(ChatChannelType.LEGION));
+            BootedGame.StepUntil(() => !mGame.Get<ChatService>().CheckSpeakInCD(ChatChannelType.LEGION), "the channel's cd over");
+            Commands.Run("type ContentInput 桃园结义");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("PanelList1/ItemTemplate/MyChat") != null
+                && Commands.Tree().Contains("Content [active] \"桃园结义\""), "the legion line shown");
+            mGame.CloseBackHome(chat);
+        }
+
+        // A face picked from CHAT's face panel (SelectFaceBtn) is sent to the channel as the player's chat.
+        [Fact]
+        public void AFacePickedIsSent()
+        {
+            int chat = mGame.Click("ChatEntry", "CHAT");
+            ChatService chats = mGame.Get<ChatService>();
+            BootedGame.StepUntil(() => !chats.CheckSpeakInCD(ChatChannelType.WORLD), "the channel's cd over");
+            Assert.StartsWith("clicked", Commands.Run("click SelectFaceBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click ChatFacePanel/ItemTemplate/ChatFace"));
+            BootedGame.StepUntil(() => chats.GetChannel(ChatChannelType.WORLD).ChatList.Concat(chats.GetChannel(ChatChannelType.WORLD).NewList)
+                .Any(c => c.Speaker.Name == GameAtHome.ROLE_NAME && ChatUtil.GetFaceWordList().Contains(c.TextContent.Content)), "the face sent");
             mGame.CloseBackHome(chat);
         }
 
