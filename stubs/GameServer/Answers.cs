@@ -340,6 +340,7 @@ namespace GameServer
                         p.Goods[goods[0]] = goods[1];
                     }
                     p.Goods[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
+                    p.Goods[MULT_GENERAL_SOUL_ITEM_ID] = CHAPTER_BOX_SOULS; // universal souls for a general's chips (Campaign.cs)
                     p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
                     p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
                     foreach (int equip in START_EQUIPS)
@@ -1686,6 +1687,7 @@ namespace GameServer
                     foreach (KeyValuePair<int, int> general in p.Generals)
                     {
                         dto.generals.Add(GeneralDTO(general.Key, general.Value));
+                        dto.generals[dto.generals.Count - 1].star = GeneralStar(s, general.Key);
                     }
                 }
                 CapacityItemDTO leader = Blank.Of<CapacityItemDTO>();

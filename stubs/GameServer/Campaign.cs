@@ -3,7 +3,8 @@
 // stars reach the box's), sweeps (P_MopUp: a passed level of all its stars, at VIP CAMPAIGN_HANG_UP_VIP_LEVEL or above,
 // for the level's energy and the fight's silver), the fighters' powers, the forms the leadership supplies and the form
 // points opened by the player's level (FPO$'s openLevel). The VIP level is 0 unless a test grants one as a payment would
-// (GrantVip); it is pushed with the player's next answer.
+// (GrantVip); it is pushed with the player's next answer. Universal general souls (from the chapters' boxes) composed
+// into a general's (P_Compose), and a general's star raised for its souls (P_UpgradeGeneralStar).
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -24,7 +25,16 @@ namespace GameServer
         private const int ENERGY_BUY_MAX_TIMES = 5; // a VIP 0 player's buys a day
         private const int SWEEP_VIP_LEVEL = 1; // CAMPAIGN_HANG_UP_VIP_LEVEL
         private const int CHAPTER_BOX_STAR = 9; // CCH$normal_N's box: its star
-        private static readonly long[] CHAPTER_BOX_SILVER = { 1000, 2000 }; // and its award, a chapter
+        private static readonly long[] CHAPTER_BOX_SILVER = { 1000, 2000 }; // and its award, a chapter, with universal souls
+        private const long CHAPTER_BOX_SOULS = 10;
+        // The universal general souls (GOO$general_soul_mult), composed one for one into a general's (GENERAL_CHIP).
+        private const int MULT_GENERAL_SOUL_ITEM_ID = 1055000104;
+        // A compose of souls the player lacks or into no general's souls; a star-up of a general the player lacks, at
+        // its top star (GEN$'s topStar) or without the souls it costs (GENERAL_UPGRADDE_STAR_GOODS: star * 10).
+        public const int NOT_COMPOSABLE = 56;
+        public const int NOT_STAR_UPGRADABLE = 57;
+        private const int GENERAL_TOP_STAR = 5;
+        private const long STAR_SOULS = 10;
         // The forms the leadership supplies with soldiers: FOR$main_city, FOR$battle, FOR$template, FOR$escort.
         private static readonly int[] SUPPLIED_FORMS = { 1021000001, BATTLE_FORM_ITEM_ID, 1021000004, 1021000008 };
         // FPO$...: { form index, the player level that opens it }.
@@ -54,6 +64,12 @@ namespace GameServer
                     return true;
                 case CampaignRemoteService.P_MopUp:
                     body = Sweep(session, Convert.ToInt32(args[0]), (EmbattledDTO)args[1], ref code);
+                    return true;
+                case PackagesRemoteService.P_Compose:
+                    body = ComposeSouls(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
+                    return true;
+                case GeneralRemoteService.P_UpgradeGeneralStar:
+                    body = UpgradeGeneralStar(session, Convert.ToInt32(args[0]), ref code);
                     return true;
             }
             return false;
@@ -137,6 +153,12 @@ namespace GameServer
                 s.GainedBoxes.Add(chapterItemID);
                 AwardListDTO dto = Blank.Of<AwardListDTO>();
                 dto.awardList.Add(GainResource(session, ResourcesType.SILVER, CHAPTER_BOX_SILVER[chapter]));
+                session.Pushes.Add(AlterGoods(session.Player, MULT_GENERAL_SOUL_ITEM_ID, CHAPTER_BOX_SOULS, 0));
+                AwardDTO souls = Blank.Of<AwardDTO>();
+                souls.itemID = MULT_GENERAL_SOUL_ITEM_ID;
+                souls.itemType = (int)SGItemType.GOODS;
+                souls.number = CHAPTER_BOX_SOULS;
+                dto.awardList.Add(souls);
                 return dto;
             }
         }
@@ -255,6 +277,69 @@ namespace GameServer
             {
                 energy.buyTimes = s.EnergyBuyTimes;
                 energy.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
+            }
+        }
+    
+        // Universal souls composed into a general's souls, one for one.
+        private object ComposeSouls(Session session, int soulItemID, int num, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (p.Generals)
+            {
+                long have;
+                lock (p.Goods)
+                {
+                    p.Goods.TryGetValue(MULT_GENERAL_SOUL_ITEM_ID, out have);
+                }
+                if (num < 1 || have < num || soulItemID < FIRST_GENERAL_SOUL_ITEM_ID || soulItemID >= FIRST_GENERAL_SOUL_ITEM_ID + GENERALS)
+                {
+                    code = NOT_COMPOSABLE;
+                    return null;
+                }
+                session.Pushes.Add(AlterGoods(p, MULT_GENERAL_SOUL_ITEM_ID, -num, 0));
+                session.Pushes.Add(AlterGoods(p, soulItemID, num, 0));
+                return null;
+            }
+        }
+
+        // A general's star raised for its souls (star * 10): pushes the souls spent and the general.
+        private object UpgradeGeneralStar(Session session, int generalItemID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            CampaignState s = Campaign(p);
+            lock (p.Generals)
+            {
+                int soul = FIRST_GENERAL_SOUL_ITEM_ID + generalItemID - FIRST_GENERAL_ITEM_ID;
+                int star = GeneralStar(s, generalItemID);
+                long souls;
+                lock (p.Goods)
+                {
+                    p.Goods.TryGetValue(soul, out souls);
+                }
+                if (!p.Generals.ContainsKey(generalItemID) || star >= GENERAL_TOP_STAR || souls < STAR_SOULS * star)
+                {
+                    code = NOT_STAR_UPGRADABLE;
+                    return null;
+                }
+                session.Pushes.Add(AlterGoods(p, soul, -STAR_SOULS * star,
+                    (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_UPGRADDE_STAR_GOODS));
+                lock (s)
+                {
+                    s.GeneralStars[generalItemID] = star + 1;
+                }
+                GeneralDTO general = GeneralDTO(generalItemID, p.Generals[generalItemID]);
+                general.star = star + 1;
+                session.Pushes.Add(general);
+                return null;
+            }
+        }
+
+        private static int GeneralStar(CampaignState s, int generalItemID)
+        {
+            lock (s)
+            {
+                int star;
+                return s.GeneralStars.TryGetValue(generalItemID, out star) ? star : 1;
             }
         }
     }

@@ -13,5 +13,7 @@ namespace GameServer
         // The chapters (itemID) whose box has been gained; the energy's buys today.
         public readonly List<int> GainedBoxes = new List<int>();
         public int EnergyBuyTimes;
+        // General itemID -> its star, of those raised above 1.
+        public readonly Dictionary<int, int> GeneralStars = new Dictionary<int, int>();
     }
 }

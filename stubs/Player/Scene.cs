@@ -386,6 +386,7 @@ namespace Player
             { "CampaignMapPanel/BoxesPanel/ItemTemplate", "GainRewardButton" },      // CampaignMapView filters GainRewardButton, its data the chapter box's
             { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
+            { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
         };
 
         private static void NameTemplate(GameObject go)

@@ -1,3 +1,6 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Player;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.M.MForm.Domain;
@@ -34,6 +37,21 @@ namespace SG.Tests.Modules
             FormFighter lancer = forms.GetForm(FormType.MAIN_CITY).GetFighter(FormIndex.INDEX_0_1);
             Assert.Equal("枪兵", lancer.Name);
             Assert.Equal(50, lancer.Number);
+        }
+    
+        // TROOP (TroopsEntry) shows the city form; MaxPowerBtn fills its open points with the player's soldiers up to what
+        // the leadership supplies the form (the game server's suppliers), and the fighters' powers make its power.
+        [Fact]
+        public void TheCityFormTakesSoldiersAndShowsTheirPower()
+        {
+            int id = mGame.Click("TroopsEntry", "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Engine.Step(5);
+            string soldiers = Commands.FindActive("SoldierNumText").GetComponent<Text>().text;
+            Assert.DoesNotContain(": 0/", soldiers);
+            Assert.DoesNotContain("/0", soldiers);
+            Assert.NotEqual("Troop power desc: 0", Commands.FindActive("PowerText").GetComponent<Text>().text);
+            mGame.CloseBackHome(id);
         }
     }
 }

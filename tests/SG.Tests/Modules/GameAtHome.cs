@@ -70,6 +70,12 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
 
+        /// <summary>The game server stand-in's answers (a test's own call may grant what a payment would).</summary>
+        public GameServer.Answers Server
+        {
+            get { return mGameServer.Answers; }
+        }
+
         internal ViewService Views
         {
             get { return SGContext.Ins.GlobalInjector.GetObject<ViewService>(); }

@@ -1,3 +1,4 @@
+using Assets.Src.SG.M.MGeneral.View;
 using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.Server.Enum;
@@ -70,6 +71,39 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => generals.GeneralList.Count == count + 1, "the general recruited");
             Assert.DoesNotContain(generals.GeneralModelList, m => generals.HasGeneral(m.ItemID) && !generals.GetGeneral(m.ItemID).Unemployed);
             mGame.CloseBackHome(id);
+        }
+    
+        // GENERAL_CHIP of the player's first general (as GENERAL's star-up opens it) turns a universal soul into one of
+        // the general's on OneBtn; GENERAL_PROMOTE shows the general's power and its UpgradeStarBtn raises its star for
+        // the souls (star * 10).
+        [Fact]
+        public void UniversalSoulsBecomeAGeneralsChipsThatRaiseItsStar()
+        {
+            GeneralService generals = mGame.Get<GeneralService>();
+            PackagesService goods = mGame.Get<PackagesService>();
+            const int GENERAL = 1089000001;
+            long mult = goods.GetGoodsNum("GOO$general_soul_mult");
+            long souls = goods.GetGoodsNum("GOO$general_soul_1");
+            mGame.Opened.Remove("GENERAL_CHIP");
+            mGame.Get<SGViewFacade>().OpenGeneralChip(GENERAL, true);
+            int chip = mGame.WaitEntered("GENERAL_CHIP");
+            Assert.StartsWith("clicked", Commands.Run("click OneBtn"));
+            BootedGame.StepUntil(() => goods.GetGoodsNum("GOO$general_soul_1") == souls + 1, "a chip composed");
+            Assert.Equal(mult - 1, goods.GetGoodsNum("GOO$general_soul_mult"));
+            mGame.Close(chip);
+
+            int star = generals.GetGeneral(GENERAL).Star;
+            mGame.Opened.Remove("GENERAL_PROMOTE");
+            mGame.Get<SGViewFacade>().OpenGeneralPromote(GENERAL, 0);
+            int promote = mGame.WaitEntered("GENERAL_PROMOTE");
+            Assert.EndsWith(generals.GetGeneral(GENERAL).SinglePower.ToString(), mGame.ViewDataOf<GeneralPromoteViewData>(promote).Power.Value);
+            Assert.True(generals.GetGeneral(GENERAL).SinglePower > 0);
+            if (goods.GetGoodsNum("GOO$general_soul_1") >= 10 * star)
+            {
+                Assert.StartsWith("clicked", Commands.Run("click UpgradeStarBtn"));
+                BootedGame.StepUntil(() => generals.GetGeneral(GENERAL).Star == star + 1, "the star raised");
+            }
+            mGame.CloseBackHome(promote);
         }
     }
 }

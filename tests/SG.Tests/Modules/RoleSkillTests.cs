@@ -1,3 +1,6 @@
+using UnityEngine;
+using Assets.Src.SG.M.MPlayer.View;
+using Player;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MRoleSkill;
 using Assets.Src.SG.M.MRoleSkill.Domain;
@@ -38,6 +41,31 @@ namespace SG.Tests.Modules
             skills.UpgradeSkill(skill.ItemID, false);
             BootedGame.StepUntil(() => skill.Level == level + 1, "the skill upgraded");
             BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver - cost, "the silver paid");
+        }
+    
+        // PLAYER_INFO's skill tab: the second skill row's SkillInfoBtn opens ROLE_SKILL with the skill; the row's own catcher
+        // (UpgradeSkillBtn) learns the skill's next level (#1 of each name is the panel root's bare copy).
+        [Fact]
+        public void PlayerInfosSkillRowOpensRoleSkillAndLearnsIt()
+        {
+            RoleSkill skill = mGame.Get<RoleSkillService>().SkillList[1];
+            int level = skill.Level;
+            int id = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            try
+            {
+                mGame.ViewDataOf<PlayerInfoPresenter>(id).SelectTab(1);
+                Engine.Step(5);
+                mGame.Opened.Remove("ROLE_SKILL");
+                int info = mGame.Click("SkillInfoBtn#3", "ROLE_SKILL");
+                Assert.StartsWith(skill.Name, mGame.ViewDataOf<RoleSkillInfoViewData>(info).NameInfo.Value);
+                mGame.Close(info);
+                Assert.StartsWith("clicked", Commands.Run("click UpgradeSkillBtn#3"));
+                BootedGame.StepUntil(() => skill.Level == level + 1, "the skill learned");
+            }
+            finally
+            {
+                mGame.CloseBackHome(id);
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using Player;
 using System.Collections.Generic;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.M.MForm.Domain;
@@ -60,6 +61,19 @@ namespace SG.Tests.Modules
             Assert.Equal(100, quest.TroopThumb.Number);
             HomeViewData home = mGame.ViewDataOf<HomeViewData>(mGame.Opened["HOME"]);
             BootedGame.StepUntil(() => home.ShowQTBtn.Value && home.ShowAttackBtn.Value, "HOME showing the march");
+        }
+    
+        // TROOP's general point opens the fighter pop (TROOP_SOLIDER_SELECT); a general's skill row (SkillItem) opens the
+        // skill's description (COMMON_DESC).
+        [Fact]
+        public void AGeneralsSkillInTheFighterPopOpensItsDescription()
+        {
+            int id = mGame.Click("TroopsEntry", "TROOP");
+            int pop = mGame.Click("GeneralPoint/FormPointVisual", "TROOP_SOLIDER_SELECT");
+            int desc = mGame.Click("SkillContainer/SkillItem", "COMMON_DESC");
+            mGame.Close(desc);
+            mGame.Close(pop);
+            mGame.CloseBackHome(id);
         }
     }
 }
