@@ -28,7 +28,7 @@ namespace GameServer
         private static readonly long[] CHAPTER_BOX_SILVER = { 1000, 2000 }; // and its award, a chapter, with universal souls
         private const long CHAPTER_BOX_SOULS = 10;
         // The universal general souls (GOO$general_soul_mult), composed one for one into a general's (GENERAL_CHIP).
-        private const int MULT_GENERAL_SOUL_ITEM_ID = 1055000104;
+        private const int MULT_GENERAL_SOUL_ITEM_ID = 1055020001; // GoodsType MULT_GENERAL_SOUL (2) in its itemID, as PackagesService reads it
         // A compose of souls the player lacks or into no general's souls; a star-up of a general the player lacks, at
         // its top star (GEN$'s topStar) or without the souls it costs (GENERAL_UPGRADDE_STAR_GOODS: star * 10).
         public const int NOT_COMPOSABLE = 56;

@@ -309,6 +309,7 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "GeneralPromotePanel.contentList", 3 },     // BindData: contentList[0..2] (level, star, skill containers)
         };
 
         private static int ListLength(Type component, string field)

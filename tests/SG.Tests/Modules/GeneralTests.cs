@@ -74,7 +74,7 @@ namespace SG.Tests.Modules
         }
     
         // GENERAL_CHIP of the player's first general (as GENERAL's star-up opens it) turns a universal soul into one of
-        // the general's on OneBtn; GENERAL_PROMOTE shows the general's power and its UpgradeStarBtn raises its star for
+        // the general's on TenBtn (ten of them); GENERAL_PROMOTE shows the general's power and its UpgradeStarBtn raises its star for
         // the souls (star * 10).
         [Fact]
         public void UniversalSoulsBecomeAGeneralsChipsThatRaiseItsStar()
@@ -87,9 +87,9 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("GENERAL_CHIP");
             mGame.Get<SGViewFacade>().OpenGeneralChip(GENERAL, true);
             int chip = mGame.WaitEntered("GENERAL_CHIP");
-            Assert.StartsWith("clicked", Commands.Run("click OneBtn"));
-            BootedGame.StepUntil(() => goods.GetGoodsNum("GOO$general_soul_1") == souls + 1, "a chip composed");
-            Assert.Equal(mult - 1, goods.GetGoodsNum("GOO$general_soul_mult"));
+            Assert.StartsWith("clicked", Commands.Run("click TenBtn"));
+            BootedGame.StepUntil(() => goods.GetGoodsNum("GOO$general_soul_1") == souls + 10, "the chips composed");
+            Assert.Equal(mult - 10, goods.GetGoodsNum("GOO$general_soul_mult"));
             mGame.Close(chip);
 
             int star = generals.GetGeneral(GENERAL).Star;
@@ -98,11 +98,9 @@ namespace SG.Tests.Modules
             int promote = mGame.WaitEntered("GENERAL_PROMOTE");
             Assert.EndsWith(generals.GetGeneral(GENERAL).SinglePower.ToString(), mGame.ViewDataOf<GeneralPromoteViewData>(promote).Power.Value);
             Assert.True(generals.GetGeneral(GENERAL).SinglePower > 0);
-            if (goods.GetGoodsNum("GOO$general_soul_1") >= 10 * star)
-            {
-                Assert.StartsWith("clicked", Commands.Run("click UpgradeStarBtn"));
-                BootedGame.StepUntil(() => generals.GetGeneral(GENERAL).Star == star + 1, "the star raised");
-            }
+            Assert.StartsWith("clicked", Commands.Run("click UpgradeStarBtn"));
+            BootedGame.StepUntil(() => generals.GetGeneral(GENERAL).Star == star + 1, "the star raised");
+            Assert.Equal(souls + 10 - 10 * star, goods.GetGoodsNum("GOO$general_soul_1"));
             mGame.CloseBackHome(promote);
         }
     }
