@@ -311,6 +311,7 @@ namespace Player
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
             { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
             { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
+            { "GeneralPromotePanel.contentList", 3 },     // BindData: contentList[0..2] (level, star, skill containers)
         };
 
         private static int ListLength(Type component, string field)
