@@ -49,9 +49,8 @@ namespace SG.Tests.Modules
             GameServer.Session peer = mGame.Peer("world-peer", "孙权");
             Assert.Equal(0, mGame.Ask(peer, ChatRemoteService.P_Speak, (int)ChatChannelType.WORLD, "江东之主", 0L).ResultCode);
             BootedGame.StepUntil(() => mGame.Get<ChatService>().GetChannel(ChatChannelType.WORLD).NewNum == 1, "the line pulled");
-            Scrollbar bar = Commands.FindActive("PanelList0/Scrollbar Vertical").GetComponent<Scrollbar>();
-            bar.value = 1;
-            bar.value = 0;
+            Assert.StartsWith("scrolled", Commands.Run("scroll PanelList0 1"));
+            Assert.StartsWith("scrolled", Commands.Run("scroll PanelList0 0"));
             BootedGame.StepUntil(() => Commands.Tree().Contains("Content [active] \"江东之主\""), "the other player's line");
             Assert.Contains("Content [active] \"天下大势\"", Commands.Tree());
             mGame.CloseBackHome(chat);

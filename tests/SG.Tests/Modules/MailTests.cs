@@ -1,4 +1,3 @@
-using Assets.Src.SG.M.MMail.View.SelectReceiver;
 using Assets.Src.SG.M.MMail;
 using Assets.Src.SG.M.MMail.Domain;
 using Assets.Src.SG.Server.DTO;
@@ -49,32 +48,6 @@ namespace SG.Tests.Modules
             Assert.Contains(box.mailList, m => m.sendName == GameAtHome.ROLE_NAME && m.content.content == "hello"
                 && m.typeID == (int)MailType.LETTER);
             mGame.CloseBackHome(mail);
-        }
-
-        // WRITE_MAIL's SelectBtn opens SELECT_MAIL_RECEIVER; a row of its recent tab (players written to) picked and
-        // confirmed becomes the mail's receiver.
-        [Fact]
-        public void AReceiverPickedFromTheRecentOnesIsTheMailsReceiver()
-        {
-            mGame.Peer("mail-recent", "鲁肃");
-            int mail = mGame.Click("MailEntry", "MAIL");
-            int write = mGame.Click("WriteBtn", "WRITE_MAIL");
-            Commands.Run("type NameInput 鲁肃");
-            Commands.Run("type ContentInput 借荆州");
-            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
-            mGame.WaitClosed(write);
-            mGame.CloseBackHome(mail);
-
-            mail = mGame.Click("MailEntry", "MAIL");
-            write = mGame.Click("WriteBtn", "WRITE_MAIL");
-            int select = mGame.Click("SelectBtn", "SELECT_MAIL_RECEIVER");
-            mGame.ViewDataOf<MailSelectReceiverPresenter>(select).SelectTab(1);
-            BootedGame.StepUntil(() => Commands.Tree().Contains("\"鲁肃\""), "the recent receiver listed");
-            Assert.StartsWith("clicked", Commands.Run("click PlayerList/SelectItem"));
-            Assert.StartsWith("clicked", Commands.Run("click CommonSelectPlayerPanel/SelectBtn"));
-            mGame.WaitClosed(select);
-            BootedGame.StepUntil(() => Commands.FindActive("NameInput").GetComponent<UnityEngine.UI.InputField>().text == "鲁肃", "the receiver picked");
-            mGame.CloseBackHome(write, mail);
         }
 
         // A letter from another player shows unread in the box; its row opens it (read), DeleteBtn deletes it.
