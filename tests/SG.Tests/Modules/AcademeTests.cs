@@ -1,5 +1,10 @@
 using System.Linq;
+using Assets.Src.SG.M.MAcademe;
+using Assets.Src.SG.M.MAcademe.Domain;
 using Assets.Src.SG.M.MAcademe.View;
+using Assets.Src.SG.M.MProduction;
+using Assets.Src.SG.Server.Enum;
+using Player;
 using Assets.Src.SG.System;
 using SG.Tests.Common;
 using Xunit;
@@ -18,7 +23,7 @@ namespace SG.Tests.Modules
 
         // HOME's AcademeEntry opens ACADEME on the academy; its technology tab (AcademePresenter.SelectTab, what the tab
         // calls) lists the sciences the server has for the player, those whose next level the player can research first
-        // (drill needs a level 5 academy; the new player's is level 1).
+        // (drill needs a level 5 academy; the new player's is level 1); a row's UpgradeButton researches its science.
         [Fact]
         public void TheTechnologyTabListsTheServersSciences()
         {
@@ -28,6 +33,19 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => data.TechList.DataList.Count == 3, "the sciences listed");
             Assert.Equal(new[] { true, true, false }, data.TechList.DataList.Select(t => t.CanUpgrade.Value).ToArray());
             Assert.Equal("SCI$drill", mGame.Get<ItemService>().ItemIDToAlias((int)data.TechList.DataList[2].ItemID.Value));
+
+            // the first row's UpgradeButton (#2: #1 is the panel's own) researches its next level as a task on the
+            // academy's producer (farming's level 1 takes a minute and 100 wood), here ended by the producer's speed-up
+            const int ACADEMY_PRODUCER = 1111000001;
+            AcademeTechnology first = mGame.Get<AcademeService>().GetTech((int)data.TechList.DataList[0].ItemID.Value);
+            int level = first.Level;
+            ProductionService production = mGame.Get<ProductionService>();
+            Assert.StartsWith("clicked", Commands.Run("click UpgradeButton#2"));
+            BootedGame.StepUntil(() => production.CheckInProduction(ACADEMY_PRODUCER), "the research running");
+            Assert.Equal(level, first.Level);
+            production.SpeedUp(ACADEMY_PRODUCER, ProduceSpeedType.SCIENCE_PRODUCE_SPEED_UP_SYCEE);
+            BootedGame.StepUntil(() => mGame.Get<AcademeService>().GetTech(first.ItemID).Level == level + 1, "the science researched");
+            Assert.False(production.CheckInProduction(ACADEMY_PRODUCER));
             mGame.Close(id);
         }
     }
