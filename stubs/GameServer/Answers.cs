@@ -1759,6 +1759,8 @@ namespace GameServer
         private static readonly Dictionary<ResourcesType, int> RESOURCE_ITEM_IDS = new Dictionary<ResourcesType, int>
         {
             { ResourcesType.SILVER, 1104000065 }, // RES$silver
+            { ResourcesType.IRON, 1104000062 }, { ResourcesType.WOOD, 1104000063 }, { ResourcesType.FOOD, 1104000064 },
+            { ResourcesType.SYCEE, 1104000071 }, // what a task's refusal names (Tasks.cs)
         };
 
         private static AwardDTO GainResource(Session session, ResourcesType type, long number)

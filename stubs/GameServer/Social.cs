@@ -91,7 +91,7 @@ namespace GameServer
             return ListOf(mMails, playerID);
         }
 
-        private PlayerRecord FindPlayerByName(string name)
+        public PlayerRecord FindPlayerByName(string name)
         {
             lock (mPlayers)
             {

@@ -195,6 +195,18 @@ namespace GameServer
             return true;
         }
 
+        // The refusal of a cost the player can't pay: NOT_ENOUGH with the resource and the cost (the client's
+        // ErrorCodeService floats "<resource>不足", or asks to recharge for sycee).
+        private static TryToDoFailDTO CostFail(ResourcesType type, long cost, ref int code)
+        {
+            code = NOT_ENOUGH;
+            TryToDoFailDTO dto = Blank.Of<TryToDoFailDTO>();
+            dto.itemID = RESOURCE_ITEM_IDS[type];
+            dto.demandType = (int)SGDemandType.COST_DEMAND_GE;
+            dto.expectValue = cost;
+            return dto;
+        }
+
         private BuildQueueDTO BuildQueue(long id, RunningTask task)
         {
             BuildQueueDTO queue = Blank.Of<BuildQueueDTO>();
@@ -245,10 +257,14 @@ namespace GameServer
                 return null;
             }
             long queueID = FreeBuildQueue(session);
-            if (queueID == 0 || !Pay(session, ResourcesType.WOOD, build ? BUILD_WOOD : UPGRADE_WOOD))
+            if (queueID == 0)
             {
                 code = NOT_ENOUGH;
                 return null;
+            }
+            if (!Pay(session, ResourcesType.WOOD, build ? BUILD_WOOD : UPGRADE_WOOD))
+            {
+                return CostFail(ResourcesType.WOOD, build ? BUILD_WOOD : UPGRADE_WOOD, ref code);
             }
             RunningTask task = StartTask(session, queueID, itemID, 1, UpgradeCD(level), t => Upgraded(t.Session, t.ItemID, t.Key, t.Duration));
             session.Pushes.Add(BuildQueue(queueID, task));
@@ -267,8 +283,7 @@ namespace GameServer
             long cost = (Remain(task) + SPEED_UP_MS_A_SYCEE - 1) / SPEED_UP_MS_A_SYCEE;
             if (!Pay(session, ResourcesType.SYCEE, cost))
             {
-                code = NOT_ENOUGH;
-                return null;
+                return CostFail(ResourcesType.SYCEE, cost, ref code);
             }
             EndTask(task);
             return null;
@@ -289,8 +304,7 @@ namespace GameServer
             {
                 if (!Pay(session, ResourcesType.FOOD, SOLDIER_FOOD * number))
                 {
-                    code = NOT_ENOUGH;
-                    return null;
+                    return CostFail(ResourcesType.FOOD, SOLDIER_FOOD * number, ref code);
                 }
                 duration = SOLDIER_PRODUCE_TIME * number;
             }
@@ -307,10 +321,14 @@ namespace GameServer
                 {
                     p.Buildings.TryGetValue(ACADEMY_ITEM_ID, out academy);
                 }
-                if (academy < level + SCIENCE_COSTS[i][2] || !Pay(session, (ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1)))
+                if (academy < level + SCIENCE_COSTS[i][2])
                 {
                     code = NOT_ENOUGH;
                     return null;
+                }
+                if (!Pay(session, (ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1)))
+                {
+                    return CostFail((ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1), ref code);
                 }
                 number = 1;
                 duration = SCIENCE_TIMES[i] * (level + 1);

@@ -64,5 +64,25 @@ namespace SG.Tests.Modules
             mGame.Close(produce);
             mGame.CloseBackHome(id);
         }
+
+        // A production the player can't afford is refused: here the server keeps less food than the client shows; it
+        // answers what is short, which the client floats, and nothing is produced.
+        [Fact]
+        public void AProductionWithTooLittleFoodIsRefused()
+        {
+            GameServer.PlayerRecord kept = mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
+            long food = kept.Resources[(int)ResourcesType.FOOD];
+            kept.Resources[(int)ResourcesType.FOOD] = 5;
+            int id = mGame.Click("BarrackEntry", "BARRACKS");
+            int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            int refused = mGame.WaitFloat("粮食不足");
+            Assert.False(mGame.Get<ProductionService>().CheckInProduction(1075000001));
+            Assert.Equal(5, kept.Resources[(int)ResourcesType.FOOD]);
+            kept.Resources[(int)ResourcesType.FOOD] = food;
+            mGame.Close(refused);
+            mGame.Close(produce);
+            mGame.CloseBackHome(id);
+        }
     }
 }

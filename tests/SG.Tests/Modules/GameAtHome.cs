@@ -103,6 +103,12 @@ namespace SG.Tests.Modules
             return mGameServer.Answers.Answer(peer, request);
         }
 
+        /// <summary>The game server's answers (and what it keeps of the players).</summary>
+        public GameServer.Answers Server
+        {
+            get { return mGameServer.Answers; }
+        }
+
         /// <summary>Waits until the view of that code (opened by the last call) has entered, and returns its id.</summary>
         public int WaitEntered(string code)
         {
