@@ -70,7 +70,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
 
-        /// <summary>The game server stand-in's answers (a test's own call may grant what a payment would).</summary>
+        /// <summary>The game server stand-in's answers and what it keeps of the players (a test's own call may grant what a payment would).</summary>
         public GameServer.Answers Server
         {
             get { return mGameServer.Answers; }
@@ -107,12 +107,6 @@ namespace SG.Tests.Modules
                 request.AddParam(arg);
             }
             return mGameServer.Answers.Answer(peer, request);
-        }
-
-        /// <summary>The game server's answers (and what it keeps of the players).</summary>
-        public GameServer.Answers Server
-        {
-            get { return mGameServer.Answers; }
         }
 
         /// <summary>Waits until the view of that code (opened by the last call) has entered, and returns its id.</summary>
