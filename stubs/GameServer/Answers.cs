@@ -226,12 +226,14 @@ namespace GameServer
                 return socialBody;
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
+            if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
+            if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
                     return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_Rename:
-                    return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:
                     GameDTO game = WithLegion(session.Player,
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
@@ -370,8 +372,21 @@ namespace GameServer
             return PlayerDTO(p);
         }
 
-        private static PlayerRenameDTO Rename(PlayerRecord p, string name, int gender)
+        // The first naming (on CREATE_ROLE) is free; each later one costs 100 * (times + 1) gold
+        // (CREATE_ROLE_VIEW_RENAME_COST_LUA).
+        private static PlayerRenameDTO Rename(Session session, string name, int gender, ref int code)
         {
+            PlayerRecord p = session.Player;
+            long cost = p.RenameTimes == 0 ? 0 : 100L * (p.RenameTimes + 1);
+            if (Have(p.Resources, (int)ResourcesType.GOLD) < cost)
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            if (cost > 0)
+            {
+                session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -cost));
+            }
             p.Name = name ?? string.Empty;
             p.Gender = gender;
             p.RenameTimes++;
@@ -395,7 +410,7 @@ namespace GameServer
             dto.head = p.Head;
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
-            dto.leadership.level = LEADERSHIP_LEVEL;
+            dto.leadership.level = p.LeadershipLevel;
             return dto;
         }
 
@@ -412,6 +427,8 @@ namespace GameServer
         {
             GameDTO dto = Blank.Of<GameDTO>();
             dto.player = PlayerDTO(p);
+            dto.office = OfficeDTO(p);
+            dto.paidBack = null; // nothing paid, nothing to pay back
             dto.vipDTO.playerID = p.PlayerID;
             dto.dailyLogin.open = true; // the daily login award is on (HOME shows its entry; no award times yet)
             dto.vipDTO.maxExp = VIP0_MAX_EXP;
@@ -443,7 +460,7 @@ namespace GameServer
             {
                 foreach (KeyValuePair<long, int> equip in p.Equips)
                 {
-                    dto.equipList.equips.Add(EquipDTO(equip.Key, equip.Value));
+                    dto.equipList.equips.Add(EquipDTO(p, equip.Key));
                 }
                 foreach (int armStore in p.WornEquips.Keys)
                 {
@@ -878,7 +895,6 @@ namespace GameServer
         private const long POWER_PER_BUILDING_LEVEL = 100;
         private const long EXP_PER_BUILDING_LEVEL = 10;
         private const long EXP_PER_PLAYER_LEVEL = 100;
-        private const int LEADERSHIP_LEVEL = 1;
 
         private static long MaxExp(int level)
         {
@@ -959,7 +975,7 @@ namespace GameServer
                 upgrade.level = p.Level;
                 upgrade.exp = p.Exp;
                 upgrade.maxExp = MaxExp(p.Level);
-                upgrade.leadership.level = LEADERSHIP_LEVEL;
+                upgrade.leadership.level = p.LeadershipLevel;
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
@@ -1215,7 +1231,8 @@ namespace GameServer
             }
         }
 
-        // Buys num of a normal shop's goods for gold (the answer has no body); pushes the gold and the goods changed.
+        // Buys num of a normal shop's goods for gold (the answer has no body); pushes the gold and the goods changed. A buy
+        // past what the player may still buy, or without the gold, is refused with what it lacked.
         private static object BuyGoods(Session session, int shopType, long shopGoodsID, int num, ref int code)
         {
             PlayerRecord p = session.Player;
@@ -1233,10 +1250,17 @@ namespace GameServer
                 return null;
             }
             long cost = (long)row[2] * num;
-            if (Bought(p, row[0]) + num > row[3] || p.Resources[(int)ResourcesType.GOLD] < cost)
+            if (Bought(p, row[0]) + num > row[3])
+            {
+                code = NOT_ENOUGH; // its text: ERRORCODE_4
+                TryToDoFailDTO fail = CostFail(LocalAction.SHOP_BUY_GOODS, row[0], num);
+                fail.demandType = (int)SGDemandType.SHOP_GOODS_NUMBER_GE;
+                return fail;
+            }
+            if (p.Resources[(int)ResourcesType.GOLD] < cost)
             {
                 code = NOT_ENOUGH;
-                return null;
+                return CostFail(LocalAction.SHOP_BUY_GOODS, GOLD_ITEM_ID, cost);
             }
             lock (p.ShopBought)
             {
@@ -1468,7 +1492,7 @@ namespace GameServer
                 for (int i = 0; i < draws; i++)
                 {
                     int itemID = DRAWN_EQUIPS[sDraws.Next(DRAWN_EQUIPS.Length)];
-                    long id = p.Equips.Count + 1;
+                    long id = p.Equips.Count == 0 ? 1 : System.Linq.Enumerable.Max(p.Equips.Keys) + 1; // ids stay unique after decomposing
                     p.Equips[id] = itemID;
                     receive.equipList.equips.Add(EquipDTO(id, itemID));
                     AwardDTO award = Blank.Of<AwardDTO>();
@@ -1487,7 +1511,7 @@ namespace GameServer
         private const int START_AWARD_EXPLOIT_TIMES = 3;
         private static readonly int[][] AWARD_EXPLOITS =
         {
-            new[] { 1000, 100 }, // PRL$one
+            new[] { 1000, 1000 }, // PRL$one
         };
 
         private static object AwardExploit(Session session, int type, ref int code)

@@ -40,11 +40,16 @@ namespace GameServer
         // Equip id -> its item id; arm store item id -> the ids of the equips worn there.
         public readonly Dictionary<long, int> Equips = new Dictionary<long, int>();
         public readonly Dictionary<int, List<long>> WornEquips = new Dictionary<int, List<long>>();
+        // Equip id -> { strengthening level, star }, of the equips strengthened or starred (Equips.cs).
+        public readonly Dictionary<long, int[]> EquipLevels = new Dictionary<long, int[]>();
         // Role skill item id -> level (0 until upgraded).
         public readonly Dictionary<int, int> RoleSkills = new Dictionary<int, int>();
         // Science item id -> level (0 until researched).
         public readonly Dictionary<int, int> Sciences = new Dictionary<int, int>();
         // The head (HEA$...) shown for the player.
         public int Head = 1053000001;
+        // The office's OfficeType (OFF$0 for a new player) and the leadership's level.
+        public int OfficeType;
+        public int LeadershipLevel = 1;
     }
 }

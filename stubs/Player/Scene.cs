@@ -300,6 +300,12 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "HeadSettingsPanel.tabContent", 2 },        // BindData: tabContent[0] heads, [1] head pendants
+            { "EquipPanel.equipItemList", 4 },            // BindData: one EquipItem per slot of an ARM$ model's equipTypes
+            { "DrawEquipPanel.typeList", 2 },             // BindData/SelectBox: the equip boxes, TreasureBoxType's first two values
+            { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
+            { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
+            { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
         };
 
         private static int ListLength(Type component, string field)
@@ -314,6 +320,9 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
+            { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
+            { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -375,6 +384,7 @@ namespace Player
             { "CampaignMapPanel/LevelsPanel/ItemTemplate", "CampaignItem" },         // CampaignMapView filters CampaignItem, its data the level's
             { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
+            { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
         };
 
         private static void NameTemplate(GameObject go)
@@ -401,6 +411,7 @@ namespace Player
             { "FormPanel.Point", "FormPointVisual" },         // FormPanel.BindData: point.Clone().GetChildAt(0)'s FormPointVisual
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
+            { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
         };
 
         private static void AddFirstChild(GameObject go)

@@ -23,6 +23,6 @@ class PlayerRenamePanel : MonoBehaviour{
         desc.text = CommonExtensions.GetLan("CREATE_ROLE_VIEW_EMPTY_NAME_PROMPT");
         btnText.text = CommonExtensions.GetLan("COMMON_CONFIRM_BTN_TEXT");
         costDesc.BindText(vd.CostDesc);
-        Name.BindText(vd.Name);
+        Name.BindText(vd.Name, true);
     }
 }

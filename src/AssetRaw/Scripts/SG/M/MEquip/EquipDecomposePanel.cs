@@ -33,9 +33,9 @@ class EquipDecomposePanel : MonoBehaviour
         purpleText.BindText(viewData.PurpleDesc);
         orangeText.BindText(viewData.OrangeDesc);
 
-        greenToggle.BindIsOn(viewData.HasChosenGreen);
-        blueToggle.BindIsOn(viewData.HasChosenBlue);
-        purpleToggle.BindIsOn(viewData.HasChosenPurple);
-        orangeToggle.BindIsOn(viewData.HasChosenOrange);
+        greenToggle.BindIsOn(viewData.HasChosenGreen, true);
+        blueToggle.BindIsOn(viewData.HasChosenBlue, true);
+        purpleToggle.BindIsOn(viewData.HasChosenPurple, true);
+        orangeToggle.BindIsOn(viewData.HasChosenOrange, true);
     }
 }

@@ -1,0 +1,206 @@
+// Stand-in for the game's server: taking off, strengthening, starring and decomposing the player's equips (EQU$...),
+// as their action plans say. Strengthening level L + 1 costs 100 * (L + 1) silver and succeeds at the model's rate
+// (100 - 5 * L percent) plus 10 points a strengthening stone (GOO$stren_stone's extraNum) given; starring from star S
+// costs 500 * S silver (and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
+// 100 * (star + strengthening level) iron. Each pushes what it changed.
+using System;
+using System.Collections.Generic;
+using Assets.Src.Core.Framework.Domain;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
+
+namespace GameServer
+{
+    public partial class Answers
+    {
+        private const long STREN_SILVER = 100;
+        private const int STREN_RATE_DROP = 5;
+        private const int STREN_STONE_RATE = 10;
+        private const int STREN_STONE_ITEM_ID = 1055080001; // GOO$stren_stone
+        private const long STAR_SILVER = 500;
+        private const long STAR_SECURE_GOLD = 10;
+        private const long DECOMPOSE_IRON = 100;
+        private static readonly Random sStrengthens = new Random();
+
+        private bool AnswerEquips(Session session, int protocol, List<object> args, ref int code, out object body)
+        {
+            body = null;
+            switch (protocol)
+            {
+                case EquipRemoteService.P_TakeOff:
+                    body = TakeOffEquip(session, Convert.ToInt64(args[0]), ref code);
+                    return true;
+                case EquipRemoteService.P_Strengthen:
+                    body = StrengthenEquip(session, Convert.ToInt64(args[0]), (CostStuffListDTO)args[1], ref code);
+                    return true;
+                case EquipRemoteService.P_UpgradeStar:
+                    body = UpgradeEquipStar(session, Convert.ToInt64(args[0]), Convert.ToBoolean(args[1]), ref code);
+                    return true;
+                case EquipRemoteService.P_Decompose:
+                    body = DecomposeEquips(session, (DecomposeGoodsListDTO)args[0], ref code);
+                    return true;
+            }
+            return false;
+        }
+
+        // An equip of the player as it now is: { strengthening level, star } (a new one: 0, 1).
+        private static int[] EquipLevels(PlayerRecord p, long id)
+        {
+            int[] levels;
+            if (!p.EquipLevels.TryGetValue(id, out levels))
+            {
+                levels = new[] { 0, 1 };
+                p.EquipLevels[id] = levels;
+            }
+            return levels;
+        }
+
+        private static EquipDTO EquipDTO(PlayerRecord p, long id)
+        {
+            EquipDTO dto = EquipDTO(id, p.Equips[id]);
+            int[] levels = EquipLevels(p, id);
+            dto.strenLevel = levels[0];
+            dto.starLevel = levels[1];
+            return dto;
+        }
+
+        // The arm store the equip is worn in (0 when it is stored).
+        private static int WornIn(PlayerRecord p, long equipID)
+        {
+            foreach (KeyValuePair<int, List<long>> worn in p.WornEquips)
+            {
+                if (worn.Value.Contains(equipID))
+                {
+                    return worn.Key;
+                }
+            }
+            return 0;
+        }
+
+        // Takes a worn equip off into the storage (the answer has no body); pushes the arm store as it now is.
+        private static object TakeOffEquip(Session session, long equipID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            EquipTakeOffDTO dto = Blank.Of<EquipTakeOffDTO>();
+            lock (p.Equips)
+            {
+                int armStore = WornIn(p, equipID);
+                if (armStore == 0)
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                p.WornEquips[armStore].Remove(equipID);
+                dto.equipID = equipID;
+                dto.armStore = ArmStoreDTO(p, armStore);
+            }
+            session.Pushes.Add(dto);
+            return null;
+        }
+
+        private static object StrengthenEquip(Session session, long equipID, CostStuffListDTO stuff, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (p.Equips)
+            {
+                if (!p.Equips.ContainsKey(equipID))
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                int[] levels = EquipLevels(p, equipID);
+                long stones = 0;
+                foreach (CostStuffDTO s in stuff == null || stuff.goodsList == null ? new List<CostStuffDTO>() : stuff.goodsList)
+                {
+                    stones += s.itemID == STREN_STONE_ITEM_ID ? s.number : 0;
+                }
+                long silver = STREN_SILVER * (levels[0] + 1);
+                if (Have(p.Resources, (int)ResourcesType.SILVER) < silver)
+                {
+                    code = NOT_ENOUGH;
+                    return CostFail(LocalAction.EQUIP_STRENGTHEN_NORMAL, SILVER_ITEM_ID, silver);
+                }
+                if (Have(p.Goods, STREN_STONE_ITEM_ID) < stones)
+                {
+                    code = NOT_ENOUGH;
+                    return CostFail(LocalAction.EQUIP_STRENGTHEN_NORMAL, STREN_STONE_ITEM_ID, stones);
+                }
+                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -silver));
+                if (stones > 0)
+                {
+                    session.Pushes.Add(AlterGoods(p, STREN_STONE_ITEM_ID, -stones, (int)LocalAction.EQUIP_STRENGTHEN_NORMAL));
+                }
+                long rate = 100 - STREN_RATE_DROP * levels[0] + STREN_STONE_RATE * stones;
+                if (sStrengthens.Next(100) < rate)
+                {
+                    levels[0]++;
+                }
+                return EquipDTO(p, equipID);
+            }
+        }
+
+        private static object UpgradeEquipStar(Session session, long equipID, bool secure, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (p.Equips)
+            {
+                if (!p.Equips.ContainsKey(equipID))
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                int[] levels = EquipLevels(p, equipID);
+                long silver = STAR_SILVER * levels[1];
+                long gold = secure ? STAR_SECURE_GOLD * levels[1] : 0;
+                if (Have(p.Resources, (int)ResourcesType.SILVER) < silver)
+                {
+                    code = NOT_ENOUGH;
+                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_NORMAL, SILVER_ITEM_ID, silver);
+                }
+                if (Have(p.Resources, (int)ResourcesType.GOLD) < gold)
+                {
+                    code = NOT_ENOUGH;
+                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_EXTRA, GOLD_ITEM_ID, gold);
+                }
+                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -silver));
+                if (gold > 0)
+                {
+                    session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -gold));
+                }
+                levels[1]++;
+                return EquipDTO(p, equipID);
+            }
+        }
+
+        // Decomposes stored equips of the player (the answer has no body); pushes the equips gone and the iron got.
+        private static object DecomposeEquips(Session session, DecomposeGoodsListDTO list, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            EquipDeleteDTO deleted = Blank.Of<EquipDeleteDTO>();
+            long iron = 0;
+            lock (p.Equips)
+            {
+                foreach (DecomposeGoodsDTO g in list == null || list.goodsList == null ? new List<DecomposeGoodsDTO>() : list.goodsList)
+                {
+                    if (!p.Equips.ContainsKey(g.id) || WornIn(p, g.id) != 0 || deleted.equips.Contains(g.id))
+                    {
+                        code = BAD_REQUEST;
+                        return null;
+                    }
+                    deleted.equips.Add(g.id);
+                }
+                foreach (long id in deleted.equips)
+                {
+                    int[] levels = EquipLevels(p, id);
+                    iron += DECOMPOSE_IRON * (levels[0] + levels[1]);
+                    p.Equips.Remove(id);
+                    p.EquipLevels.Remove(id);
+                }
+            }
+            session.Pushes.Add(deleted);
+            session.Pushes.Add(AlterResource(p, ResourcesType.IRON, iron));
+            return null;
+        }
+    }
+}
