@@ -1,6 +1,7 @@
 using Assets.Src.SG.M.MEquip;
 using Assets.Src.SG.M.MEquip.Domain;
 using Assets.Src.SG.M.MEquip.View;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
 using Player;
 using SG.Tests.Common;
@@ -18,12 +19,16 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // EQUIP (opened as TROOP's EquipBtn opens it) shows the pavise's arm store; its empty weapon slot (what the slot's
-        // EquipItem click calls) offers the weapon in the storage on EQUIP_CHECKD_INFO, whose PutBtn puts it on.
+        // EQUIP (opened as TROOP's EquipBtn opens it) shows the pavise's arm store; its empty weapon slot (EquipItem#1)
+        // offers the weapon in the storage on EQUIP_CHECKD_INFO, whose PutBtn puts it on. Worn, its StrengthBtn opens
+        // EQUIP_IMPROVE, where StrenBtn and UpgradeStarBtn raise it for silver; TakeBtn takes it off again, and
+        // EQUIP_STORAGE's DecomposeBtn with the green quality chosen decomposes the stored equips for iron. (One test:
+        // each step needs the one before.)
         [Fact]
-        public void AnEmptySlotsPutBtnPutsTheStoredEquipOn()
+        public void AStoredWeaponIsPutOnImprovedTakenOffAndDecomposed()
         {
             EquipService equips = mGame.Get<EquipService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
             ArmStore pavise = equips.GetArmStore(0);
             Assert.False(pavise.HasEquip(EquipType.WEAPON));
 
@@ -32,16 +37,40 @@ namespace SG.Tests.Modules
             int id = mGame.WaitEntered("EQUIP");
             EquipViewData data = mGame.ViewDataOf<EquipViewData>(id);
             Assert.False(data.EquipItemList[0].Icon.ShowIcon.Value);
-
-            mGame.Opened.Remove("EQUIP_CHECKD_INFO");
-            mGame.ViewDataOf<EquipPresenter>(id).CheckEquip(data.EquipItemList[0]);
-            int info = mGame.WaitEntered("EQUIP_CHECKD_INFO");
+            int info = mGame.Click("EquipItem#1", "EQUIP_CHECKD_INFO");
             Commands.Run("click PutBtn");
-
             BootedGame.StepUntil(() => pavise.HasEquip(EquipType.WEAPON), "the weapon put on");
+            long weapon = pavise.GetEquip(EquipType.WEAPON).ID;
             Assert.Equal("EQU$pavise_weapon_1", pavise.GetEquip(EquipType.WEAPON).Model.Alias);
             Assert.True(data.EquipItemList[0].Icon.ShowIcon.Value);
-            mGame.CloseBackHome(info, id);
+            mGame.Close(info);
+
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            info = mGame.Click("EquipItem#1", "EQUIP_CHECKD_INFO");
+            int improve = mGame.Click("StrengthBtn", "EQUIP_IMPROVE");
+            Commands.Run("click StrenBtn"); // level 0 succeeds at the model's 100%
+            BootedGame.StepUntil(() => equips.GetEquip(weapon).StrenLevel == 1, "the weapon strengthened");
+            Commands.Run("click UpgradeStar/UpgradeStarBtn");
+            BootedGame.StepUntil(() => equips.GetEquip(weapon).StarLevel == 2, "the weapon starred");
+            Assert.Equal(silver - 100 - 500, resources.GetResourceNum(ResourcesType.SILVER));
+            Commands.Run("click TitleButton"); // EQUIP_IMPROVE's curtain, topmost
+            BootedGame.StepUntil(() => Commands.FindActive("EquipImprovePanel") == null, "EQUIP_IMPROVE closed");
+            mGame.Close(info);
+
+            info = mGame.Click("EquipItem#1", "EQUIP_CHECKD_INFO");
+            Commands.Run("click TakeBtn");
+            BootedGame.StepUntil(() => !pavise.HasEquip(EquipType.WEAPON) && equips.StorageEquipList.Contains(equips.GetEquip(weapon)), "the weapon taken off");
+            mGame.Close(info);
+
+            long iron = resources.GetResourceNum(ResourcesType.IRON);
+            int storage = mGame.Click("StoreBtn", "EQUIP_STORAGE");
+            int decompose = mGame.Click("DecomposeBtn", "EQUIP_DECOMPOSE");
+            Commands.Run("click GreenToggle");
+            int decomposeInfo = mGame.Click("SureBtn", "EQUIP_DECOMPOSE_INFO");
+            Commands.Run("click EquipDecomposeInfoPanel/DecomposeBtn");
+            BootedGame.StepUntil(() => equips.StorageEquipList.Count == 0, "the stored equips decomposed");
+            Assert.True(resources.GetResourceNum(ResourcesType.IRON) >= iron + 300 + 100); // the weapon's 1 + 2, the armor's 0 + 1
+            mGame.CloseBackHome(decomposeInfo, decompose, storage, id);
         }
     }
 }

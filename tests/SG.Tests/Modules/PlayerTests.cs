@@ -1,3 +1,4 @@
+using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MPlayer.View.Prestige;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
@@ -24,7 +25,8 @@ namespace SG.Tests.Modules
         public void PlayerInfoEntryShowsTheRoleAsCreated()
         {
             int id = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
-            Assert.Equal(GameAtHome.ROLE_NAME, Commands.FindActive("InfoPanel/NameText").GetComponent<Text>().text);
+            // the name typed on CREATE_ROLE, or the one the rename test gave it
+            Assert.Contains(Commands.FindActive("InfoPanel/NameText").GetComponent<Text>().text, new[] { GameAtHome.ROLE_NAME, "曹操" });
             Assert.Equal("Lv." + mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.Level, Commands.FindActive("InfoPanel/LevelText").GetComponent<Text>().text);
             Assert.NotNull(Commands.FindActive("InfoPanel/Female"));
             Assert.Null(Commands.FindActive("InfoPanel/Male"));
@@ -43,8 +45,7 @@ namespace SG.Tests.Modules
         }
 
         // PLAYER_INFO's OpenPrestigeBtn opens PRESTIGE_INFO on the prestige levels (PRESTIGE_LEVEL models); an item's
-        // GainPrestigeBtn (PlayerPrestigePresenter.GainPrestige, what it calls) pays its silver and one of the award times
-        // for its prestige.
+        // GainPrestigeBtn pays its silver and one of the award times for its prestige.
         [Fact]
         public void GainingPrestigePaysSilverForIt()
         {
@@ -58,11 +59,85 @@ namespace SG.Tests.Modules
             PlayerPrestigeLevelViewData item = mGame.ViewDataOf<PlayerPrestigeViewData>(id).List.DataList[0];
             Assert.Equal(1000, item.CostNum.Value);
 
-            mGame.ViewDataOf<PlayerPrestigePresenter>(id).GainPrestige(item);
-            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.PRESTIGE) == prestige + 100, "the prestige gained");
+            Assert.StartsWith("clicked", Commands.Run("click ItemTemplate/GainPrestigeBtn"));
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.PRESTIGE) == prestige + 1000, "the prestige gained");
             Assert.Equal(silver - 1000, resources.GetResourceNum(ResourcesType.SILVER));
             Assert.Equal(times - 1, resources.GetResourceNum(ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES));
             mGame.CloseBackHome(id);
+        }
+
+        // PLAYER_INFO's ChangeNameBtn opens PLAYER_RENAME; the typed name, once its cost in gold is confirmed, is the
+        // role's new name, and the gold is paid.
+        [Fact]
+        public void RenamingTheRoleSendsTheTypedNameAndPaysGold()
+        {
+            PlayerService players = mGame.Get<PlayerService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long gold = resources.GetResourceNum(ResourcesType.GOLD);
+            long cost = 100L * (players.Player.RenameTimes + 1);
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            int rename = mGame.Click("ChangeNameBtn", "PLAYER_RENAME");
+            Commands.Run("type Name 曹操");
+            int confirm = mGame.Click("ConfirmBtn", "NORMAL_CONFIRM_BOX");
+            Commands.Run("click SureBtn");
+            BootedGame.StepUntil(() => players.Player.Name == "曹操", "the role renamed");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.GOLD) == gold - cost, "the gold paid");
+            mGame.CloseBackHome(confirm, rename, info);
+        }
+
+        // PLAYER_INFO's HeadIcon opens HEAD_SETTINGS on its two tabs; a head picked and SureBtn show it for the player.
+        [Fact]
+        public void AHeadPickedIsSetForThePlayer()
+        {
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            int heads = mGame.Click("HeadIcon", "HEAD_SETTINGS");
+            // the normal heads' second row (HEA$head_2); HeadItem#1 is the panel's own catcher
+            Commands.Run("click HeadItem#3");
+            Commands.Run("click SureBtn");
+            BootedGame.StepUntil(() => mGame.Get<PlayerService>().Player.Head == 1053000002, "the head set");
+            mGame.CloseBackHome(heads, info);
+        }
+
+        // PLAYER_INFO's GainOfficePrestigeBtn, confirmed, promotes the office for the next office's prestige (gained on
+        // PRESTIGE_INFO as needed).
+        [Fact]
+        public void PromotionSpendsPrestigeForTheNextOffice()
+        {
+            PlayerService players = mGame.Get<PlayerService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            Assert.Equal("士卒", players.Office.Name);
+            while (resources.GetResourceNum(ResourcesType.PRESTIGE) < 2000)
+            {
+                long prestige = resources.GetResourceNum(ResourcesType.PRESTIGE);
+                mGame.Opened.Remove("PRESTIGE_INFO");
+                mGame.Get<SGViewFacade>().OpenPrestigeInfo();
+                int prl = mGame.WaitEntered("PRESTIGE_INFO");
+                Commands.Run("click ItemTemplate/GainPrestigeBtn");
+                BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.PRESTIGE) > prestige, "prestige gained");
+                mGame.CloseBackHome(prl);
+            }
+            long before = resources.GetResourceNum(ResourcesType.PRESTIGE);
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            int confirm = mGame.Click("GainOfficePrestigeBtn", "NORMAL_CONFIRM_BOX");
+            Commands.Run("click SureBtn");
+            BootedGame.StepUntil(() => players.Office.Name == "校尉", "the office promoted");
+            Assert.Equal(before - 2000, resources.GetResourceNum(ResourcesType.PRESTIGE));
+            mGame.CloseBackHome(confirm, info);
+        }
+
+        // PLAYER_INFO's UpgradeLeaderShipBtn raises the leadership one level for its silver (LDS$leadership's plan).
+        [Fact]
+        public void UpgradingTheLeadershipPaysSilver()
+        {
+            PlayerService players = mGame.Get<PlayerService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            int level = players.Player.LeaderShip.Level;
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            Commands.Run("click UpgradeLeaderShipBtn");
+            BootedGame.StepUntil(() => players.Player.LeaderShip.Level == level + 1, "the leadership upgraded");
+            Assert.Equal(silver - 1000 * (level + 1), resources.GetResourceNum(ResourcesType.SILVER));
+            mGame.CloseBackHome(info);
         }
     }
 }

@@ -61,6 +61,39 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => shop.GetShopGoods(ShopType.NORMAL, stone.ItemID).Number == left - 1, "one fewer left");
         }
 
+        // A goods' icon (its row's ItemGrid) opens COMMON_TIPS on it; a buy past what one player may buy (the general card: one)
+        // is refused with its TryToDoFailDTO, and the float says why.
+        [Fact]
+        public void TheIconShowsTipsAndABuyPastTheLimitIsRefused()
+        {
+            ShopService shop = mGame.Get<ShopService>();
+            BootedGame.StepUntil(() => shop.HasShopGoodsList(ShopType.NORMAL), "the normal shop");
+            Job after = JobCenter.Ins.RunJob(Nothing(), "ASSISTANT");
+            BootedGame.StepUntil(() => after.Finished, "the normal shop read");
+            mGame.Opened.Remove("SHOP");
+            mGame.Get<SGViewFacade>().OpenShop((int)ShopTabType.GROW_UP); // as its tab's click selects it
+            int id = mGame.WaitEntered("SHOP");
+            BootedGame.StepUntil(() => Player.Commands.FindActive("ItemTemplate/ItemGrid") != null, "the goods listed");
+            int tips = mGame.Click("ItemTemplate/ItemGrid", "COMMON_TIPS");
+            mGame.CloseBackHome(tips, id);
+
+            ShopGoods card = shop.GetShopGoodsListByTabType(ShopType.NORMAL, ShopTabType.SPECIAL)[0];
+            for (int i = 0; i < 2; i++)
+            {
+                mGame.Opened.Remove("SHOP_GOODS_BUY");
+                mGame.Get<SGViewFacade>().OpenShopBuy(ShopType.NORMAL, card);
+                int buy = mGame.WaitEntered("SHOP_GOODS_BUY");
+                Player.Commands.Run("click BuyBtn");
+                if (i == 0)
+                {
+                    BootedGame.StepUntil(() => shop.GetShopGoods(ShopType.NORMAL, card.ItemID).Number == 0, "none left");
+                }
+                mGame.Close(buy);
+            }
+            mGame.WaitFloat("可用数量不足");
+            Engine.Step(30);
+        }
+
         private static IEnumerator<Yieldable> Nothing()
         {
             yield break;

@@ -206,6 +206,8 @@ namespace Assets.Src.Core.Common
 
             #region 类型转换
 
+            public override string ToString() { return this; } // callers' Local.Ins[key].ToString(): the value
+
             public static implicit operator string(Property p)
             {
                 return p.mValue.Replace(@"\n", "\n");

@@ -19,7 +19,7 @@ namespace Assets.Src.SG.M.MCommon.Tips.View
         protected override IEnumerator<Yieldable> DoPopLoad(object[] args)
         {
             ResGhost ghost = NewResGhost();
-            yield return ResService.LoadPrefab("common/prefab/commontipspanel", "CommonTipsPanel", ghost, Container, true);
+            yield return ResService.LoadPrefab("common/prefab/tips/commontipspanel", "CommonTipsPanel", ghost, Container, true);
             mPanel = ghost.AsPrefab();
             Presenter.UpdateTips((int)args[0], (long)args[1]);
             mPanel.GetComponent<CommonTipsPanel>().BindData(mViewData);
