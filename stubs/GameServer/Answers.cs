@@ -14,6 +14,8 @@
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
+// The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
+// Equips.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

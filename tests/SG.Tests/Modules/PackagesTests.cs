@@ -42,12 +42,12 @@ namespace SG.Tests.Modules
             PackagesService packages = mGame.Get<PackagesService>();
             GeneralService generals = mGame.Get<GeneralService>();
             Goods card = packages.GetGoodsList(GoodsType.GENERAL_CARD)[0];
-            long cards = card.Number; // the starting one, and one more if the shop test bought it
+            Assert.Equal(1, card.Number);
 
             int id = mGame.Click("PackagesEntry", "PACKAGES");
             mGame.ViewDataOf<PackagesPresenter>(id).UseGoods(card.ItemID);
             mGame.WaitFloat("SHOP_GOODS_BUY_SUCCESS_INFO".GetLan());
-            BootedGame.StepUntil(() => packages.GetGoodsNum(card.ItemID) == cards - 1, "a card used");
+            BootedGame.StepUntil(() => !packages.HasGoods(card.ItemID), "the card used up");
             int general = mGame.Get<ItemService>().AliasToItemID("GEN$general_3");
             BootedGame.StepUntil(() => generals.GetGenerals().MatchAny(g => g.ID == general), "the general got");
             mGame.CloseBackHome(id);

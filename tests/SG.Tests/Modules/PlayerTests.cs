@@ -2,6 +2,7 @@ using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MPlayer.View.Prestige;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
+using System.Text.RegularExpressions;
 using Player;
 using SG.Tests.Common;
 using UnityEngine;
@@ -25,8 +26,7 @@ namespace SG.Tests.Modules
         public void PlayerInfoEntryShowsTheRoleAsCreated()
         {
             int id = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
-            // the name typed on CREATE_ROLE, or the one the rename test gave it
-            Assert.Contains(Commands.FindActive("InfoPanel/NameText").GetComponent<Text>().text, new[] { GameAtHome.ROLE_NAME, "曹操" });
+            Assert.Equal(GameAtHome.ROLE_NAME, Commands.FindActive("InfoPanel/NameText").GetComponent<Text>().text);
             Assert.Equal("Lv." + mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.Level, Commands.FindActive("InfoPanel/LevelText").GetComponent<Text>().text);
             Assert.NotNull(Commands.FindActive("InfoPanel/Female"));
             Assert.Null(Commands.FindActive("InfoPanel/Male"));
@@ -83,6 +83,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => players.Player.Name == "曹操", "the role renamed");
             BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.GOLD) == gold - cost, "the gold paid");
             mGame.CloseBackHome(confirm, rename, info);
+            players.Rename(GameAtHome.ROLE_NAME, players.Player.Gender); // the other tests know the role by its first name
+            BootedGame.StepUntil(() => players.Player.Name == GameAtHome.ROLE_NAME, "the first name back");
         }
 
         // PLAYER_INFO's HeadIcon opens HEAD_SETTINGS on its two tabs; a head picked and SureBtn show it for the player.
@@ -91,8 +93,16 @@ namespace SG.Tests.Modules
         {
             int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
             int heads = mGame.Click("HeadIcon", "HEAD_SETTINGS");
-            // the normal heads' second row (HEA$head_2); HeadItem#1 is the panel's own catcher
-            Commands.Run("click HeadItem#3");
+            // the normal heads' second row (HEA$head_2), the third HeadItem of HEAD_SETTINGS (the first is the panel's own
+            // catcher), by the number the tree gives it
+            MatchCollection items = null;
+            BootedGame.StepUntil(delegate
+            {
+                string tree = Commands.Tree();
+                items = Regex.Matches(tree.Substring(tree.IndexOf("HEAD_SETTINGS")), @"HeadItem \[active\]( #\d+)?");
+                return items.Count >= 3;
+            }, "the heads listed");
+            Commands.Run("click HeadItem" + items[2].Groups[1].Value.Trim());
             Commands.Run("click SureBtn");
             BootedGame.StepUntil(() => mGame.Get<PlayerService>().Player.Head == 1053000002, "the head set");
             mGame.CloseBackHome(heads, info);

@@ -25,6 +25,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void ShopOpensFromHome()
         {
+            mGame.Opened.Remove("SHOP"); // not the SHOP another test opened
             Player.Commands.Run("click ShopEntry");
             int id = mGame.WaitEntered("SHOP");
             mGame.Views.CloseView(id);
@@ -91,6 +92,10 @@ namespace SG.Tests.Modules
                 mGame.Close(buy);
             }
             mGame.WaitFloat("可用数量不足");
+            // the card bought is used again, so that the packages hold the starting one only
+            PackagesService packages = mGame.Get<PackagesService>();
+            packages.UseGoods(card.GoodsModel.ItemID, 1);
+            BootedGame.StepUntil(() => packages.GetGoodsNum(card.GoodsModel.ItemID) == 1, "the card bought used");
             Engine.Step(30);
         }
 
