@@ -312,6 +312,12 @@ namespace Player
             { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
             { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
             { "GeneralPromotePanel.contentList", 3 },     // BindData: contentList[0..2] (level, star, skill containers)
+            { "HeadSettingsPanel.tabContent", 2 },        // BindData: tabContent[0] heads, [1] head pendants
+            { "EquipPanel.equipItemList", 4 },            // BindData: one EquipItem per slot of an ARM$ model's equipTypes
+            { "DrawEquipPanel.typeList", 2 },             // BindData/SelectBox: the equip boxes, TreasureBoxType's first two values
+            { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
+            { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
+            { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
         };
 
         private static int ListLength(Type component, string field)
@@ -342,6 +348,9 @@ namespace Player
             { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
             { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
             { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
+            { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
+            { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
+            { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -432,6 +441,7 @@ namespace Player
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
+            { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
         };
 
         private static void NameTemplate(GameObject go)
@@ -458,6 +468,7 @@ namespace Player
             { "FormPanel.Point", "FormPointVisual" },         // FormPanel.BindData: point.Clone().GetChildAt(0)'s FormPointVisual
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
+            { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
         };
 
         private static void AddFirstChild(GameObject go)
