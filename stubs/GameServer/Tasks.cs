@@ -36,7 +36,6 @@ namespace GameServer
         private readonly Dictionary<long, Dictionary<long, RunningTask>> mTasks = new Dictionary<long, Dictionary<long, RunningTask>>();
         private long mLastTaskID;
 
-        private const int STREN_STONE_ITEM_ID = 1055080001;
         private const long STREN_STONE_PRODUCE_TIME = 60000;
         private const int STREN_STONE_MAX_PRODUCE = 10;
         private const long STREN_STONE_WOOD = 100;
