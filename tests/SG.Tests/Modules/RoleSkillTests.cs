@@ -29,6 +29,9 @@ namespace SG.Tests.Modules
             ResourcesService resources = mGame.Get<ResourcesService>();
             RoleSkill skill = skills.SkillList[0];
             int level = skill.Level;
+            // what earlier steps paid has arrived: the silver shown is the server's
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER)
+                == mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER], "the silver of earlier steps");
             long silver = resources.GetResourceNum(ResourcesType.SILVER);
             long cost = (level + 1) * 100;
 
