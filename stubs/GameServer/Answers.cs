@@ -166,6 +166,7 @@ namespace GameServer
         public Answers(Action<string> log)
         {
             mLog = log ?? delegate { };
+            mWorld.Push = PushTo;
         }
 
         // The player of an account, once it has logged in (null before).
@@ -229,6 +230,7 @@ namespace GameServer
                 return socialBody;
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
+            if (mWorld.Answer(session, request.Protocol, args, ref code, out object worldBody)) return worldBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -514,6 +516,7 @@ namespace GameServer
             FormDTO form = Blank.Of<FormDTO>();
             form.itemID = itemID;
             form.indexes.AddRange(embattled.indexes);
+            form.suppliers.Add(LEADER_SUPPLIER_ID);
             lock (mForms)
             {
                 Forms(session.Player.PlayerID)[itemID] = form;
@@ -1334,7 +1337,7 @@ namespace GameServer
             return r;
         }
 
-        private static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
+        internal static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
         {
             ResourcesAlterDTO dto = Blank.Of<ResourcesAlterDTO>();
             lock (p.Resources)
@@ -1679,6 +1682,7 @@ namespace GameServer
         // (FOR$battle) takes at leadership level 1.
         private const long LEADER_SUPPLIER_ID = (long)SGItemType.LEADER;
         private const int BATTLE_FORM_ITEM_ID = 1021000002;
+        private const int JOBS_FORM_ITEM_ID = 1021000003;   // FOR$jobs
         private const int LEADERSHIP_TROOPS_NUM = 200;
 
         private readonly Dictionary<long, CampaignState> mCampaignStates = new Dictionary<long, CampaignState>();
@@ -1737,13 +1741,20 @@ namespace GameServer
                 troops.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.TROOPS_NUM;
                 troops.value = LEADERSHIP_TROOPS_NUM;
                 leader.capacities.Add(troops);
+                CapacityDTO march = Blank.Of<CapacityDTO>();
+                march.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.MARCH_SPEED;
+                march.value = World.MARCH_SPEED;
+                leader.capacities.Add(march);
                 dto.capacityItems.Add(leader);
-                // the forms kept so far, and the battle form, are supplied by the leadership
-                if (!dto.formOwner.forms.Exists(f => f.itemID == BATTLE_FORM_ITEM_ID))
+                // the forms kept so far, the battle form and the jobs form (marches) are supplied by the leadership
+                foreach (int formItemID in new[] { BATTLE_FORM_ITEM_ID, JOBS_FORM_ITEM_ID })
                 {
-                    FormDTO battleForm = Blank.Of<FormDTO>();
-                    battleForm.itemID = BATTLE_FORM_ITEM_ID;
-                    dto.formOwner.forms.Add(battleForm);
+                    if (!dto.formOwner.forms.Exists(f => f.itemID == formItemID))
+                    {
+                        FormDTO battleForm = Blank.Of<FormDTO>();
+                        battleForm.itemID = formItemID;
+                        dto.formOwner.forms.Add(battleForm);
+                    }
                 }
                 foreach (FormDTO form in dto.formOwner.forms)
                 {

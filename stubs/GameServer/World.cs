@@ -2,13 +2,17 @@
 // (EscortRemoteService), kept in memory while the server runs. The map is OVERSEAS_PLACE_VALID_AREA (0,0,500,500):
 // the four capitals (item models CAP$...) each in the middle of its nation's homeland, the players' cities in a row
 // (one a player, placed when it first loads the game) and a mine (MIN$...) wherever col and row are both 1 modulo 5.
-// A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there. The
+// A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there; on the
+// world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
+// to its player; called back it comes back, sped up (for sycee) its march ends at once. The
 // capitals are held by their NPC lords, guarded by two NPC guards (CGU$...).
 // Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 
 namespace GameServer
 {
@@ -19,6 +23,7 @@ namespace GameServer
         public const int NO_FREE_QUEST = 21;
         public const int NO_FIGHTER = 22;
         public const int NO_CAR = 23;
+        public const int NO_SUCH_QUEST = 24;
 
         private const int MAP_SIZE = 500;
         private const int HOMELAND_SIZE = 40;
@@ -45,7 +50,14 @@ namespace GameServer
         private const int MINE_KINDS = 3;
         private const int MINE_LEVELS = 3;
         private static readonly int[] QUEST_SLOTS = { 1040000001, 1040000002, 1040000003 }; // QUE$quest_1..3
-        private const long MARCH_MS_A_PLACE = 10000;
+        // A form's march speed (the leadership supplies MARCH_SPEED): a march takes (distance * 140 + 3000) / speed
+        // seconds, as TROOP counts it; a mine is gathered for GATHER_MS and gives GATHER_A_LEVEL of its resource a level.
+        public const int MARCH_SPEED = 100;
+        private const long GATHER_MS = 60000;
+        private const long GATHER_A_LEVEL = 1000;
+        private static readonly ResourcesType[] MINE_RESOURCES = { ResourcesType.IRON, ResourcesType.WOOD, ResourcesType.FOOD };
+        private const long SPEED_UP_MS_A_SYCEE = 60000;   // QUE$...'s speedUpCostFx: one sycee a minute left
+        private const int CLOCK_MS = 500;
         // ECA$green .. ECA$gold and how long each is on its way; the last is the top quality (refreshed with sycee)
         private static readonly int[] CARS = { 1209000001, 1209000002, 1209000003, 1209000004, 1209000005 };
         private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
@@ -58,6 +70,36 @@ namespace GameServer
         private readonly Dictionary<long, KeyValuePair<EscortHeadDTO, long>> mEscorts = new Dictionary<long, KeyValuePair<EscortHeadDTO, long>>();
         private readonly Random mRandom = new Random();
         private long mLastEscortID;
+        // A quest -> when its stage ends (DateTime ticks; none while it stays) and how long its march takes (ms).
+        private readonly Dictionary<QuestDTO, long> mStageEnds = new Dictionary<QuestDTO, long>();
+        private readonly Dictionary<QuestDTO, long> mMarches = new Dictionary<QuestDTO, long>();
+        private readonly Session mClock = new Session();
+        private readonly Timer mTimer;
+
+        // Pushes a body to a player (Answers.PushTo): on the asking session's connection after its answer when the
+        // player is the asker, at once to the player's connections otherwise (the world's clock asks as no player).
+        public Action<Session, long, object> Push;
+
+        public World()
+        {
+            mTimer = new Timer(delegate { Tick(); }, null, CLOCK_MS, CLOCK_MS);
+        }
+
+        // The world's requests that the switch of Answers does not name.
+        public bool Answer(Session session, int protocol, List<object> args, ref int code, out object body)
+        {
+            body = null;
+            switch (protocol)
+            {
+                case WorldRemoteService.P_ComeBack:
+                    ComeBack(session, Convert.ToInt64(args[0]), ref code);
+                    return true;
+                case WorldRemoteService.P_MarchSpeedUp:
+                    SpeedUp(session, Convert.ToInt64(args[0]), ref code);
+                    return true;
+            }
+            return false;
+        }
 
         // The player's part of the game data: its city's position, the homelands, its marches, its escort times.
         public void Load(PlayerRecord p, GameDTO dto)
@@ -219,18 +261,130 @@ namespace GameServer
                     code = NO_FREE_QUEST;
                     return;
                 }
-                int index = mCities.IndexOf(p);
-                int distance = Math.Abs(FIRST_CITY_COL + index * CITY_GAP - mine.col) + Math.Abs(CITY_ROW - mine.row);
                 QuestDTO quest = Blank.Of<QuestDTO>();
                 quest.id = slot;
                 quest.playerID = p.PlayerID;
                 quest.taskType = (int)QuestType.MINE;
-                quest.state = (int)QuestState.GO_TO;
                 quest.target = mine;
                 quest.troops = Troops(p, embattled);
-                quest.trigger = Trigger(Math.Max(1, distance) * MARCH_MS_A_PLACE);
+                mMarches[quest] = March(mCities.IndexOf(p), mine.col, mine.row);
+                Stage(quest, QuestState.GO_TO, mMarches[quest]);
                 quests.Add(quest);
-                session.Pushes.Add(quest);
+                Push(session, p.PlayerID, quest);
+            }
+        }
+
+        // How long a march from the city at index to col,row takes (ms).
+        private static long March(int cityIndex, int col, int row)
+        {
+            double dx = FIRST_CITY_COL + cityIndex * CITY_GAP - col;
+            double dy = CITY_ROW - row;
+            return (long)((Math.Sqrt(dx * dx + dy * dy) * 140d + 3000d) / MARCH_SPEED * 1000d);
+        }
+
+        private void Stage(QuestDTO quest, QuestState state, long duration)
+        {
+            quest.state = (int)state;
+            quest.trigger = Trigger(duration);
+            mStageEnds[quest] = DateTime.Now.Ticks + duration * TimeSpan.TicksPerMillisecond;
+        }
+
+        // The world's clock: each quest whose stage has ended goes on to its next, pushed to its player.
+        private void Tick()
+        {
+            List<QuestDTO> ended = new List<QuestDTO>();
+            lock (this)
+            {
+                long now = DateTime.Now.Ticks;
+                foreach (KeyValuePair<QuestDTO, long> e in mStageEnds)
+                {
+                    if (e.Value <= now)
+                    {
+                        ended.Add(e.Key);
+                    }
+                }
+                foreach (QuestDTO quest in ended)
+                {
+                    Next(mClock, quest);
+                }
+            }
+        }
+
+        // A quest's next stage: at the mine it gathers, gathered it comes back, back home it is finished (and a mine's
+        // resource gathered is the player's).
+        private void Next(Session session, QuestDTO quest)
+        {
+            PlayerRecord p = mCities.Find(c => c.PlayerID == quest.playerID);
+            switch ((QuestState)quest.state)
+            {
+                case QuestState.GO_TO:
+                    Stage(quest, QuestState.EXECUTE, GATHER_MS);
+                    break;
+                case QuestState.EXECUTE:
+                    Stage(quest, QuestState.COME_BACK, mMarches[quest]);
+                    break;
+                default:
+                    quest.state = (int)QuestState.FINISH;
+                    mStageEnds.Remove(quest);
+                    mMarches.Remove(quest);
+                    Quests(quest.playerID).Remove(quest);
+                    if (quest.taskType == (int)QuestType.MINE && quest.target.itemID != 0)
+                    {
+                        ResourcesType gathered = MINE_RESOURCES[quest.target.itemID - FIRST_MINE_ITEM_ID];
+                        Push(session, quest.playerID, Answers.AlterResource(p, gathered, GATHER_A_LEVEL * quest.target.level));
+                    }
+                    break;
+            }
+            Push(session, quest.playerID, quest);
+        }
+
+        private QuestDTO Quest(Session session, long questID, ref int code)
+        {
+            QuestDTO quest = Quests(session.Player.PlayerID).Find(q => q.id == questID);
+            if (quest == null)
+            {
+                code = NO_SUCH_QUEST;
+            }
+            return quest;
+        }
+
+        // The troop turns back from its march or its work: it comes back as long as its march takes.
+        private void ComeBack(Session session, long questID, ref int code)
+        {
+            lock (this)
+            {
+                QuestDTO quest = Quest(session, questID, ref code);
+                if (quest == null || quest.state == (int)QuestState.COME_BACK)
+                {
+                    code = NO_SUCH_QUEST;
+                    return;
+                }
+                Stage(quest, QuestState.COME_BACK, mMarches[quest]);
+                Push(session, quest.playerID, quest);
+            }
+        }
+
+        // A march (going or coming back) ends now for a sycee a minute it had left.
+        private void SpeedUp(Session session, long questID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (this)
+            {
+                QuestDTO quest = Quest(session, questID, ref code);
+                if (quest == null || quest.state == (int)QuestState.EXECUTE)
+                {
+                    code = NO_SUCH_QUEST;
+                    return;
+                }
+                long left = Math.Max(0, (mStageEnds[quest] - DateTime.Now.Ticks) / TimeSpan.TicksPerMillisecond);
+                long cost = (left + SPEED_UP_MS_A_SYCEE - 1) / SPEED_UP_MS_A_SYCEE;
+                if (p.Resources[(int)ResourcesType.SYCEE] < cost)
+                {
+                    code = Answers.NOT_ENOUGH;
+                    return;
+                }
+                Push(session, p.PlayerID, Answers.AlterResource(p, ResourcesType.SYCEE, -cost));
+                Next(session, quest);
             }
         }
 

@@ -25,9 +25,8 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
-        // TROOP opens on the city's defence form. Opened on a mine (MINE_INFO's AttackBtn), TROOP does not enter yet
-        // (TroopFormViewData.UpdateFormInfo overflows the march time of the empty form), so the march goes as
-        // TroopPresenter.Challenge (TroopPanel/BattleBtn) sends a JOBS form to a mine: WorldService.Mine.
+        // TROOP opens on the city's defence form. A march goes as TroopPresenter.Challenge (TroopPanel/BattleBtn) sends
+        // a JOBS form to a mine: WorldService.Mine (TROOP opened on a mine: WorldTests).
         [Fact]
         public void TroopsEntryShowsTheCityDefenceAndAMarchToAMineBecomesTheQuestThatHomeShows()
         {

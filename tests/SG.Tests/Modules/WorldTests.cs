@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using Assets.Src.SG.M.MHome.View;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
@@ -49,6 +52,12 @@ namespace SG.Tests.Modules
             CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
             Assert.Equal("洛阳", luoyang.Name);
             Assert.Equal(Nation.QUN, luoyang.Homeland.Nation);
+            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says
+            int capital = mGame.Click("DetailsButton", "CAPITAL");
+            CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
+            BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
+            Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
+            mGame.Close(capital);
             // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: the placeholder map
             // holds no place visuals, OverseasPanel.placeVisualProtos being empty), which opens MINE_INFO on it
             WorldPresenter presenter = PresenterOf<WorldPresenter>(id);
@@ -57,21 +66,39 @@ namespace SG.Tests.Modules
             MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
             Assert.Equal(minePos, mine.Position);
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
+            // its AttackBtn opens TROOP on the jobs form, the march's time counted from the form's march speed
+            int troop = mGame.Click("AttackBtn", "TROOP");
+            TroopViewData tvd = mGame.ViewDataOf<TroopViewData>(troop);
+            Assert.NotEqual("", (string)tvd.TroopSet.TroopForm.TimeDesc);
+            IList<long> before = world.GetInitiativeQTs().Map(q => q.ID).ToList();
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            // the march goes (GO_TO), sped up it gathers (EXECUTE), called back it comes back, sped up it is home with
+            // the mine's resource
+            Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => !before.Contains(q.ID)).GetFirst().Value;
+            BootedGame.StepUntil(() => march() != null, "the march's quest pushed");
+            QuestTask quest = march();
+            Assert.True(quest.IsGoto);
+            Assert.Equal(mine.Position, quest.Place.Position);
+            world.MarchSpeedUp(quest.ID);
+            BootedGame.StepUntil(() => march().TaskState == QuestState.EXECUTE, "gathering");
+            Assert.True(world.GetPlace<MinePlace>(mine.Position).Collecting);
+            world.ComeBack(quest.ID);
+            BootedGame.StepUntil(() => march().TaskState == QuestState.COME_BACK, "coming back");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long had = resources.GetResourceNum(ResourcesType.IRON) + resources.GetResourceNum(ResourcesType.WOOD) + resources.GetResourceNum(ResourcesType.FOOD);
+            world.MarchSpeedUp(quest.ID);
+            BootedGame.StepUntil(() => march() == null, "home again");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.IRON) + resources.GetResourceNum(ResourcesType.WOOD)
+                + resources.GetResourceNum(ResourcesType.FOOD) == had + 1000 * mine.Level, "the mine's resource gathered");
+            mGame.Close(troop);
             mGame.Close(mineInfo);
-            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says
-            int capital = mGame.Click("DetailsButton", "CAPITAL");
-            CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
-            BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
-            Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
-            mGame.Close(capital);
 
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
             Engine.Step(5);
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
 
-            mGame.Views.CloseView(id);
-            Engine.Step(30);
-            Assert.False(mGame.Views.CheckViewActive(id));
+            mGame.CloseBackHome(id);
         }
 
         private T PresenterOf<T>(int viewID)
