@@ -17,8 +17,9 @@ namespace GameServer
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
 
-        // Sends a push to this connection now (set by the Server for its connections; null for a test's own session).
-        public Action<object> PushNow;
+        // Sends a push to this connection now (set by the Server for its connections, which locks the session around it;
+        // does nothing for a test's own session): what another player's request or the server's own clock changed.
+        public Action<object> PushNow = delegate { };
     }
 
     public class PlayerRecord

@@ -5,7 +5,7 @@
 // Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
 // prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
 // the object of that name inside it, e.g. a list item's button), how many elements the prefabs' lists hold, and the
-// buttons whose On Click the prefabs set to a method of their component.
+// buttons whose On Click the prefabs set to a method of their component, and the fields their inspector sets.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -79,7 +79,7 @@ namespace Player
             Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
-            Resources.PrefabLinker = LinkOnClicks;
+            Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
             AssetBundleManifest.BundleNames = BundleNames();
             GameObject root = BuildObjects();
             SceneManager.SetActiveLoaded(0);
@@ -210,9 +210,10 @@ namespace Player
                 }
                 string childName = (string)f.GetRawConstantValue();
                 GameObject target = childName == prefab.name ? prefab : Child(prefab, childName);
-                if (!HasComponent(target, catcher))
+                Type own = CatcherNamed(childName, catcher);
+                if (!HasComponent(target, catcher) && (target != prefab || own == catcher))  // a root of a catcher class gets it as its component
                 {
-                    target.AddComponent(catcher);
+                    target.AddComponent(own);
                 }
             }
         }
@@ -233,10 +234,18 @@ namespace Player
                 string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
                 if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
                 {
-                    go.AddComponent(catcher);
+                    go.AddComponent(CatcherNamed(go.name, catcher));
                     return;
                 }
             }
+        }
+
+        // The game's catcher class of that name where there is one (the form's FormPointVisual: one catcher, not a bare
+        // one besides), else the plain UIEventCatcher.
+        private static Type CatcherNamed(string name, Type catcher)
+        {
+            Type own = GameType(name);
+            return own != null && catcher.IsAssignableFrom(own) ? own : catcher;
         }
 
         // BattlePanel's BattlerPanel.points: the i-th point stands for camp i / 7 at form index i % 7, as the prefab sets
@@ -300,6 +309,8 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
+            { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
         };
 
         private static int ListLength(Type component, string field)
@@ -315,6 +326,19 @@ namespace Player
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
             { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
+            { "BuildingVisual.image", "Building" },            // a city building's picture: WorldView takes a click on "Building..." with its BuildingViewData
+            { "ImperialAwardItem.iconCatcher", "ImperialAwardItem" },  // WorldView filters ImperialAwardItem, its data the award's
+            { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
+            { "HomePanel.queueItemList1", "BuildingInfoEntry" },
+            { "HomePanel.queueItemList2", "AcademeEntry" },
+            { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
+            { "PlayerBuildingItem.cdBtnCatcher", "CDBtn" },                    // and CDBtn (a building row's speed-up)
+            { "AcademeTechnologyItemPanel.infoBtn", "InfoButton" },            // AcademeView filters InfoButton,
+            { "AcademeTechnologyItemPanel.upgradeBtn", "UpgradeButton" },      // UpgradeButton,
+            { "AcademeTechnologyItemPanel.stopBtn", "StopButton" },            // StopButton
+            { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
+            { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
+            { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -349,7 +373,33 @@ namespace Player
         {
             new[] { "HomePanel", "OpenActBtn", "ShowActivityBtnClickHanlder" },   // shows the activity entries one by one
             new[] { "HomePanel", "CloseActBtn", "HideActivityBtnClickHandler" },  // hides them
+            new[] { "HomePanel", "ShowQueueBtn", "ShowQueueBtnClickHanlder" },    // shows the build queue's entries one by one
+            new[] { "HomePanel", "HideQueueBtn", "HideQueueBtnClickHandler" },    // hides them
         };
+
+        // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
+        // component, field, value (an enum member's name) }.
+        private static readonly string[][] sFieldValues =
+        {
+            new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
+            new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
+            new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+        };
+
+        private static void SetFields(GameObject prefab)
+        {
+            foreach (string[] set in sFieldValues)
+            {
+                Type type = GameType(set[2]);
+                if (set[0] != prefab.name || type == null)
+                {
+                    continue;
+                }
+                Component c = Child(prefab, set[1]).AddComponent(type);
+                FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+            }
+        }
 
         private static void LinkOnClicks(GameObject prefab)
         {
