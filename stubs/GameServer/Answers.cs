@@ -170,6 +170,7 @@ namespace GameServer
         public Answers(Action<string> log)
         {
             mLog = log ?? delegate { };
+            mWorld.Push = PushTo;
         }
 
         // The player of an account, once it has logged in (null before).
@@ -234,6 +235,7 @@ namespace GameServer
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
             if (AnswerCampaign(session, request, args, ref code, out object campaignBody)) return campaignBody;
+            if (mWorld.Answer(session, request.Protocol, args, ref code, out object worldBody)) return worldBody;
             if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
@@ -1331,7 +1333,7 @@ namespace GameServer
             return r;
         }
 
-        private static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
+        internal static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
         {
             ResourcesAlterDTO dto = Blank.Of<ResourcesAlterDTO>();
             lock (p.Resources)
@@ -1665,6 +1667,7 @@ namespace GameServer
         // (FOR$battle) takes at leadership level 1.
         private const long LEADER_SUPPLIER_ID = (long)SGItemType.LEADER;
         private const int BATTLE_FORM_ITEM_ID = 1021000002;
+        private const int JOBS_FORM_ITEM_ID = 1021000003;   // FOR$jobs
         private const int LEADERSHIP_TROOPS_NUM = 200;
 
         private readonly Dictionary<long, CampaignState> mCampaignStates = new Dictionary<long, CampaignState>();
@@ -1724,6 +1727,10 @@ namespace GameServer
                 troops.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.TROOPS_NUM;
                 troops.value = LEADERSHIP_TROOPS_NUM;
                 leader.capacities.Add(troops);
+                CapacityDTO march = Blank.Of<CapacityDTO>();
+                march.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.MARCH_SPEED;
+                march.value = World.MARCH_SPEED;
+                leader.capacities.Add(march);
                 dto.capacityItems.Add(leader);
                 // the forms kept so far, and the player's forms (Campaign.cs), are supplied by the leadership
                 AddSuppliedForms(dto);

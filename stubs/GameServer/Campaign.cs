@@ -35,8 +35,9 @@ namespace GameServer
         public const int NOT_STAR_UPGRADABLE = 57;
         private const int GENERAL_TOP_STAR = 5;
         private const long STAR_SOULS = 10;
-        // The forms the leadership supplies with soldiers: FOR$main_city, FOR$battle, FOR$template, FOR$escort.
-        private static readonly int[] SUPPLIED_FORMS = { 1021000001, BATTLE_FORM_ITEM_ID, 1021000004, 1021000008 };
+        // The forms the leadership supplies with soldiers: FOR$main_city, FOR$battle, FOR$jobs (marches), FOR$template,
+        // FOR$escort.
+        private static readonly int[] SUPPLIED_FORMS = { 1021000001, BATTLE_FORM_ITEM_ID, JOBS_FORM_ITEM_ID, 1021000004, 1021000008 };
         // FPO$...: { form index, the player level that opens it }.
         private static readonly int[][] FORM_POINTS =
         {
