@@ -945,7 +945,7 @@ namespace GameServer
             BuildResultDTO result = Blank.Of<BuildResultDTO>();
             result.building = BuildingDTO(itemID, level);
             result.buildQueue.id = queueID;
-            result.buildQueue.timeTrigger = TaskTrigger(0, duration);
+            result.buildQueue.timeTrigger = World.Trigger(0, duration);
             session.Pushes.Add(result);
             if (level == 1)
             {

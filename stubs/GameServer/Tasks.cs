@@ -174,16 +174,6 @@ namespace GameServer
             return Math.Max(0, (long)(task.End - DateTime.Now).TotalMilliseconds);
         }
 
-        private static TimeTriggerDTO TaskTrigger(long remain, long duration)
-        {
-            TimeTriggerDTO t = Blank.Of<TimeTriggerDTO>();
-            t.remain = remain;
-            t.endRemain = remain;
-            t.duration = duration;
-            t.totalDuration = duration;
-            return t;
-        }
-
         // Takes a cost from the player's resources, pushing the change; false (nothing taken) if it has too little.
         private static bool Pay(Session session, ResourcesType type, long cost)
         {
@@ -219,7 +209,7 @@ namespace GameServer
             if (task != null)
             {
                 queue.buildingID = task.ItemID;
-                queue.timeTrigger = TaskTrigger(Remain(task), task.Duration);
+                queue.timeTrigger = World.Trigger(Remain(task), task.Duration);
             }
             return queue;
         }
@@ -417,7 +407,7 @@ namespace GameServer
                 current.products.Add(product);
                 current.totalNumber = task.Number;
                 dto.currentTask = current;
-                dto.timeTrigger = TaskTrigger(Remain(task), task.Duration);
+                dto.timeTrigger = World.Trigger(Remain(task), task.Duration);
             }
             return dto;
         }

@@ -407,7 +407,7 @@ namespace GameServer
             return troops;
         }
 
-        private static TimeTriggerDTO Trigger(long remain, long duration)
+        internal static TimeTriggerDTO Trigger(long remain, long duration)
         {
             TimeTriggerDTO t = Blank.Of<TimeTriggerDTO>();
             t.remain = remain;
