@@ -351,6 +351,7 @@ namespace Player
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
+            { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -442,6 +443,9 @@ namespace Player
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
             { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
+            { "SelectServerPanel/TabList/ItemTemplate", "TabItem" },                 // SelectServerView filters TabItem, its data the tab's
+            { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
+            { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
         };
 
         private static void NameTemplate(GameObject go)
@@ -469,6 +473,7 @@ namespace Player
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
             { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
+            { "ItemGrid.Star", "ItemTemplate" },                         // StarListPanel (a ListPanel): the star template, its first child (TREASURE's box awards)
         };
 
         private static void AddFirstChild(GameObject go)

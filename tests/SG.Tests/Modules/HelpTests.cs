@@ -1,7 +1,4 @@
-using System;
-using System.Collections;
-using System.Reflection;
-using Assets.Src.SG.M.MHelp.View.Assistant;
+using System.Text.RegularExpressions;
 using Assets.Src.SG.System;
 using UnityEngine;
 using Xunit;
@@ -43,7 +40,7 @@ namespace SG.Tests.Modules
 
         // The assistant's tabs are its top menus (ASM$...); the second lists its menu groups with their menus, and a
         // menu leads where its params say (ASM$upgrade_imperial_city: the imperial city's BUILDING_UPGRADE), closing
-        // the assistant. (A menu's link in its list item reaches no view yet: the presenter call its click makes.)
+        // the assistant.
         [Fact]
         public void TheAssistantsMenusLeadToTheirViews()
         {
@@ -54,30 +51,14 @@ namespace SG.Tests.Modules
             Engine.Step(10);
             string tree = Player.Commands.Tree();
             Assert.Contains("Title [active] \"发展内政\"", tree);
-            Assert.Contains("Link [active] \"升级皇城\"", tree);
-            Assert.Contains("Link [active] \"挑战战役\"", tree);
+            Assert.Contains("LinkText [active] \"挑战战役\"", tree);
 
-            mGame.Opened.Remove("BUILDING_UPGRADE");
-            PresenterOf(assistant).SelectMenu(2120000005);
-            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            // a menu's link, as the player taps it
+            string link = Regex.Match(tree, "LinkText \\[active\\] \"升级皇城\" (#\\d+)").Groups[1].Value;
+            int upgrade = mGame.Click("LinkText" + link, "BUILDING_UPGRADE");
             Assert.Contains("NameText [active] \"皇城Lv.", Player.Commands.Tree());
             mGame.WaitClosed(assistant);
             mGame.CloseBackHome(upgrade);
-        }
-
-        private AssistantPresenter PresenterOf(int viewID)
-        {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(mGame.Views))[viewID];
-            object view = node.GetType().GetProperty("Value").GetValue(node);
-            for (Type t = view.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField("mPresenter", all);
-                if (f != null)
-                {
-                    return (AssistantPresenter)f.GetValue(view);
-                }
-            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MResources;
-using Assets.Src.SG.M.MTreasure.View;
 using Assets.Src.SG.Server.Enum;
 using SG.Tests.Common;
 using UnityEngine;
@@ -44,8 +43,8 @@ namespace SG.Tests.Modules
             mGame.WaitClosed(confirm);
             BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$hunt_token") == 10, "the tokens bought");
             Assert.Equal(gold - 20, mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD));
-            // what a box's TreasureBox click calls (the placeholder rows carry no catcher of their own)
-            mGame.ViewDataOf<TreasurePresenter>(id).OnTreasureBoxBtn(mGame.ViewDataOf<TreasureViewData>(id).BoxList.DataList[0]);
+            // a box of the list, as the player taps it
+            Assert.StartsWith("clicked", Player.Commands.Run("click BoxList/TreasureBox"));
             BootedGame.StepUntil(() => Player.Commands.FindActive("TreasurePanel/AwardPanel") != null, "the award shown");
             BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$hunt_token") == 0, "the tokens spent");
             mGame.CloseBackHome(id);

@@ -53,6 +53,16 @@ namespace SG.Tests.Start
                 Assert.True(auth.PFTokenOK);
                 Assert.Equal("本地服", GameObject.Find("EntryNameText").GetComponent<Text>().text);
 
+                // SELECT_SERVER: a tab shows its servers, a server chosen is the entry and closes the view
+                Assert.StartsWith("clicked", Commands.Run("click SelectEntryButton"));
+                StepUntil(() => opened.ContainsKey("SELECT_SERVER") && Commands.FindActive("ScrollViewPanel/ServerEntry") != null);
+                Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem"));
+                Assets.Src.Core.External.GameEntry shown = auth.GameEntry;
+                Assert.StartsWith("clicked", Commands.Run("click ScrollViewPanel/ServerEntry"));
+                StepUntil(() => !views.CheckViewActive(opened["SELECT_SERVER"]));
+                Assert.NotSame(shown, auth.GameEntry);
+                Assert.Equal(1, auth.GameEntry.ID);
+
                 Assert.StartsWith("clicked", Commands.Run("click EnterButton"));
                 StepUntil(() => game.Pending());
 
