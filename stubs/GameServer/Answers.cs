@@ -16,7 +16,7 @@
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
-// Equips.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// Equips.cs's; a new player's novice packs Novice.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -311,6 +311,8 @@ namespace GameServer
                     return ChangeHead(session.Player, Convert.ToInt32(args[0]), ref code);
                 case TreasureBoxRemoteService.P_OpenEquipTreasure:
                     return OpenEquipTreasure(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
+                case LeaderRemoteService.P_GainNovicePacks:
+                    return GainNovicePacks(session, ref code);
                 case PackagesRemoteService.P_UseGoods:
                     return UseGoods(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
             }
@@ -342,6 +344,7 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
+                    p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
                     foreach (int[] goods in START_GOODS)
                     {
                         p.Goods[goods[0]] = goods[1];

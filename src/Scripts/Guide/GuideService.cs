@@ -266,8 +266,9 @@ namespace Assets.Src.SG.M.MGuide
 
         protected override IEnumerator<Yieldable> Start()
         {
-            AllCompleted = false;
             LoadGroups();
+            // 进入游戏(onEnterGame)时已可知: 新手礼包等据此判断
+            AllCompleted = GuideDisabled || mGroups.Stream().MatchAll(IsCompleted);
             mSEG.onBootFinish.AddHandler(OnBootFinish, 0, true);
             yield break;
         }
