@@ -391,12 +391,13 @@ namespace Player
         };
 
         // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
-        // component, field, value (an enum member's name) }.
+        // component, field, value (an enum member's name or a string) }.
         private static readonly string[][] sFieldValues =
         {
             new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+            new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
         };
 
         private static void SetFields(GameObject prefab)
@@ -410,7 +411,7 @@ namespace Player
                 }
                 Component c = Child(prefab, set[1]).AddComponent(type);
                 FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : set[4]);
             }
         }
 

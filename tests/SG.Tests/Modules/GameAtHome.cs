@@ -66,9 +66,17 @@ namespace SG.Tests.Modules
             Commands.Run("type NameInput " + ROLE_NAME);
             Commands.Run("click EnterBtn");
             BootedGame.StepUntil(() => mBootFinished, "the end of the start");
-            // the new player's guide runs at HOME (its groups need no clicks here)
+            // the new player's guide runs at HOME: it focuses the assistant's entry and waits for the player's tap there
+            WaitEntered("GUIDE_FOCUS");
+            Engine.Step(60);
+            GuideWaitedForTap = !Assets.Src.SG.M.MGuide.GuideService.AllCompleted && Views.CheckViewActive(Opened["GUIDE_FOCUS"]);
+            Commands.Run("click AssisterEntry");
+            Close(WaitEntered("ASSISTANT"));
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
         }
+
+        /// <summary>Whether the guide's focus step was still shown, the guide not ended, before the player's tap.</summary>
+        public bool GuideWaitedForTap { get; private set; }
 
         /// <summary>The game server stand-in's answers and what it keeps of the players (a test's own call may grant what a payment would).</summary>
         public GameServer.Answers Server

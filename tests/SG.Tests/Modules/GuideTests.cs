@@ -25,12 +25,14 @@ namespace SG.Tests.Modules
             return id;
         }
 
-        // The new player's first guide group (GGR$welcome) runs at HOME as the start ends (GameAtHome waits for the
-        // guide): the skip button, the black curtain and the assistant's words show, then the group is kept as
-        // completed for this player and the guide has ended.
+        // The new player's first guide group (GGR$welcome) runs at HOME as the start ends: the skip button, the black
+        // curtain and the assistant's words show, then GUIDE_FOCUS on the assistant's entry, which waits for the
+        // player's tap there (GameAtHome taps it); then the group is kept as completed and the guide has ended.
         [Fact]
         public void TheNewPlayersFirstGroupRanAtHome()
         {
+            Assert.True(mGame.GuideWaitedForTap);
+            Assert.False(mGame.Views.CheckViewActive(mGame.Opened["GUIDE_FOCUS"]));
             Assert.True(mGame.Opened.ContainsKey("GUIDE_ASSISTANT"));
             Assert.True(GuideService.AllCompleted);
             Assert.False(mGame.Get<GuideService>().InGuide);
