@@ -318,6 +318,7 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
         };
 
         private static int ListLength(Type component, string field)
@@ -351,6 +352,7 @@ namespace Player
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
+            { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
         };
 

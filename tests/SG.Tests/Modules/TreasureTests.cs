@@ -45,8 +45,10 @@ namespace SG.Tests.Modules
             Assert.Equal(gold - 20, mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD));
             // a box of the list, as the player taps it
             Assert.StartsWith("clicked", Player.Commands.Run("click BoxList/TreasureBox"));
-            BootedGame.StepUntil(() => Player.Commands.FindActive("TreasurePanel/AwardPanel") != null, "the award shown");
+            BootedGame.StepUntil(() => Player.Commands.FindActive("AwardPanel/ConfirmAwardBtn") != null, "the award shown");
             BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$hunt_token") == 0, "the tokens spent");
+            Assert.StartsWith("clicked", Player.Commands.Run("click AwardPanel/ConfirmAwardBtn"));
+            BootedGame.StepUntil(() => Player.Commands.FindActive("TreasurePanel/AwardPanel") == null, "the award put away");
             mGame.CloseBackHome(id);
         }
     }
