@@ -16,7 +16,8 @@
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
-// Equips.cs's; a new player's novice packs Novice.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
+// refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -242,7 +243,7 @@ namespace GameServer
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
-                    return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    return WithWelcomeMail(session.Player, Create(session.Player, (string)args[0], Convert.ToInt32(args[1])));
                 case PlayerRemoteService.P_Rename:
                     return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:

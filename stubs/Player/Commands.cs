@@ -2,6 +2,7 @@
 // would pass a tap or typing to the UI. Run(line) executes one command between frames and returns what it prints.
 //   click <name or path>   pointer down, up and click on the active object (topmost of that name; Name#k the k-th of
 //                          that name as tree numbers them; a catcher's name as the game gave it also reaches it)
+//   click <name> <words>   the same tap on those words of the object's text (e.g. a link in a mail)
 //   type <name> <text>     types text into the InputField of that object and ends the edit
 //   scroll <name> <0..1>   drags a ScrollRect or Scrollbar to that position (vertical: 0 the end, 1 the top)
 //   key <KeyCode>          presses a key for the next frame (e.g. Escape)
@@ -54,7 +55,7 @@ namespace Player
                         Application.Quit();
                         return "quitting";
                     case "help":
-                        return "commands: click <name or path> | type <name> <text> | scroll <name> <0..1> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
+                        return "commands: click <name or path> [words] | type <name> <text> | scroll <name> <0..1> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
                     default:
                         return "unknown command: " + cmd + " (try help)";
                 }
@@ -206,13 +207,33 @@ namespace Player
             {
                 return "usage: click <name or path>";
             }
+            int space = target.IndexOf(' ');
+            string words = space < 0 ? null : target.Substring(space + 1);
+            target = space < 0 ? target : target.Substring(0, space);
             GameObject go = FindActive(target);
             if (go == null)
             {
                 return "no active object " + target;
             }
+            // drawn before the tap, as each frame's canvas update draws it
+            foreach (Graphic g in go.GetComponents<Graphic>())
+            {
+                g.Rebuild(CanvasUpdate.PreRender);
+            }
             RectTransform rt = go.transform as RectTransform;
             Vector3 center = rt == null ? go.transform.position : rt.TransformPoint(rt.rect.center);
+            if (words != null)
+            {
+                Text text = go.GetComponent<Text>();
+                int at = text == null ? -1 : text.text.IndexOf(words, StringComparison.Ordinal);
+                if (at < 0)
+                {
+                    return "no words \"" + words + "\" in the text of " + PathOf(go.transform);
+                }
+                IList<UICharInfo> chars = text.cachedTextGenerator.characters;
+                UICharInfo first = chars[at], last = chars[at + words.Length - 1];
+                center = rt.TransformPoint(new Vector3((first.cursorPos.x + last.cursorPos.x + last.charWidth) / 2f, first.cursorPos.y - text.fontSize / 2f));
+            }
             PointerEventData data = new PointerEventData(EventSystem.current);
             data.button = PointerEventData.InputButton.Left;
             data.position = new Vector2(center.x, center.y);

@@ -1,5 +1,7 @@
 // Stand-in for Unity's UI graphics (Graphic, MaskableGraphic, Text, Image, RawImage, VertexHelper) and the text enums,
-// UIVertex, CanvasRenderer, TextGenerator: called members only. They keep their state; nothing is drawn, so meshes stay empty.
+// UIVertex, CanvasRenderer, TextGenerator: called members only. They keep their state; nothing is drawn. A graphic's mesh is
+// made when its canvas is rebuilt for the Player's tap (Rebuild(PreRender)): a text's holds one quad a character, laid
+// out plainly from its rect's top left (TextGenerator.characters), so that what the game finds under a tap is there.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -64,6 +66,12 @@ namespace UnityEngine
         }
     }
 
+    public struct UICharInfo
+    {
+        public Vector2 cursorPos;
+        public float charWidth;
+    }
+
     public sealed class CanvasRenderer : Component
     {
         private Color mColor = Color.white;
@@ -109,7 +117,12 @@ namespace UnityEngine
         public int lineCount { get { return mLineCount; } }
         public int characterCount { get { return mCharacterCount; } }
         public int characterCountVisible { get { return mCharacterCount; } }
-        public int vertexCount { get { return 0; } }
+        public int vertexCount { get { return mCharacters.Count * 4; } }
+
+        private readonly List<UICharInfo> mCharacters = new List<UICharInfo>();
+
+        // Each character's top left (in the rect's space, from its top left corner) and width, lines one under another.
+        public IList<UICharInfo> characters { get { return mCharacters; } }
 
         internal static float Width(string text, int fontSize)
         {
@@ -151,6 +164,21 @@ namespace UnityEngine
         {
             mLineCount = Lines(str);
             mCharacterCount = str == null ? 0 : str.Length;
+            mCharacters.Clear();
+            float left = -settings.generationExtents.x * settings.pivot.x;
+            Vector2 cursor = new Vector2(left, settings.generationExtents.y * (1f - settings.pivot.y));
+            foreach (char c in str ?? "")
+            {
+                UICharInfo info = new UICharInfo();
+                info.cursorPos = cursor;
+                info.charWidth = c == '\n' ? 0f : Width(c.ToString(), settings.fontSize);
+                mCharacters.Add(info);
+                cursor.x += info.charWidth;
+                if (c == '\n')
+                {
+                    cursor = new Vector2(left, cursor.y - settings.fontSize * (settings.lineSpacing <= 0f ? 1f : settings.lineSpacing));
+                }
+            }
             return true;
         }
 
@@ -325,6 +353,10 @@ namespace UnityEngine.UI
 
         public virtual void Rebuild(CanvasUpdate update)
         {
+            if (update == CanvasUpdate.PreRender)
+            {
+                OnPopulateMesh(new VertexHelper());
+            }
         }
 
         public virtual void LayoutComplete()
@@ -584,6 +616,21 @@ namespace UnityEngine.UI
                 }
                 mGenerator.Populate(m_Text, GetGenerationSettings(rectTransform.rect.size));
                 return mGenerator;
+            }
+        }
+
+        // One quad a character of the text shown, over its cell (TextGenerator.characters), as Unity's text mesh has
+        // four vertices a character.
+        protected override void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+            foreach (UICharInfo c in cachedTextGenerator.characters)
+            {
+                Vector2 p = c.cursorPos;
+                vh.AddVert(new Vector3(p.x, p.y), color, Vector2.zero);
+                vh.AddVert(new Vector3(p.x + c.charWidth, p.y), color, Vector2.zero);
+                vh.AddVert(new Vector3(p.x + c.charWidth, p.y - m_FontSize), color, Vector2.zero);
+                vh.AddVert(new Vector3(p.x, p.y - m_FontSize), color, Vector2.zero);
             }
         }
 

@@ -15,6 +15,18 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // The welcome letter the game server sends a new role carries a link; tapped in the letter, the operation it
+        // names runs (LINK,CAMPAIGN,NORMAL: the campaign's map).
+        [Fact]
+        public void ALinkInTheWelcomeLetterRunsItsOperation()
+        {
+            int mail = mGame.Click("MailEntry", "MAIL");
+            BootedGame.StepUntil(() => Player.Commands.Tree().Contains("Title [active] \"欢迎主公\""), "the letter listed");
+            int read = mGame.Click("ScrollPanel/MailItem#2", "COMMON_MAIL");
+            int map = mGame.Click("Content 挑战战役", "CAMPAIGN_MAP");
+            mGame.CloseBackHome(map, read, mail);
+        }
+
         // The operations a mail's or a chat text's link carries ("LINK,CHAT" ...), as MailReadPresenter passes them.
         [Fact]
         public void ALinkOperationOpensItsViewAndAnUnknownOneDoesNothing()
