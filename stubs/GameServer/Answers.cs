@@ -649,6 +649,7 @@ namespace GameServer
         {
             new[] { (int)SGMissionType.MAIN, 1083000001, 1082000001, (int)MissionState.ACCEPTED, 1, 2 },
             new[] { (int)SGMissionType.DAILY, 1083000003, 1082000002, (int)MissionState.FINISHED, 1, 1 },
+            new[] { (int)SGMissionType.DAILY_PROGRESS, 1083000004, 1082000008, (int)MissionState.ACCEPTED, 0, 10 },
             new[] { (int)SGMissionType.WEEKLY, 1083000005, 1082000003, (int)MissionState.ACCEPTABLE, 0, 5 },
             new[] { (int)SGMissionType.PLAYER_ACHI, 1083000007, 1082000004, (int)MissionState.ACCEPTED, 1, 5 },
             new[] { (int)SGMissionType.ACHI_PROGRESS, 1083000009, 1082000005, (int)MissionState.ACCEPTED, 0, 100 },
@@ -683,6 +684,7 @@ namespace GameServer
                     foreach (int[] m in START_MISSIONS)
                     {
                         s.Missions[m[2]] = m[3];
+                        s.Progress[m[2]] = m[4];
                     }
                     s.OnlineAwardAt = p.CreateAt + ONLINE_AWARD_MS;
                     s.ImperialAwards.Add(IMPERIAL_AWARD_ID);
@@ -741,27 +743,32 @@ namespace GameServer
                 MissionPackDTO pack = Blank.Of<MissionPackDTO>();
                 pack.itemID = m[1];
                 pack.missionType = m[0];
-                MissionDTO mission = Blank.Of<MissionDTO>();
-                mission.itemID = m[2];
-                mission.missionState = s.Missions[m[2]];
-                MissionConditionDTO condition = Blank.Of<MissionConditionDTO>();
-                condition.id = 1;
-                condition.current = m[4];
-                condition.expect = m[5];
-                condition.satisfy = m[4] >= m[5];
-                mission.conditions.Add(condition);
-                if (m[0] == (int)SGMissionType.WEEKLY)
-                {
-                    AwardDTO award = Blank.Of<AwardDTO>();
-                    award.itemID = WEEKLY_AWARD_ITEM_ID;
-                    award.itemType = (int)SGItemType.RESOURCES;
-                    award.number = WEEKLY_AWARD_NUMBER;
-                    mission.awardList.awardList.Add(award);
-                }
-                pack.missionList.missionList.Add(mission);
+                pack.missionList.missionList.Add(MissionDTO(s, m));
                 dto.packList.Add(pack);
             }
             return dto;
+        }
+
+        private static MissionDTO MissionDTO(AwardState s, int[] m)
+        {
+            MissionDTO mission = Blank.Of<MissionDTO>();
+            mission.itemID = m[2];
+            mission.missionState = s.Missions[m[2]];
+            MissionConditionDTO condition = Blank.Of<MissionConditionDTO>();
+            condition.id = 1;
+            condition.current = s.Progress[m[2]];
+            condition.expect = m[5];
+            condition.satisfy = condition.current >= m[5];
+            mission.conditions.Add(condition);
+            if (m[0] == (int)SGMissionType.WEEKLY)
+            {
+                AwardDTO award = Blank.Of<AwardDTO>();
+                award.itemID = WEEKLY_AWARD_ITEM_ID;
+                award.itemType = (int)SGItemType.RESOURCES;
+                award.number = WEEKLY_AWARD_NUMBER;
+                mission.awardList.awardList.Add(award);
+            }
+            return mission;
         }
 
         private static TimeAwardDTO TimeAward(TimeAwardType type, int itemID, bool end, long remain, long duration)
@@ -795,8 +802,9 @@ namespace GameServer
                 alter.missionState = (int)MissionState.REWARDED;
                 alter.mission = null;
                 session.Pushes.Add(alter);
-                return null;
             }
+            MissionRewarded(session, missionID);
+            return null;
         }
 
         // One award of each LoginAwardType, while the player has login award times.
@@ -971,6 +979,7 @@ namespace GameServer
                     session.Pushes.Add(BuildablePosition(position));
                 }
             }
+            MissionsOnUpgrade(session, itemID, level);
             return null;
         }
 

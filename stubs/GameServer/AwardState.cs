@@ -8,6 +8,8 @@ namespace GameServer
     {
         // Mission itemID -> its MissionState.
         public readonly Dictionary<int, int> Missions = new Dictionary<int, int>();
+        // Mission itemID -> its condition's progress.
+        public readonly Dictionary<int, long> Progress = new Dictionary<int, long>();
         public int LoginAwardTimes;
         // How many times the daily login award has been gained.
         public int LoginAwardsGained;

@@ -323,6 +323,10 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "MainMissionItem.gotoBtn", "MainMissionGotoBtn" },          // MissionView filters MainMissionGotoBtn (the row's go-to)
+            { "DailyMissionItem.dailyGotoBtn", "DaliyGotoBtn" },          // MissionView filters DaliyGotoBtn (the prefab's spelling)
+            { "DailyMissionContainer.tipBtn", "DailyRewardTipBtn" },      // MissionView filters DailyRewardTipBtn: opens DAILY_PRO_MISSION_AWARD
+            { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."

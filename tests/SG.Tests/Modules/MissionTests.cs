@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Assets.Src.SG.M.MMission;
 using Assets.Src.SG.M.MMission.Domain;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
 using SG.Tests.Common;
 using UnityEngine;
@@ -26,29 +27,69 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));
-            // HOME, shown again, names the main mission going (MIS$main_1) and its progress
+            // HOME, shown again, names the main mission while it goes (MIS$main_1, unless a test rewarded it) and its progress
+            if (mGame.Get<MissionService>().GetMissionList(SGMissionType.MAIN).Count == 0)
+            {
+                return;
+            }
             BootedGame.StepUntil(() => Player.Commands.FindActive("HomePanel/MissionNameText") != null
                 && Player.Commands.FindActive("HomePanel/MissionNameText").GetComponent<UnityEngine.UI.Text>().text == "将官府升到2级",
                 "HOME's main mission");
-            Assert.Contains("1/2", Player.Commands.FindActive("HomePanel/MissionConText").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Contains("/2", Player.Commands.FindActive("HomePanel/MissionConText").GetComponent<UnityEngine.UI.Text>().text);
         }
 
+        // MIS$main_1 (the imperial city to level 2): its row's go-to opens the imperial city's BUILDING_UPGRADE, whose
+        // upgrade finishes the mission (unless an earlier test's did); its RewardBtn pays 500 wood.
         [Fact]
-        public void TheFinishedDailyMissionsRewardGrowsWithTheLevelAndIsReceived()
+        public void TheMainMissionFinishesOnTheUpgradeItsRowLeadsToAndPays()
         {
-            // the MISSION view's RewardBtn hands its mission to the presenter, which calls MissionService.ReceiveAward
             MissionService missions = mGame.Get<MissionService>();
-            IList<Mission> daily = missions.GetMissionList(SGMissionType.DAILY);
-            Assert.Single(daily);
-            Assert.True(daily[0].IsFinished);
-            // DAILY_MISS_REWARD_NORMAL of MIS$daily_1: 100 silver a player level (level 1)
-            Assert.Equal(100, daily[0].AwardList[0].Num);
+            ResourcesService res = mGame.Get<ResourcesService>();
+            int mainID = missions.GetMissionList(SGMissionType.MAIN)[0].ItemID;
+            Mission main;
+            int id = mGame.Click("MissionEntry", "MISSION");
+            if (missions.GetMission(mainID, out main) && main.IsAccepted)
+            {
+                int upgrade = mGame.Click("ItemTemplate/MainMissionGotoBtn", "BUILDING_UPGRADE");
+                Assert.StartsWith("clicked", Player.Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                mGame.WaitClosed(upgrade);
+            }
+            BootedGame.StepUntil(() => missions.GetMission(mainID, out main) && main.IsFinished, "the main mission finished");
+            long wood = res.GetResourceNum(ResourcesType.WOOD);
+            BootedGame.StepUntil(() => Player.Commands.FindActive("TabContent0/ScrollViewPanel/ItemTemplate/RewardBtn") != null, "the row's RewardBtn");
+            Assert.StartsWith("clicked", Player.Commands.Run("click TabContent0/ScrollViewPanel/ItemTemplate/RewardBtn"));
+            BootedGame.StepUntil(() => main.IsRewarded && res.GetResourceNum(ResourcesType.WOOD) == wood + 500, "the main mission paid");
 
-            int received = 0;
-            mGame.Get<MissionEventGroup>().onMissionReceiveAwardSucc.AddHandler((s, itemID) => received = itemID, 0, true);
-            missions.ReceiveAward(daily[0].ItemID);
-            BootedGame.StepUntil(() => received == daily[0].ItemID, "the daily mission's reward received");
-            BootedGame.StepUntil(() => daily[0].IsRewarded, "the daily mission rewarded");
+            mGame.CloseBackHome(id);
+        }
+
+        // The daily tab's row RewardBtn pays the finished daily mission (DAILY_MISS_REWARD_NORMAL of MIS$daily_1: 100
+        // silver a player level); its activeness finishes MIS$daily_progress_1, whose award view DailyRewardTipBtn
+        // opens and whose 20 gold DailyProRewardBtn takes.
+        [Fact]
+        public void TheFinishedDailyMissionAndTheActivenessItGivesPay()
+        {
+            MissionService missions = mGame.Get<MissionService>();
+            ResourcesService res = mGame.Get<ResourcesService>();
+            IList<Mission> dailies = missions.GetMissionList(SGMissionType.DAILY);
+            Assert.Single(dailies);
+            Mission daily = dailies[0];
+            Assert.True(daily.IsFinished);
+            Assert.Equal(100, daily.AwardList[0].Num);
+            int progressID = missions.GetMissions(SGMissionType.DAILY_PROGRESS).GetFirst().Value.ItemID;
+            Mission progress = null;
+            int id = mGame.Click("MissionEntry", "MISSION");
+            Assert.StartsWith("clicked", Player.Commands.Run("click MissionTabbarPanel/TabList/ItemTemplate#3"));
+            long silver = res.GetResourceNum(ResourcesType.SILVER);
+            BootedGame.StepUntil(() => Player.Commands.FindActive("TabContent1/ScrollViewPanel/ItemTemplate/RewardBtn") != null, "the daily row");
+            Assert.StartsWith("clicked", Player.Commands.Run("click TabContent1/ScrollViewPanel/ItemTemplate/RewardBtn"));
+            BootedGame.StepUntil(() => daily.IsRewarded && res.GetResourceNum(ResourcesType.SILVER) > silver, "the daily mission paid");
+            BootedGame.StepUntil(() => missions.GetMission(progressID, out progress) && progress.IsFinished, "the activeness mission finished");
+            mGame.Close(mGame.Click("TabContent1/DailyRewardTipBtn", "DAILY_PRO_MISSION_AWARD"));
+            long gold = res.GetResourceNum(ResourcesType.GOLD);
+            Assert.StartsWith("clicked", Player.Commands.Run("click TabContent1/DailyProRewardBtn"));
+            BootedGame.StepUntil(() => progress.IsRewarded && res.GetResourceNum(ResourcesType.GOLD) == gold + 20, "the activeness award paid");
+            mGame.CloseBackHome(id);
         }
 
         [Fact]

@@ -1,0 +1,81 @@
+// Stand-in for the game's server: how missions advance and what their awards give. A mission's condition follows what
+// the player did (the main mission MIS$main_1 the imperial city's level on its upgrade; the activeness mission
+// MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
+// pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
+// and pushes them.
+using System;
+using Assets.Src.SG.Server.DTO;
+using Assets.Src.SG.Server.Enum;
+
+namespace GameServer
+{
+    public partial class Answers
+    {
+        private const int MAIN_MISSION_ID = 1082000001;         // MIS$main_1: 将官府升到2级
+        private const int DAILY_PROGRESS_MISSION_ID = 1082000008; // MIS$daily_progress_1: 活跃度达到10
+        // A rewarded daily mission's activeness (MIS$daily_1's activenessDesc).
+        private const long DAILY_MISSION_ACTIVENESS = 10;
+        // { mission itemID, resource, number (a daily mission's: per player level) } as the MIS$ models' awards.
+        private static readonly long[][] MISSION_AWARDS =
+        {
+            new long[] { MAIN_MISSION_ID, (long)ResourcesType.WOOD, 500 },
+            new long[] { 1082000002, (long)ResourcesType.SILVER, 100 },
+            new long[] { DAILY_PROGRESS_MISSION_ID, (long)ResourcesType.GOLD, 20 },
+            new long[] { 1082000003, (long)ResourcesType.GOLD, WEEKLY_AWARD_NUMBER },
+        };
+
+        // The buildings' upgrade moves the main mission.
+        private void MissionsOnUpgrade(Session session, int buildingItemID, int level)
+        {
+            if (buildingItemID == IMPERIAL_CITY_ITEM_ID)
+            {
+                AdvanceMission(session, MAIN_MISSION_ID, level);
+            }
+        }
+
+        // A going mission's condition now at current: finished once it reaches its expect; pushed.
+        private void AdvanceMission(Session session, int missionID, long current)
+        {
+            AwardState s = Awards(session.Player);
+            int[] m = Array.Find(START_MISSIONS, x => x[2] == missionID);
+            lock (s)
+            {
+                if (s.Missions[missionID] != (int)MissionState.ACCEPTED)
+                {
+                    return;
+                }
+                s.Progress[missionID] = Math.Min(current, m[5]);
+                if (current >= m[5])
+                {
+                    s.Missions[missionID] = (int)MissionState.FINISHED;
+                }
+                MissionAlterDTO alter = Blank.Of<MissionAlterDTO>();
+                alter.itemID = missionID;
+                alter.missionState = s.Missions[missionID];
+                alter.mission = MissionDTO(s, m);
+                session.Pushes.Add(alter);
+            }
+        }
+
+        // A rewarded mission's award, pushed; a daily mission's activeness moves the activeness mission.
+        private void MissionRewarded(Session session, int missionID)
+        {
+            long[] award = Array.Find(MISSION_AWARDS, x => x[0] == missionID);
+            if (award != null)
+            {
+                long number = award[2] * (missionID == 1082000002 ? session.Player.Level : 1);
+                session.Pushes.Add(AlterResource(session.Player, (ResourcesType)award[1], number));
+            }
+            if (Array.Exists(START_MISSIONS, x => x[2] == missionID && x[0] == (int)SGMissionType.DAILY))
+            {
+                AwardState s = Awards(session.Player);
+                long now;
+                lock (s)
+                {
+                    s.Progress.TryGetValue(DAILY_PROGRESS_MISSION_ID, out now);
+                }
+                AdvanceMission(session, DAILY_PROGRESS_MISSION_ID, now + DAILY_MISSION_ACTIVENESS);
+            }
+        }
+    }
+}
