@@ -241,7 +241,7 @@ namespace GameServer
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
                 case DailyLoginRemoteService.P_GainAward:
-                    return GainLoginAward(session.Player, ref code);
+                    return GainLoginAward(session, ref code);
                 case TimeAwardRemoteService.P_GainAward:
                     return GainTimeAward(session.Player, Convert.ToInt32(args[0]), ref code);
                 case ImperialAwardRemoteService.P_GainAward:
@@ -699,6 +699,7 @@ namespace GameServer
             AwardState s = Awards(p);
             lock (s)
             {
+                LoginToday(s);
                 dto.missionPackList = MissionPackList(s);
                 dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
                 dto.resourcesList.resourcesList.Add(ResourceDTO((int)ResourcesType.LOGIN_AWARD_TIMES, s.LoginAwardTimes, 1));
@@ -808,9 +809,9 @@ namespace GameServer
         }
 
         // One award of each LoginAwardType, while the player has login award times.
-        private object GainLoginAward(PlayerRecord p, ref int code)
+        private object GainLoginAward(Session session, ref int code)
         {
-            AwardState s = Awards(p);
+            AwardState s = Awards(session.Player);
             lock (s)
             {
                 if (s.LoginAwardTimes <= 0)
@@ -819,6 +820,7 @@ namespace GameServer
                     return null;
                 }
                 s.LoginAwardTimes--;
+                session.PushesFirst.Add(LoginAwardTimesAlter(s.LoginAwardTimes));
                 int nth = s.LoginAwardsGained++ % LOGIN_AWARDS_A_TYPE;
                 DailyLoginResultDTO dto = Blank.Of<DailyLoginResultDTO>();
                 for (int type = 0; type < LOGIN_AWARD_TYPES; type++)

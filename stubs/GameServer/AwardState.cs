@@ -11,6 +11,8 @@ namespace GameServer
         // Mission itemID -> its condition's progress.
         public readonly Dictionary<int, long> Progress = new Dictionary<int, long>();
         public int LoginAwardTimes;
+        // The day (yyyyMMdd) the player last entered the game: the first entry of a day gives a login award time.
+        public string LoginDay;
         // How many times the daily login award has been gained.
         public int LoginAwardsGained;
         // When (ms, server time) the online award may be gained; whether it has been.

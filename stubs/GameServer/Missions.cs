@@ -2,7 +2,7 @@
 // the player did (the main mission MIS$main_1 the imperial city's level on its upgrade; the activeness mission
 // MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
 // pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
-// and pushes them.
+// and pushes them. The day's first entry into the game gives a daily login award time.
 using System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -76,6 +76,27 @@ namespace GameServer
                 }
                 AdvanceMission(session, DAILY_PROGRESS_MISSION_ID, now + DAILY_MISSION_ACTIVENESS);
             }
+        }
+
+        // The day's first entry gives one login award time (the client pops DAILY_LOGIN on entering while it has one).
+        private static void LoginToday(AwardState s)
+        {
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            if (s.LoginDay != today)
+            {
+                s.LoginDay = today;
+                s.LoginAwardTimes++;
+            }
+        }
+    
+        private static ResourcesAlterDTO LoginAwardTimesAlter(int times)
+        {
+            ResourcesAlterDTO dto = Blank.Of<ResourcesAlterDTO>();
+            dto.resType = (int)ResourcesType.LOGIN_AWARD_TIMES;
+            dto.current = times;
+            dto.alter = -1;
+            dto.maxNum = 1;
+            return dto;
         }
     }
 }

@@ -123,7 +123,10 @@ namespace GameServer
                             package.Unpack(ref request);
                             package.Dispose();
                             package = null;
-                            Send(socket, mAnswers.Answer(session, request));
+                            Response response = mAnswers.Answer(session, request);
+                            session.PushesFirst.ForEach(push => Send(socket, mAnswers.Push(session, push)));
+                            session.PushesFirst.Clear();
+                            Send(socket, response);
                             foreach (object push in session.Pushes)
                             {
                                 Send(socket, mAnswers.Push(session, push));

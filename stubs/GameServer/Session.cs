@@ -14,6 +14,8 @@ namespace GameServer
 
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
+        // Bodies to push before that response (what the client reads while handling it, e.g. award times left).
+        public readonly List<object> PushesFirst = new List<object>();
     }
 
     public class PlayerRecord

@@ -68,6 +68,12 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => mBootFinished, "the end of the start");
             // the new player's guide runs at HOME (its groups need no clicks here)
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
+            // the day's login award pops up on entering: taken, then closed
+            int login = WaitEntered("DAILY_LOGIN");
+            Assert.StartsWith("clicked", Commands.Run("click DailyLoginPanel/GainBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("DailyLoginPanel/CloseBtn") != null, "the login award taken");
+            Commands.Run("click DailyLoginPanel/CloseBtn");
+            WaitClosed(login);
         }
 
         internal ViewService Views
