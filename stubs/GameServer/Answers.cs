@@ -243,7 +243,7 @@ namespace GameServer
                 case DailyLoginRemoteService.P_GainAward:
                     return GainLoginAward(session, ref code);
                 case TimeAwardRemoteService.P_GainAward:
-                    return GainTimeAward(session.Player, Convert.ToInt32(args[0]), ref code);
+                    return GainTimeAward(session, Convert.ToInt32(args[0]), ref code);
                 case ImperialAwardRemoteService.P_GainAward:
                     return GainImperialAward(session.Player, Convert.ToInt32(args[0]), ref code);
                 case VipRemoteService.P_BuyGift:
@@ -703,7 +703,7 @@ namespace GameServer
                 dto.missionPackList = MissionPackList(s);
                 dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
                 dto.resourcesList.resourcesList.Add(ResourceDTO((int)ResourcesType.LOGIN_AWARD_TIMES, s.LoginAwardTimes, 1));
-                dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID, s.OnlineAwardGained,
+                dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID + s.OnlineAwards, s.OnlineAwardGained,
                     s.OnlineAwardAt - DateTime.Now.GetTime(), ONLINE_AWARD_MS));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.POWER, 0, true, 0, 0));
                 foreach (int award in s.ImperialAwards)
@@ -831,18 +831,18 @@ namespace GameServer
             }
         }
 
-        // The online award, once (the client asks when its time trigger is up; the day's power award is already taken).
-        private object GainTimeAward(PlayerRecord p, int itemID, ref int code)
+        // The online awards in turn, each once its time is up (the day's power award is already taken).
+        private object GainTimeAward(Session session, int itemID, ref int code)
         {
-            AwardState s = Awards(p);
+            AwardState s = Awards(session.Player);
             lock (s)
             {
-                if (itemID != ONLINE_AWARD_ID || s.OnlineAwardGained)
+                if (itemID != ONLINE_AWARD_ID + s.OnlineAwards || s.OnlineAwardGained)
                 {
                     code = NOT_GAINABLE;
                     return null;
                 }
-                s.OnlineAwardGained = true;
+                OnlineAwardTaken(session, s);
                 return null;
             }
         }

@@ -15,9 +15,11 @@ namespace GameServer
         public string LoginDay;
         // How many times the daily login award has been gained.
         public int LoginAwardsGained;
-        // When (ms, server time) the online award may be gained; whether it has been.
+        // When (ms, server time) the next online award may be gained; whether all have been.
         public long OnlineAwardAt;
         public bool OnlineAwardGained;
+        // How many of the online awards (TAI$online_n) have been gained.
+        public int OnlineAwards;
         public readonly List<int> ImperialAwards = new List<int>();
         public readonly List<int> VipGifts = new List<int>();
     }

@@ -2,7 +2,8 @@
 // the player did (the main mission MIS$main_1 the imperial city's level on its upgrade; the activeness mission
 // MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
 // pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
-// and pushes them. The day's first entry into the game gives a daily login award time.
+// and pushes them. The day's first entry into the game gives a daily login award time. The online awards
+// (TAI$online_n) come in turn, each ONLINE_AWARD_MS after the last is gained, and pay their silver.
 using System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -97,6 +98,20 @@ namespace GameServer
             dto.alter = -1;
             dto.maxNum = 1;
             return dto;
+        }
+    
+        // { TAI$online_n's silver } in turn from ONLINE_AWARD_ID.
+        private static readonly long[] ONLINE_AWARD_SILVER = { 500, 1000 };
+
+        // Pays the online award and pushes the next one (its time from now), or the end of them.
+        private void OnlineAwardTaken(Session session, AwardState s)
+        {
+            session.Pushes.Add(AlterResource(session.Player, ResourcesType.SILVER, ONLINE_AWARD_SILVER[s.OnlineAwards]));
+            s.OnlineAwards++;
+            s.OnlineAwardGained = s.OnlineAwards == ONLINE_AWARD_SILVER.Length;
+            s.OnlineAwardAt = DateTime.Now.GetTime() + ONLINE_AWARD_MS;
+            session.Pushes.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID + s.OnlineAwards, s.OnlineAwardGained,
+                ONLINE_AWARD_MS, ONLINE_AWARD_MS));
         }
     }
 }

@@ -1,4 +1,6 @@
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTimeAward;
+using Assets.Src.SG.Server.Enum;
 using Player;
 using SG.Tests.Common;
 using Xunit;
@@ -26,10 +28,16 @@ namespace SG.Tests.Modules
             HomeActivityEntries.Click("OnlineAwardEntry");
             int id = mGame.WaitEntered("TIME_AWARD");
             Assert.Contains("\"Timeaward title 1\"", Commands.Tree());
+            ResourcesService res = mGame.Get<ResourcesService>();
+            long silver = res.GetResourceNum(ResourcesType.SILVER);
             Assert.StartsWith("clicked", Commands.Run("click GainBtn"));
             mGame.WaitFloat("领取成功");
             mGame.WaitClosed(id);
             HomeActivityEntries.WaitHome();
+            // TAI$online_1's 500 silver paid; HOME's entry counts down to the next award, TAI$online_2
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.SILVER) == silver + 500
+                && timeAward.OnlineAward.Model.ItemID == 1141000002, "the next online award");
+            Assert.False(timeAward.OnlineAward.TimeTrigger.Completed);
         }
     }
 }
