@@ -1,7 +1,7 @@
 // Stand-in for the game's server: mail, chat, shields, other players' info, game settings and gift cards of the
 // server's players, kept in memory while it runs like the players themselves. A mail goes to players by name; a chat
 // to the world channel or privately to a player by name; a player shields others from its chat; the settings a
-// player turns on and off come back with its game.
+// player turns on and off come back with its game. A gift card key (GIFT_CARD_KEY) works once for each player.
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -13,8 +13,12 @@ namespace GameServer
 {
     public partial class Answers
     {
-        // A gift card key the server has not issued (it issues none).
+        // A gift card key the server has not issued (it issues GIFT_CARD_KEY), or one the player has used already.
         public const int NO_SUCH_GIFT_CARD = 41;
+        public const int GIFT_CARD_USED = 42;
+        public const string GIFT_CARD_KEY = "SG2026GIFT";
+        // Player id -> the gift card keys it has used.
+        private readonly Dictionary<long, List<string>> mUsedGiftCards = new Dictionary<long, List<string>>();
 
         // Mail, chat, shield, player info, game setting and gift card requests; false for any other.
         private bool AnswerSocial(Session session, Request request, List<object> args, ref int code, out object body)
@@ -71,7 +75,15 @@ namespace GameServer
                     body = ChangeGameSetup(p, Convert.ToInt32(args[0]), Convert.ToBoolean(args[1]));
                     return true;
                 case PlayerRemoteService.P_UseGifCard:
-                    code = NO_SUCH_GIFT_CARD;
+                    List<string> used = ListOf(mUsedGiftCards, p.PlayerID);
+                    lock (used)
+                    {
+                        code = (string)args[0] != GIFT_CARD_KEY ? NO_SUCH_GIFT_CARD : used.Contains(GIFT_CARD_KEY) ? GIFT_CARD_USED : 0;
+                        if (code == 0)
+                        {
+                            used.Add(GIFT_CARD_KEY);
+                        }
+                    }
                     return true;
             }
             return false;

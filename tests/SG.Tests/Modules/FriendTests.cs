@@ -55,7 +55,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem") != null, "the search result listed");
 
             Commands.Run("click FriendList/FriendItem/AddFriendBtn");
-            mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
+            mGame.Close(mGame.WaitFloat("没有这个玩家"));
             Assert.Equal("", Commands.FindActive("Input").GetComponent<InputField>().text);
             mGame.CloseBackHome(id);
         }
@@ -93,7 +93,7 @@ namespace SG.Tests.Modules
             int id = mGame.WaitEntered("FRIEND");
             Commands.Run("type Input 无此人");
             Commands.Run("click SearchBtn");
-            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：3\""), "the refusal");
+            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"没有这个玩家\""), "the refusal");
             UnityEngine.Engine.Step(10);
             Assert.Null(Commands.FindActive("FriendList/FriendItem"));
 

@@ -80,7 +80,7 @@ namespace SG.Tests.Modules
             // a name another legion has is refused; the player's own name creates its legion
             Commands.Run("type NameInput " + OTHER_LEGION);
             Commands.Run("click CreateBtn");
-            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"ERRORCODE：64\""), "the refusal");
+            BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"军团名称不可用\""), "the refusal");
             Assert.False(legions.HasLegion);
             game.Opened.Remove("LEGION");
             Commands.Run("type NameInput " + LEGION_NAME);

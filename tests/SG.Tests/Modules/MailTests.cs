@@ -38,7 +38,7 @@ namespace SG.Tests.Modules
             Commands.Run("type NameInput 无此人");
             Commands.Run("type ContentInput hello");
             Commands.Run("click SendBtn");
-            mGame.Close(mGame.WaitFloat("ERRORCODE：3"));
+            mGame.Close(mGame.WaitFloat("没有这个玩家"));
             Assert.True(mGame.Views.CheckViewActive(write));
 
             Commands.Run("type NameInput 周瑜");

@@ -46,7 +46,8 @@ namespace SG.Tests.Modules
             Engine.Step(30);
         }
 
-        // USE_GIFT_CARD's UseGiftBtn asks for a key first; a key the server has not issued is refused.
+        // USE_GIFT_CARD's UseGiftBtn asks for a key first; a key the server has not issued is refused, an issued one
+        // is used once.
         [Fact]
         public void AGiftCardNeedsAKeyAndAnUnissuedKeyIsRefused()
         {
@@ -56,8 +57,14 @@ namespace SG.Tests.Modules
             mGame.Close(mGame.WaitFloat("Use gift card input tip"));
             Player.Commands.Run("type Input ABCD 1234");
             Player.Commands.Run("click UseGiftBtn");
-            mGame.Close(mGame.WaitFloat("ERRORCODE：41"));
+            mGame.Close(mGame.WaitFloat("礼品卡不存在"));
             Assert.True(mGame.Views.CheckViewActive(card));
+            // the issued key works once: the float says so; a second use is refused
+            Player.Commands.Run("type Input " + GameServer.Answers.GIFT_CARD_KEY);
+            Player.Commands.Run("click UseGiftBtn");
+            mGame.Close(mGame.WaitFloat("Use gift card succ"));
+            Player.Commands.Run("click UseGiftBtn");
+            mGame.Close(mGame.WaitFloat("礼品卡已使用过"));
             mGame.CloseBackHome(card, options);
         }
 
