@@ -4,16 +4,19 @@
 // campaign fight and a general's recruit from the player's campaign (CampaignState) and fighters, pushing what changed; every
 // other request gets a plain success whose body is a blank object (Blank) of the type its caller reads (BodyTypes,
 // from the callers' GetBody<T>()), or no body where the caller reads none. The protocol numbers are the client's own
-// (the P_ constants of its *RemoteService classes). A building upgrade is answered from the player too, and pushes
-// what it changed (the building, the player's exp and level, the building positions it opened); so is a build on an
-// open position.
+// (the P_ constants of its *RemoteService classes). Building upgrades and builds, soldiers' production and the
+// academy's research run as tasks on the server's clock (Tasks.cs); an upgrade's end pushes what it changed (the
+// building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
 // The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
+// The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
+// Equips.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -53,6 +56,7 @@ namespace GameServer
         private static readonly int[] START_BUILDINGS = { 1071000001, 1071000008, 1071000009, 1071000010, 1071000012 };
         // The barracks' soldier producer (BUI$barracks' producerID, SPR$barracks).
         private const int BARRACKS_PRODUCER_ITEM_ID = 1075000001;
+        private const int MANUFACTURER_PRODUCER_ITEM_ID = 1061000001;
         // VIP 0's exp to the next level (the item model VIP$0's maxExp).
         private const long VIP0_MAX_EXP = 100;
         // The most players one may shield in chat.
@@ -166,6 +170,7 @@ namespace GameServer
         public Answers(Action<string> log)
         {
             mLog = log ?? delegate { };
+            mWorld.Push = PushTo;
         }
 
         // The player of an account, once it has logged in (null before).
@@ -192,7 +197,10 @@ namespace GameServer
                 code = BAD_REQUEST;
                 body = null;
             }
-            session.Number++;
+            lock (session)
+            {
+                session.Number++;
+            }
             mLog("GameServer: " + Describe(request) + " -> " + code + (body == null ? "" : " " + body.GetType().Name));
             return NewResponse(request.ID, request.Protocol, code, body, session.Number);
         }
@@ -226,12 +234,17 @@ namespace GameServer
                 return socialBody;
             }
             if (AnswerArena(session, request, args, ref code, out object arenaBody)) return arenaBody;
+            if (AnswerCampaign(session, request, args, ref code, out object campaignBody)) return campaignBody;
+            if (mWorld.Answer(session, request.Protocol, args, ref code, out object worldBody)) return worldBody;
+            if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
+            if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
+            if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
                     return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
                 case PlayerRemoteService.P_Rename:
-                    return Rename(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:
                     GameDTO game = WithLegion(session.Player,
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
@@ -250,10 +263,6 @@ namespace GameServer
                     return BuyVipGift(session.Player, Convert.ToInt32(args[0]), ref code);
                 case PlayerRemoteService.P_GetPower:
                     return PlayerPower(session.Player);
-                case BuildingRemoteService.P_Upgrade:
-                    return Upgrade(session, Convert.ToInt64(args[0]), ref code);
-                case BuildingRemoteService.P_Build:
-                    return Build(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
                 case CampaignRemoteService.P_BattleCampaign:
                     return CampaignFight(session, Convert.ToInt32(args[0]), (EmbattledDTO)args[1], ref code);
                 case GeneralRemoteService.P_Recruit:
@@ -338,8 +347,10 @@ namespace GameServer
                         p.Goods[goods[0]] = goods[1];
                     }
                     p.Goods[FIRST_GENERAL_SOUL_ITEM_ID + 1] = RECRUIT_SOULS;
+                    p.Goods[MULT_GENERAL_SOUL_ITEM_ID] = CHAPTER_BOX_SOULS; // universal souls for a general's chips (Campaign.cs)
                     p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
                     p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
+                    p.Soldiers[START_SOLDIER_ITEM_ID + 1] = 0; // the other producible soldier (SOL$lancer), none yet
                     foreach (int equip in START_EQUIPS)
                     {
                         p.Equips[p.Equips.Count + 1] = equip;
@@ -370,8 +381,21 @@ namespace GameServer
             return PlayerDTO(p);
         }
 
-        private static PlayerRenameDTO Rename(PlayerRecord p, string name, int gender)
+        // The first naming (on CREATE_ROLE) is free; each later one costs 100 * (times + 1) gold
+        // (CREATE_ROLE_VIEW_RENAME_COST_LUA).
+        private static PlayerRenameDTO Rename(Session session, string name, int gender, ref int code)
         {
+            PlayerRecord p = session.Player;
+            long cost = p.RenameTimes == 0 ? 0 : 100L * (p.RenameTimes + 1);
+            if (Have(p.Resources, (int)ResourcesType.GOLD) < cost)
+            {
+                code = NOT_ENOUGH;
+                return null;
+            }
+            if (cost > 0)
+            {
+                session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -cost));
+            }
             p.Name = name ?? string.Empty;
             p.Gender = gender;
             p.RenameTimes++;
@@ -395,7 +419,8 @@ namespace GameServer
             dto.head = p.Head;
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
-            dto.leadership.level = LEADERSHIP_LEVEL;
+            dto.leadership.level = p.LeadershipLevel;
+            dto.suppliers.Add(LEADER_SUPPLIER_ID); // so the player has capacities (Building.BuildCD reads BUILD_CD on it)
             return dto;
         }
 
@@ -412,6 +437,8 @@ namespace GameServer
         {
             GameDTO dto = Blank.Of<GameDTO>();
             dto.player = PlayerDTO(p);
+            dto.office = OfficeDTO(p);
+            dto.paidBack = null; // nothing paid, nothing to pay back
             dto.vipDTO.playerID = p.PlayerID;
             dto.dailyLogin.open = true; // the daily login award is on (HOME shows its entry; no award times yet)
             dto.vipDTO.maxExp = VIP0_MAX_EXP;
@@ -443,22 +470,16 @@ namespace GameServer
             {
                 foreach (KeyValuePair<long, int> equip in p.Equips)
                 {
-                    dto.equipList.equips.Add(EquipDTO(equip.Key, equip.Value));
+                    dto.equipList.equips.Add(EquipDTO(p, equip.Key));
                 }
                 foreach (int armStore in p.WornEquips.Keys)
                 {
                     dto.armStoreList.armStores.Add(ArmStoreDTO(p, armStore));
                 }
             }
-            dto.producerList.producerList.Add(AcademyProducer());
+            dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
-            // the form points open at level 1: the front row and the general
-            foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2, FormIndex.INDEX_GEN })
-            {
-                FormPointDTO point = Blank.Of<FormPointDTO>();
-                point.index = (int)index;
-                dto.formOwner.points.Add(point);
-            }
+            AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
             // type), the build queues (all free) and the power they make.
             lock (p.Buildings)
@@ -474,20 +495,13 @@ namespace GameServer
             }
             for (int i = 1; i <= BUILD_QUEUES; i++)
             {
-                BuildQueueDTO queue = Blank.Of<BuildQueueDTO>();
-                queue.id = i;
-                dto.buildingList.buildQueueList.buildQueues.Add(queue);
+                dto.buildingList.buildQueueList.buildQueues.Add(BuildQueue(i, FindTask(p, i)));
             }
             dto.playerPower = PlayerPower(p);
-            // the barracks' producer, idle (no task in production or waiting)
-            ProducerDTO producer = Blank.Of<ProducerDTO>();
-            producer.id = BARRACKS_PRODUCER_ITEM_ID;
-            producer.itemID = BARRACKS_PRODUCER_ITEM_ID;
-            producer.producerType = (int)ProducerType.SOLDIER;
-            producer.capacityItem.id = BARRACKS_PRODUCER_ITEM_ID;
-            producer.currentTask = null;
-            producer.timeTrigger = null;
-            dto.producerList.producerList.Add(producer);
+            // the barracks' producer, with its task in production if one runs (Tasks.cs)
+            dto.producerList.producerList.Add(Producer(BARRACKS_PRODUCER_ITEM_ID, FindTask(p, BARRACKS_PRODUCER_ITEM_ID)));
+            // the manufacturer's producer (GPR$manufacturer): MANUFATURE produces goods on it
+            dto.producerList.producerList.Add(Producer(MANUFACTURER_PRODUCER_ITEM_ID, FindTask(p, MANUFACTURER_PRODUCER_ITEM_ID)));
             return dto;
         }
 
@@ -511,6 +525,7 @@ namespace GameServer
             FormDTO form = Blank.Of<FormDTO>();
             form.itemID = itemID;
             form.indexes.AddRange(embattled.indexes);
+            form.suppliers.Add(LEADER_SUPPLIER_ID);
             lock (mForms)
             {
                 Forms(session.Player.PlayerID)[itemID] = form;
@@ -888,7 +903,6 @@ namespace GameServer
         private const long POWER_PER_BUILDING_LEVEL = 100;
         private const long EXP_PER_BUILDING_LEVEL = 10;
         private const long EXP_PER_PLAYER_LEVEL = 100;
-        private const int LEADERSHIP_LEVEL = 1;
 
         private static long MaxExp(int level)
         {
@@ -905,6 +919,7 @@ namespace GameServer
             b.buildingTypeID = itemID - 1000000;
             b.capacityItem.id = itemID;
             b.capacityItem.aboutPower = true;
+            b.buildCD = UpgradeCD(level);
             return b;
         }
 
@@ -921,30 +936,32 @@ namespace GameServer
             }
             PlayerPowerDTO dto = Blank.Of<PlayerPowerDTO>();
             dto.power = power * 100;
+            AddFighterPowers(p, dto);
             return dto;
         }
 
-        // Upgrades a built building of the player (the answer has no body): pushes the building at its new level with
-        // the queue it used free again, the exp gained, and the player's new level if the exp reached it.
-        private object Upgrade(Session session, long buildingID, ref int code)
+        // The end of a building's upgrade or build (Tasks.cs runs it): pushes the building at its new level with the queue
+        // it used free again; an upgrade also the exp gained, and the player's new level if the exp reached it.
+        private void Upgraded(Session session, int itemID, long queueID, long duration)
         {
             PlayerRecord p = session.Player;
-            int itemID = (int)buildingID;
             List<int> openBefore = OpenPositions(p);
             int level;
             lock (p.Buildings)
             {
-                if (!p.Buildings.TryGetValue(itemID, out level))
-                {
-                    code = BAD_REQUEST;
-                    return null;
-                }
+                p.Buildings.TryGetValue(itemID, out level);
                 p.Buildings[itemID] = ++level;
             }
             BuildResultDTO result = Blank.Of<BuildResultDTO>();
             result.building = BuildingDTO(itemID, level);
-            result.buildQueue.id = 1;
+            result.buildQueue.id = queueID;
+            result.buildQueue.timeTrigger = World.Trigger(0, duration);
             session.Pushes.Add(result);
+            MissionsOnUpgrade(session, itemID, level);
+            if (level == 1)
+            {
+                return;
+            }
 
             long gained = EXP_PER_BUILDING_LEVEL * level;
             PlayerExpAlterDTO alter = Blank.Of<PlayerExpAlterDTO>();
@@ -969,10 +986,11 @@ namespace GameServer
                 upgrade.level = p.Level;
                 upgrade.exp = p.Exp;
                 upgrade.maxExp = MaxExp(p.Level);
-                upgrade.leadership.level = LEADERSHIP_LEVEL;
+                upgrade.leadership.level = p.LeadershipLevel;
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
+                PushOpenedFormPoints(session, oldLevel);
             }
             foreach (int position in OpenPositions(p))
             {
@@ -981,8 +999,6 @@ namespace GameServer
                     session.Pushes.Add(BuildablePosition(position));
                 }
             }
-            MissionsOnUpgrade(session, itemID, level);
-            return null;
         }
 
         // The building positions a new player has not built, with what opens each (BUI$...'s BUILDING_OPEN_NORMAL: the
@@ -1024,26 +1040,43 @@ namespace GameServer
             return b;
         }
 
-        // Builds on an open position the building type it allows (BTY$...: the position's itemID less 1000000), at
-        // level 1 at once and free, as an upgrade finishes (no body): pushes the building with the queue it used free.
-        private object Build(Session session, long buildingID, int buildingTypeID, ref int code)
+        // The connections open now (the Server's), to push to other players.
+        private readonly List<Session> mSessions = new List<Session>();
+
+        public void AddSession(Session session)
         {
-            PlayerRecord p = session.Player;
-            int itemID = (int)buildingID;
-            if (!OpenPositions(p).Contains(itemID) || buildingTypeID != itemID - 1000000)
+            lock (mSessions)
             {
-                code = BAD_REQUEST;
-                return null;
+                mSessions.Add(session);
             }
-            lock (p.Buildings)
+        }
+
+        public void RemoveSession(Session session)
+        {
+            lock (mSessions)
             {
-                p.Buildings[itemID] = 1;
+                mSessions.Remove(session);
             }
-            BuildResultDTO result = Blank.Of<BuildResultDTO>();
-            result.building = BuildingDTO(itemID, 1);
-            result.buildQueue.id = 1;
-            session.Pushes.Add(result);
-            return null;
+        }
+
+        // Pushes what a request changed for a player: after the answer on the asking connection when it is that
+        // player's, at once on each connection of the player otherwise.
+        public void PushTo(Session from, long playerID, object body)
+        {
+            if (from.Player != null && from.Player.PlayerID == playerID)
+            {
+                from.Pushes.Add(body);
+                return;
+            }
+            List<Session> sessions;
+            lock (mSessions)
+            {
+                sessions = mSessions.FindAll(s => s != from && s.Player != null && s.Player.PlayerID == playerID && s.PushNow != null);
+            }
+            foreach (Session s in sessions)
+            {
+                s.PushNow(body);
+            }
         }
 
         // A push: a Response marked as one, numbered on after the connection's last response.
@@ -1226,7 +1259,8 @@ namespace GameServer
             }
         }
 
-        // Buys num of a normal shop's goods for gold (the answer has no body); pushes the gold and the goods changed.
+        // Buys num of a normal shop's goods for gold (the answer has no body); pushes the gold and the goods changed. A buy
+        // past what the player may still buy, or without the gold, is refused with what it lacked.
         private static object BuyGoods(Session session, int shopType, long shopGoodsID, int num, ref int code)
         {
             PlayerRecord p = session.Player;
@@ -1244,10 +1278,17 @@ namespace GameServer
                 return null;
             }
             long cost = (long)row[2] * num;
-            if (Bought(p, row[0]) + num > row[3] || p.Resources[(int)ResourcesType.GOLD] < cost)
+            if (Bought(p, row[0]) + num > row[3])
+            {
+                code = NOT_ENOUGH; // its text: ERRORCODE_4
+                TryToDoFailDTO fail = CostFail(LocalAction.SHOP_BUY_GOODS, row[0], num);
+                fail.demandType = (int)SGDemandType.SHOP_GOODS_NUMBER_GE;
+                return fail;
+            }
+            if (p.Resources[(int)ResourcesType.GOLD] < cost)
             {
                 code = NOT_ENOUGH;
-                return null;
+                return CostFail(LocalAction.SHOP_BUY_GOODS, GOLD_ITEM_ID, cost);
             }
             lock (p.ShopBought)
             {
@@ -1303,7 +1344,7 @@ namespace GameServer
             return r;
         }
 
-        private static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
+        internal static ResourcesAlterDTO AlterResource(PlayerRecord p, ResourcesType type, long alter)
         {
             ResourcesAlterDTO dto = Blank.Of<ResourcesAlterDTO>();
             lock (p.Resources)
@@ -1479,7 +1520,7 @@ namespace GameServer
                 for (int i = 0; i < draws; i++)
                 {
                     int itemID = DRAWN_EQUIPS[sDraws.Next(DRAWN_EQUIPS.Length)];
-                    long id = p.Equips.Count + 1;
+                    long id = p.Equips.Count == 0 ? 1 : System.Linq.Enumerable.Max(p.Equips.Keys) + 1; // ids stay unique after decomposing
                     p.Equips[id] = itemID;
                     receive.equipList.equips.Add(EquipDTO(id, itemID));
                     AwardDTO award = Blank.Of<AwardDTO>();
@@ -1498,7 +1539,7 @@ namespace GameServer
         private const int START_AWARD_EXPLOIT_TIMES = 3;
         private static readonly int[][] AWARD_EXPLOITS =
         {
-            new[] { 1000, 100 }, // PRL$one
+            new[] { 1000, 1000 }, // PRL$one
         };
 
         private static object AwardExploit(Session session, int type, ref int code)
@@ -1526,17 +1567,6 @@ namespace GameServer
         private const int ACADEMY_PRODUCER_ITEM_ID = 1111000001;
         private const int FIRST_SCIENCE_ITEM_ID = 1109000001;
         private static readonly long[] SCIENCE_TIMES = { 60000, 60000, 120000 };
-
-        private static ProducerDTO AcademyProducer()
-        {
-            ProducerDTO dto = Blank.Of<ProducerDTO>();
-            dto.id = ACADEMY_PRODUCER_ITEM_ID;
-            dto.itemID = ACADEMY_PRODUCER_ITEM_ID;
-            dto.producerType = (int)ProducerType.SCIENCE;
-            dto.currentTask = null;
-            dto.timeTrigger = null;
-            return dto;
-        }
 
         private static ScienceListDTO ScienceList(PlayerRecord p)
         {
@@ -1648,6 +1678,7 @@ namespace GameServer
         // (FOR$battle) takes at leadership level 1.
         private const long LEADER_SUPPLIER_ID = (long)SGItemType.LEADER;
         private const int BATTLE_FORM_ITEM_ID = 1021000002;
+        private const int JOBS_FORM_ITEM_ID = 1021000003;   // FOR$jobs
         private const int LEADERSHIP_TROOPS_NUM = 200;
 
         private readonly Dictionary<long, CampaignState> mCampaignStates = new Dictionary<long, CampaignState>();
@@ -1698,6 +1729,7 @@ namespace GameServer
                     foreach (KeyValuePair<int, int> general in p.Generals)
                     {
                         dto.generals.Add(GeneralDTO(general.Key, general.Value));
+                        dto.generals[dto.generals.Count - 1].star = GeneralStar(s, general.Key);
                     }
                 }
                 CapacityItemDTO leader = Blank.Of<CapacityItemDTO>();
@@ -1706,14 +1738,15 @@ namespace GameServer
                 troops.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.TROOPS_NUM;
                 troops.value = LEADERSHIP_TROOPS_NUM;
                 leader.capacities.Add(troops);
+                CapacityDTO march = Blank.Of<CapacityDTO>();
+                march.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.MARCH_SPEED;
+                march.value = World.MARCH_SPEED;
+                leader.capacities.Add(march);
                 dto.capacityItems.Add(leader);
-                // the forms kept so far, and the battle form, are supplied by the leadership
-                if (!dto.formOwner.forms.Exists(f => f.itemID == BATTLE_FORM_ITEM_ID))
-                {
-                    FormDTO battleForm = Blank.Of<FormDTO>();
-                    battleForm.itemID = BATTLE_FORM_ITEM_ID;
-                    dto.formOwner.forms.Add(battleForm);
-                }
+                // the forms kept so far, and the player's forms (Campaign.cs), are supplied by the leadership
+                AddSuppliedForms(dto);
+                AddEnergyBuys(s, dto);
+                dto.vipDTO.level = Awards(p).VipLevel;
                 foreach (FormDTO form in dto.formOwner.forms)
                 {
                     if (!form.suppliers.Contains(LEADER_SUPPLIER_ID))
@@ -1723,11 +1756,7 @@ namespace GameServer
                 }
                 foreach (KeyValuePair<int, long> soldier in p.Soldiers)
                 {
-                    SoldierDTO sd = Blank.Of<SoldierDTO>();
-                    sd.itemID = soldier.Key;
-                    sd.number = soldier.Value;
-                    sd.capacityItem.id = soldier.Key;
-                    dto.soldierList.soldiers.Add(sd);
+                    dto.soldierList.soldiers.Add(Soldier(soldier.Key, soldier.Value));
                 }
             }
             return dto;
@@ -1748,6 +1777,7 @@ namespace GameServer
                     chapter.levelsList.Add(l);
                 }
             }
+            AddBoxes(s, chapter);
             return chapter;
         }
 
@@ -1817,6 +1847,8 @@ namespace GameServer
         private static readonly Dictionary<ResourcesType, int> RESOURCE_ITEM_IDS = new Dictionary<ResourcesType, int>
         {
             { ResourcesType.SILVER, 1104000065 }, // RES$silver
+            { ResourcesType.IRON, 1104000062 }, { ResourcesType.WOOD, 1104000063 }, { ResourcesType.FOOD, 1104000064 },
+            { ResourcesType.SYCEE, 1104000071 }, // what a task's refusal names (Tasks.cs)
         };
 
         private static AwardDTO GainResource(Session session, ResourcesType type, long number)

@@ -2,7 +2,8 @@
 // own code: a package is DataPackage's head (sign, option, big-endian body size) and a ProtoEx body; requests are
 // read with DataPackage/ProtoEx into ProtoDef's Request, answers are ProtoDef's Response written with ProtoEx.
 // Each connection is served on its own thread; Answers decides what each request gets, and what the request changed
-// is pushed after its answer (a Response marked as push).
+// is pushed after its answer (a Response marked as push); what it changed for another player is pushed at once to that
+// player's connections (Answers.PushTo).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -97,6 +98,14 @@ namespace GameServer
         {
             mLog("GameServer: client connected " + socket.RemoteEndPoint);
             Session session = new Session();
+            session.PushNow = body =>
+            {
+                lock (session)
+                {
+                    Send(socket, mAnswers.Push(session, body));
+                }
+            };
+            mAnswers.AddSession(session);
             byte[] buffer = new byte[64 * 1024];
             DataPackage package = null;
             try
@@ -123,15 +132,18 @@ namespace GameServer
                             package.Unpack(ref request);
                             package.Dispose();
                             package = null;
-                            Response response = mAnswers.Answer(session, request);
-                            session.PushesFirst.ForEach(push => Send(socket, mAnswers.Push(session, push)));
-                            session.PushesFirst.Clear();
-                            Send(socket, response);
-                            foreach (object push in session.Pushes)
+                            lock (session)
                             {
-                                Send(socket, mAnswers.Push(session, push));
+                                Response response = mAnswers.Answer(session, request);
+                                session.PushesFirst.ForEach(push => Send(socket, mAnswers.Push(session, push)));
+                                session.PushesFirst.Clear();
+                                Send(socket, response);
+                                foreach (object push in session.Pushes)
+                                {
+                                    Send(socket, mAnswers.Push(session, push));
+                                }
+                                session.Pushes.Clear();
                             }
-                            session.Pushes.Clear();
                         }
                     }
                 }
@@ -143,6 +155,7 @@ namespace GameServer
                     mLog("GameServer: connection failed: " + e);
                 }
             }
+            mAnswers.RemoveSession(session);
             lock (mClients)
             {
                 mClients.Remove(socket);

@@ -1,6 +1,8 @@
 // Stand-in for the game's server: what it keeps in memory. A Session is one client connection (the account it logged
-// in with, the count of responses sent, the pushes due); a PlayerRecord is one account's player, kept while the server
+// in with, the count of responses sent, the pushes due, how to push to it at once from another connection's request);
+// a PlayerRecord is one account's player, kept while the server
 // runs.
+using System;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -16,6 +18,11 @@ namespace GameServer
         public readonly List<object> Pushes = new List<object>();
         // Bodies to push before that response (what the client reads while handling it, e.g. award times left).
         public readonly List<object> PushesFirst = new List<object>();
+
+        // Sends a push to this connection now, as a push on the server's own clock (a task's end) or another player's
+        // change (set by the Server for its connections; a test's own session drops it). Lock the session around it, as
+        // Server does around a request's answer and pushes.
+        public Action<object> PushNow = delegate { };
     }
 
     public class PlayerRecord
@@ -42,11 +49,16 @@ namespace GameServer
         // Equip id -> its item id; arm store item id -> the ids of the equips worn there.
         public readonly Dictionary<long, int> Equips = new Dictionary<long, int>();
         public readonly Dictionary<int, List<long>> WornEquips = new Dictionary<int, List<long>>();
+        // Equip id -> { strengthening level, star }, of the equips strengthened or starred (Equips.cs).
+        public readonly Dictionary<long, int[]> EquipLevels = new Dictionary<long, int[]>();
         // Role skill item id -> level (0 until upgraded).
         public readonly Dictionary<int, int> RoleSkills = new Dictionary<int, int>();
         // Science item id -> level (0 until researched).
         public readonly Dictionary<int, int> Sciences = new Dictionary<int, int>();
         // The head (HEA$...) shown for the player.
         public int Head = 1053000001;
+        // The office's OfficeType (OFF$0 for a new player) and the leadership's level.
+        public int OfficeType;
+        public int LeadershipLevel = 1;
     }
 }

@@ -5,7 +5,7 @@
 // Also what the built asset bundles would hold: the bundle list (SGABNames), the clickable children of each
 // prefab (SGCatcherNames), added to the engine's placeholder prefabs where the prefab holds them (on its root, or on
 // the object of that name inside it, e.g. a list item's button), how many elements the prefabs' lists hold, and the
-// buttons whose On Click the prefabs set to a method of their component.
+// buttons whose On Click the prefabs set to a method of their component, and the fields their inspector sets.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -79,7 +79,7 @@ namespace Player
             Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
-            Resources.PrefabLinker = LinkOnClicks;
+            Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
             AssetBundleManifest.BundleNames = BundleNames();
             GameObject root = BuildObjects();
             SceneManager.SetActiveLoaded(0);
@@ -309,6 +309,15 @@ namespace Player
             { "TroopPanel.tabContent", 3 },               // BindData: tabContent[0..2] (form, tasks, repair)
             { "BattleWinContainer.starList", 3 },         // ShowTween: starList[0..starNum-1], a won fight's 1..3 stars
             { "MainCityPanel.bvpList", 17 },              // one building prefab per BuildingType (see sEnumListNames)
+            { "HomePanel.queueItemList", 3 },             // the build queue's entries, one per HOME_ENTRY_QUEUE_TYPE_LIST type (see sObjectNames, sFieldValues)
+            { "AcademePanel.panels", 2 },                 // BindAllActive(TabbarContentVD): the upgrade tab and the technology tab
+            { "GeneralPromotePanel.contentList", 3 },     // BindData: contentList[0..2] (level, star, skill containers)
+            { "HeadSettingsPanel.tabContent", 2 },        // BindData: tabContent[0] heads, [1] head pendants
+            { "EquipPanel.equipItemList", 4 },            // BindData: one EquipItem per slot of an ARM$ model's equipTypes
+            { "DrawEquipPanel.typeList", 2 },             // BindData/SelectBox: the equip boxes, TreasureBoxType's first two values
+            { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
+            { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
+            { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
         };
 
         private static int ListLength(Type component, string field)
@@ -323,6 +332,25 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "BuildingVisual.image", "Building" },            // a city building's picture: WorldView takes a click on "Building..." with its BuildingViewData
+            { "ImperialAwardItem.iconCatcher", "ImperialAwardItem" },  // WorldView filters ImperialAwardItem, its data the award's
+            { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate
+            { "HomePanel.queueItemList1", "BuildingInfoEntry" },
+            { "HomePanel.queueItemList2", "AcademeEntry" },
+            { "ChatFace.face", "ChatFace" },                   // ChatView filters a face row's ChatFace, its data the face's (ChatFace.BindData)
+            { "LegionFuncItem.openBtnCatcher", "OpentBtn" },   // LegionView filters a function row's OpentBtn (the prefab's spelling)
+            { "PlayerSkillItem.infoBtnCatcher", "SkillInfoBtn" },  // PLAYER_INFO's skill row: PlayerInfoView filters SkillInfoBtn (ROLE_SKILL)
+            { "PlayerBuildingItem.upgradeBtnCatcher", "UpgradeBuildingBtn" },  // PlayerInfoView filters UpgradeBuildingBtn
+            { "PlayerBuildingItem.cdBtnCatcher", "CDBtn" },                    // and CDBtn (a building row's speed-up)
+            { "AcademeTechnologyItemPanel.infoBtn", "InfoButton" },            // AcademeView filters InfoButton,
+            { "AcademeTechnologyItemPanel.upgradeBtn", "UpgradeButton" },      // UpgradeButton,
+            { "AcademeTechnologyItemPanel.stopBtn", "StopButton" },            // StopButton
+            { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
+            { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
+            { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
+            { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
+            { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
+            { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
             { "MainMissionItem.gotoBtn", "MainMissionGotoBtn" },          // MissionView filters MainMissionGotoBtn (the row's go-to)
             { "DailyMissionItem.dailyGotoBtn", "DaliyGotoBtn" },          // MissionView filters DaliyGotoBtn (the prefab's spelling)
             { "DailyMissionContainer.tipBtn", "DailyRewardTipBtn" },      // MissionView filters DailyRewardTipBtn: opens DAILY_PRO_MISSION_AWARD
@@ -361,7 +389,33 @@ namespace Player
         {
             new[] { "HomePanel", "OpenActBtn", "ShowActivityBtnClickHanlder" },   // shows the activity entries one by one
             new[] { "HomePanel", "CloseActBtn", "HideActivityBtnClickHandler" },  // hides them
+            new[] { "HomePanel", "ShowQueueBtn", "ShowQueueBtnClickHanlder" },    // shows the build queue's entries one by one
+            new[] { "HomePanel", "HideQueueBtn", "HideQueueBtnClickHandler" },    // hides them
         };
+
+        // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
+        // component, field, value (an enum member's name) }.
+        private static readonly string[][] sFieldValues =
+        {
+            new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
+            new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
+            new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+        };
+
+        private static void SetFields(GameObject prefab)
+        {
+            foreach (string[] set in sFieldValues)
+            {
+                Type type = GameType(set[2]);
+                if (set[0] != prefab.name || type == null)
+                {
+                    continue;
+                }
+                Component c = Child(prefab, set[1]).AddComponent(type);
+                FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+            }
+        }
 
         private static void LinkOnClicks(GameObject prefab)
         {
@@ -386,8 +440,12 @@ namespace Player
         {
             { "CampaignPanel/CampaignPanel/ItemTemplate", "CampaignChapterPanel" },  // CampaignView filters CampaignChapterPanel, its data the chapter's
             { "CampaignMapPanel/LevelsPanel/ItemTemplate", "CampaignItem" },         // CampaignMapView filters CampaignItem, its data the level's
+            { "CampaignMapPanel/BoxesPanel/ItemTemplate", "GainRewardButton" },      // CampaignMapView filters GainRewardButton, its data the chapter box's
             { "MailPanel/ScrollPanel/ItemTemplate", "MailItem" },                    // MailView filters MailItem (the MailItem prefab's own catcher), its data the mail's
             { "FriendPanel/FriendList/ItemTemplate", "FriendItem" },                 // FriendView filters FriendItem, its data the player's
+            { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
+            { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
+            { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
         };
 
         private static void NameTemplate(GameObject go)
@@ -414,6 +472,7 @@ namespace Player
             { "FormPanel.Point", "FormPointVisual" },         // FormPanel.BindData: point.Clone().GetChildAt(0)'s FormPointVisual
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
+            { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
         };
 
         private static void AddFirstChild(GameObject go)

@@ -76,6 +76,12 @@ namespace SG.Tests.Modules
             WaitClosed(login);
         }
 
+        /// <summary>The game server stand-in's answers and what it keeps of the players (a test's own call may grant what a payment would).</summary>
+        public GameServer.Answers Server
+        {
+            get { return mGameServer.Answers; }
+        }
+
         internal ViewService Views
         {
             get { return SGContext.Ins.GlobalInjector.GetObject<ViewService>(); }
@@ -149,6 +155,14 @@ namespace SG.Tests.Modules
         public void WaitClosed(int id)
         {
             BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
+        }
+
+        /// <summary>Ends a building's running upgrade or build (a task on the server's clock) at once, as a sycee speed-up does.</summary>
+        public void SpeedUpBuilding(Assets.Src.SG.M.MBuilding.Domain.Building building)
+        {
+            Assets.Src.SG.M.MBuilding.BuildingService bs = Get<Assets.Src.SG.M.MBuilding.BuildingService>();
+            BootedGame.StepUntil(() => bs.HasUpgradeBuilding(building.ID), "the upgrade running");
+            bs.SpeedUp(bs.GetBuildingBuildQueue(building.ID).ID, Assets.Src.SG.Server.Enum.BuildingSpeedType.SYCEE);
         }
 
         /// <summary>Waits until a FLOAT saying text shows (floats queued by earlier steps may show first); returns its id.</summary>

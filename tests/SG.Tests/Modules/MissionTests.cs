@@ -12,6 +12,7 @@ namespace SG.Tests.Modules
     [Collection("Home")]
     public class MissionTests
     {
+        private const int IMPERIAL_CITY = 1071000001;
         private readonly GameAtHome mGame;
 
         public MissionTests(GameAtHome game)
@@ -22,8 +23,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void MissionOpensFromHome()
         {
-            Player.Commands.Run("click MissionEntry");
-            int id = mGame.WaitEntered("MISSION");
+            int id = mGame.Click("MissionEntry", "MISSION");
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));
@@ -52,6 +52,7 @@ namespace SG.Tests.Modules
             {
                 int upgrade = mGame.Click("ItemTemplate/MainMissionGotoBtn", "BUILDING_UPGRADE");
                 Assert.StartsWith("clicked", Player.Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                mGame.SpeedUpBuilding(mGame.Get<Assets.Src.SG.M.MBuilding.BuildingService>().GetBuilding(IMPERIAL_CITY));
                 mGame.WaitClosed(upgrade);
             }
             BootedGame.StepUntil(() => missions.GetMission(mainID, out main) && main.IsFinished, "the main mission finished");
