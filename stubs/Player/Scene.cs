@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); LinkItemOnClick(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -391,6 +391,7 @@ namespace Player
             new[] { "HomePanel", "CloseActBtn", "HideActivityBtnClickHandler" },  // hides them
             new[] { "HomePanel", "ShowQueueBtn", "ShowQueueBtnClickHanlder" },    // shows the build queue's entries one by one
             new[] { "HomePanel", "HideQueueBtn", "HideQueueBtnClickHandler" },    // hides them
+            new[] { "HomeActivityItem", "Btn", "OnClickHandler" },                // HOME's activity entry (a list item): stops its sparkle
         };
 
         // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
@@ -430,6 +431,22 @@ namespace Player
                 Button button = target.GetComponent<Button>() ?? target.AddComponent<Button>();
                 UnityEditor.Events.UnityEventTools.AddVoidPersistentListener(button.onClick,
                     (UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), prefab.GetComponent(type), link[2]));
+            }
+        }
+
+        // A list item's button of sOnClicks, made when the item's component (not a prefab's root) fills its field.
+        private static void LinkItemOnClick(GameObject child)
+        {
+            Transform owner = child.transform.parent;
+            foreach (string[] link in sOnClicks)
+            {
+                Component c = owner == null || link[1] != child.name || owner.name == link[0] ? null : owner.gameObject.GetComponent(link[0]);
+                if (c != null)
+                {
+                    Button button = child.GetComponent<Button>() ?? child.AddComponent<Button>();
+                    UnityEditor.Events.UnityEventTools.AddVoidPersistentListener(button.onClick,
+                        (UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), c, link[2]));
+                }
             }
         }
 

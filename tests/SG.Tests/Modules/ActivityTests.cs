@@ -65,5 +65,18 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(period);
             HomeActivityEntries.WaitHome();
         }
+
+        // A HOME activity entry sparkles until tapped (HomeActivityItem.OnClickHandler, the prefab's On Click of its Btn).
+        [Fact]
+        public void AHomeActivityEntrysSparkleStopsOnTap()
+        {
+            GameObject entry = Player.Commands.FindActive("FirstChargeEntry").transform.parent.gameObject;
+            Assert.True(entry.transform.Find("Effect").gameObject.activeSelf);
+            HomeActivityEntries.Click("FirstChargeEntry");
+            int id = mGame.WaitEntered("FIRST_CHARGE");
+            Assert.False(entry.transform.Find("Effect").gameObject.activeSelf);
+            mGame.Views.CloseView(id);
+            HomeActivityEntries.WaitHome();
+        }
     }
 }
