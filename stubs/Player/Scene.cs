@@ -318,6 +318,7 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
         };
 
         private static int ListLength(Type component, string field)
@@ -355,6 +356,8 @@ namespace Player
             { "DailyMissionItem.dailyGotoBtn", "DaliyGotoBtn" },          // MissionView filters DaliyGotoBtn (the prefab's spelling)
             { "DailyMissionContainer.tipBtn", "DailyRewardTipBtn" },      // MissionView filters DailyRewardTipBtn: opens DAILY_PRO_MISSION_AWARD
             { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
+            { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
+            { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -395,12 +398,13 @@ namespace Player
         };
 
         // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
-        // component, field, value (an enum member's name) }.
+        // component, field, value (an enum member's name or a string) }.
         private static readonly string[][] sFieldValues =
         {
             new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+            new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
         };
 
         private static void SetFields(GameObject prefab)
@@ -414,7 +418,7 @@ namespace Player
                 }
                 Component c = Child(prefab, set[1]).AddComponent(type);
                 FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : set[4]);
             }
         }
 
@@ -463,6 +467,9 @@ namespace Player
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
             { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
+            { "SelectServerPanel/TabList/ItemTemplate", "TabItem" },                 // SelectServerView filters TabItem, its data the tab's
+            { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
+            { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
         };
 
         private static void NameTemplate(GameObject go)
@@ -490,6 +497,7 @@ namespace Player
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
             { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
+            { "ItemGrid.Star", "ItemTemplate" },                         // StarListPanel (a ListPanel): the star template, its first child (TREASURE's box awards)
         };
 
         private static void AddFirstChild(GameObject go)
