@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -318,6 +318,7 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
         };
 
         private static int ListLength(Type component, string field)
@@ -351,7 +352,24 @@ namespace Player
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
+            { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
+            { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
         };
+
+        // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
+        // the field that points at them (sObjectNames names them).
+        private static readonly string[] sSubclassObjects = { "MinePlaceVisual", "CityPlaceVisual", "CapitalPlaceVisual", "OrnamentalPlaceVisual" };  // OverseasPanel's place protos
+
+        private static void AddSubclass(GameObject go)
+        {
+            Type type = Array.IndexOf(sSubclassObjects, go.name) < 0 ? null : GameType(go.name);
+            if (type != null && !HasComponent(go, type))
+            {
+                go.AddComponent(type);
+            }
+        }
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
         // + field name -> { name prefix, enum }): the element is named prefix + "_" + the value's name.
@@ -469,7 +487,25 @@ namespace Player
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
             { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
+            { "OverseasPanel.MinePlaceVisual", "Place" },     // PlaceVisual.BindData: the place's catcher (WorldView filters Place), its first child
+            { "OverseasPanel.CityPlaceVisual", "Place" },
+            { "OverseasPanel.CapitalPlaceVisual", "Place" },
         };
+
+        // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
+        private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view
+
+        private static void SizeScreenWide(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null ? new Component[0] : parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sScreenWide, c.GetType().Name + "." + go.name) >= 0)
+                {
+                    ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+                }
+            }
+        }
 
         private static void AddFirstChild(GameObject go)
         {

@@ -161,7 +161,9 @@ namespace UnityEngine
                 Type concrete = Concrete(type);
                 if (concrete == null)
                 {
-                    return null;
+                    // an abstract component the prefab's object (named by Resources.PrefabObjectName) carries a subclass of
+                    Func<Type, string, string> named = Resources.PrefabObjectName;
+                    return named != null && named(owner.GetType(), fieldName) != null ? ChildFor(owner, fieldName).GetComponent(type) : null;
                 }
                 GameObject child = ChildFor(owner, fieldName);
                 if (typeof(Transform).IsAssignableFrom(concrete))

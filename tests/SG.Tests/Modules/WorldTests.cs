@@ -10,6 +10,7 @@ using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
+using Assets.Src.SG.System.Visual;
 using FF.Common;
 using Player;
 using SG.Tests.Common;
@@ -42,26 +43,31 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.OVERSEAS, vd.State.Value);
             Assert.Equal(world.MyPosition, vd.Overseas.SelfPos.Value);
 
-            // the map the game server gives (loaded at the start, before CREATE_ROLE names the role): the player's own city, a mine wherever col and row are 1 modulo 5, Luoyang
+            // the places in view the game server gives (loaded at the start, before CREATE_ROLE names the role): the player's own city, a mine wherever col and row are 1 modulo 5
             Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
             BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the overseas places");
             CityPlaceViewData city = Assert.IsType<CityPlaceViewData>(vd.Overseas.PlaceDic[world.MyPosition]);
             Assert.True(city.CityPlace.Value.IsMyself);
             Assert.IsType<MinePlaceViewData>(vd.Overseas.PlaceDic[minePos]);
+            Assert.Null(world.GetPlace<CapitalPlace>(Pos.Create(250, 250)));
+            // HOME's LocationPosBtn takes the map to the position typed: Luoyang, whose Place opens CAPITAL on it, held by its NPC lord as the game server says
+            Commands.Run("type WorldLocXInput 250");
+            Commands.Run("type WorldLocYInput 250");
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(Pos.Create(250, 250)), "Luoyang in view");
             CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
             Assert.Equal("洛阳", luoyang.Name);
             Assert.Equal(Nation.QUN, luoyang.Homeland.Nation);
-            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says
-            int capital = mGame.Click("DetailsButton", "CAPITAL");
+            Assert.False(vd.Overseas.PlaceDic.ContainsKey(minePos));
+            int capital = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[Pos.Create(250, 250)]), "CAPITAL");
             CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
             BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
             Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
-            mGame.Close(capital);
-            // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: the placeholder map
-            // holds no place visuals, OverseasPanel.placeVisualProtos being empty), which opens MINE_INFO on it
-            WorldPresenter presenter = PresenterOf<WorldPresenter>(id);
-            presenter.AccessPlace(vd.Overseas.PlaceDic[minePos]);
-            int mineInfo = mGame.WaitEntered("MINE_INFO");
+            mGame.CloseBackHome(capital);
+            // LocationSelfBtn takes it back to the player's city; the mine's Place opens MINE_INFO on it
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view again");
+            int mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
             MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
             Assert.Equal(minePos, mine.Position);
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
@@ -97,20 +103,28 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
         }
 
-        private T PresenterOf<T>(int viewID)
+        // What a player types to tap a place on the map: Place#k, the k-th object named Place in tree order (as the
+        // Player's tree numbers them) being the catcher holding the place's data.
+        internal static string PlaceButton(PlaceViewData place)
         {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(mGame.Views))[viewID];
-            object view = node.GetType().GetProperty("Value").GetValue(node);
-            for (Type t = view.GetType(); t != null; t = t.BaseType)
+            List<GameObject> all = new List<GameObject>();
+            foreach (GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
             {
-                FieldInfo f = t.GetField("mPresenter", all);
-                if (f != null)
-                {
-                    return (T)f.GetValue(view);
-                }
+                AddAll(root.transform, all);
             }
-            throw new InvalidOperationException("no presenter in view " + viewID);
+            List<GameObject> named = all.FindAll(go => go.name == "Place");
+            int k = named.FindIndex(go => go.activeInHierarchy && go.GetComponent<UIEventCatcher>() != null && go.GetComponent<UIEventCatcher>().Data == place);
+            Assert.True(k >= 0, "no Place shows " + place.Position.Value);
+            return "Place#" + (k + 1);
+        }
+
+        private static void AddAll(Transform t, List<GameObject> all)
+        {
+            all.Add(t.gameObject);
+            foreach (Transform c in t)
+            {
+                AddAll(c, all);
+            }
         }
 
         // How a player switches the world on HOME: its MainCity catcher takes the world

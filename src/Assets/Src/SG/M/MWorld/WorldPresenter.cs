@@ -601,8 +601,9 @@ namespace Assets.Src.SG.M.MWorld
             {
                 if (CurrAreaDirty)
                 {
-                    Area area = mWorldService.ValidPlaceArea;
-                    mViewData.Overseas.GlobalArea.Value = area;
+                    mViewData.Overseas.GlobalArea.Value = mWorldService.ValidPlaceArea;
+                    Area area = mViewData.Overseas.CurrArea.Value;
+                    CurrAreaDirty = false;
                     mViewData.Overseas.ValidArea.Value = mWorldService.ValidPlaceArea;
                     mViewData.Overseas.SelfPos.Value = mWorldService.MyPosition;
                     List<Place> places = mPlaceBuffer;
@@ -619,7 +620,6 @@ namespace Assets.Src.SG.M.MWorld
                         mLastShowingArea.Value.Stream().Filter(i => !area.Contains(i)).ForEach(i => mPosToRemove.Enqueue(i));
                     }
                     mLastShowingArea = area;
-                    CurrAreaDirty = false;
                 }
 
                 if (mPosToRemove.Count > 0)
