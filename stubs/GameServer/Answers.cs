@@ -171,6 +171,7 @@ namespace GameServer
         {
             mLog = log ?? delegate { };
             mWorld.Push = PushTo;
+            mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
         }
 
         // The player of an account, once it has logged in (null before).

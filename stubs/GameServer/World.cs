@@ -6,7 +6,7 @@
 // world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
 // to its player; called back it comes back, sped up (for sycee) its march ends at once. The
 // capitals are held by their NPC lords, guarded by two NPC guards (CGU$...).
-// Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
+// Scouting and robbing are WorldFights.cs's. Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -16,7 +16,7 @@ using Assets.Src.SG.Server.Service;
 
 namespace GameServer
 {
-    public class World
+    public partial class World
     {
         // The stand-in's result codes for world and escort requests.
         public const int NO_SUCH_PLACE = 20;
@@ -98,7 +98,7 @@ namespace GameServer
                     SpeedUp(session, Convert.ToInt64(args[0]), ref code);
                     return true;
             }
-            return false;
+            return AnswerFights(session, protocol, args, ref code, out body);
         }
 
         // The player's part of the game data: its city's position, the homelands, its marches, its escort times.
@@ -318,6 +318,7 @@ namespace GameServer
             switch ((QuestState)quest.state)
             {
                 case QuestState.GO_TO:
+                    if (Arrive(session, quest)) break;
                     Stage(quest, QuestState.EXECUTE, GATHER_MS);
                     break;
                 case QuestState.EXECUTE:

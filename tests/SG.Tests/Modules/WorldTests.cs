@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Assets.Src.SG.M.MCommon.Report.Domain;
+using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
@@ -101,6 +103,50 @@ namespace SG.Tests.Modules
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
             Engine.Step(5);
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
+        }
+
+        // Another player's city on the map opens COMMON_PLAYER_INFO: CheckBtn scouts it for energy (DETECT_REPORT, the
+        // city's resources), AttackBtn marches the form to rob it; arrived, a tenth of its iron, wood and food is the
+        // robber's and both get a report mail (ROB_BATTLE_REPORT).
+        [Fact]
+        public void AnotherPlayersCityIsScoutedAndRobbed()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            GameServer.Session peer = mGame.Peer("rob-peer", "吕布");
+            Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<Assets.Src.SG.Server.DTO.GameDTO>().location.ToPos();
+            GameServer.PlayerRecord robbed = mGame.Server.FindPlayer("rob-peer");
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Commands.Run("type WorldLocXInput " + pos.Col);
+            Commands.Run("type WorldLocYInput " + pos.Row);
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(pos) && vd.Overseas.PlaceDic[pos] is CityPlaceViewData, "吕布's city in view");
+            PlaceViewData city = vd.Overseas.PlaceDic[pos];
+            int info = mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            BasicDetectReport report = (BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value;
+            Assert.Equal("吕布", report.DetectPlace.Name);
+            Assert.Equal(robbed.Resources[(int)ResourcesType.IRON], report.CityResInfo.AwardList[0].Num);
+            mGame.CloseBackHome(detect);
+
+            mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            int troop = mGame.Click("AttackBtn", "TROOP");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long iron = resources.GetResourceNum(ResourcesType.IRON), robbedIron = robbed.Resources[(int)ResourcesType.IRON];
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.ROB).GetFirst().Value;
+            BootedGame.StepUntil(() => march() != null, "the robbery's march");
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() != null && march().TaskState == QuestState.COME_BACK, "the robbery done");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.IRON) == iron + robbedIron / 10, "the iron robbed");
+            Assert.Equal(robbedIron - robbedIron / 10, robbed.Resources[(int)ResourcesType.IRON]);
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() == null, "home again");
+            mGame.CloseBackHome(troop);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
         }
 
         // What a player types to tap a place on the map: Place#k, the k-th object named Place in tree order (as the

@@ -4,5 +4,7 @@ namespace Assets.Src.SG.Server.Enum
     public enum TextContentType
     {
         NORMAL = 0,
+        DETECT = 1,            // a scout's report (TXT$detect)
+        ROB_CITY_BATTLE = 2,   // a city robbery's battle report (TXT$rob_city)
     }
 }
