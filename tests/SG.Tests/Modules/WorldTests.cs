@@ -10,6 +10,7 @@ using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
@@ -114,7 +115,7 @@ namespace SG.Tests.Modules
             WorldService world = mGame.Get<WorldService>();
             WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
             GameServer.Session peer = mGame.Peer("rob-peer", "吕布");
-            Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<Assets.Src.SG.Server.DTO.GameDTO>().location.ToPos();
+            Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location.ToPos();
             GameServer.PlayerRecord robbed = mGame.Server.FindPlayer("rob-peer");
             Assert.StartsWith("clicked", Commands.Run("click MainCity"));
             Commands.Run("type WorldLocXInput " + pos.Col);
@@ -147,6 +148,39 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(troop);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+
+        // Another player robbing the player's city: the march is pushed to it, HOME's CityAttackedBtn opens BE_ROBBED
+        // listing it; arrived, a tenth of the city's iron is gone and the robbery leaves the list.
+        [Fact]
+        public void ARobberyOfThePlayersCityShowsInBeRobbedUntilItArrives()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            GameServer.Session peer = mGame.Peer("robber-peer", "董卓");
+            mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame);
+            GameServer.PlayerRecord self = mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO>();
+            FormIndexDTO soldier = new FormIndexDTO();
+            soldier.fighter = 1080000001; // SOL$pavise
+            soldier.number = 10;
+            form.indexes.Add(soldier);
+            PositionDTO at = new PositionDTO();
+            at.col = world.MyPosition.Col;
+            at.row = world.MyPosition.Row;
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.WorldRemoteService.P_RobCity, self.PlayerID, at, form).ResultCode);
+            BootedGame.StepUntil(() => world.HasBeRobbed() && Commands.FindActive("CityAttackedBtn") != null, "the robbery pushed, HOME showing it");
+            int robbed = mGame.Click("CityAttackedBtn", "BE_ROBBED");
+            BeRobbedViewData vd = mGame.ViewDataOf<BeRobbedViewData>(robbed);
+            BootedGame.StepUntil(() => vd.BeRobbedList.Count == 1, "the robbery listed");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long iron = resources.GetResourceNum(ResourcesType.IRON);
+            // the robber speeds its march up (sycee granted as a payment would)
+            mGame.Server.FindPlayer("robber-peer").Resources[(int)ResourcesType.SYCEE] = 1000;
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            BootedGame.StepUntil(() => vd.BeRobbedList.Count == 0 && !world.HasBeRobbed(), "the robbery gone from the list");
+            Assert.Equal(iron - iron / 10, resources.GetResourceNum(ResourcesType.IRON));
+            mGame.CloseBackHome(robbed);
         }
 
         // What a player types to tap a place on the map: Place#k, the k-th object named Place in tree order (as the
