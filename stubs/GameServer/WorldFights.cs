@@ -42,7 +42,7 @@ namespace GameServer
                     Rob(session, Convert.ToInt64(args[0]), (EmbattledDTO)args[2], ref code);
                     return true;
             }
-            return false;
+            return AnswerCapitalWar(session, protocol, args, ref code, out body);
         }
 
         // The city place of a player (its id is the player's), null when there is none.
