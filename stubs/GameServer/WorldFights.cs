@@ -211,6 +211,12 @@ namespace GameServer
             dto.maxBoom = place.cityMaxBoom;
             dto.location = Position(place.col, place.row);
             dto.legionInfo = null;
+            if (place.placeType == 1)
+            {
+                // a mine: its resource, and what a gatherer gets of it a minute
+                dto.resourceItemID = ROBBED_ITEMS[Array.IndexOf(ROBBED, MINE_RESOURCES[place.itemID - FIRST_MINE_ITEM_ID])];
+                dto.outputSpeed = GATHER_A_LEVEL * place.level * 60000 / GATHER_MS;
+            }
             return dto;
         }
 

@@ -318,7 +318,8 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
-            { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
+            { "OverseasPanel.placeVisualProtos", 4 },
+            { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
         };
 
         private static int ListLength(Type component, string field)

@@ -70,7 +70,17 @@ namespace SG.Tests.Modules
             // LocationSelfBtn takes it back to the player's city; the mine's Place opens MINE_INFO on it
             Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
             BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view again");
+            // the mine's Place opens MINE_INFO: its CheckBtn scouts the mine for energy (DETECT_REPORT), its MarkBtn opens MARK_INFO
             int mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            Assert.Equal(minePos, ((BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value).DetectPlace.Position);
+            mGame.CloseBackHome(detect);
+            mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            int mark = mGame.Click("MarkBtn", "MARK_INFO");
+            Assert.Equal(minePos, mGame.ViewDataOf<MarkInfoViewData>(mark).Position.Value);
+            mGame.CloseBackHome(mark);
+            mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
             MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
             Assert.Equal(minePos, mine.Position);
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
