@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); LinkItemOnClick(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -319,6 +319,8 @@ namespace Player
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
             { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
+            { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
+            { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)
         };
 
         private static int ListLength(Type component, string field)
@@ -358,7 +360,24 @@ namespace Player
             { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
             { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
+            { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
+            { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
         };
+
+        // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
+        // the field that points at them (sObjectNames names them).
+        private static readonly string[] sSubclassObjects = { "MinePlaceVisual", "CityPlaceVisual", "CapitalPlaceVisual", "OrnamentalPlaceVisual" };  // OverseasPanel's place protos
+
+        private static void AddSubclass(GameObject go)
+        {
+            Type type = Array.IndexOf(sSubclassObjects, go.name) < 0 ? null : GameType(go.name);
+            if (type != null && !HasComponent(go, type))
+            {
+                go.AddComponent(type);
+            }
+        }
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
         // + field name -> { name prefix, enum }): the element is named prefix + "_" + the value's name.
@@ -498,7 +517,25 @@ namespace Player
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
             { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
             { "ItemGrid.Star", "ItemTemplate" },                         // StarListPanel (a ListPanel): the star template, its first child (TREASURE's box awards)
+            { "OverseasPanel.MinePlaceVisual", "Place" },     // PlaceVisual.BindData: the place's catcher (WorldView filters Place), its first child
+            { "OverseasPanel.CityPlaceVisual", "Place" },
+            { "OverseasPanel.CapitalPlaceVisual", "Place" },
         };
+
+        // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
+        private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view
+
+        private static void SizeScreenWide(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null ? new Component[0] : parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sScreenWide, c.GetType().Name + "." + go.name) >= 0)
+                {
+                    ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+                }
+            }
+        }
 
         private static void AddFirstChild(GameObject go)
         {
