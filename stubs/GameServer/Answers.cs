@@ -9,7 +9,7 @@
 // building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
-// The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// The world map and marches are World's (World.cs), the escort agency Escort.cs's; an embattled form is kept and pushed back (Embattled).
 // Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
@@ -239,6 +239,7 @@ namespace GameServer
             if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
+            if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -250,6 +251,7 @@ namespace GameServer
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
+                    AddEscortResources(session.Player, game);
                     return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
@@ -287,12 +289,6 @@ namespace GameServer
                     return null;
                 case WorldRemoteService.P_GetCapital:
                     return mWorld.Capital(Convert.ToInt32(args[0]), ref code);
-                case EscortRemoteService.P_GetEscortAgency:
-                    return mWorld.Agency(session.Player);
-                case EscortRemoteService.P_RefreshCar:
-                    return mWorld.RefreshCar(session.Player, Convert.ToInt32(args[0]));
-                case EscortRemoteService.P_Escort:
-                    return mWorld.Escort(session.Player, Convert.ToInt64(args[1]), ref code);
                 case ShopRemoteService.P_GetShopInfos:
                     return ShopList(session.Player, (string)args[0]);
                 case ShopRemoteService.P_BuyGoods:

@@ -1,12 +1,12 @@
-// Stand-in for the game's server: its world map and marches (WorldRemoteService) and its escort agency
-// (EscortRemoteService), kept in memory while the server runs. The map is OVERSEAS_PLACE_VALID_AREA (0,0,500,500):
+// Stand-in for the game's server: its world map and marches (WorldRemoteService), kept in memory while the server
+// runs. The map is OVERSEAS_PLACE_VALID_AREA (0,0,500,500):
 // the four capitals (item models CAP$...) each in the middle of its nation's homeland, the players' cities in a row
 // (one a player, placed when it first loads the game) and a mine (MIN$...) wherever col and row are both 1 modulo 5.
 // A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there; on the
 // world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
 // to its player; called back it comes back, sped up (for sycee) its march ends at once. The
 // capitals are held by their NPC lords, guarded by two NPC guards (CGU$...).
-// Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
+// The escort agency is Answers' (Escort.cs); the game data's escort times are World's.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -22,7 +22,6 @@ namespace GameServer
         public const int NO_SUCH_PLACE = 20;
         public const int NO_FREE_QUEST = 21;
         public const int NO_FIGHTER = 22;
-        public const int NO_CAR = 23;
         public const int NO_SUCH_QUEST = 24;
 
         private const int MAP_SIZE = 500;
@@ -58,18 +57,10 @@ namespace GameServer
         private static readonly ResourcesType[] MINE_RESOURCES = { ResourcesType.IRON, ResourcesType.WOOD, ResourcesType.FOOD };
         private const long SPEED_UP_MS_A_SYCEE = 60000;   // QUE$...'s speedUpCostFx: one sycee a minute left
         private const int CLOCK_MS = 500;
-        // ECA$green .. ECA$gold and how long each is on its way; the last is the top quality (refreshed with sycee)
-        private static readonly int[] CARS = { 1209000001, 1209000002, 1209000003, 1209000004, 1209000005 };
-        private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
         private const int ESCORT_TIMES_A_DAY = 3;
 
         private readonly List<PlayerRecord> mCities = new List<PlayerRecord>();
         private readonly Dictionary<long, List<QuestDTO>> mQuests = new Dictionary<long, List<QuestDTO>>();
-        private readonly Dictionary<long, int> mRefreshedCars = new Dictionary<long, int>();
-        // player ID -> its escort and when it arrives (DateTime ticks)
-        private readonly Dictionary<long, KeyValuePair<EscortHeadDTO, long>> mEscorts = new Dictionary<long, KeyValuePair<EscortHeadDTO, long>>();
-        private readonly Random mRandom = new Random();
-        private long mLastEscortID;
         // A quest -> when its stage ends (DateTime ticks; none while it stays) and how long its march takes (ms).
         private readonly Dictionary<QuestDTO, long> mStageEnds = new Dictionary<QuestDTO, long>();
         private readonly Dictionary<QuestDTO, long> mMarches = new Dictionary<QuestDTO, long>();
@@ -388,7 +379,7 @@ namespace GameServer
             }
         }
 
-        private static TroopsThumbDTO Troops(PlayerRecord p, EmbattledDTO embattled)
+        internal static TroopsThumbDTO Troops(PlayerRecord p, EmbattledDTO embattled)
         {
             TroopsThumbDTO troops = Blank.Of<TroopsThumbDTO>();
             troops.name = p.Name;
@@ -427,75 +418,6 @@ namespace GameServer
             PositionDTO dto = Blank.Of<PositionDTO>();
             dto.col = col;
             dto.row = row;
-            return dto;
-        }
-
-        // A new car for the player: any but the top quality, or (with sycee) the top quality one.
-        public int RefreshCar(PlayerRecord p, int type)
-        {
-            int car = type == (int)CarRefreshType.SYCEE ? CARS[CARS.Length - 1] : CARS[mRandom.Next(CARS.Length - 1)];
-            lock (this)
-            {
-                mRefreshedCars[p.PlayerID] = car;
-            }
-            return car;
-        }
-
-        // The player's refreshed car sets out (helped by another player or not); no car, no escort.
-        public EscortHeadDTO Escort(PlayerRecord p, long helperID, ref int code)
-        {
-            lock (this)
-            {
-                int car;
-                if (!mRefreshedCars.TryGetValue(p.PlayerID, out car))
-                {
-                    code = NO_CAR;
-                    return null;
-                }
-                mRefreshedCars.Remove(p.PlayerID);
-                long duration = CAR_DURATIONS[Array.IndexOf(CARS, car)];
-                EscortHeadDTO dto = Blank.Of<EscortHeadDTO>();
-                dto.id = ++mLastEscortID;
-                dto.playerName = p.Name;
-                dto.escortCarItemID = car;
-                dto.escortPlayerName = p.Name;
-                dto.hasEscortHelper = helperID > 0;
-                dto.trigger = Trigger(duration);
-                mEscorts[p.PlayerID] = new KeyValuePair<EscortHeadDTO, long>(dto, DateTime.Now.Ticks + duration * TimeSpan.TicksPerMillisecond);
-                return dto;
-            }
-        }
-
-        // The player's refreshed car, its own escort and the others' still on their way (their time left as of now).
-        public EscortAgencyDTO Agency(PlayerRecord p)
-        {
-            EscortAgencyDTO dto = Blank.Of<EscortAgencyDTO>();
-            dto.selfEscort = null;
-            dto.qualities = null;
-            long now = DateTime.Now.Ticks;
-            lock (this)
-            {
-                int car;
-                dto.escortCarItemID = mRefreshedCars.TryGetValue(p.PlayerID, out car) ? car : 0;
-                foreach (KeyValuePair<long, KeyValuePair<EscortHeadDTO, long>> e in mEscorts)
-                {
-                    long remain = (e.Value.Value - now) / TimeSpan.TicksPerMillisecond;
-                    if (remain <= 0)
-                    {
-                        continue;
-                    }
-                    EscortHeadDTO head = e.Value.Key;
-                    head.trigger = Trigger(remain, head.trigger.totalDuration);
-                    if (e.Key == p.PlayerID)
-                    {
-                        dto.selfEscort = head;
-                    }
-                    else
-                    {
-                        dto.escorts.Add(head);
-                    }
-                }
-            }
             return dto;
         }
     }

@@ -351,6 +351,7 @@ namespace Player
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
+            { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
@@ -442,6 +443,8 @@ namespace Player
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
             { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
+            { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
+            { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
         };
 
         private static void NameTemplate(GameObject go)
