@@ -364,6 +364,7 @@ namespace Player
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
             { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
+            { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -489,6 +490,8 @@ namespace Player
             { "SelectServerPanel/TabList/ItemTemplate", "TabItem" },                 // SelectServerView filters TabItem, its data the tab's
             { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
             { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
+            { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
+            { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
         };
 
         private static void NameTemplate(GameObject go)
