@@ -239,6 +239,7 @@ namespace GameServer
             if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
+            if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -479,6 +480,7 @@ namespace GameServer
             }
             dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
             dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
+            AddGains(p, dto); // the gains the player's goods started (Goods.cs)
             AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
             // type), the build queues (all free) and the power they make.
@@ -1204,6 +1206,9 @@ namespace GameServer
         {
             new[] { 1117000001, 1055080001, 20, 99 }, // SGO$stren_stone: GOO$stren_stone
             new[] { 1117000002, 1055000003, 800, 1 }, // SGO$general_card_3: GOO$general_card_3
+            new[] { 1117000004, 1055140001, 10, 999 }, new[] { 1117000005, 1055140002, 10, 999 }, // SGO$iron_1000, SGO$wood_1000
+            new[] { 1117000006, 1055140003, 10, 999 }, new[] { 1117000007, 1055140004, 10, 999 }, // SGO$food_1000, SGO$silver_1000
+            new[] { 1117000008, 1055150001, 5, 999 }, new[] { 1117000009, 1055160001, 100, 999 }, // SGO$speed_up_5m, SGO$city_protected_8h
         };
         // General card item id -> the general it gives (GEN$...).
         private static readonly Dictionary<int, int> GENERAL_CARDS = new Dictionary<int, int>

@@ -138,11 +138,16 @@ namespace GameServer
             }
         }
 
-        // Buys num of a shop goods that a module spends (the hunt tokens) for their gold; the answer has no body.
+        // Buys num of a shop goods that a module spends (the hunt tokens) for their gold, or of the normal shop's goods as
+        // the shop sells them (MORE_GOODS_USED's buy); the answer has no body.
         private static object AutoBuyGoods(Session session, int shopGoodsID, int num, ref int code)
         {
             PlayerRecord p = session.Player;
-            if (shopGoodsID != HUNT_TOKEN_SHOP_GOODS || num <= 0)
+            if (shopGoodsID != HUNT_TOKEN_SHOP_GOODS)
+            {
+                return BuyGoods(session, (int)ShopType.NORMAL, shopGoodsID, num, ref code);
+            }
+            if (num <= 0)
             {
                 code = BAD_REQUEST;
                 return null;

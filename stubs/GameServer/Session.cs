@@ -58,5 +58,7 @@ namespace GameServer
         // The office's OfficeType (OFF$0 for a new player) and the leadership's level.
         public int OfficeType;
         public int LeadershipLevel = 1;
+        // Gain item id (GAI$...) -> when it ends (ms, DateTime.GetTime), of the gains goods started (Goods.cs).
+        public readonly Dictionary<int, long> Gains = new Dictionary<int, long>();
     }
 }

@@ -351,6 +351,7 @@ namespace Player
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's
+            { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
         };
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."

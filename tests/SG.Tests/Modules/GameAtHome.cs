@@ -151,6 +151,21 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
         }
 
+        /// <summary>Waits until the normal shop that the start reads at its end is read (on the ASSISTANT worker in one go:
+        /// once it began, a later job there follows it).</summary>
+        public void WaitNormalShop()
+        {
+            Assets.Src.SG.M.MShop.ShopService shop = Get<Assets.Src.SG.M.MShop.ShopService>();
+            BootedGame.StepUntil(() => shop.HasShopGoodsList(Assets.Src.SG.Server.Enum.ShopType.NORMAL), "the normal shop");
+            Job after = JobCenter.Ins.RunJob(Nothing(), "ASSISTANT");
+            BootedGame.StepUntil(() => after.Finished, "the normal shop read");
+        }
+
+        private static IEnumerator<Yieldable> Nothing()
+        {
+            yield break;
+        }
+
         /// <summary>Ends a building's running upgrade or build (a task on the server's clock) at once, as a sycee speed-up does.</summary>
         public void SpeedUpBuilding(Assets.Src.SG.M.MBuilding.Domain.Building building)
         {
