@@ -365,6 +365,7 @@ namespace Player
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
             { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
+            { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
