@@ -1,6 +1,8 @@
+using System.Linq;
 using Assets.Src.SG.M.MGeneral.View;
 using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
 using Player;
@@ -102,6 +104,30 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => generals.GetGeneral(GENERAL).Star == star + 1, "the star raised");
             Assert.Equal(souls + 10 - 10 * star, goods.GetGoodsNum("GOO$general_soul_1"));
             mGame.CloseBackHome(promote);
+        }
+
+        // GENERAL's HuntBtn opens GENERAL_BOX; its CoinBtn opens the general treasure for the coin's free time: the open
+        // place gives general souls, the luck rises, and the coin's cost turns to silver with the time until the free
+        // time is back (its producer's task).
+        [Fact]
+        public void TheGeneralBoxOpensForTheFreeCoinTime()
+        {
+            GeneralService generals = mGame.Get<GeneralService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            mGame.Opened.Remove("GENERAL");
+            mGame.Get<SGViewFacade>().OpenGeneral(0);
+            int general = mGame.WaitEntered("GENERAL");
+            int box = mGame.Click("HuntBtn", "GENERAL_BOX");
+            GeneralBoxViewData data = mGame.ViewDataOf<GeneralBoxViewData>(box);
+            Assert.Equal(OpenGeneralTreasureType.FREE_COIN_OPEN, data.CoinType.Value);
+            int luck = generals.Treasure.LuckNum;
+            Assert.StartsWith("clicked", Commands.Run("click CoinBtn"));
+            BootedGame.StepUntil(() => generals.Treasure.LuckNum == luck + 1, "the treasure opened");
+            Assert.Equal(0, resources.GetResourceNum(ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES));
+            Assert.StartsWith("GOO$general_soul_", generals.AwardList.Single().Alias);
+            BootedGame.StepUntil(() => data.CoinCost.Value.StartsWith("1000银两\nGeneral times info: "), "the coin's cost and time");
+            Assert.Equal(OpenGeneralTreasureType.COIN_OPEN, data.CoinType.Value);
+            mGame.CloseBackHome(box, general);
         }
     }
 }
