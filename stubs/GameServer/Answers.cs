@@ -242,6 +242,7 @@ namespace GameServer
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
             if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
+            if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -343,6 +344,8 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
                     p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
                     foreach (int[] goods in START_GOODS)
                     {
                         p.Goods[goods[0]] = goods[1];
@@ -479,7 +482,7 @@ namespace GameServer
                 }
             }
             dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
-            dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
+            AddGeneralTreasure(p, dto); // the general treasure and its free times' producers (GeneralTreasure.cs)
             AddGains(p, dto); // the gains the player's goods started (Goods.cs)
             AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
