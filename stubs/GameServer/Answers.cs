@@ -242,7 +242,9 @@ namespace GameServer
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
-                    return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    PlayerDTO created = Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    SendAwardMail(session.Player, WELCOME_MAIL_TITLE, WELCOME_MAIL_CONTENT, ResourcesType.SILVER, WELCOME_MAIL_SILVER);
+                    return created;
                 case PlayerRemoteService.P_Rename:
                     return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:
@@ -577,7 +579,7 @@ namespace GameServer
                     }
                 }
             }
-            return dto;
+            return WithGifts(p, dto);
         }
 
         private FriendDTO FindFriend(string name, ref int code)

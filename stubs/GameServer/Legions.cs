@@ -1,8 +1,8 @@
 // Stand-in for the game's server: legions, their techs, welfare and campaign, and the rank lists. Legions are kept in
 // memory while the server runs, like its players: a player makes a legion (as its chief) or applies to one (joined at
 // once where the legion takes everyone in, else listed as an applicant until the chief or a vice chief accepts it, and
-// it is told then); the chief appoints members to positions and may hand the legion to another member; the
-// chief sets how the legion takes players in and its notice, and may dismiss it; the others may quit it. The legion
+// it is told then); the chief appoints members to positions and may hand the legion to another member, whose place
+// a member takes while the chief is offline; a member receives its join award once (by mail); the chief sets how the legion takes players in and its notice, and may dismiss it; the others may quit it. The legion
 // rank lists the legions, the other ranks the created players. The item IDs are those of the item models
 // (Data/res/ab/config/itemmodels: LTE$... legion techs, LCC$... legion campaign chapters).
 using System;
@@ -28,6 +28,7 @@ namespace GameServer
         public const int TECH_NOT_OPEN = 66;
         public const int BELOW_LEGION_LIMIT = 67;
         public const int CHIEF_MAY_NOT_QUIT = 68;
+        public const int CHIEF_ONLINE = 69; // a member may take the chief's place only while the chief is offline
 
         // A new legion: level 1 of at most LEGION_TOP_LEVEL, LEGION_BASE_MEMBERS members and LEGION_LEVEL_MEMBERS more a level.
         private const int LEGION_TOP_LEVEL = 10;
@@ -75,6 +76,10 @@ namespace GameServer
         // Player id -> times contributed, by contribute type.
         private readonly Dictionary<long, Dictionary<int, int>> mContributes = new Dictionary<long, Dictionary<int, int>>();
         private long mLastLegionID;
+        // The players who received their join award (a mail of silver).
+        private readonly HashSet<long> mJoinAwarded = new HashSet<long>();
+        private const long JOIN_AWARD_SILVER = 1000;
+        private const string JOIN_AWARD_TITLE = "入团福利";
 
         // Legion, tech, welfare and rank requests; false for any other.
         private bool AnswerLegion(Session session, int protocol, List<object> args, ref int code, out object body)
@@ -108,6 +113,12 @@ namespace GameServer
                         return true;
                     case LegionRemoteService.P_TransferChief:
                         body = TransferChief(session, Convert.ToInt64(args[0]), ref code);
+                        return true;
+                    case LegionRemoteService.P_Promotion:
+                        body = Promotion(session, Convert.ToInt32(args[0]), ref code);
+                        return true;
+                    case LegionRemoteService.P_ReceiveJoinAward:
+                        body = ReceiveJoinAward(p, ref code);
                         return true;
                     case LegionRemoteService.P_Accept:
                         body = AcceptApplicant(session, Convert.ToInt64(args[0]), ref code);
@@ -175,6 +186,7 @@ namespace GameServer
                 dto.legion.name = legion.Name;
                 dto.position = legion.Members[p.PlayerID];
             }
+            dto.receivedJoinAward = mJoinAwarded.Contains(p.PlayerID);
             return dto;
         }
 
@@ -415,6 +427,44 @@ namespace GameServer
             dto.members.Add(LegionMemberDTO(FindPlayer(memberID), (int)LegionPosition.CHIEF));
             dto.members.Add(LegionMemberDTO(p, (int)LegionPosition.NORMAL));
             return dto;
+        }
+
+        // A member takes the chief's place while the chief is not online (no connection open); the chief becomes a
+        // plain member and is told when it comes back (its game's legion membership).
+        private LegionMemberDTO Promotion(Session session, int position, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            LegionRecord legion = LegionOf(p);
+            if (legion == null || position != (int)LegionPosition.CHIEF || legion.Members[p.PlayerID] == position)
+            {
+                code = legion == null ? NOT_IN_LEGION : BAD_REQUEST;
+                return null;
+            }
+            long chiefID = legion.Members.First(m => m.Value == (int)LegionPosition.CHIEF).Key;
+            lock (mSessions)
+            {
+                if (mSessions.Exists(s => s.Player != null && s.Player.PlayerID == chiefID))
+                {
+                    code = CHIEF_ONLINE;
+                    return null;
+                }
+            }
+            legion.Members[chiefID] = (int)LegionPosition.NORMAL;
+            legion.Members[p.PlayerID] = position;
+            return LegionMemberDTO(p, position);
+        }
+
+        // A member's join award, once: a system award mail of JOIN_AWARD_SILVER silver.
+        private LegionMemberInfoDTO ReceiveJoinAward(PlayerRecord p, ref int code)
+        {
+            if (LegionOf(p) == null || mJoinAwarded.Contains(p.PlayerID))
+            {
+                code = LegionOf(p) == null ? NOT_IN_LEGION : BAD_REQUEST;
+                return null;
+            }
+            mJoinAwarded.Add(p.PlayerID);
+            SendAwardMail(p, JOIN_AWARD_TITLE, JOIN_AWARD_TITLE, ResourcesType.SILVER, JOIN_AWARD_SILVER);
+            return LegionMemberInfo(p);
         }
 
         // The chief's or a vice chief's legion (null, with the refusal, for others).

@@ -1,9 +1,12 @@
-// Stand-in for the game's server: mail, chat, shields, other players' info, game settings and gift cards of the
-// server's players, kept in memory while it runs like the players themselves. A mail goes to players by name; a chat
-// to the world channel, the player's legion's or privately to a player by name; a player shields others from its chat; the settings a
-// player turns on and off come back with its game.
+// Stand-in for the game's server: mail, chat, shields, other players' info, game settings, gift cards and friends'
+// gifts of the server's players, kept in memory while it runs like the players themselves. A mail goes to players by
+// name; a system award mail carries an appendix the player gains once (a new role's welcome and a legion's join award
+// send one); a chat to the world channel, the player's legion's or privately to a player by name; a player shields others from its chat; the settings a
+// player turns on and off come back with its game; a player presents a gift to each friend once, which lands in that
+// friend's gift list until it gains it (at most FRIEND_GAIN_GIFT_MAX).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
@@ -36,7 +39,7 @@ namespace GameServer
                     body = ChangeMails(p, (string)args[0], mail => mail.mailState = MAIL_READ);
                     return true;
                 case MailRemoteService.P_GainAllAppendix:
-                    body = ChangeMails(p, (string)args[0], mail => mail.gained = true);
+                    body = ChangeMails(p, (string)args[0], mail => GainAppendix(session, mail));
                     return true;
                 case MailRemoteService.P_LockMail:
                 case MailRemoteService.P_UnlockMail:
@@ -72,6 +75,21 @@ namespace GameServer
                     return true;
                 case PlayerRemoteService.P_UseGifCard:
                     code = NO_SUCH_GIFT_CARD;
+                    return true;
+                case PlayerRemoteService.P_GetRemindInfo:
+                    body = Remind(p);
+                    return true;
+                case FriendRemoteService.P_Present:
+                    Present(p, Convert.ToInt64(args[0]), ref code);
+                    return true;
+                case FriendRemoteService.P_PresentAllGift:
+                    body = PresentAll(p);
+                    return true;
+                case FriendRemoteService.P_GainGift:
+                    GainGifts(p, Convert.ToInt64(args[0]), ref code);
+                    return true;
+                case FriendRemoteService.P_GainAllGift:
+                    body = GainGifts(p, 0, ref code);
                     return true;
             }
             return false;
@@ -444,6 +462,175 @@ namespace GameServer
                 bool open;
                 return !mGameSetups.TryGetValue(p.PlayerID, out setups) || !setups.TryGetValue((int)type, out open) || open;
             }
+        }
+
+        // The system's welcome to a player who has created its role: an award mail of silver.
+        private const string WELCOME_MAIL_TITLE = "欢迎主公";
+        private const string WELCOME_MAIL_CONTENT = "乱世初临，略备薄礼，请主公笑纳。";
+        private const long WELCOME_MAIL_SILVER = 1000;
+
+        // A system award mail in the player's box: its appendix, a resource, is gained once (P_GainAllAppendix).
+        private void SendAwardMail(PlayerRecord to, string title, string content, ResourcesType type, long number)
+        {
+            lock (mMails)
+            {
+                MailDTO mail = Letter(to, to, title, content, MailType.AWARD, (int)MailStatus.UNREAD);
+                mail.senderType = (int)MailBoxType.SYSTEM;
+                mail.sendName = string.Empty;
+                mail.sendPlayerID = 0;
+                AwardDTO award = Blank.Of<AwardDTO>();
+                award.itemID = RESOURCE_ITEM_IDS[type];
+                award.itemType = (int)SGItemType.RESOURCES;
+                award.number = number;
+                mail.appendix.awardList.Add(award);
+                Mails(to.PlayerID).Add(mail);
+            }
+        }
+
+        private static void GainAppendix(Session session, MailDTO mail)
+        {
+            if (!mail.gained)
+            {
+                foreach (AwardDTO award in mail.appendix.awardList)
+                {
+                    foreach (KeyValuePair<ResourcesType, int> r in RESOURCE_ITEM_IDS)
+                    {
+                        if (r.Value == award.itemID)
+                        {
+                            GainResource(session, r.Key, award.number);
+                        }
+                    }
+                }
+            }
+            mail.gained = true;
+        }
+
+        // What the client polls to learn of new mails and gifts (it then asks for its mail box, its friends).
+        private RemindDTO Remind(PlayerRecord p)
+        {
+            RemindDTO dto = Blank.Of<RemindDTO>();
+            lock (mMails)
+            {
+                dto.unReadMailNum = Mails(p.PlayerID).FindAll(m => m.mailState == (int)MailStatus.UNREAD).Count;
+            }
+            lock (mGifts)
+            {
+                dto.friendGiftNum = Gifts(p.PlayerID).Values.Count(gained => !gained);
+            }
+            return dto;
+        }
+
+        // Friends' gifts: player id -> the friends it has presented to; the gifts it has been presented (sender id ->
+        // gained); the gifts it has gained.
+        private const int FRIEND_GAIN_GIFT_MAX = 20; // FRIEND_VIEW_MAX_GAIN_GIFT_NUM
+        private readonly Dictionary<long, List<long>> mPresented = new Dictionary<long, List<long>>();
+        private readonly Dictionary<long, Dictionary<long, bool>> mGifts = new Dictionary<long, Dictionary<long, bool>>();
+        private readonly Dictionary<long, int> mGainedGifts = new Dictionary<long, int>();
+
+        private Dictionary<long, bool> Gifts(long playerID)
+        {
+            Dictionary<long, bool> gifts;
+            if (!mGifts.TryGetValue(playerID, out gifts))
+            {
+                gifts = new Dictionary<long, bool>();
+                mGifts[playerID] = gifts;
+            }
+            return gifts;
+        }
+
+        // The friend list with whom the player may still present to, the gifts presented to it and the gifts gained.
+        private FriendListDTO WithGifts(PlayerRecord p, FriendListDTO dto)
+        {
+            lock (mGifts)
+            {
+                List<long> presented = ListOf(mPresented, p.PlayerID);
+                dto.friendList.ForEach(f => f.canPresent = !presented.Contains(f.playerID));
+                foreach (KeyValuePair<long, bool> g in Gifts(p.PlayerID))
+                {
+                    PlayerRecord from = FindPlayer(g.Key);
+                    if (from != null)
+                    {
+                        FriendGiftDTO gift = Blank.Of<FriendGiftDTO>();
+                        gift.friend = FriendDTO(from);
+                        gift.gain = g.Value;
+                        dto.giftList.Add(gift);
+                    }
+                }
+                int gained;
+                mGainedGifts.TryGetValue(p.PlayerID, out gained);
+                dto.gainTimes = gained;
+            }
+            return dto;
+        }
+
+        private List<long> FriendIDs(PlayerRecord p)
+        {
+            lock (mFriends)
+            {
+                return new List<long>(ListOf(mFriends, p.PlayerID));
+            }
+        }
+
+        // A gift to a friend not presented to yet: it lands in the friend's gift list.
+        private void Present(PlayerRecord p, long friendID, ref int code)
+        {
+            lock (mGifts)
+            {
+                List<long> presented = ListOf(mPresented, p.PlayerID);
+                if (!FriendIDs(p).Contains(friendID) || presented.Contains(friendID))
+                {
+                    code = BAD_REQUEST;
+                    return;
+                }
+                presented.Add(friendID);
+                Gifts(friendID)[p.PlayerID] = false;
+            }
+        }
+
+        private SendGiftResultDTO PresentAll(PlayerRecord p)
+        {
+            SendGiftResultDTO dto = Blank.Of<SendGiftResultDTO>();
+            lock (mGifts)
+            {
+                foreach (long id in FriendIDs(p))
+                {
+                    int code = 0;
+                    Present(p, id, ref code);
+                    if (code == 0)
+                    {
+                        dto.friendList.Add(id);
+                    }
+                }
+            }
+            return dto;
+        }
+
+        // Gains the gift from a player (every gift not gained for 0), while fewer than the most have been gained.
+        private GainGiftResultDTO GainGifts(PlayerRecord p, long fromID, ref int code)
+        {
+            GainGiftResultDTO dto = Blank.Of<GainGiftResultDTO>();
+            lock (mGifts)
+            {
+                Dictionary<long, bool> gifts = Gifts(p.PlayerID);
+                int gained;
+                mGainedGifts.TryGetValue(p.PlayerID, out gained);
+                foreach (long id in new List<long>(gifts.Keys))
+                {
+                    if (!gifts[id] && (fromID == 0 || id == fromID) && gained < FRIEND_GAIN_GIFT_MAX)
+                    {
+                        gifts[id] = true;
+                        gained++;
+                        dto.friendList.Add(id);
+                    }
+                }
+                if (fromID != 0 && dto.friendList.Count == 0)
+                {
+                    code = BAD_REQUEST;
+                }
+                mGainedGifts[p.PlayerID] = gained;
+                dto.gainTimes = gained;
+            }
+            return dto;
         }
     }
 }

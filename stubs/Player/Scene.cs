@@ -442,6 +442,9 @@ namespace Player
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
             { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
+            { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
+            { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
+            { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
         };
 
         private static void NameTemplate(GameObject go)

@@ -72,5 +72,49 @@ namespace SG.Tests.Modules
             Assert.False(letter.IsUnread);
             mGame.CloseBackHome(mail);
         }
+
+        // The welcome award mail the server sends a new role lists on the award tab; its row opens AWARD_MAIL, whose
+        // GainBtn takes the appendix: the silver grows by it and the mail shows gained.
+        [Fact]
+        public void TheWelcomeAwardMailIsOpenedAndTaken()
+        {
+            var resources = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>();
+            int mail = mGame.Click("MailEntry", "MAIL");
+            Assert.StartsWith("clicked", Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#3"));
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Title [active] \"欢迎主公\""), "the award mail listed");
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            int award = mGame.Click("ScrollPanel/MailItem", "AWARD_MAIL");
+            Assert.Contains("RightText [active] \"<color=#FFFFFFFF><color=#FFFFFFFF>1000</color></color>\"", Commands.Tree());
+            Assert.StartsWith("clicked", Commands.Run("click GainBtn"));
+            BootedGame.StepUntil(() => Commands.Tree().Contains("GainBtnText [active] \"已领取\""), "the appendix taken");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver + 1000, "the silver gained");
+            mGame.CloseBackHome(award, mail);
+        }
+
+        // WRITE_MAIL's SelectBtn opens SELECT_MAIL_RECEIVER; a row of its recent tab (players written to) picked and
+        // confirmed becomes the mail's receiver.
+        [Fact]
+        public void AReceiverPickedFromTheRecentOnesIsTheMailsReceiver()
+        {
+            GameServer.Session recent = mGame.Peer("mail-recent", "鲁肃");
+            int mail = mGame.Click("MailEntry", "MAIL");
+            int write = mGame.Click("WriteBtn", "WRITE_MAIL");
+            Commands.Run("type NameInput 鲁肃");
+            Commands.Run("type ContentInput 借荆州");
+            Assert.StartsWith("clicked", Commands.Run("click SendBtn"));
+            mGame.WaitClosed(write);
+            mGame.Get<MailService>().RequestMailBox(MailBoxType.PLAYER);
+            UnityEngine.Engine.Step(30);
+
+            write = mGame.Click("WriteBtn", "WRITE_MAIL");
+            int select = mGame.Click("SelectBtn", "SELECT_MAIL_RECEIVER");
+            Assert.StartsWith("clicked", Commands.Run("click CommonSelectPlayerPanel/Tabbar/TabList/ItemTemplate#3"));
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"鲁肃\""), "the recent receiver listed");
+            Assert.StartsWith("clicked", Commands.Run("click PlayerList/SelectItem#2")); // the latest first
+            Assert.StartsWith("clicked", Commands.Run("click CommonSelectPlayerPanel/SelectBtn"));
+            mGame.WaitClosed(select);
+            BootedGame.StepUntil(() => Commands.FindActive("NameInput").GetComponent<UnityEngine.UI.InputField>().text == "鲁肃", "the receiver picked");
+            mGame.CloseBackHome(write, mail);
+        }
     }
 }
