@@ -493,6 +493,9 @@ namespace Player
             { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
             { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
             { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
+            { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
+            { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
+            { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
         };
 
         private static void NameTemplate(GameObject go)
