@@ -17,7 +17,7 @@ namespace GameServer
             new[] { (long)ResourcesType.GOLD, 100 }, new[] { (long)ResourcesType.FOOD, 10000 },
         };
 
-        private const string WELCOME_TITLE = "欢迎主公";
+        private const string WELCOME_TITLE = "征战指引";
         private const string WELCOME_CONTENT = "主公，欢迎来到三国乱世！先去<a href=LINK,CAMPAIGN,NORMAL>[挑战战役]</a>建功立业吧。";
 
         // The system's letter to a player who has just created its role.

@@ -73,6 +73,12 @@ namespace SG.Tests.Modules
             Commands.Run("click AssisterEntry");
             Close(WaitEntered("ASSISTANT"));
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
+            // the day's login award pops up on entering: taken, then closed
+            int login = WaitEntered("DAILY_LOGIN");
+            Assert.StartsWith("clicked", Commands.Run("click DailyLoginPanel/GainBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("DailyLoginPanel/CloseBtn") != null, "the login award taken");
+            Commands.Run("click DailyLoginPanel/CloseBtn");
+            WaitClosed(login);
         }
 
         /// <summary>Whether the guide's focus step was still shown, the guide not ended, before the player's tap.</summary>
@@ -157,6 +163,21 @@ namespace SG.Tests.Modules
         public void WaitClosed(int id)
         {
             BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
+        }
+
+        /// <summary>Waits until the normal shop that the start reads at its end is read (on the ASSISTANT worker in one go:
+        /// once it began, a later job there follows it).</summary>
+        public void WaitNormalShop()
+        {
+            Assets.Src.SG.M.MShop.ShopService shop = Get<Assets.Src.SG.M.MShop.ShopService>();
+            BootedGame.StepUntil(() => shop.HasShopGoodsList(Assets.Src.SG.Server.Enum.ShopType.NORMAL), "the normal shop");
+            Job after = JobCenter.Ins.RunJob(Nothing(), "ASSISTANT");
+            BootedGame.StepUntil(() => after.Finished, "the normal shop read");
+        }
+
+        private static IEnumerator<Yieldable> Nothing()
+        {
+            yield break;
         }
 
         /// <summary>Ends a building's running upgrade or build (a task on the server's clock) at once, as a sycee speed-up does.</summary>

@@ -21,7 +21,7 @@ namespace SG.Tests.Modules
         public void ALinkInTheWelcomeLetterRunsItsOperation()
         {
             int mail = mGame.Click("MailEntry", "MAIL");
-            BootedGame.StepUntil(() => Player.Commands.Tree().Contains("Title [active] \"欢迎主公\""), "the letter listed");
+            BootedGame.StepUntil(() => Player.Commands.Tree().Contains("Title [active] \"征战指引\""), "the letter listed");
             int read = mGame.Click("ScrollPanel/MailItem#2", "COMMON_MAIL");
             int map = mGame.Click("Content 挑战战役", "CAMPAIGN_MAP");
             mGame.CloseBackHome(map, read, mail);
