@@ -206,5 +206,64 @@ namespace SG.Tests.Modules
             Assert.NotEqual(dismissed, legions.Legion.ID);
             mGame.CloseBackHome(id);
         }
+
+        // The player hands its legion to a member and quits it (LEGION's ExitBtn, confirmed); it applies to another
+        // player's reviewing legion and learns from the server it joined once that chief accepts it; LEGION_INTRODUCTION's
+        // GainBtn gains its join award (an award mail); with that chief offline, it takes the chief's place. Then each
+        // dismisses its legion and the player makes its own again.
+        [Fact]
+        public void AMemberQuitsJoinsAnotherLegionGainsItsJoinAwardAndTakesTheChiefsPlace()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
+            GameServer.Session heir = mGame.Peer("legion-heir", "黄忠");
+            if (mGame.Ask(heir, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
+            {
+                legions.GetLegionMembers();
+            }
+            else
+            {
+                legions.AcceptApplicant(heir.Player.PlayerID);
+            }
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == heir.Player.PlayerID), "the heir a member");
+            legions.TransferChief(heir.Player.PlayerID);
+            legions.GetLegion();
+            BootedGame.StepUntil(() => !legions.IsChief, "the legion handed over");
+            int confirm = mGame.Click("LegionPanel/ExitBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            mGame.WaitClosed(id);
+            BootedGame.StepUntil(() => !legions.HasLegion, "the legion quit");
+
+            GameServer.Session chief = mGame.Peer("legion-chief", OTHER_CHIEF);
+            long other = mGame.Ask(chief, LegionRemoteService.P_GetLegion).GetBody<Assets.Src.SG.Server.DTO.LegionDTO>().id;
+            legions.ApplyLegion(other);
+            BootedGame.StepUntil(() => mGame.Ask(chief, LegionRemoteService.P_GetApplicants)
+                .GetBody<Assets.Src.SG.Server.DTO.ApplicantListDTO>().applicants.Exists(a => a.playerID == me), "the application");
+            Assert.Equal(0, mGame.Ask(chief, LegionRemoteService.P_Accept, me).ResultCode);
+            BootedGame.StepUntil(() => legions.HasLegion && legions.Legion.Name == OTHER_LEGION, "the player told it joined");
+
+            mGame.Opened.Remove("LEGION_INTRODUCTION");
+            mGame.Get<SGViewFacade>().OpenLegionIntroduction();
+            int intro = mGame.WaitEntered("LEGION_INTRODUCTION");
+            Commands.Run("click GainBtn");
+            mGame.WaitFloat("领取成功");
+            mGame.WaitClosed(intro);
+            Assert.True(legions.JoinAwardGained);
+            Assets.Src.SG.M.MMail.MailService mails = mGame.Get<Assets.Src.SG.M.MMail.MailService>();
+            mails.RequestMailBox(MailBoxType.PLAYER);
+            BootedGame.StepUntil(() => mails.GetMailBox(MailBoxType.PLAYER).MailStream.MatchAny(m => m.TextContent.Title == "入团福利"), "the award mail");
+
+            legions.GetLegionMembers();
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == me), "the members");
+            legions.Promotion(LegionPosition.CHIEF);
+            BootedGame.StepUntil(() => legions.MySelf.Position == LegionPosition.CHIEF, "the chief's place taken");
+
+            Assert.Equal(0, mGame.Ask(heir, LegionRemoteService.P_Dismiss).ResultCode);
+            mGame.Get<LegionRemoteService>().Dismiss();
+            BootedGame.StepUntil(() => !legions.HasLegion, "the legion dismissed");
+            mGame.CloseBackHome(InLegion(mGame));
+        }
     }
 }
