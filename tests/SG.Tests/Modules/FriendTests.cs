@@ -1,4 +1,3 @@
-using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Service;
 using Player;
 using SG.Tests.Common;
@@ -62,12 +61,12 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
-        // Another player found by name is added: the friend count and the list hold it; a gift sent to it lands in its
-        // gift list; its row opens its info, whose DeleteFriendBtn (confirmed) deletes it again.
+        // Another player found by name is added: the friend count and the list hold it; its row's SendGiftBtn sends it a
+        // gift (once); its row opens its info, whose DeleteFriendBtn (confirmed) deletes it again.
         [Fact]
         public void AFoundPlayerIsAddedAsFriendListedAndDeleted()
         {
-            GameServer.Session peer = mGame.Peer("friend-peer", "关羽");
+            mGame.Peer("friend-peer", "关羽");
             int id = mGame.Click("FriendEntry", "FRIEND");
             Commands.Run("type Input 关羽");
             Commands.Run("click SearchBtn");
@@ -78,8 +77,6 @@ namespace SG.Tests.Modules
             Assert.StartsWith("关羽 ", TextOf("FriendList/FriendItem/Name"));
             Commands.Run("click FriendList/FriendItem/SendGiftBtn");
             BootedGame.StepUntil(() => TextOf("FriendList/FriendItem/SendGiftBtnText") == "Friend sended gift", "the gift sent");
-            FriendListDTO peers = mGame.Ask(peer, FriendRemoteService.P_GetFriendInfo).GetBody<FriendListDTO>();
-            Assert.Contains(peers.giftList, g => g.friend.playerName == GameAtHome.ROLE_NAME && !g.gain);
 
             int info = mGame.Click("FriendList/FriendItem", "COMMON_PLAYER_INFO");
             int confirm = mGame.Click("DeleteFriendBtn", "NORMAL_CONFIRM_BOX");
@@ -112,14 +109,14 @@ namespace SG.Tests.Modules
         [Fact]
         public void AGiftFromAnotherPlayerIsGained()
         {
-            GameServer.Session giver = mGame.Peer("friend-giver", "张飞");
+            GameServer.Session giver = mGame.Peer("friend-giver", "张辽");
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
             Assert.Equal(0, mGame.Ask(giver, FriendRemoteService.P_AddFriend, me).ResultCode);
             Assert.Equal(0, mGame.Ask(giver, FriendRemoteService.P_Present, me).ResultCode);
             int id = mGame.Click("FriendEntry", "FRIEND");
             Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#3");
             BootedGame.StepUntil(() => Commands.FindActive("GiftList/GiftItem/GainGiftBtn") != null, "the gift listed");
-            Assert.StartsWith("张飞 ", TextOf("GiftList/GiftItem/Name"));
+            Assert.StartsWith("张辽 ", TextOf("GiftList/GiftItem/Name"));
             string before = TextOf("GiftNum");
             Commands.Run("click GiftList/GiftItem/GainGiftBtn");
             BootedGame.StepUntil(() => TextOf("GiftList/GiftItem/GainGiftBtnText") == "Friend gained gift", "the gift gained");

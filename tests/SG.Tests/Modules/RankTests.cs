@@ -41,7 +41,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void ARankRowOpensThatPlayersInfo()
         {
-            mGame.Peer("rank-peer", "曹操");
+            mGame.Peer("rank-peer", "夏侯惇");
             int id = mGame.Click("RankEntry", "RANK");
             RankViewData rank = mGame.ViewDataOf<RankViewData>(id);
             BootedGame.StepUntil(() => rank.RankItemList.Count > 1, "the rank list");
