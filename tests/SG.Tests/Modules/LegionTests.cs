@@ -217,7 +217,7 @@ namespace SG.Tests.Modules
             int id = InLegion(mGame);
             LegionService legions = mGame.Get<LegionService>();
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
-            GameServer.Session heir = mGame.Peer("legion-heir", "黄忠");
+            GameServer.Session heir = mGame.Peer("legion-heir", "魏延");
             if (mGame.Ask(heir, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
             {
                 legions.GetLegionMembers();
