@@ -321,6 +321,7 @@ namespace Player
             { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
             { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
             { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)
+            { "LegionWelfarePanel.tabContent", 3 },       // BindData: tabContent[0..2] (daily welfare, battle welfare, daily active)
         };
 
         private static int ListLength(Type component, string field)

@@ -1,6 +1,7 @@
 using Assets.Src.SG.M.MLegion.View;
 using Assets.Src.SG.M.MLegionTech;
 using Assets.Src.SG.M.MLegionTech.View;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
 using SG.Tests.Common;
 using Xunit;
@@ -11,7 +12,7 @@ namespace SG.Tests.Modules
     public class LegionTechTests
     {
         // The legion level tech (item model LTE$legion_level): the legion's level is its level.
-        private const int LEGION_LEVEL_TECH = 1066000001;
+        internal const int LEGION_LEVEL_TECH = 1066000001;
 
         private readonly GameAtHome mGame;
 
@@ -42,8 +43,14 @@ namespace SG.Tests.Modules
             LegionTechInfoViewData info = mGame.ViewDataOf<LegionTechInfoViewData>(infoView);
             Assert.Equal(exp + "/100", (string)info.Tech.ExpBar.Desc);
 
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long gold = resources.GetResourceNum(ResourcesType.GOLD);
+            long contributions = resources.GetResourceNum(ResourcesType.CONTRIBUTIONS);
             mGame.ViewDataOf<LegionTechInfoPresenter>(infoView).Contribute(TechContributeType.GOLD);
             BootedGame.StepUntil(() => (string)info.Tech.ExpBar.Desc == (exp + 10) + "/100", "the tech's new exp");
+            // the model's cost of a first gold contribution, and the member's contributions it gives
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.GOLD) == gold - 1000
+                && resources.GetResourceNum(ResourcesType.CONTRIBUTIONS) == contributions + 10, "the gold paid");
             Assert.Equal(constructions + 10, service.Constructions);
             Assert.Equal(1, service.GetContributeNum(TechContributeType.GOLD));
             mGame.CloseBackHome(infoView, techView, legion);

@@ -1,6 +1,9 @@
 using System.Linq;
 using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MLegion.View;
+using Assets.Src.SG.M.MLegionTech;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MRank;
 using Assets.Src.SG.M.MRank.Domain;
 using Assets.Src.SG.Server.Enum;
@@ -19,6 +22,7 @@ namespace SG.Tests.Modules
         private const string OTHER_CHIEF = "孙权";
         private const string OTHER_LEGION = "东吴";
         internal const string LEGION_NAME = "蜀汉";
+        private const int STREN_STONE = 1055080001; // GOO$stren_stone
 
         private readonly GameAtHome mGame;
 
@@ -179,6 +183,33 @@ namespace SG.Tests.Modules
             legions.GetLegion();
             BootedGame.StepUntil(() => legions.IsChief, "the player chief again");
             mGame.CloseBackHome(id);
+        }
+
+        // LEGION's shop function opens LEGION_SHOP on the member's own shop (SGO$legion_stren_stone, from legion level 1):
+        // its OperationBtn buys a stren stone for the member's contributions (a tech contribution gives them).
+        [Fact]
+        public void AMemberBuysFromTheLegionShopForContributions()
+        {
+            int id = InLegion(mGame);
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            while (resources.GetResourceNum(ResourcesType.CONTRIBUTIONS) < 20)
+            {
+                long had = resources.GetResourceNum(ResourcesType.CONTRIBUTIONS);
+                mGame.Get<LegionTechService>().Contribute(LegionTechTests.LEGION_LEVEL_TECH, TechContributeType.SYCEE);
+                BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.CONTRIBUTIONS) > had, "the contributions");
+            }
+            mGame.Opened.Remove("LEGION_SHOP");
+            mGame.ViewDataOf<LegionPresenter>(id).OpenFunc(1);
+            int shop = mGame.WaitEntered("LEGION_SHOP");
+            LegionShopViewData data = mGame.ViewDataOf<LegionShopViewData>(shop);
+            BootedGame.StepUntil(() => data.goodsItemList.Count == 1, "the member's shop");
+            PackagesService packages = mGame.Get<PackagesService>();
+            long stones = packages.GetGoodsNum(STREN_STONE);
+            long contributions = resources.GetResourceNum(ResourcesType.CONTRIBUTIONS);
+            Commands.Run("click OperationBtn");
+            BootedGame.StepUntil(() => packages.GetGoodsNum(STREN_STONE) == stones + 1, "the stone bought");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.CONTRIBUTIONS) == contributions - 20, "its price paid");
+            mGame.CloseBackHome(shop, id);
         }
 
         // The chief dismisses the legion (LEGION's ExitBtn opens LEGION_DIMISS; typing OK confirms it): the server drops

@@ -1,5 +1,9 @@
 using Assets.Src.SG.M.MLegion.View;
+using Assets.Src.SG.M.MLegionTech;
 using Assets.Src.SG.M.MLegionWelfare.View;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.Server.Enum;
+using Player;
 using SG.Tests.Common;
 using Xunit;
 
@@ -16,19 +20,29 @@ namespace SG.Tests.Modules
         }
 
         // LEGION's welfare function opens LEGION_WELFARE: the daily welfare of the legion's level (its cost in
-        // contributions and its award, from the item model LWO$welfare), which a player without contributions can't gain.
+        // contributions and its award, from the item model LWO$welfare). Contributions to a tech pay for it: GainBtn
+        // takes it, once a day: the silver rises by its award and it shows taken.
         [Fact]
-        public void LegionWelfareShowsTheDailyWelfareOfTheLegionsLevel()
+        public void AMemberTakesTheDailyWelfareForItsContributions()
         {
             int legion = LegionTests.InLegion(mGame);
             mGame.Opened.Remove("LEGION_WELFARE");
             mGame.ViewDataOf<LegionPresenter>(legion).OpenFunc(2);
             int id = mGame.WaitEntered("LEGION_WELFARE");
             DailyWelfareViewData daily = mGame.ViewDataOf<LegionWelfareViewData>(id).DaliyWelfare;
-            BootedGame.StepUntil(() => (string)daily.Level == "Legion level1", "the legion's welfare");
+            BootedGame.StepUntil(() => (string)daily.Level == "Legion level1" && (bool)daily.ShowGain, "the legion's welfare to take");
             Assert.Equal("Legion cost10", (string)daily.Cost);
             Assert.Equal(1, daily.Award.Count);
-            Assert.False((bool)daily.CanGain);
+            if (!(bool)daily.CanGain)
+            {
+                mGame.Get<LegionTechService>().Contribute(LegionTechTests.LEGION_LEVEL_TECH, TechContributeType.SYCEE);
+                BootedGame.StepUntil(() => (bool)daily.CanGain, "the contributions for it");
+            }
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
+            Commands.Run("click GainBtn");
+            BootedGame.StepUntil(() => (bool)daily.ShowGained, "the welfare taken");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver + 1000, "its silver");
             mGame.CloseBackHome(id, legion);
         }
     }
