@@ -28,9 +28,12 @@ namespace SG.Tests.Modules
         {
             int legion = LegionTests.InLegion(mGame);
             mGame.Opened.Remove("LEGION_TECH");
+            bool fetched = false; // the techs of the legion the player is in now (an earlier test's legion may have had others)
+            mGame.Get<LegionTechEventGroup>().onLegionTechChanged.AddHandler(() => fetched = true, 0, true);
             mGame.ViewDataOf<LegionPresenter>(legion).OpenFunc(0);
             int techView = mGame.WaitEntered("LEGION_TECH");
             LegionTechViewData techs = mGame.ViewDataOf<LegionTechViewData>(techView);
+            BootedGame.StepUntil(() => fetched, "the techs fetched");
             BootedGame.StepUntil(() => techs.TechItemList.ToList(t => (string)t.Name).Contains("军团等级（Lv.1）"), "the techs of the server");
             Assert.Equal(3, techs.TechItemList.Count);
 
