@@ -151,7 +151,7 @@ namespace SG.Tests.Modules
         public void APlayerOffersHelpAndAnotherPicksItsHelperForACar()
         {
             WaitForms();
-            GameServer.Session helper = mGame.Peer("escort-helper", "赵云");
+            GameServer.Session helper = mGame.Peer("escort-helper", "徐庶");
             int id = OpenEscort();
             EscortService escort = mGame.Get<EscortService>();
             EscortViewData vd = mGame.ViewDataOf<EscortViewData>(id);
@@ -176,7 +176,7 @@ namespace SG.Tests.Modules
             int selectHelp = mGame.Click("EscortForHelpBtn", "ESCORT_SELECT_HELP");
             EscortSelectHelpViewData hvd = mGame.ViewDataOf<EscortSelectHelpViewData>(selectHelp);
             BootedGame.StepUntil(() => hvd.HelperList.DataList.Count == 1 && hvd.HelperList.DataList[0].Selected.Value, "the helper listed");
-            Assert.Equal("赵云", (string)hvd.HelperList.DataList[0].Name);
+            Assert.Equal("徐庶", (string)hvd.HelperList.DataList[0].Name);
             int form = mGame.Click("EscortHelperPanel/DetailBtn", "OTHER_FORM");
             Assert.Equal("Troop details soldier num: 200/200", (string)mGame.ViewDataOf<OtherPlayerFormViewData>(form).TroopDetailVD.SoldierNumText);
             mGame.Close(form);
@@ -187,7 +187,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => escort.HasSelfCar, "the car on its way");
             EscortAgencyDTO agency = mGame.Ask(Home(), EscortRemoteService.P_GetEscortAgency).GetBody<EscortAgencyDTO>();
             Assert.True(agency.selfEscort.hasEscortHelper);
-            Assert.Equal("赵云", agency.selfEscort.escortPlayerName);
+            Assert.Equal("徐庶", agency.selfEscort.escortPlayerName);
 
             SpeedUp(id, escort, vd);
             mGame.CloseBackHome(id);
@@ -199,7 +199,7 @@ namespace SG.Tests.Modules
         public void AnotherPlayersCarIsRobbedFromItsRow()
         {
             WaitForms();
-            GameServer.Session owner = mGame.Peer("escort-owner", "张飞");
+            GameServer.Session owner = mGame.Peer("escort-owner", "庞德");
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.FREE).ResultCode);
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_Escort, Soldiers(100), -1L).ResultCode);
             mGame.Opened.Remove("BATTLE");
@@ -207,12 +207,12 @@ namespace SG.Tests.Modules
             int id = OpenEscort();
             EscortViewData vd = mGame.ViewDataOf<EscortViewData>(id);
             BootedGame.StepUntil(() => vd.CarList.DataList.Count == 1, "the other player's car");
-            Assert.Equal("Escort other car name: 张飞", (string)vd.CarList.DataList[0].Name);
+            Assert.Equal("Escort other car name: 庞德", (string)vd.CarList.DataList[0].Name);
 
             int rob = mGame.Click("ItemTemplate/EscortCarPanel", "ESCORT_ROB");
             EscortRobViewData rvd = mGame.ViewDataOf<EscortRobViewData>(rob);
             long escortID = rvd.EscortID.Value;
-            Assert.Equal("张飞", (string)rvd.EscorterName);
+            Assert.Equal("庞德", (string)rvd.EscorterName);
             Assert.Equal(rvd.Model.Value.MaxRobNum, rvd.LeftRobTime.Value);
             ResourcesService resources = mGame.Get<ResourcesService>();
             long robTimes = resources.GetResourceNum(ResourcesType.ESC_ROB_TIMES);
