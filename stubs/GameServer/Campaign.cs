@@ -4,7 +4,8 @@
 // for the level's energy and the fight's silver), the fighters' powers, the forms the leadership supplies and the form
 // points opened by the player's level (FPO$'s openLevel). The VIP level is 0 unless a test grants one as a payment would
 // (GrantVip); it is pushed with the player's next answer. Universal general souls (from the chapters' boxes) composed
-// into a general's (P_Compose), and a general's star raised for its souls (P_UpgradeGeneralStar).
+// into a general's (P_Compose), and a general's star raised for its souls (P_UpgradeGeneralStar; short of them, refused
+// with the souls it costs).
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -320,7 +321,7 @@ namespace GameServer
                 if (!p.Generals.ContainsKey(generalItemID) || star >= GENERAL_TOP_STAR || souls < STAR_SOULS * star)
                 {
                     code = NOT_STAR_UPGRADABLE;
-                    return null;
+                    return souls < STAR_SOULS * star ? SoulsShort(soul, STAR_SOULS * star) : null;
                 }
                 session.Pushes.Add(AlterGoods(p, soul, -STAR_SOULS * star,
                     (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_UPGRADDE_STAR_GOODS));
@@ -333,6 +334,17 @@ namespace GameServer
                 session.Pushes.Add(general);
                 return null;
             }
+        }
+
+        // The refusal of a star-up short of souls: the souls it costs (the client's ErrorCodeService opens GENERAL_CHIP).
+        private static TryToDoFailDTO SoulsShort(int soul, long cost)
+        {
+            TryToDoFailDTO dto = Blank.Of<TryToDoFailDTO>();
+            dto.itemID = soul;
+            dto.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_UPGRADDE_STAR_GOODS;
+            dto.demandType = (int)SGDemandType.COST_DEMAND_GE;
+            dto.expectValue = cost;
+            return dto;
         }
 
         private static int GeneralStar(CampaignState s, int generalItemID)

@@ -112,11 +112,17 @@ namespace GameServer
                 case OpenGeneralTreasureType.FREE_COIN_OPEN:
                 case OpenGeneralTreasureType.FREE_SYCEE_OPEN:
                     ResourcesType times = sycee ? ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES : ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES;
-                    if (!Pay(session, times, 1))
+                    long free;
+                    lock (p.Resources)
+                    {
+                        p.Resources.TryGetValue((int)times, out free);
+                    }
+                    if (free < 1)
                     {
                         code = NOT_ENOUGH;
                         return null;
                     }
+                    // the producer's task before the free time spent: the view shows the time when the free times change
                     int producer = sycee ? GOLD_FREE_TIMES_PRODUCER_ITEM_ID : COIN_FREE_TIMES_PRODUCER_ITEM_ID;
                     if (FindTask(session, producer) == null)
                     {
@@ -128,6 +134,7 @@ namespace GameServer
                             });
                         session.Pushes.Add(Producer(producer, task));
                     }
+                    Pay(session, times, 1);
                     break;
                 case OpenGeneralTreasureType.GOODS_COIN_OPEN:
                 case OpenGeneralTreasureType.GOODS_SYCEE_OPEN:

@@ -75,9 +75,9 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
     
-        // GENERAL_CHIP of the player's first general (as GENERAL's star-up opens it) turns a universal soul into one of
-        // the general's on TenBtn (ten of them); GENERAL_PROMOTE shows the general's power and its UpgradeStarBtn raises its star for
-        // the souls (star * 10).
+        // GENERAL_PROMOTE of the player's first general shows its power; its UpgradeStarBtn short of the general's souls
+        // (star * 10) opens GENERAL_CHIP, whose TenBtn turns ten universal souls into the general's; with them
+        // UpgradeStarBtn raises its star.
         [Fact]
         public void UniversalSoulsBecomeAGeneralsChipsThatRaiseItsStar()
         {
@@ -86,20 +86,20 @@ namespace SG.Tests.Modules
             const int GENERAL = 1089000001;
             long mult = goods.GetGoodsNum("GOO$general_soul_mult");
             long souls = goods.GetGoodsNum("GOO$general_soul_1");
-            mGame.Opened.Remove("GENERAL_CHIP");
-            mGame.Get<SGViewFacade>().OpenGeneralChip(GENERAL, true);
-            int chip = mGame.WaitEntered("GENERAL_CHIP");
-            Assert.StartsWith("clicked", Commands.Run("click TenBtn"));
-            BootedGame.StepUntil(() => goods.GetGoodsNum("GOO$general_soul_1") == souls + 10, "the chips composed");
-            Assert.Equal(mult - 10, goods.GetGoodsNum("GOO$general_soul_mult"));
-            mGame.Close(chip);
-
             int star = generals.GetGeneral(GENERAL).Star;
+            Assert.True(souls < 10 * star);
             mGame.Opened.Remove("GENERAL_PROMOTE");
             mGame.Get<SGViewFacade>().OpenGeneralPromote(GENERAL, 0);
             int promote = mGame.WaitEntered("GENERAL_PROMOTE");
             Assert.EndsWith(generals.GetGeneral(GENERAL).SinglePower.ToString(), mGame.ViewDataOf<GeneralPromoteViewData>(promote).Power.Value);
             Assert.True(generals.GetGeneral(GENERAL).SinglePower > 0);
+
+            int chip = mGame.Click("UpgradeStarBtn", "GENERAL_CHIP");
+            Assert.StartsWith("clicked", Commands.Run("click TenBtn"));
+            BootedGame.StepUntil(() => goods.GetGoodsNum("GOO$general_soul_1") == souls + 10, "the chips composed");
+            Assert.Equal(mult - 10, goods.GetGoodsNum("GOO$general_soul_mult"));
+            mGame.Close(chip);
+
             Assert.StartsWith("clicked", Commands.Run("click UpgradeStarBtn"));
             BootedGame.StepUntil(() => generals.GetGeneral(GENERAL).Star == star + 1, "the star raised");
             Assert.Equal(souls + 10 - 10 * star, goods.GetGoodsNum("GOO$general_soul_1"));
@@ -122,8 +122,8 @@ namespace SG.Tests.Modules
             Assert.Equal(OpenGeneralTreasureType.FREE_COIN_OPEN, data.CoinType.Value);
             int luck = generals.Treasure.LuckNum;
             Assert.StartsWith("clicked", Commands.Run("click CoinBtn"));
-            BootedGame.StepUntil(() => generals.Treasure.LuckNum == luck + 1, "the treasure opened");
-            Assert.Equal(0, resources.GetResourceNum(ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES));
+            BootedGame.StepUntil(() => generals.Treasure.LuckNum == luck + 1
+                && resources.GetResourceNum(ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES) == 0, "the free time spent");
             Assert.StartsWith("GOO$general_soul_", generals.AwardList.Single().Alias);
             BootedGame.StepUntil(() => data.CoinCost.Value.StartsWith("1000银两\nGeneral times info: "), "the coin's cost and time");
             Assert.Equal(OpenGeneralTreasureType.COIN_OPEN, data.CoinType.Value);
