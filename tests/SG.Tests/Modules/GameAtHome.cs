@@ -66,9 +66,23 @@ namespace SG.Tests.Modules
             Commands.Run("type NameInput " + ROLE_NAME);
             Commands.Run("click EnterBtn");
             BootedGame.StepUntil(() => mBootFinished, "the end of the start");
-            // the new player's guide runs at HOME (its groups need no clicks here)
+            // the new player's guide runs at HOME: it focuses the assistant's entry and waits for the player's tap there
+            WaitEntered("GUIDE_FOCUS");
+            Engine.Step(60);
+            GuideWaitedForTap = !Assets.Src.SG.M.MGuide.GuideService.AllCompleted && Views.CheckViewActive(Opened["GUIDE_FOCUS"]);
+            Commands.Run("click AssisterEntry");
+            Close(WaitEntered("ASSISTANT"));
             BootedGame.StepUntil(() => Assets.Src.SG.M.MGuide.GuideService.AllCompleted, "the new player's guide");
+            // the day's login award pops up on entering: taken, then closed
+            int login = WaitEntered("DAILY_LOGIN");
+            Assert.StartsWith("clicked", Commands.Run("click DailyLoginPanel/GainBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("DailyLoginPanel/CloseBtn") != null, "the login award taken");
+            Commands.Run("click DailyLoginPanel/CloseBtn");
+            WaitClosed(login);
         }
+
+        /// <summary>Whether the guide's focus step was still shown, the guide not ended, before the player's tap.</summary>
+        public bool GuideWaitedForTap { get; private set; }
 
         /// <summary>The game server stand-in's answers and what it keeps of the players (a test's own call may grant what a payment would).</summary>
         public GameServer.Answers Server
@@ -149,6 +163,21 @@ namespace SG.Tests.Modules
         public void WaitClosed(int id)
         {
             BootedGame.StepUntil(() => !Views.CheckViewActive(id), "view " + id + " closed");
+        }
+
+        /// <summary>Waits until the normal shop that the start reads at its end is read (on the ASSISTANT worker in one go:
+        /// once it began, a later job there follows it).</summary>
+        public void WaitNormalShop()
+        {
+            Assets.Src.SG.M.MShop.ShopService shop = Get<Assets.Src.SG.M.MShop.ShopService>();
+            BootedGame.StepUntil(() => shop.HasShopGoodsList(Assets.Src.SG.Server.Enum.ShopType.NORMAL), "the normal shop");
+            Job after = JobCenter.Ins.RunJob(Nothing(), "ASSISTANT");
+            BootedGame.StepUntil(() => after.Finished, "the normal shop read");
+        }
+
+        private static IEnumerator<Yieldable> Nothing()
+        {
+            yield break;
         }
 
         /// <summary>Ends a building's running upgrade or build (a task on the server's clock) at once, as a sycee speed-up does.</summary>

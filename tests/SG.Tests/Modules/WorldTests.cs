@@ -2,14 +2,18 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Assets.Src.SG.M.MCommon.Report.Domain;
+using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.System;
+using Assets.Src.SG.System.Visual;
 using FF.Common;
 using Player;
 using SG.Tests.Common;
@@ -42,26 +46,41 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.OVERSEAS, vd.State.Value);
             Assert.Equal(world.MyPosition, vd.Overseas.SelfPos.Value);
 
-            // the map the game server gives (loaded at the start, before CREATE_ROLE names the role): the player's own city, a mine wherever col and row are 1 modulo 5, Luoyang
+            // the places in view the game server gives (loaded at the start, before CREATE_ROLE names the role): the player's own city, a mine wherever col and row are 1 modulo 5
             Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
             BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the overseas places");
             CityPlaceViewData city = Assert.IsType<CityPlaceViewData>(vd.Overseas.PlaceDic[world.MyPosition]);
             Assert.True(city.CityPlace.Value.IsMyself);
             Assert.IsType<MinePlaceViewData>(vd.Overseas.PlaceDic[minePos]);
+            Assert.Null(world.GetPlace<CapitalPlace>(Pos.Create(250, 250)));
+            // HOME's LocationPosBtn takes the map to the position typed: Luoyang, whose Place opens CAPITAL on it, held by its NPC lord as the game server says
+            Commands.Run("type WorldLocXInput 250");
+            Commands.Run("type WorldLocYInput 250");
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(Pos.Create(250, 250)), "Luoyang in view");
             CapitalPlace luoyang = world.GetPlace<CapitalPlace>(Pos.Create(250, 250));
             Assert.Equal("洛阳", luoyang.Name);
             Assert.Equal(Nation.QUN, luoyang.Homeland.Nation);
-            // the map's DetailsButton opens CAPITAL on Luoyang (tab 0), held by its NPC lord as the game server says
-            int capital = mGame.Click("DetailsButton", "CAPITAL");
+            Assert.False(vd.Overseas.PlaceDic.ContainsKey(minePos));
+            int capital = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[Pos.Create(250, 250)]), "CAPITAL");
             CapitalViewData cvd = mGame.ViewDataOf<CapitalViewData>(capital);
             BootedGame.StepUntil(() => (string)cvd.CapitalName == "洛阳", "Luoyang's capital");
             Assert.Equal("World capital holder name: 董卓", (string)cvd.HolderName);
-            mGame.Close(capital);
-            // a click on the mine's Place hands its data to the presenter's AccessPlace (called so: the placeholder map
-            // holds no place visuals, OverseasPanel.placeVisualProtos being empty), which opens MINE_INFO on it
-            WorldPresenter presenter = PresenterOf<WorldPresenter>(id);
-            presenter.AccessPlace(vd.Overseas.PlaceDic[minePos]);
-            int mineInfo = mGame.WaitEntered("MINE_INFO");
+            mGame.CloseBackHome(capital);
+            // LocationSelfBtn takes it back to the player's city; the mine's Place opens MINE_INFO on it
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view again");
+            // the mine's Place opens MINE_INFO: its CheckBtn scouts the mine for energy (DETECT_REPORT), its MarkBtn opens MARK_INFO
+            int mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            Assert.Equal(minePos, ((BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value).DetectPlace.Position);
+            mGame.CloseBackHome(detect);
+            mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            int mark = mGame.Click("MarkBtn", "MARK_INFO");
+            Assert.Equal(minePos, mGame.ViewDataOf<MarkInfoViewData>(mark).Position.Value);
+            mGame.CloseBackHome(mark);
+            mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
             MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
             Assert.Equal(minePos, mine.Position);
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
@@ -97,20 +116,105 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
         }
 
-        private T PresenterOf<T>(int viewID)
+        // Another player's city on the map opens COMMON_PLAYER_INFO: CheckBtn scouts it for energy (DETECT_REPORT, the
+        // city's resources), AttackBtn marches the form to rob it; arrived, a tenth of its iron, wood and food is the
+        // robber's and both get a report mail (ROB_BATTLE_REPORT).
+        [Fact]
+        public void AnotherPlayersCityIsScoutedAndRobbed()
         {
-            BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-            object node = ((IDictionary)typeof(ViewService).GetField("mViewMap", all).GetValue(mGame.Views))[viewID];
-            object view = node.GetType().GetProperty("Value").GetValue(node);
-            for (Type t = view.GetType(); t != null; t = t.BaseType)
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            GameServer.Session peer = mGame.Peer("rob-peer", "吕布");
+            Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location.ToPos();
+            GameServer.PlayerRecord robbed = mGame.Server.FindPlayer("rob-peer");
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Commands.Run("type WorldLocXInput " + pos.Col);
+            Commands.Run("type WorldLocYInput " + pos.Row);
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(pos) && vd.Overseas.PlaceDic[pos] is CityPlaceViewData, "吕布's city in view");
+            PlaceViewData city = vd.Overseas.PlaceDic[pos];
+            int info = mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            BasicDetectReport report = (BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value;
+            Assert.Equal("吕布", report.DetectPlace.Name);
+            Assert.Equal(robbed.Resources[(int)ResourcesType.IRON], report.CityResInfo.AwardList[0].Num);
+            mGame.CloseBackHome(detect);
+
+            mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            int troop = mGame.Click("AttackBtn", "TROOP");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long iron = resources.GetResourceNum(ResourcesType.IRON), robbedIron = robbed.Resources[(int)ResourcesType.IRON];
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.ROB).GetFirst().Value;
+            BootedGame.StepUntil(() => march() != null, "the robbery's march");
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() != null && march().TaskState == QuestState.COME_BACK, "the robbery done");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.IRON) == iron + robbedIron / 10, "the iron robbed");
+            Assert.Equal(robbedIron - robbedIron / 10, robbed.Resources[(int)ResourcesType.IRON]);
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() == null, "home again");
+            mGame.CloseBackHome(troop);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+
+        // Another player robbing the player's city: the march is pushed to it, HOME's CityAttackedBtn opens BE_ROBBED
+        // listing it; arrived, a tenth of the city's iron is gone and the robbery leaves the list.
+        [Fact]
+        public void ARobberyOfThePlayersCityShowsInBeRobbedUntilItArrives()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            GameServer.Session peer = mGame.Peer("robber-peer", "董卓");
+            mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame);
+            GameServer.PlayerRecord self = mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO>();
+            FormIndexDTO soldier = new FormIndexDTO();
+            soldier.fighter = 1080000001; // SOL$pavise
+            soldier.number = 10;
+            form.indexes.Add(soldier);
+            PositionDTO at = new PositionDTO();
+            at.col = world.MyPosition.Col;
+            at.row = world.MyPosition.Row;
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.WorldRemoteService.P_RobCity, self.PlayerID, at, form).ResultCode);
+            BootedGame.StepUntil(() => world.HasBeRobbed() && Commands.FindActive("CityAttackedBtn") != null, "the robbery pushed, HOME showing it");
+            int robbed = mGame.Click("CityAttackedBtn", "BE_ROBBED");
+            BeRobbedViewData vd = mGame.ViewDataOf<BeRobbedViewData>(robbed);
+            BootedGame.StepUntil(() => vd.BeRobbedList.Count == 1, "the robbery listed");
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long iron = resources.GetResourceNum(ResourcesType.IRON);
+            // the robber speeds its march up (sycee granted as a payment would)
+            mGame.Server.FindPlayer("robber-peer").Resources[(int)ResourcesType.SYCEE] = 1000;
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            BootedGame.StepUntil(() => vd.BeRobbedList.Count == 0 && !world.HasBeRobbed(), "the robbery gone from the list");
+            Assert.Equal(iron - iron / 10, resources.GetResourceNum(ResourcesType.IRON));
+            mGame.CloseBackHome(robbed);
+        }
+
+        // What a player types to tap a place on the map: Place#k, the k-th object named Place in tree order (as the
+        // Player's tree numbers them) being the catcher holding the place's data.
+        internal static string PlaceButton(PlaceViewData place)
+        {
+            List<GameObject> all = new List<GameObject>();
+            foreach (GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
             {
-                FieldInfo f = t.GetField("mPresenter", all);
-                if (f != null)
-                {
-                    return (T)f.GetValue(view);
-                }
+                AddAll(root.transform, all);
             }
-            throw new InvalidOperationException("no presenter in view " + viewID);
+            List<GameObject> named = all.FindAll(go => go.name == "Place");
+            int k = named.FindIndex(go => go.activeInHierarchy && go.GetComponent<UIEventCatcher>() != null && go.GetComponent<UIEventCatcher>().Data == place);
+            Assert.True(k >= 0, "no Place shows " + place.Position.Value);
+            return "Place#" + (k + 1);
+        }
+
+        private static void AddAll(Transform t, List<GameObject> all)
+        {
+            all.Add(t.gameObject);
+            foreach (Transform c in t)
+            {
+                AddAll(c, all);
+            }
         }
 
         // How a player switches the world on HOME: its MainCity catcher takes the world
