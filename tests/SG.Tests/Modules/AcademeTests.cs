@@ -27,6 +27,11 @@ namespace SG.Tests.Modules
         [Fact]
         public void TheTechnologyTabListsTheServersSciences()
         {
+            if (Commands.FindActive("AcademeEntry") == null) // the build queue hidden (HOME hides it as another view opens)
+            {
+                Commands.Run("click ShowQueueBtn");
+                BootedGame.StepUntil(() => Commands.FindActive("AcademeEntry") != null, "the build queue shown");
+            }
             int id = mGame.Click("AcademeEntry", "ACADEME");
             AcademeViewData data = mGame.ViewDataOf<AcademeViewData>(id);
             mGame.ViewDataOf<AcademePresenter>(id).SelectTab(1);
@@ -35,7 +40,8 @@ namespace SG.Tests.Modules
             Assert.Equal("SCI$drill", mGame.Get<ItemService>().ItemIDToAlias((int)data.TechList.DataList[2].ItemID.Value));
 
             // the first row's UpgradeButton (#2: #1 is the panel's own) researches its next level as a task on the
-            // academy's producer (farming's level 1 takes a minute and 100 wood), here ended by the producer's speed-up
+            // academy's producer (farming's level 1 takes a minute and 100 wood); its QuickButton opens SPEED_UP, whose
+            // SpeedUpBtn ends it for a sycee
             const int ACADEMY_PRODUCER = 1111000001;
             AcademeTechnology first = mGame.Get<AcademeService>().GetTech((int)data.TechList.DataList[0].ItemID.Value);
             int level = first.Level;
@@ -43,10 +49,12 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click UpgradeButton#2"));
             BootedGame.StepUntil(() => production.CheckInProduction(ACADEMY_PRODUCER), "the research running");
             Assert.Equal(level, first.Level);
-            production.SpeedUp(ACADEMY_PRODUCER, ProduceSpeedType.SCIENCE_PRODUCE_SPEED_UP_SYCEE);
+            BootedGame.StepUntil(() => Commands.FindActive("QuickButton#2") != null, "the row's speed-up shown");
+            int speedUp = mGame.Click("QuickButton#2", "SPEED_UP");
+            Assert.StartsWith("clicked", Commands.Run("click SpeedUpBtn"));
             BootedGame.StepUntil(() => mGame.Get<AcademeService>().GetTech(first.ItemID).Level == level + 1, "the science researched");
             Assert.False(production.CheckInProduction(ACADEMY_PRODUCER));
-            mGame.Close(id);
+            mGame.CloseBackHome(speedUp, id);
         }
     }
 }

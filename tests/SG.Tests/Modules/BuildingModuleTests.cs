@@ -100,6 +100,45 @@ namespace SG.Tests.Modules
             mGame.Close(upgrade);
         }
 
+        // SPEED_UP lists the speed-up goods (SGO$speed_up_5m); a player holding none buys one with its Operation1Btn
+        // (after the confirm box) and uses it at once: five minutes off the running upgrade, which ends it (the parade
+        // ground's from level L takes L + 1 minutes) or goes on shorter.
+        [Fact]
+        public void SpeedUpGoodsBoughtInSpeedUpTakeTheirMinutesOffAnUpgrade()
+        {
+            mGame.WaitNormalShop();
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building building = bs.GetBuilding(PARADE_GROUND);
+            int level = building.Level;
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(building, false);
+            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+            BootedGame.StepUntil(() => bs.HasUpgradeBuilding(building.ID), "the upgrade running");
+            mGame.Close(upgrade);
+
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(building, false);
+            upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            long remain = bs.GetBuildingBuildQueue(building.ID).TimeTrigger.TotalRemain;
+            int speedUp = mGame.Click("SingleUpgradeContainer/UpgradeSpeedUpBtn", "SPEED_UP");
+            Assert.Contains("\"加速5分钟\"", Commands.Tree());
+            long gold = mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD);
+            int box = mGame.Click("ItemTemplate/Operation1Btn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => building.Level == level + 1
+                || bs.GetBuildingBuildQueue(building.ID).TimeTrigger.TotalRemain < remain - 4 * 60000, "five minutes off");
+            Assert.Equal(gold - 5, mGame.Get<ResourcesService>().GetResourceNum(ResourcesType.GOLD));
+            mGame.WaitClosed(speedUp);
+            if (building.Level == level)
+            {
+                mGame.SpeedUpBuilding(building);
+                BootedGame.StepUntil(() => building.Level == level + 1, "the upgrade ended");
+            }
+            mGame.Close(box);
+            mGame.CloseBackHome(upgrade);
+        }
+
         // A resource building position that an imperial city upgrade opens (BUI$silver_mine at level 3, BUI$mint at 4)
         // shows HOME's new buildable building tip; its GOTO button focuses the city on the position and hides the tip.
         [Fact]
