@@ -9,14 +9,14 @@
 // building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
-// The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// The world map and marches are World's (World.cs), the escort agency Escort.cs's; an embattled form is kept and pushed back (Embattled).
 // Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
-// Equips.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// Equips.cs's; a new player's novice packs Novice.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -171,6 +171,7 @@ namespace GameServer
         {
             mLog = log ?? delegate { };
             mWorld.Push = PushTo;
+            mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
         }
 
         // The player of an account, once it has logged in (null before).
@@ -239,11 +240,15 @@ namespace GameServer
             if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
+            if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
+            if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
-                    return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    PlayerDTO created = Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    SendAwardMail(session.Player, WELCOME_MAIL_TITLE, WELCOME_MAIL_CONTENT, ResourcesType.SILVER, WELCOME_MAIL_SILVER);
+                    return created;
                 case PlayerRemoteService.P_Rename:
                     return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:
@@ -251,13 +256,14 @@ namespace GameServer
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
+                    AddEscortResources(session.Player, game);
                     return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
                 case DailyLoginRemoteService.P_GainAward:
-                    return GainLoginAward(session.Player, ref code);
+                    return GainLoginAward(session, ref code);
                 case TimeAwardRemoteService.P_GainAward:
-                    return GainTimeAward(session.Player, Convert.ToInt32(args[0]), ref code);
+                    return GainTimeAward(session, Convert.ToInt32(args[0]), ref code);
                 case ImperialAwardRemoteService.P_GainAward:
                     return GainImperialAward(session.Player, Convert.ToInt32(args[0]), ref code);
                 case VipRemoteService.P_BuyGift:
@@ -288,12 +294,6 @@ namespace GameServer
                     return null;
                 case WorldRemoteService.P_GetCapital:
                     return mWorld.Capital(Convert.ToInt32(args[0]), ref code);
-                case EscortRemoteService.P_GetEscortAgency:
-                    return mWorld.Agency(session.Player);
-                case EscortRemoteService.P_RefreshCar:
-                    return mWorld.RefreshCar(session.Player, Convert.ToInt32(args[0]));
-                case EscortRemoteService.P_Escort:
-                    return mWorld.Escort(session.Player, Convert.ToInt64(args[1]), ref code);
                 case ShopRemoteService.P_GetShopInfos:
                     return ShopList(session.Player, (string)args[0]);
                 case ShopRemoteService.P_BuyGoods:
@@ -312,6 +312,8 @@ namespace GameServer
                     return ChangeHead(session.Player, Convert.ToInt32(args[0]), ref code);
                 case TreasureBoxRemoteService.P_OpenEquipTreasure:
                     return OpenEquipTreasure(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
+                case LeaderRemoteService.P_GainNovicePacks:
+                    return GainNovicePacks(session, ref code);
                 case PackagesRemoteService.P_UseGoods:
                     return UseGoods(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
             }
@@ -343,6 +345,9 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
+                    p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
                     foreach (int[] goods in START_GOODS)
                     {
                         p.Goods[goods[0]] = goods[1];
@@ -479,7 +484,7 @@ namespace GameServer
                 }
             }
             dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
-            dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
+            AddGeneralTreasure(p, dto); // the general treasure and its free times' producers (GeneralTreasure.cs)
             AddGains(p, dto); // the gains the player's goods started (Goods.cs)
             AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
@@ -579,7 +584,7 @@ namespace GameServer
                     }
                 }
             }
-            return dto;
+            return WithGifts(p, dto);
         }
 
         private FriendDTO FindFriend(string name, ref int code)
@@ -666,6 +671,7 @@ namespace GameServer
         {
             new[] { (int)SGMissionType.MAIN, 1083000001, 1082000001, (int)MissionState.ACCEPTED, 1, 2 },
             new[] { (int)SGMissionType.DAILY, 1083000003, 1082000002, (int)MissionState.FINISHED, 1, 1 },
+            new[] { (int)SGMissionType.DAILY_PROGRESS, 1083000004, 1082000008, (int)MissionState.ACCEPTED, 0, 10 },
             new[] { (int)SGMissionType.WEEKLY, 1083000005, 1082000003, (int)MissionState.ACCEPTABLE, 0, 5 },
             new[] { (int)SGMissionType.PLAYER_ACHI, 1083000007, 1082000004, (int)MissionState.ACCEPTED, 1, 5 },
             new[] { (int)SGMissionType.ACHI_PROGRESS, 1083000009, 1082000005, (int)MissionState.ACCEPTED, 0, 100 },
@@ -700,6 +706,7 @@ namespace GameServer
                     foreach (int[] m in START_MISSIONS)
                     {
                         s.Missions[m[2]] = m[3];
+                        s.Progress[m[2]] = m[4];
                     }
                     s.OnlineAwardAt = p.CreateAt + ONLINE_AWARD_MS;
                     s.ImperialAwards.Add(IMPERIAL_AWARD_ID);
@@ -714,10 +721,11 @@ namespace GameServer
             AwardState s = Awards(p);
             lock (s)
             {
+                LoginToday(s);
                 dto.missionPackList = MissionPackList(s);
                 dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
                 dto.resourcesList.resourcesList.Add(ResourceDTO((int)ResourcesType.LOGIN_AWARD_TIMES, s.LoginAwardTimes, 1));
-                dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID, s.OnlineAwardGained,
+                dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID + s.OnlineAwards, s.OnlineAwardGained,
                     s.OnlineAwardAt - DateTime.Now.GetTime(), ONLINE_AWARD_MS));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.POWER, 0, true, 0, 0));
                 foreach (int award in s.ImperialAwards)
@@ -758,27 +766,32 @@ namespace GameServer
                 MissionPackDTO pack = Blank.Of<MissionPackDTO>();
                 pack.itemID = m[1];
                 pack.missionType = m[0];
-                MissionDTO mission = Blank.Of<MissionDTO>();
-                mission.itemID = m[2];
-                mission.missionState = s.Missions[m[2]];
-                MissionConditionDTO condition = Blank.Of<MissionConditionDTO>();
-                condition.id = 1;
-                condition.current = m[4];
-                condition.expect = m[5];
-                condition.satisfy = m[4] >= m[5];
-                mission.conditions.Add(condition);
-                if (m[0] == (int)SGMissionType.WEEKLY)
-                {
-                    AwardDTO award = Blank.Of<AwardDTO>();
-                    award.itemID = WEEKLY_AWARD_ITEM_ID;
-                    award.itemType = (int)SGItemType.RESOURCES;
-                    award.number = WEEKLY_AWARD_NUMBER;
-                    mission.awardList.awardList.Add(award);
-                }
-                pack.missionList.missionList.Add(mission);
+                pack.missionList.missionList.Add(MissionDTO(s, m));
                 dto.packList.Add(pack);
             }
             return dto;
+        }
+
+        private static MissionDTO MissionDTO(AwardState s, int[] m)
+        {
+            MissionDTO mission = Blank.Of<MissionDTO>();
+            mission.itemID = m[2];
+            mission.missionState = s.Missions[m[2]];
+            MissionConditionDTO condition = Blank.Of<MissionConditionDTO>();
+            condition.id = 1;
+            condition.current = s.Progress[m[2]];
+            condition.expect = m[5];
+            condition.satisfy = condition.current >= m[5];
+            mission.conditions.Add(condition);
+            if (m[0] == (int)SGMissionType.WEEKLY)
+            {
+                AwardDTO award = Blank.Of<AwardDTO>();
+                award.itemID = WEEKLY_AWARD_ITEM_ID;
+                award.itemType = (int)SGItemType.RESOURCES;
+                award.number = WEEKLY_AWARD_NUMBER;
+                mission.awardList.awardList.Add(award);
+            }
+            return mission;
         }
 
         private static TimeAwardDTO TimeAward(TimeAwardType type, int itemID, bool end, long remain, long duration)
@@ -812,14 +825,15 @@ namespace GameServer
                 alter.missionState = (int)MissionState.REWARDED;
                 alter.mission = null;
                 session.Pushes.Add(alter);
-                return null;
             }
+            MissionRewarded(session, missionID);
+            return null;
         }
 
         // One award of each LoginAwardType, while the player has login award times.
-        private object GainLoginAward(PlayerRecord p, ref int code)
+        private object GainLoginAward(Session session, ref int code)
         {
-            AwardState s = Awards(p);
+            AwardState s = Awards(session.Player);
             lock (s)
             {
                 if (s.LoginAwardTimes <= 0)
@@ -828,6 +842,7 @@ namespace GameServer
                     return null;
                 }
                 s.LoginAwardTimes--;
+                session.PushesFirst.Add(LoginAwardTimesAlter(s.LoginAwardTimes));
                 int nth = s.LoginAwardsGained++ % LOGIN_AWARDS_A_TYPE;
                 DailyLoginResultDTO dto = Blank.Of<DailyLoginResultDTO>();
                 for (int type = 0; type < LOGIN_AWARD_TYPES; type++)
@@ -838,18 +853,18 @@ namespace GameServer
             }
         }
 
-        // The online award, once (the client asks when its time trigger is up; the day's power award is already taken).
-        private object GainTimeAward(PlayerRecord p, int itemID, ref int code)
+        // The online awards in turn, each once its time is up (the day's power award is already taken).
+        private object GainTimeAward(Session session, int itemID, ref int code)
         {
-            AwardState s = Awards(p);
+            AwardState s = Awards(session.Player);
             lock (s)
             {
-                if (itemID != ONLINE_AWARD_ID || s.OnlineAwardGained)
+                if (itemID != ONLINE_AWARD_ID + s.OnlineAwards || s.OnlineAwardGained)
                 {
                     code = NOT_GAINABLE;
                     return null;
                 }
-                s.OnlineAwardGained = true;
+                OnlineAwardTaken(session, s);
                 return null;
             }
         }
@@ -949,6 +964,7 @@ namespace GameServer
             result.buildQueue.id = queueID;
             result.buildQueue.timeTrigger = World.Trigger(0, duration);
             session.Pushes.Add(result);
+            MissionsOnUpgrade(session, itemID, level);
             if (level == 1)
             {
                 return;

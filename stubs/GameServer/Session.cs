@@ -16,6 +16,8 @@ namespace GameServer
 
         // Bodies to push to this connection after the response being answered (what that request changed).
         public readonly List<object> Pushes = new List<object>();
+        // Bodies to push before that response (what the client reads while handling it, e.g. award times left).
+        public readonly List<object> PushesFirst = new List<object>();
 
         // Sends a push to this connection now, as a push on the server's own clock (a task's end) or another player's
         // change (set by the Server for its connections; a test's own session drops it). Lock the session around it, as
