@@ -72,9 +72,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void FirstChargeEntryShowsTheFirstPaysAwards()
         {
-            HomeActivityEntries.Click("ActivityPeriodEntry");
-            mGame.Views.CloseView(mGame.WaitEntered("ACTIVITY_PERIOD"));
-            HomeActivityEntries.WaitHome();
+            HomeActivityEntries.ShowVertical(mGame); // HOME's entries listed again (or so already)
             mGame.Opened.Remove("FIRST_CHARGE");
             HomeActivityEntries.Click("FirstChargeEntry");
             int id = mGame.WaitEntered("FIRST_CHARGE");
