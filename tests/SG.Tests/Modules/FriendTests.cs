@@ -67,15 +67,15 @@ namespace SG.Tests.Modules
         [Fact]
         public void AFoundPlayerIsAddedAsFriendListedAndDeleted()
         {
-            GameServer.Session peer = mGame.Peer("friend-peer", "关羽");
+            GameServer.Session peer = mGame.Peer("friend-peer", "黄忠");
             int id = mGame.Click("FriendEntry", "FRIEND");
-            Commands.Run("type Input 关羽");
+            Commands.Run("type Input 黄忠");
             Commands.Run("click SearchBtn");
             BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem") != null, "the search result listed");
             Commands.Run("click FriendList/FriendItem/AddFriendBtn");
             BootedGame.StepUntil(() => TextOf("FriendNum") == "Friend friend num: 1/50", "the friend counted");
             BootedGame.StepUntil(() => Commands.FindActive("FriendList/FriendItem/SendGiftBtn") != null, "the friend's row");
-            Assert.StartsWith("关羽 ", TextOf("FriendList/FriendItem/Name"));
+            Assert.StartsWith("黄忠 ", TextOf("FriendList/FriendItem/Name"));
             Commands.Run("click FriendList/FriendItem/SendGiftBtn");
             BootedGame.StepUntil(() => TextOf("FriendList/FriendItem/SendGiftBtnText") == "Friend sended gift", "the gift sent");
             FriendListDTO peers = mGame.Ask(peer, FriendRemoteService.P_GetFriendInfo).GetBody<FriendListDTO>();
