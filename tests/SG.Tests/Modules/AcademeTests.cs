@@ -54,7 +54,8 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click SpeedUpBtn"));
             BootedGame.StepUntil(() => mGame.Get<AcademeService>().GetTech(first.ItemID).Level == level + 1, "the science researched");
             Assert.False(production.CheckInProduction(ACADEMY_PRODUCER));
-            mGame.CloseBackHome(speedUp, id);
+            mGame.Close(speedUp);
+            mGame.Close(id);
         }
     }
 }

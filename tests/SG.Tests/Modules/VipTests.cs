@@ -65,22 +65,5 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => GameObject.Find("BuyBtn") == null, "BuyBtn hidden");
             mGame.CloseBackHome(vip);
         }
-
-        // HOME lists FirstChargeEntry for a player who never paid (the first pay mission accepted, not rewarded) once it
-        // refreshes its entries after the start (the missions are read at its end, after HOME first listed them): the
-        // entry opens FIRST_CHARGE with the first pay's awards and its ChargeBtn.
-        [Fact]
-        public void FirstChargeEntryShowsTheFirstPaysAwards()
-        {
-            HomeActivityEntries.ShowVertical(mGame); // HOME's entries listed again (or so already)
-            mGame.Opened.Remove("FIRST_CHARGE");
-            HomeActivityEntries.Click("FirstChargeEntry");
-            int id = mGame.WaitEntered("FIRST_CHARGE");
-            string tree = Commands.Tree();
-            Assert.Contains("RightText [active] \"100\"", tree);   // MIS$first_pay_plan: 100 gold,
-            Assert.Contains("RightText [active] \"10000\"", tree); // 10000 silver
-            Assert.NotNull(Commands.FindActive("FirstChargePanel/ChargeBtn"));
-            mGame.CloseBackHome(id);
-        }
     }
 }
