@@ -670,6 +670,9 @@ namespace GameServer
             new[] { (int)SGMissionType.ACHI_PROGRESS, 1083000009, 1082000005, (int)MissionState.ACCEPTED, 0, 100 },
             new[] { (int)SGMissionType.FIRST_PAY_PLAN, 1083000002, 1082000006, (int)MissionState.ACCEPTED, 0, 1 },
             new[] { (int)SGMissionType.PERIOD_TOTAL_CONSUME, 1213000001, 1082000007, (int)MissionState.ACCEPTED, 0, 100 },
+            new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000009, (int)MissionState.FINISHED, 1, 1 },  // OSACTIVITY: day one's login,
+            new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000107, (int)MissionState.ACCEPTED, 1, 7 },  // day seven's (OSA_DAY_SEVEN_DETAIL)
+            new[] { (int)SGMissionType.LOGIN_GOAL_BOX, 1083000011, 1082000101, (int)MissionState.FINISHED, 1, 1 },  // and its box
         };
         // A weekly mission's award is the server's: 50 gold.
         private const int WEEKLY_AWARD_ITEM_ID = 1104000061;
@@ -756,11 +759,15 @@ namespace GameServer
             MissionPackListDTO dto = Blank.Of<MissionPackListDTO>();
             foreach (int[] m in START_MISSIONS)
             {
-                MissionPackDTO pack = Blank.Of<MissionPackDTO>();
-                pack.itemID = m[1];
-                pack.missionType = m[0];
+                MissionPackDTO pack = dto.packList.Find(x => x.itemID == m[1]);
+                if (pack == null)
+                {
+                    pack = Blank.Of<MissionPackDTO>();
+                    pack.itemID = m[1];
+                    pack.missionType = m[0];
+                    dto.packList.Add(pack);
+                }
                 pack.missionList.missionList.Add(MissionDTO(s, m));
-                dto.packList.Add(pack);
             }
             return dto;
         }

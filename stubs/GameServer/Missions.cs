@@ -23,6 +23,8 @@ namespace GameServer
             new long[] { 1082000002, (long)ResourcesType.SILVER, 100 },
             new long[] { DAILY_PROGRESS_MISSION_ID, (long)ResourcesType.GOLD, 20 },
             new long[] { 1082000003, (long)ResourcesType.GOLD, WEEKLY_AWARD_NUMBER },
+            new long[] { 1082000009, (long)ResourcesType.GOLD, 10 },        // MIS$login_goal_1
+            new long[] { 1082000101, (long)ResourcesType.SILVER, 1000 },    // MIS$login_goal_box_1
         };
 
         // The buildings' upgrade moves the main mission.

@@ -318,6 +318,8 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
+            { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
         };
 
         private static int ListLength(Type component, string field)

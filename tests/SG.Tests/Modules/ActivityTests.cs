@@ -66,16 +66,52 @@ namespace SG.Tests.Modules
             HomeActivityEntries.WaitHome();
         }
 
-        // A HOME activity entry sparkles until tapped (HomeActivityItem.OnClickHandler, the prefab's On Click of its Btn).
+        // A HOME activity entry not tapped today sparkles until tapped (HomeActivityItem.OnClickHandler, the prefab's On
+        // Click of its Btn, keeps the day of the tap): ACTIVITY_PERIOD's, last tapped yesterday, shown again on HOME.
         [Fact]
         public void AHomeActivityEntrysSparkleStopsOnTap()
         {
-            GameObject entry = Player.Commands.FindActive("FirstChargeEntry").transform.parent.gameObject;
+            Assets.Src.Core.Common.PrefStore.ForPlayer()["ACTIVITY_PERIOD"] = GameClock.GameTime - System.TimeSpan.TicksPerDay;
+            mGame.Opened.Remove("ACTIVITY_PERIOD");
+            mGame.Get<SGViewFacade>().OpenActivityPeriod(); // a view over HOME: HOME refreshes its entries when shown again
+            mGame.Close(mGame.WaitEntered("ACTIVITY_PERIOD"));
+            HomeActivityEntries.WaitExitedHome(mGame);
+            GameObject entry = Player.Commands.FindActive("ActivityPeriodEntry").transform.parent.gameObject;
             Assert.True(entry.transform.Find("Effect").gameObject.activeSelf);
-            HomeActivityEntries.Click("FirstChargeEntry");
-            int id = mGame.WaitEntered("FIRST_CHARGE");
+            mGame.Opened.Remove("ACTIVITY_PERIOD");
+            HomeActivityEntries.Click("ActivityPeriodEntry");
+            int id = mGame.WaitEntered("ACTIVITY_PERIOD");
             Assert.False(entry.transform.Find("Effect").gameObject.activeSelf);
-            mGame.Views.CloseView(id);
+            mGame.Close(id);
+            HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
+        // HOME offers OSACTIVITY while the player has LOGIN_GOAL missions: its finished box (BoxBtn) opens
+        // OSACTIVITY_BOX_AWARD, whose RewardBtn pays MIS$login_goal_box_1's 1000 silver; CheckBtn shows day seven's award.
+        [Fact]
+        public void OSActivityOpensFromHomeItsBoxPaysAndDaySevenShows()
+        {
+            Assets.Src.SG.M.MResources.ResourcesService res = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>();
+            if (!HomeActivityEntries.IsShown("OSActivityEntry"))
+            {
+                HomeActivityEntries.ShowVertical(mGame); // HOME refreshes its entries when shown again
+            }
+            mGame.Opened.Remove("OSACTIVITY");
+            HomeActivityEntries.Click("OSActivityEntry");
+            int id = mGame.WaitEntered("OSACTIVITY");
+            long silver = res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER);
+            int box = mGame.Click("BoxBtnList0/BoxBtn", "OSACTIVITY_BOX_AWARD");
+            Assert.StartsWith("clicked", Player.Commands.Run("click OSActivityBoxAwardPanel/RewardBtn"));
+            BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER) == silver + 1000, "the box paid");
+            mGame.Close(box);
+            mGame.Close(mGame.Click("CheckBtn", "OSA_DAY_SEVEN_DETAIL"));
+            mGame.Close(id);
+            // an ACTIVITY_PERIOD that HOME's refresh closed just before OSACTIVITY opened comes back with its close
+            int period;
+            if (mGame.Opened.TryGetValue("ACTIVITY_PERIOD", out period))
+            {
+                mGame.Close(period);
+            }
             HomeActivityEntries.WaitHome();
         }
     }

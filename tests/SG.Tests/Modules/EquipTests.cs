@@ -52,7 +52,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => equips.GetEquip(weapon).StrenLevel == 1, "the weapon strengthened");
             Commands.Run("click UpgradeStar/UpgradeStarBtn");
             BootedGame.StepUntil(() => equips.GetEquip(weapon).StarLevel == 2, "the weapon starred");
-            Assert.Equal(silver - 100 - 500, resources.GetResourceNum(ResourcesType.SILVER));
+            // the cost comes in a push after the answer that stars the weapon
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver - 100 - 500, "the strengthening and the star paid");
             Commands.Run("click TitleButton"); // EQUIP_IMPROVE's curtain, topmost
             BootedGame.StepUntil(() => Commands.FindActive("EquipImprovePanel") == null, "EQUIP_IMPROVE closed");
             mGame.Close(info);

@@ -28,8 +28,19 @@ namespace SG.Tests.Modules
             {
                 return;
             }
+            game.Opened.Remove("ACTIVITY_PERIOD");
             Click("ActivityPeriodEntry");
-            game.Views.CloseView(game.WaitEntered("ACTIVITY_PERIOD"));
+            game.Close(game.WaitEntered("ACTIVITY_PERIOD"));
+            WaitExitedHome(game);
+        }
+
+        // A view closed goes on exiting for some frames: a view opened before it has exited pauses it and, closed, brings
+        // it back. Waits until the closed views have exited and HOME shows.
+        public static void WaitExitedHome(GameAtHome game)
+        {
+            System.Collections.IDictionary closing = (System.Collections.IDictionary)typeof(Assets.Src.SG.System.ViewService)
+                .GetField("mClosingViewMap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game.Views);
+            BootedGame.StepUntil(() => closing.Count == 0, "the closed views exited");
             WaitHome();
         }
 
