@@ -9,14 +9,14 @@
 // building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
 // (Legions.cs).
-// The world map, marches and escorts are World's (World.cs); an embattled form is kept and pushed back (Embattled).
+// The world map and marches are World's (World.cs), the escort agency Escort.cs's; an embattled form is kept and pushed back (Embattled).
 // Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
 // The shop's goods, buying them, using goods, putting on equips and drawing them, the heads, changing the head,
 // gaining prestige, upgrading role skills and the academy's sciences are answered from the player too, and push what
 // they changed (resources, goods, a general got, an arm store's equips, the equips drawn).
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
-// Equips.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// Equips.cs's; a new player's novice packs Novice.cs's. A rename after the first costs gold; a refused buy, promotion or upgrade carries its TryToDoFailDTO.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -171,6 +171,7 @@ namespace GameServer
         {
             mLog = log ?? delegate { };
             mWorld.Push = PushTo;
+            mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
         }
 
         // The player of an account, once it has logged in (null before).
@@ -239,10 +240,15 @@ namespace GameServer
             if (AnswerTask(session, request, args, ref code, out object taskBody)) return taskBody;
             if (AnswerPlayer(session, request.Protocol, args, ref code, out object playerBody)) return playerBody;
             if (AnswerEquips(session, request.Protocol, args, ref code, out object equipsBody)) return equipsBody;
+            if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
+            if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
+            if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
-                    return Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    PlayerDTO created = Create(session.Player, (string)args[0], Convert.ToInt32(args[1]));
+                    SendAwardMail(session.Player, WELCOME_MAIL_TITLE, WELCOME_MAIL_CONTENT, ResourcesType.SILVER, WELCOME_MAIL_SILVER);
+                    return created;
                 case PlayerRemoteService.P_Rename:
                     return Rename(session, (string)args[0], Convert.ToInt32(args[1]), ref code);
                 case PlayerRemoteService.P_LoadGame:
@@ -250,6 +256,7 @@ namespace GameServer
                         WithMissionsAndActivities(GameDTO(session.Player), session.Player));
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
+                    AddEscortResources(session.Player, game);
                     return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
@@ -287,12 +294,6 @@ namespace GameServer
                     return null;
                 case WorldRemoteService.P_GetCapital:
                     return mWorld.Capital(Convert.ToInt32(args[0]), ref code);
-                case EscortRemoteService.P_GetEscortAgency:
-                    return mWorld.Agency(session.Player);
-                case EscortRemoteService.P_RefreshCar:
-                    return mWorld.RefreshCar(session.Player, Convert.ToInt32(args[0]));
-                case EscortRemoteService.P_Escort:
-                    return mWorld.Escort(session.Player, Convert.ToInt64(args[1]), ref code);
                 case ShopRemoteService.P_GetShopInfos:
                     return ShopList(session.Player, (string)args[0]);
                 case ShopRemoteService.P_BuyGoods:
@@ -311,6 +312,8 @@ namespace GameServer
                     return ChangeHead(session.Player, Convert.ToInt32(args[0]), ref code);
                 case TreasureBoxRemoteService.P_OpenEquipTreasure:
                     return OpenEquipTreasure(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
+                case LeaderRemoteService.P_GainNovicePacks:
+                    return GainNovicePacks(session, ref code);
                 case PackagesRemoteService.P_UseGoods:
                     return UseGoods(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
             }
@@ -342,6 +345,9 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
+                    p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
+                    p.Resources[(int)ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
                     foreach (int[] goods in START_GOODS)
                     {
                         p.Goods[goods[0]] = goods[1];
@@ -478,7 +484,8 @@ namespace GameServer
                 }
             }
             dto.producerList.producerList.Add(Producer(ACADEMY_PRODUCER_ITEM_ID, FindTask(p, ACADEMY_PRODUCER_ITEM_ID)));
-            dto.generalTreasure.itemID = GENERAL_TREASURE_ITEM_ID;
+            AddGeneralTreasure(p, dto); // the general treasure and its free times' producers (GeneralTreasure.cs)
+            AddGains(p, dto); // the gains the player's goods started (Goods.cs)
             AddFormPoints(p.Level, dto); // the form points open at the player's level (Campaign.cs)
             // The player's buildings (a new player's are built at level 1; item models BUI$...: building, BTY$...: its
             // type), the build queues (all free) and the power they make.
@@ -577,7 +584,7 @@ namespace GameServer
                     }
                 }
             }
-            return dto;
+            return WithGifts(p, dto);
         }
 
         private FriendDTO FindFriend(string name, ref int code)
@@ -1222,6 +1229,9 @@ namespace GameServer
         {
             new[] { 1117000001, 1055080001, 20, 99 }, // SGO$stren_stone: GOO$stren_stone
             new[] { 1117000002, 1055000003, 800, 1 }, // SGO$general_card_3: GOO$general_card_3
+            new[] { 1117000004, 1055140001, 10, 999 }, new[] { 1117000005, 1055140002, 10, 999 }, // SGO$iron_1000, SGO$wood_1000
+            new[] { 1117000006, 1055140003, 10, 999 }, new[] { 1117000007, 1055140004, 10, 999 }, // SGO$food_1000, SGO$silver_1000
+            new[] { 1117000008, 1055150001, 5, 999 }, new[] { 1117000009, 1055160001, 100, 999 }, // SGO$speed_up_5m, SGO$city_protected_8h
         };
         // General card item id -> the general it gives (GEN$...).
         private static readonly Dictionary<int, int> GENERAL_CARDS = new Dictionary<int, int>

@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddItemCatcher(go); AddBattlerPoint(go); LinkItemOnClick(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -318,6 +318,9 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
+            { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
+            { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)
             { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
             { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
         };
@@ -357,7 +360,28 @@ namespace Player
             { "DailyMissionItem.dailyGotoBtn", "DaliyGotoBtn" },          // MissionView filters DaliyGotoBtn (the prefab's spelling)
             { "DailyMissionContainer.tipBtn", "DailyRewardTipBtn" },      // MissionView filters DailyRewardTipBtn: opens DAILY_PRO_MISSION_AWARD
             { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
+            { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
+            { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
+            { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
+            { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
+            { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
+            { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
+            { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
         };
+
+        // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
+        // the field that points at them (sObjectNames names them).
+        private static readonly string[] sSubclassObjects = { "MinePlaceVisual", "CityPlaceVisual", "CapitalPlaceVisual", "OrnamentalPlaceVisual" };  // OverseasPanel's place protos
+
+        private static void AddSubclass(GameObject go)
+        {
+            Type type = Array.IndexOf(sSubclassObjects, go.name) < 0 ? null : GameType(go.name);
+            if (type != null && !HasComponent(go, type))
+            {
+                go.AddComponent(type);
+            }
+        }
 
         // The lists whose i-th element the prefabs name after the i-th value of a game enum (component type name + "."
         // + field name -> { name prefix, enum }): the element is named prefix + "_" + the value's name.
@@ -397,12 +421,13 @@ namespace Player
         };
 
         // The components the prefabs' authors put on their objects with a field set in the inspector: { prefab, object,
-        // component, field, value (an enum member's name) }.
+        // component, field, value (an enum member's name or a string) }.
         private static readonly string[][] sFieldValues =
         {
             new[] { "HomePanel", "BarrackEntry", "HomeEntryItem", "type", "BARRACK" },             // HomePanel.BindData binds queueItemList's entries by type
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
+            new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
         };
 
         private static void SetFields(GameObject prefab)
@@ -416,7 +441,7 @@ namespace Player
                 }
                 Component c = Child(prefab, set[1]).AddComponent(type);
                 FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                f.SetValue(c, Enum.Parse(f.FieldType, set[4]));
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : set[4]);
             }
         }
 
@@ -465,6 +490,14 @@ namespace Player
             { "CommonSelectPlayerPanel/PlayerList/ItemTemplate", "SelectItem" },     // MailSelectReceiverView filters SelectItem, its data the player's
             { "ItemTemplate/SkillContainer/ItemTemplate", "SkillItem" },             // a general row's skills (TroopGeneralSelectItem, GeneralItem): TroopSoldierSelectView and GeneralView filter SkillItem, its data the skill's grid
             { "EquipStoragePanel/EquipContainer/ItemTemplate", "ItemGrid" },         // EquipStorageView filters ItemGrid (opens EQUIP_CHECKD_INFO), its data the equip's
+            { "SelectServerPanel/TabList/ItemTemplate", "TabItem" },                 // SelectServerView filters TabItem, its data the tab's
+            { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
+            { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
+            { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
+            { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
+            { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
+            { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
+            { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
         };
 
         private static void NameTemplate(GameObject go)
@@ -492,7 +525,26 @@ namespace Player
             { "FormPanel.GeneralPoint", "FormPointVisual" },  // FormPanel.BindData: generalPoint.GetChildAt(0)'s FormPointVisual
             { "PowerPanel.PowerNumContainer/ItemTemplate", "Digits" },  // PowerPanel.DoShow: a digit item's GetChildAt(0), the strip it rolls
             { "EquipPanel.PagePanel/ItemTemplate", "Content" },         // EquipPanel.BindData: a page mark's GetChildAt(0), shown for the page shown
+            { "ItemGrid.Star", "ItemTemplate" },                         // StarListPanel (a ListPanel): the star template, its first child (TREASURE's box awards)
+            { "OverseasPanel.MinePlaceVisual", "Place" },     // PlaceVisual.BindData: the place's catcher (WorldView filters Place), its first child
+            { "OverseasPanel.CityPlaceVisual", "Place" },
+            { "OverseasPanel.CapitalPlaceVisual", "Place" },
         };
+
+        // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
+        private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view
+
+        private static void SizeScreenWide(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null ? new Component[0] : parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sScreenWide, c.GetType().Name + "." + go.name) >= 0)
+                {
+                    ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+                }
+            }
+        }
 
         private static void AddFirstChild(GameObject go)
         {
