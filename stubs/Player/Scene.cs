@@ -322,6 +322,8 @@ namespace Player
             { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
             { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)
             { "LegionWelfarePanel.tabContent", 3 },       // BindData: tabContent[0..2] (daily welfare, battle welfare, daily active)
+            { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
+            { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
         };
 
         private static int ListLength(Type component, string field)
