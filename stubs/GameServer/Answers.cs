@@ -172,6 +172,7 @@ namespace GameServer
             mLog = log ?? delegate { };
             mWorld.Push = PushTo;
             mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
+            mWorld.LegionOf = p => { lock (mLegions) { LegionRecord l = LegionOf(p); LegionInfoDTO d = l == null ? null : Blank.Of<LegionInfoDTO>(); if (d != null) { d.id = l.ID; d.name = l.Name; } return d; } };
         }
 
         // The player of an account, once it has logged in (null before).

@@ -391,7 +391,7 @@ namespace GameServer
         }
 
         // A player as others see it (COMMON_PLAYER_INFO, shield and recently lists); a created player counts as online.
-        private static RoleDTO RoleDTO(PlayerRecord p)
+        internal static RoleDTO RoleDTO(PlayerRecord p)
         {
             RoleDTO dto = Blank.Of<RoleDTO>();
             dto.playerID = p.PlayerID;

@@ -5,7 +5,7 @@
 // A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there; on the
 // world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
 // to its player; called back it comes back, sped up (for sycee) its march ends at once. The
-// capitals are held by their NPC lords, guarded by two NPC guards (CGU$...).
+// capitals are held by their NPC lords, guarded by two NPC guards (CGU$...), until a legion raids them (CapitalWar.cs).
 // Scouting and robbing are WorldFights.cs's. Escort: a player refreshes a car (ECA$...), then escorts it; the agency shows every car still on its way.
 using System;
 using System.Collections.Generic;
@@ -39,7 +39,7 @@ namespace GameServer
         // guards (CGU$guard_1, CGU$guard_2) with their shares.
         private static readonly int[] CAPITAL_RANKS = { 1035000013, 1035000015, 1035000016, 1035000014 };
         private static readonly int[] GUARDS = { 1046000001, 1046000002 };
-        private static readonly int[] GUARD_SHARES = { 60, 40 };
+        private static readonly int[] GUARD_SHARES = { 6000, 4000 };  // in hundredths of a percent
         private const int CITY_ITEM_ID = 1035000001;   // CIT$city (the client's WORLD_CITY_ITEMID)
         private const int FIRST_CITY_COL = 200;
         private const int CITY_ROW = 200;
@@ -223,6 +223,7 @@ namespace GameServer
                 guard.troops = null;
                 dto.guards.Add(guard);
             }
+            lock (this) Hold(index, dto);
             return dto;
         }
 

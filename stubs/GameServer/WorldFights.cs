@@ -144,6 +144,12 @@ namespace GameServer
         // A march that has reached a city: the robbery is done and it comes back (true); any other goes on as before.
         private bool Arrive(Session session, QuestDTO quest)
         {
+            if (quest.taskType == (int)QuestType.CAPITAL_RAID)
+            {
+                Raided(quest);
+                Stage(quest, QuestState.COME_BACK, mMarches[quest]);
+                return true;
+            }
             if (quest.taskType != (int)QuestType.ROB)
             {
                 return false;

@@ -357,6 +357,8 @@ namespace Player
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
             { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
+            { "CapitalInfoItem.operaitonBtn", "OperationBtn" },  // CAPITAL_WAR's row: CapitalWarView filters OperationBtn and CityItem (the row's icon), their data the row's
+            { "CapitalInfoItem.icon", "CityItem" },
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
