@@ -233,25 +233,29 @@ namespace SG.Tests.Modules
             int war = mGame.Click("CapitalWarBtn", "CAPITAL_WAR");
             CapitalWarViewData wvd = mGame.ViewDataOf<CapitalWarViewData>(war);
             BootedGame.StepUntil(() => wvd.CapitalItems.Count == 4 && wvd.CapitalItems.DataList[3].ShowOperationBtn.Value, "Jianye's war open to apply");
-            int form = mGame.Click("OperationBtn#" + OperationBtnOf(wvd.CapitalItems.DataList[3]), "TROOP");
+            int form = mGame.Click("OperationBtn#" + RowElementOf("OperationBtn", wvd.CapitalItems.DataList[3]), "TROOP");
             Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
             Assert.StartsWith("clicked", Commands.Run("click JoinBtn"));
             mGame.WaitFloat("Capital war form join success");
             BootedGame.StepUntil(() => mGame.Get<CapitalWarService>().GetCapitalInfo(1034000004).Applied, "applied");
+            // the row's CityItem opens CAPITAL_WAR_INFO on Jianye held by the legion
+            int info = mGame.Click("CityItem#" + RowElementOf("CityItem", wvd.CapitalItems.DataList[3]), "CAPITAL_WAR_INFO");
+            Assert.Equal("建业", (string)mGame.ViewDataOf<CapitalWarInfoViewData>(info).NameText);
+            mGame.Close(info);
             mGame.CloseBackHome(war, held);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
         }
 
-        // k of OperationBtn#k: the row's button holding its data.
-        private static int OperationBtnOf(object row)
+        // k of Name#k: the row's element of that name holding its data.
+        private static int RowElementOf(string name, object row)
         {
             List<GameObject> all = new List<GameObject>();
             foreach (GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
             {
                 AddAll(root.transform, all);
             }
-            List<GameObject> named = all.FindAll(go => go.name == "OperationBtn");
+            List<GameObject> named = all.FindAll(go => go.name == name);
             return named.FindIndex(go => go.GetComponent<UIEventCatcher>() != null && go.GetComponent<UIEventCatcher>().Data == row) + 1;
         }
 
