@@ -110,6 +110,11 @@ namespace SG.Tests.Modules
             Assert.NotNull(next);
             Building imperialCity = bs.GetBuilding(IMPERIAL_CITY);
             HashSet<int> before = new HashSet<int>(mGame.Opened.Values);
+            // a tip an earlier test's upgrade left (a position it opened) is dismissed first
+            if (Commands.FindActive("HomePanel/NewBuildableBuildingTip") != null)
+            {
+                Assert.StartsWith("clicked", Commands.Run("click BuildableBuildingKnowBtn"));
+            }
             while (next.State == BuildingState.NONE && imperialCity.Level < imperialCity.MaxLevel)
             {
                 int level = imperialCity.Level;
