@@ -7,6 +7,7 @@ using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MCapitalWar;
 using Assets.Src.SG.M.MCapitalWar.View;
 using Assets.Src.SG.M.MHome.View;
+using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MWorld.View.Capital;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
@@ -202,6 +203,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void ALegionRaidingJianyesGuardsHoldsItAndAppliesForItsWar()
         {
+            bool hadLegion = mGame.Get<LegionService>().HasLegion;
             mGame.CloseBackHome(LegionTests.InLegion(mGame));
             WorldService world = mGame.Get<WorldService>();
             WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
@@ -245,6 +247,16 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(war, held);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+            if (!hadLegion)
+            {
+                // as the test found it: in no legion (LEGION's ExitBtn dismisses the one it made)
+                int legion = LegionTests.InLegion(mGame);
+                mGame.Click("LegionPanel/ExitBtn", "LEGION_DIMISS");
+                Commands.Run("type LegionDismissPanel/Input OK");
+                Commands.Run("click LegionDismissPanel/SureBtn");
+                mGame.WaitClosed(legion);
+                BootedGame.StepUntil(() => !mGame.Get<LegionService>().HasLegion, "the legion gone");
+            }
         }
 
         // k of Name#k: the row's element of that name holding its data.
