@@ -367,6 +367,8 @@ namespace Player
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
             { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
+            { "CapitalInfoItem.operaitonBtn", "OperationBtn" },  // CAPITAL_WAR's row: CapitalWarView filters OperationBtn and CityItem (the row's icon), their data the row's
+            { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
         };

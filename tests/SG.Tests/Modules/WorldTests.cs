@@ -193,6 +193,18 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(robbed);
         }
 
+        // k of Name#k: the row's element of that name holding its data.
+        internal static int RowElementOf(string name, object row)
+        {
+            List<GameObject> all = new List<GameObject>();
+            foreach (GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
+            {
+                AddAll(root.transform, all);
+            }
+            List<GameObject> named = all.FindAll(go => go.name == name);
+            return named.FindIndex(go => go.GetComponent<UIEventCatcher>() != null && go.GetComponent<UIEventCatcher>().Data == row) + 1;
+        }
+
         // What a player types to tap a place on the map: Place#k, the k-th object named Place in tree order (as the
         // Player's tree numbers them) being the catcher holding the place's data.
         internal static string PlaceButton(PlaceViewData place)
