@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -516,6 +516,25 @@ namespace Player
                 {
                     go.AddComponent(catcher);
                 }
+            }
+        }
+
+        // The objects a list item's component points at that the prefabs name otherwise than their fields, for that
+        // list only (prefab name + "/" + the list's object + "/ItemTemplate/" + the name the field gives the object).
+        private static readonly Dictionary<string, string> sItemChildNames = new Dictionary<string, string>
+        {
+            { "GeneralBoxPanel/AwardContainer/ItemTemplate/Grid", "GeneralBoxAward" },  // GeneralBoxView filters a place row's GeneralBoxAward (AwardGrid.grid), its data the row's
+        };
+
+        private static void NameItemChild(GameObject go)
+        {
+            Transform item = go.transform.parent;
+            Transform list = item == null ? null : item.parent;
+            Transform prefab = list == null ? null : list.parent;
+            string name;
+            if (prefab != null && sItemChildNames.TryGetValue(prefab.name.Replace("(Clone)", "") + "/" + list.name + "/" + item.name + "/" + go.name, out name))
+            {
+                go.name = name;
             }
         }
 

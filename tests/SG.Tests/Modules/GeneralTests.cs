@@ -127,6 +127,13 @@ namespace SG.Tests.Modules
             Assert.StartsWith("GOO$general_soul_", generals.AwardList.Single().Alias);
             BootedGame.StepUntil(() => data.CoinCost.Value.StartsWith("1000银两\nGeneral times info: "), "the coin's cost and time");
             Assert.Equal(OpenGeneralTreasureType.COIN_OPEN, data.CoinType.Value);
+            // a closed place's row (GTP$place_2, the second row; #1 is the panel's own catcher) opens for its gold
+            long gold = resources.GetResourceNum(ResourcesType.GOLD);
+            int confirm = mGame.Click("GeneralBoxAward#3", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            BootedGame.StepUntil(() => generals.Treasure.PlaceList[1].Opened
+                && resources.GetResourceNum(ResourcesType.GOLD) == gold - 100, "the place opened for its gold");
             mGame.CloseBackHome(box, general);
         }
     }
