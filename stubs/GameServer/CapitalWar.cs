@@ -214,33 +214,17 @@ namespace GameServer
                     code = Answers.NOT_IN_LEGION;
                     return;
                 }
-                if (embattled == null || embattled.indexes == null || embattled.indexes.Count == 0)
-                {
-                    code = NO_FIGHTER;
-                    return;
-                }
-                List<QuestDTO> quests = Quests(p.PlayerID);
-                int slot = Array.Find(QUEST_SLOTS, id => !quests.Exists(q => q.id == id));
+                int slot = FreeQuestSlot(p, embattled, ref code);
                 if (slot == 0)
                 {
-                    code = NO_FREE_QUEST;
                     return;
                 }
                 if (!Spend(session, RAID_ENERGY, ref code))
                 {
                     return;
                 }
-                QuestDTO quest = Blank.Of<QuestDTO>();
-                quest.id = slot;
-                quest.playerID = p.PlayerID;
-                quest.taskType = (int)QuestType.CAPITAL_RAID;
-                quest.target = Place(CAPITALS[index][2], CAPITALS[index][3]);
-                quest.troops = Troops(p, embattled);
-                mMarches[quest] = March(mCities.IndexOf(p), quest.target.col, quest.target.row);
-                mRaidedGuards[quest] = guard;
-                Stage(quest, QuestState.GO_TO, mMarches[quest]);
-                quests.Add(quest);
-                Push(session, p.PlayerID, quest);
+                QuestDTO quest = SetOut(session, slot, QuestType.CAPITAL_RAID, Place(CAPITALS[index][2], CAPITALS[index][3]), embattled);
+                mRaidedGuards[quest] = guard; // read when the raid arrives, on the world's clock under this lock
             }
         }
 

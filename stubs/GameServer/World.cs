@@ -242,29 +242,47 @@ namespace GameServer
                     code = NO_SUCH_PLACE;
                     return;
                 }
-                if (embattled == null || embattled.indexes == null || embattled.indexes.Count == 0)
-                {
-                    code = NO_FIGHTER;
-                    return;
-                }
-                List<QuestDTO> quests = Quests(p.PlayerID);
-                int slot = Array.Find(QUEST_SLOTS, id => !quests.Exists(q => q.id == id));
+                int slot = FreeQuestSlot(p, embattled, ref code);
                 if (slot == 0)
                 {
-                    code = NO_FREE_QUEST;
                     return;
                 }
-                QuestDTO quest = Blank.Of<QuestDTO>();
-                quest.id = slot;
-                quest.playerID = p.PlayerID;
-                quest.taskType = (int)QuestType.MINE;
-                quest.target = mine;
-                quest.troops = Troops(p, embattled);
-                mMarches[quest] = March(mCities.IndexOf(p), mine.col, mine.row);
-                Stage(quest, QuestState.GO_TO, mMarches[quest]);
-                quests.Add(quest);
-                Push(session, p.PlayerID, quest);
+                SetOut(session, slot, QuestType.MINE, mine, embattled);
             }
+        }
+
+        // The player's first free quest slot for a march of the form; 0 (code set) with no fighter or no free slot.
+        private int FreeQuestSlot(PlayerRecord p, EmbattledDTO embattled, ref int code)
+        {
+            if (embattled == null || embattled.indexes == null || embattled.indexes.Count == 0)
+            {
+                code = NO_FIGHTER;
+                return 0;
+            }
+            List<QuestDTO> quests = Quests(p.PlayerID);
+            int slot = Array.Find(QUEST_SLOTS, id => !quests.Exists(q => q.id == id));
+            if (slot == 0)
+            {
+                code = NO_FREE_QUEST;
+            }
+            return slot;
+        }
+
+        // A march of the form from the player's city to target in the quest slot: kept, going, pushed to its player.
+        private QuestDTO SetOut(Session session, int slot, QuestType type, PlaceDTO target, EmbattledDTO embattled)
+        {
+            PlayerRecord p = session.Player;
+            QuestDTO quest = Blank.Of<QuestDTO>();
+            quest.id = slot;
+            quest.playerID = p.PlayerID;
+            quest.taskType = (int)type;
+            quest.target = target;
+            quest.troops = Troops(p, embattled);
+            mMarches[quest] = March(mCities.IndexOf(p), target.col, target.row);
+            Stage(quest, QuestState.GO_TO, mMarches[quest]);
+            Quests(p.PlayerID).Add(quest);
+            Push(session, p.PlayerID, quest);
+            return quest;
         }
 
         // How long a march from the city at index to col,row takes (ms).

@@ -111,33 +111,16 @@ namespace GameServer
                     code = NO_SUCH_PLACE;
                     return;
                 }
-                if (embattled == null || embattled.indexes == null || embattled.indexes.Count == 0)
-                {
-                    code = NO_FIGHTER;
-                    return;
-                }
-                List<QuestDTO> quests = Quests(p.PlayerID);
-                int slot = Array.Find(QUEST_SLOTS, id => !quests.Exists(q => q.id == id));
+                int slot = FreeQuestSlot(p, embattled, ref code);
                 if (slot == 0)
                 {
-                    code = NO_FREE_QUEST;
                     return;
                 }
                 if (!Spend(session, ROB_ENERGY, ref code))
                 {
                     return;
                 }
-                QuestDTO quest = Blank.Of<QuestDTO>();
-                quest.id = slot;
-                quest.playerID = p.PlayerID;
-                quest.taskType = (int)QuestType.ROB;
-                quest.target = city;
-                quest.troops = Troops(p, embattled);
-                mMarches[quest] = March(mCities.IndexOf(p), city.col, city.row);
-                Stage(quest, QuestState.GO_TO, mMarches[quest]);
-                quests.Add(quest);
-                Push(session, p.PlayerID, quest);
-                Push(session, cityID, quest);
+                Push(session, cityID, SetOut(session, slot, QuestType.ROB, city, embattled));
             }
         }
 
