@@ -602,7 +602,7 @@ namespace GameServer
         }
 
         // The list kept under key in map, made empty on first use.
-        private static List<T> ListOf<TKey, T>(Dictionary<TKey, List<T>> map, TKey key)
+        internal static List<T> ListOf<TKey, T>(Dictionary<TKey, List<T>> map, TKey key)
         {
             List<T> list;
             if (!map.TryGetValue(key, out list))

@@ -87,13 +87,7 @@ namespace GameServer
 
         private List<long> Applied(int capitalID)
         {
-            List<long> applied;
-            if (!mApplied.TryGetValue(capitalID, out applied))
-            {
-                applied = new List<long>();
-                mApplied[capitalID] = applied;
-            }
-            return applied;
+            return Answers.ListOf(mApplied, capitalID);
         }
 
         private CapitalWarApplyDTO ApplyCount(PlayerRecord p, int capitalID)

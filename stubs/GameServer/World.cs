@@ -221,13 +221,7 @@ namespace GameServer
 
         private List<QuestDTO> Quests(long playerID)
         {
-            List<QuestDTO> quests;
-            if (!mQuests.TryGetValue(playerID, out quests))
-            {
-                quests = new List<QuestDTO>();
-                mQuests[playerID] = quests;
-            }
-            return quests;
+            return Answers.ListOf(mQuests, playerID);
         }
 
         // A march of the form to the mine at location, in the player's first free quest slot; the quest is pushed.
