@@ -1126,7 +1126,7 @@ namespace GameServer
         {
             BattleReportDTO dto = Blank.Of<BattleReportDTO>();
             dto.id = "campaign-" + p.PlayerID + "-" + levelItemID;
-            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, 1, p.Name);
+            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, p.Level, p.Name);
             foreach (FormIndexDTO point in form.indexes)
             {
                 dto.attackTroops.battlers.Add(Battler(Camp.ATTACK, point.index, point.fighter, point.number));

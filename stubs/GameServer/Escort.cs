@@ -333,12 +333,12 @@ namespace GameServer
         {
             BattleReportDTO dto = Blank.Of<BattleReportDTO>();
             dto.id = "escort-" + escort.Head.id + "-" + escort.Robs;
-            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, 1, p.Name);
+            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, p.Level, p.Name);
             foreach (FormIndexDTO point in embattled.indexes)
             {
                 dto.attackTroops.battlers.Add(Battler(Camp.ATTACK, point.index, point.fighter, point.number));
             }
-            dto.defendTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.DEFEND, 1, escort.Head.escortPlayerName);
+            dto.defendTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.DEFEND, escort.Troops.level, escort.Head.escortPlayerName);
             foreach (FighterThumbDTO f in escort.Troops.form.indexes)
             {
                 dto.defendTroops.battlers.Add(Battler(Camp.DEFEND, f.index, f.itemID, f.number));

@@ -398,7 +398,7 @@ namespace GameServer
         {
             TroopsThumbDTO troops = Blank.Of<TroopsThumbDTO>();
             troops.name = p.Name;
-            troops.level = 1;
+            troops.level = p.Level;
             foreach (FormIndexDTO i in embattled.indexes)
             {
                 FighterThumbDTO f = Blank.Of<FighterThumbDTO>();
