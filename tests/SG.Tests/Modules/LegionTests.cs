@@ -113,7 +113,8 @@ namespace SG.Tests.Modules
 
         // A player applying to the legion, created taking everyone in, joins at once and LEGION lists it as a member.
         // Then the chief sets the legion to review its applicants (LEGION's EditBtn opens LEGION_SETTING) and a new
-        // notice: a player applying waits among the applicants LEGION lists, until the chief accepts it as a member.
+        // notice: a player applying waits among the applicants LEGION lists, until the chief accepts it as a member (its
+        // row's AgreeBtn).
         [Fact]
         public void PlayersJoinTheLegionAtOnceOrOnceTheChiefAcceptsThem()
         {
@@ -149,15 +150,18 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => info.legionApplicantList.ToList(a => (string)a.Name).Contains("马超"), "the applicant listed");
             Assert.DoesNotContain("马超", info.LegionMemberList.ToList(m => (string)m.Name));
 
-            long applicantID = legions.ApplicantList.Find(a => a.Name == "马超").PlayerID;
-            mGame.ViewDataOf<LegionPresenter>(id).AcceptApplicant(applicantID);
+            // the applicant's row's AgreeBtn (the list's first ItemTemplate is its inactive template)
+            int row = info.legionApplicantList.ToList(a => (string)a.Name).IndexOf("马超") + 2;
+            Assert.StartsWith("clicked", Commands.Run("click ApplicantScrollView/ItemTemplate#" + row + "/AgreeBtn"));
             BootedGame.StepUntil(() => info.LegionMemberList.ToList(m => (string)m.Name).Contains("马超"), "the applicant a member");
             Assert.DoesNotContain("马超", info.legionApplicantList.ToList(a => (string)a.Name));
             mGame.CloseBackHome(id);
         }
     
-        // The chief appoints a member vice chief and hands the legion to it; the new chief hands it back, and the
-        // player, told by the server, is the chief again.
+        // The chief appoints a member vice chief and hands the legion to it, as a chief does in LEGION: the member's row
+        // (LegionMemberItem) opens LEGION_MEMBER_CHECK, whose ArrangeBtn opens LEGION_ARRANGE (JobBtn1: vice chief) and
+        // TransferBtn a confirm box (SureBtn). The new chief hands it back, and the player, told by the server, is the
+        // chief again.
         [Fact]
         public void TheChiefAppointsAMemberAndTransfersTheLegion()
         {
@@ -170,12 +174,22 @@ namespace SG.Tests.Modules
             {
                 legions.AcceptApplicant(officerID);
             }
-            legions.GetLegionMembers();
-            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == officerID), "the member listed");
+            mGame.CloseBackHome(id);
+            mGame.Opened.Remove("LEGION");
+            id = mGame.Get<SGViewFacade>().OpenLegion(0);
+            mGame.WaitEntered("LEGION");
+            LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            BootedGame.StepUntil(() => info.LegionMemberList.ToList(m => (string)m.Name).Contains("关羽"), "the member listed");
 
-            legions.Appoint(officerID, LegionPosition.VICE_CHIEF);
+            int row = info.LegionMemberList.ToList(m => (string)m.Name).IndexOf("关羽") + 1;
+            int check = mGame.Click("LegionMemberItem#" + row, "LEGION_MEMBER_CHECK");
+            int arrange = mGame.Click("ArrangeBtn", "LEGION_ARRANGE");
+            Assert.StartsWith("clicked", Commands.Run("click JobBtn1"));
+            mGame.WaitClosed(arrange);
             BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == officerID).Position == LegionPosition.VICE_CHIEF, "the vice chief");
-            legions.TransferChief(officerID);
+            mGame.Click("TransferBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(check);
             BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == officerID).Position == LegionPosition.CHIEF
                 && legions.MySelf.Position == LegionPosition.NORMAL, "the legion handed over");
 
