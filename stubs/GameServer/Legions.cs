@@ -562,6 +562,7 @@ namespace GameServer
             dto.field.legionNotice = l.notice;
             dto.field.legionLevelLimit = l.acceptLevelLimit;
             dto.field.legionPowerLimit = l.acceptPowerLimit;
+            dto.field.legionPower = legion.Members.Keys.Select(id => FindPlayer(id)).Where(m => m != null).Sum(m => Power(m)); // its members'
             return dto;
         }
 

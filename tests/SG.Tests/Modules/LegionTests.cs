@@ -71,6 +71,8 @@ namespace SG.Tests.Modules
             RankItem item = rank.GetRankItem(1);
             Assert.Equal(OTHER_LEGION, item.LegionName);
             Assert.Equal(OTHER_CHIEF, item.LegionChairman);
+            // its power: its members' (the chief's alone)
+            Assert.Equal(game.Ask(other, PlayerRemoteService.P_GetPower).GetBody<Assets.Src.SG.Server.DTO.PlayerPowerDTO>().power / 100, item.LegionPower);
             game.Opened.Remove("LEGION_CHECK");
             game.ViewDataOf<LegionCreatePresenter>(create).CheckLegion(item);
             int check = game.WaitEntered("LEGION_CHECK");
