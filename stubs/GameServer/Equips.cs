@@ -2,7 +2,8 @@
 // as their action plans say. Strengthening level L + 1 costs 100 * (L + 1) silver and succeeds at the model's rate
 // (100 - 5 * L percent) plus 10 points a strengthening stone (GOO$stren_stone's extraNum) given; starring from star S
 // costs 500 * S silver (and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
-// 100 * (star + strengthening level) iron. Each pushes what it changed.
+// 100 * (star + strengthening level) iron; composing an equip takes its chips' composeNeedNum (GOO$..._chip, goods type
+// EQUIP_CHIP, sold in the shop) for a new one. Each pushes what it changed.
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework.Domain;
@@ -22,6 +23,11 @@ namespace GameServer
         private const long STAR_SECURE_GOLD = 10;
         private const long DECOMPOSE_IRON = 100;
         private static readonly Random sStrengthens = new Random();
+        // EQUIP_CHIPS[i] = (chip goods item id, the equip it composes (its composeAlias), composeNeedNum)
+        private static readonly int[][] EQUIP_CHIPS =
+        {
+            new[] { 1055060001, 1057000001, 10 }, // GOO$pavise_weapon_1_chip: EQU$pavise_weapon_1
+        };
 
         private bool AnswerEquips(Session session, int protocol, List<object> args, ref int code, out object body)
         {
@@ -39,6 +45,9 @@ namespace GameServer
                     return true;
                 case EquipRemoteService.P_Decompose:
                     body = DecomposeEquips(session, (DecomposeGoodsListDTO)args[0], ref code);
+                    return true;
+                case EquipRemoteService.P_Compose:
+                    body = ComposeEquip(session, Convert.ToInt32(args[0]), ref code);
                     return true;
             }
             return false;
@@ -200,6 +209,35 @@ namespace GameServer
             }
             session.Pushes.Add(deleted);
             session.Pushes.Add(AlterResource(p, ResourcesType.IRON, iron));
+            return null;
+        }
+
+        // Composes the equip of that item id from the player's chips of it (the answer has no body); pushes the chips
+        // used and the new equip, kept in the storage. Short of chips, refused with what is short.
+        private static object ComposeEquip(Session session, int equipItemID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int[] chip = Array.Find(EQUIP_CHIPS, c => c[1] == equipItemID);
+            if (chip == null)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            if (Have(p.Goods, chip[0]) < chip[2])
+            {
+                code = NOT_ENOUGH;
+                return CostFail(LocalAction.EQUIP_COMPOSE_NORMAL, chip[0], chip[2]);
+            }
+            session.Pushes.Add(AlterGoods(p, chip[0], -chip[2], (int)LocalAction.EQUIP_COMPOSE_NORMAL));
+            EquipReceiveDTO receive = Blank.Of<EquipReceiveDTO>();
+            receive.action = (int)LocalAction.EQUIP_COMPOSE_NORMAL;
+            lock (p.Equips)
+            {
+                long id = p.Equips.Count == 0 ? 1 : System.Linq.Enumerable.Max(p.Equips.Keys) + 1;
+                p.Equips[id] = equipItemID;
+                receive.equipList.equips.Add(EquipDTO(id, equipItemID));
+            }
+            session.Pushes.Add(receive);
             return null;
         }
     }

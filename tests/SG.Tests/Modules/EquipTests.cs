@@ -1,7 +1,9 @@
 using Assets.Src.SG.M.MEquip;
 using Assets.Src.SG.M.MEquip.Domain;
 using Assets.Src.SG.M.MEquip.View;
+using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MShop;
 using Assets.Src.SG.Server.Enum;
 using Player;
 using SG.Tests.Common;
@@ -72,6 +74,30 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => equips.StorageEquipList.Count == 0, "the stored equips decomposed");
             Assert.True(resources.GetResourceNum(ResourcesType.IRON) >= iron + 300 + 100); // the weapon's 1 + 2, the armor's 0 + 1
             mGame.CloseBackHome(decomposeInfo, decompose, storage, id);
+        }
+        // Ten chips of the weapon bought in the shop (GOO$pavise_weapon_1_chip, composeNeedNum 10): EQUIP_STORAGE's chip tab
+        // lists them, a chip's ItemGrid opens CHIP_CHECKD_INFO, whose ComposeBtn composes a new weapon from them.
+        [Fact]
+        public void TenChipsComposeAWeapon()
+        {
+            const int CHIP = 1055060001;
+            EquipService equips = mGame.Get<EquipService>();
+            PackagesService packages = mGame.Get<PackagesService>();
+            mGame.Get<ShopService>().BuyShopGoods(ShopType.NORMAL, 1117000012, 10); // SGO$pavise_weapon_1_chip, as SHOP_GOODS_BUY buys
+            BootedGame.StepUntil(() => packages.GetGoodsNum(CHIP) == 10, "the chips bought");
+            int stored = equips.StorageEquipList.Count;
+
+            mGame.Opened.Remove("EQUIP_STORAGE");
+            mGame.Get<SGViewFacade>().OpenEquipStorage(0);
+            int storage = mGame.WaitEntered("EQUIP_STORAGE");
+            Commands.Run("click EquipStoragePanel/Tabbar/TabList/ItemTemplate#3");
+            int info = mGame.Click("ChipContainer/ItemGrid#2", "CHIP_CHECKD_INFO");
+            Commands.Run("click ComposeBtn");
+            BootedGame.StepUntil(() => equips.StorageEquipList.Count == stored + 1, "the weapon composed");
+            Assert.Contains(equips.StorageEquipList, e => e.Model.Alias == "EQU$pavise_weapon_1");
+            Assert.Equal(0, packages.GetGoodsNum(CHIP));
+            mGame.WaitClosed(info);
+            mGame.CloseBackHome(storage);
         }
     }
 }
