@@ -354,6 +354,8 @@ namespace Player
             { "AcademeTechnologyItemPanel.quickBtn", "QuickButton" },          // and QuickButton (a science row's speed-up)
             { "BuildingUpgradeContainer.upgradePanel", "BuildingUpgradePanel" },  // the prefab BuildingUpgradeView's catchers sit in (BUILDINGUPGRADEPANEL_)
             { "BuildingSingleUpgradeCon.speedUpBtn", "UpgradeSpeedUpBtn" },    // the views filter UpgradeSpeedUpBtn (a running upgrade's speed-up)
+            { "ProducerTaskItem.speedUpCatcher", "SpeedUpBtn" },  // a production's row: BarracksView, ManufactureView, ParadeGroundView filter SpeedUpBtn (SPEED_UP)
+            { "ProducerTaskItem.cancelCatcher", "CancelBtn" },    // and CancelBtn, its data the task's
             { "PlayerPrestigeLevelPanel.btn", "GainPrestigeBtn" },  // PlayerPrestigeView filters GainPrestigeBtn, its data the item's
             { "ShopGoodsItem.iconCatcher", "ItemGrid" },       // ShopView filters ItemGrid (opens COMMON_TIPS), its data the goods'
             { "CommonGoodsItem.grid", "Icon" },                // PackagesView and EquipStorageView filter Icon, its data the goods row's

@@ -41,8 +41,8 @@ namespace SG.Tests.Modules
         }
 
         // BARRACKS_PRODUCE's SureBtn produces the soldiers as a task on the server's clock (a soldier a second, the
-        // SoldierDTO's produce time): the food is taken at once, the soldiers come when the task ends (here at once,
-        // through the producer's sycee speed-up).
+        // SoldierDTO's produce time): the food is taken at once, the soldiers come when the task ends (here at once: the
+        // task row's SpeedUpBtn opens SPEED_UP, whose SpeedUpBtn pays sycee for it).
         [Fact]
         public void SureBtnProducesTheSoldiersWhenTheTaskEnds()
         {
@@ -58,9 +58,11 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             BootedGame.StepUntil(() => production.CheckInProduction(BARRACKS_PRODUCER), "the production running");
             Assert.Equal(food - 100 * 10, resources.GetResourceNum(ResourcesType.FOOD));
-            production.SpeedUp(BARRACKS_PRODUCER, ProduceSpeedType.SOLDIER_PRODUCE_SPEED_UP_SYCEE);
+            int speedUp = mGame.Click("TabContent2/ScrollViewPanel/ItemTemplate/SpeedUpBtn", "SPEED_UP");
+            Assert.StartsWith("clicked", Commands.Run("click SpeedUpBtn"));
             BootedGame.StepUntil(() => !production.CheckInProduction(BARRACKS_PRODUCER), "the production ended");
             BootedGame.StepUntil(() => lancer.Number == before + 100, "the soldiers counted");
+            mGame.Close(speedUp);
             mGame.Close(produce);
             mGame.CloseBackHome(id);
         }
