@@ -3,7 +3,7 @@
 // sciences) on its producer; each costs what its item model says when it starts and pushes what the client waits for
 // (the queue or the producer with its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made
 // (the building's new level, the soldiers, the goods, the science's level) with the queue or producer free again. A start
-// the player can't afford is refused.
+// the player can't afford is refused; a production cancelled gives its cost back.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -30,6 +30,9 @@ namespace GameServer
             public DateTime End;
             public Timer Timer;
             public Action Finish;
+            // What a production cost (given back when it is cancelled).
+            public ResourcesType CostType;
+            public long Cost;
         }
 
         // Player id -> its running tasks by key.
@@ -82,6 +85,9 @@ namespace GameServer
                     return true;
                 case ProduceRemoteService.P_SpeedUp:
                     body = SpeedUp(session, FindTask(session, Convert.ToInt64(args[0])), ref code);
+                    return true;
+                case ProduceRemoteService.P_Cancel:
+                    body = CancelProduction(session, FindTask(session, Convert.ToInt64(args[0])), Convert.ToInt64(args[1]), ref code);
                     return true;
             }
             return false;
@@ -296,6 +302,8 @@ namespace GameServer
                 return null;
             }
             long duration;
+            ResourcesType costType = ResourcesType.FOOD;
+            long cost = SOLDIER_FOOD * number;
             if (producerItemID == BARRACKS_PRODUCER_ITEM_ID && IsProducibleSoldier(productItemID))
             {
                 if (!Pay(session, ResourcesType.FOOD, SOLDIER_FOOD * number))
@@ -322,9 +330,11 @@ namespace GameServer
                     code = NOT_ENOUGH;
                     return null;
                 }
-                if (!Pay(session, (ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1)))
+                costType = (ResourcesType)SCIENCE_COSTS[i][0];
+                cost = SCIENCE_COSTS[i][1] * (level + 1);
+                if (!Pay(session, costType, cost))
                 {
-                    return CostFail((ResourcesType)SCIENCE_COSTS[i][0], SCIENCE_COSTS[i][1] * (level + 1), ref code);
+                    return CostFail(costType, cost, ref code);
                 }
                 number = 1;
                 duration = SCIENCE_TIMES[i] * (level + 1);
@@ -337,6 +347,8 @@ namespace GameServer
                     return null;
                 }
                 duration = STREN_STONE_PRODUCE_TIME * number;
+                costType = ResourcesType.WOOD;
+                cost = STREN_STONE_WOOD * number;
             }
             else
             {
@@ -344,7 +356,27 @@ namespace GameServer
                 return null;
             }
             RunningTask task = StartTask(session, producerItemID, productItemID, number, duration, Produced);
+            task.CostType = costType;
+            task.Cost = cost;
             session.Pushes.Add(Producer((int)task.Key, task));
+            return null;
+        }
+
+        // ProduceRemoteService.P_Cancel(producer, task id) (no body): stops the production, gives its cost back and pushes
+        // the producer idle.
+        private object CancelProduction(Session session, RunningTask task, long taskID, ref int code)
+        {
+            lock (mTasks)
+            {
+                if (task == null || task.TaskID != taskID || !Tasks(session.Player.PlayerID).Remove(task.Key))
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+            }
+            task.Timer.Dispose();
+            session.Pushes.Add(AlterResource(session.Player, task.CostType, task.Cost));
+            session.Pushes.Add(Producer((int)task.Key, null));
             return null;
         }
 

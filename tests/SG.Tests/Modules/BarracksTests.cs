@@ -67,6 +67,31 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // The task row's CancelBtn, confirmed, cancels the production: the producer is idle again, no soldiers come and
+        // the food is given back.
+        [Fact]
+        public void ACancelledProductionGivesItsFoodBack()
+        {
+            Soldier lancer = mGame.Get<BarracksService>().GetSoldier(1080000002);
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            ProductionService production = mGame.Get<ProductionService>();
+            long food = resources.GetResourceNum(ResourcesType.FOOD);
+            long before = lancer.Number;
+            int id = mGame.Click("BarrackEntry", "BARRACKS");
+            int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => production.CheckInProduction(1075000001), "the production running");
+            Assert.Equal(food - 100 * 10, resources.GetResourceNum(ResourcesType.FOOD));
+            int confirm = mGame.Click("TabContent2/ScrollViewPanel/ItemTemplate/CancelBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.FOOD) == food, "the food given back");
+            Assert.False(production.CheckInProduction(1075000001));
+            Assert.Equal(before, lancer.Number);
+            mGame.Close(confirm);
+            mGame.Close(produce);
+            mGame.CloseBackHome(id);
+        }
+
         // A production the player can't afford is refused: here the server keeps less food than the client shows; it
         // answers what is short, which the client floats, and nothing is produced.
         [Fact]
