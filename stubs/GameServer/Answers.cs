@@ -1236,6 +1236,7 @@ namespace GameServer
             new[] { 1117000006, 1055140003, 10, 999 }, new[] { 1117000007, 1055140004, 10, 999 }, // SGO$food_1000, SGO$silver_1000
             new[] { 1117000008, 1055150001, 5, 999 }, new[] { 1117000009, 1055160001, 100, 999 }, // SGO$speed_up_5m, SGO$city_protected_8h
             new[] { 1117000012, 1055060001, 10, 99 }, // SGO$pavise_weapon_1_chip: GOO$pavise_weapon_1_chip (Equips.cs composes it)
+            new[] { 1117000013, 1055090001, 20, 999 }, // SGO$star_stone: GOO$star_stone (Equips.cs stars an equip for it)
         };
         // General card item id -> the general it gives (GEN$...).
         private static readonly Dictionary<int, int> GENERAL_CARDS = new Dictionary<int, int>

@@ -1,7 +1,7 @@
 // Stand-in for the game's server: taking off, strengthening, starring and decomposing the player's equips (EQU$...),
 // as their action plans say. Strengthening level L + 1 costs 100 * (L + 1) silver and succeeds at the model's rate
 // (100 - 5 * L percent) plus 10 points a strengthening stone (GOO$stren_stone's extraNum) given; starring from star S
-// costs 500 * S silver (and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
+// costs S star stones (GOO$star_stone, sold in the shop; and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
 // 100 * (star + strengthening level) iron; composing an equip takes its chips' composeNeedNum (GOO$..._chip, goods type
 // EQUIP_CHIP, sold in the shop) for a new one. Each pushes what it changed.
 using System;
@@ -19,7 +19,7 @@ namespace GameServer
         private const int STREN_RATE_DROP = 5;
         private const int STREN_STONE_RATE = 10;
         private const int STREN_STONE_ITEM_ID = 1055080001; // GOO$stren_stone
-        private const long STAR_SILVER = 500;
+        private const int STAR_STONE_ITEM_ID = 1055090001; // GOO$star_stone
         private const long STAR_SECURE_GOLD = 10;
         private const long DECOMPOSE_IRON = 100;
         private static readonly Random sStrengthens = new Random();
@@ -160,19 +160,19 @@ namespace GameServer
                     return null;
                 }
                 int[] levels = EquipLevels(p, equipID);
-                long silver = STAR_SILVER * levels[1];
+                long stones = levels[1];
                 long gold = secure ? STAR_SECURE_GOLD * levels[1] : 0;
-                if (Have(p.Resources, (int)ResourcesType.SILVER) < silver)
+                if (Have(p.Goods, STAR_STONE_ITEM_ID) < stones)
                 {
                     code = NOT_ENOUGH;
-                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_NORMAL, SILVER_ITEM_ID, silver);
+                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_NORMAL, STAR_STONE_ITEM_ID, stones);
                 }
                 if (Have(p.Resources, (int)ResourcesType.GOLD) < gold)
                 {
                     code = NOT_ENOUGH;
                     return CostFail(LocalAction.EQUIP_UPGRADE_STAR_EXTRA, GOLD_ITEM_ID, gold);
                 }
-                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -silver));
+                session.Pushes.Add(AlterGoods(p, STAR_STONE_ITEM_ID, -stones, (int)LocalAction.EQUIP_UPGRADE_STAR_NORMAL));
                 if (gold > 0)
                 {
                     session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -gold));

@@ -2,7 +2,8 @@
 // of the goods GOO$...): a resource pack gives its resource (RES$...'s buyUseShopGoods name them, so WAREHOUSE_RESERVE's
 // rows buy and use them through MORE_GOODS_USED), a city protection starts or lengthens its gain (GAI$city_protected's
 // shopGoodsItemIDs), a speed-up takes its minutes off a running upgrade, build, production or research (SPEED_UP lists
-// it). A speed-up's auto-buy first buys the goods as the shop does, for gold (as the shop's auto-buy does, Arena.cs).
+// it). A speed-up's auto-buy first buys the goods as the shop does, for gold (as the shop's auto-buy does, Arena.cs); the
+// shopping cart (what EQUIP_IMPROVE's BuyBtn buys: the star stones a star-up lacks) buys each of its goods as the shop does.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -52,6 +53,9 @@ namespace GameServer
                     body = SpeedUpByGoods(session, FindTask(session, Convert.ToInt64(args[0])), (CostStuffDTO)args[1],
                         Convert.ToInt32(args[2]) == (int)BuildingSpeedType.GOODS_AUTO_BUY, ref code);
                     return true;
+                case ShopRemoteService.P_ShoppingCar:
+                    body = BuyShoppingCar(session, Convert.ToInt32(args[0]), (ShoppingCarDTO)args[1], ref code);
+                    return true;
                 case ProduceRemoteService.P_SpeedUpByGoods:
                     int type = Convert.ToInt32(args[2]);
                     body = SpeedUpByGoods(session, FindTask(session, Convert.ToInt64(args[0])), (CostStuffDTO)args[1],
@@ -60,6 +64,21 @@ namespace GameServer
                     return true;
             }
             return false;
+        }
+
+        // ShopRemoteService.P_ShoppingCar(shop type, shop goods and numbers) (no body): buys each as BuyGoods does, up to the
+        // first refused (its refusal answered).
+        private static object BuyShoppingCar(Session session, int shopType, ShoppingCarDTO car, ref int code)
+        {
+            foreach (BuyItemDTO item in car == null || car.buyList == null ? new List<BuyItemDTO>() : car.buyList)
+            {
+                object refused = BuyGoods(session, shopType, item.itemID, (int)item.num, ref code);
+                if (code != 0)
+                {
+                    return refused;
+                }
+            }
+            return null;
         }
 
         // The goods item id a normal shop goods sells (0 if none).

@@ -23,7 +23,8 @@ namespace SG.Tests.Modules
 
         // EQUIP (opened as TROOP's EquipBtn opens it) shows the pavise's arm store; its empty weapon slot (EquipItem#1)
         // offers the weapon in the storage on EQUIP_CHECKD_INFO, whose PutBtn puts it on. Worn, its StrengthBtn opens
-        // EQUIP_IMPROVE, where StrenBtn and UpgradeStarBtn raise it for silver; TakeBtn takes it off again, and
+        // EQUIP_IMPROVE, where StrenBtn raises it for silver and, the star stone it lacks bought through BuyBtn (the
+        // shopping cart, confirmed), UpgradeStarBtn for the stone; TakeBtn takes it off again, and
         // EQUIP_STORAGE's DecomposeBtn with the green quality chosen decomposes the stored equips for iron. (One test:
         // each step needs the one before.)
         [Fact]
@@ -52,10 +53,16 @@ namespace SG.Tests.Modules
             int improve = mGame.Click("StrengthBtn", "EQUIP_IMPROVE");
             Commands.Run("click StrenBtn"); // level 0 succeeds at the model's 100%
             BootedGame.StepUntil(() => equips.GetEquip(weapon).StrenLevel == 1, "the weapon strengthened");
+            Assert.Null(Commands.FindActive("UpgradeStar/UpgradeStarBtn")); // no star stone yet
+            int buy = mGame.Click("UpgradeStar/BuyBtn", "NORMAL_CONFIRM_BOX");
+            Commands.Run("click SureBtn");
+            BootedGame.StepUntil(() => Commands.FindActive("UpgradeStar/UpgradeStarBtn") != null, "the star stone bought");
             Commands.Run("click UpgradeStar/UpgradeStarBtn");
             BootedGame.StepUntil(() => equips.GetEquip(weapon).StarLevel == 2, "the weapon starred");
             // the cost comes in a push after the answer that stars the weapon
-            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver - 100 - 500, "the strengthening and the star paid");
+            BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$star_stone") == 0, "the star paid");
+            Assert.Equal(silver - 100, resources.GetResourceNum(ResourcesType.SILVER));
+            mGame.Close(buy);
             Commands.Run("click TitleButton"); // EQUIP_IMPROVE's curtain, topmost
             BootedGame.StepUntil(() => Commands.FindActive("EquipImprovePanel") == null, "EQUIP_IMPROVE closed");
             mGame.Close(info);
