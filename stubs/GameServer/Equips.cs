@@ -1,8 +1,9 @@
 // Stand-in for the game's server: taking off, strengthening, starring and decomposing the player's equips (EQU$...),
 // as their action plans say. Strengthening level L + 1 costs 100 * (L + 1) silver and succeeds at the model's rate
 // (100 - 5 * L percent) plus 10 points a strengthening stone (GOO$stren_stone's extraNum) given; starring from star S
-// costs 500 * S silver (and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
-// 100 * (star + strengthening level) iron. Each pushes what it changed.
+// costs S star stones (GOO$star_stone, sold in the shop; and 10 * S gold when secure) and always succeeds; decomposing a stored equip gives
+// 100 * (star + strengthening level) iron; composing an equip takes its chips' composeNeedNum (GOO$..._chip, goods type
+// EQUIP_CHIP, sold in the shop) for a new one. Each pushes what it changed.
 using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Framework.Domain;
@@ -18,10 +19,15 @@ namespace GameServer
         private const int STREN_RATE_DROP = 5;
         private const int STREN_STONE_RATE = 10;
         private const int STREN_STONE_ITEM_ID = 1055080001; // GOO$stren_stone
-        private const long STAR_SILVER = 500;
+        private const int STAR_STONE_ITEM_ID = 1055090001; // GOO$star_stone
         private const long STAR_SECURE_GOLD = 10;
         private const long DECOMPOSE_IRON = 100;
         private static readonly Random sStrengthens = new Random();
+        // EQUIP_CHIPS[i] = (chip goods item id, the equip it composes (its composeAlias), composeNeedNum)
+        private static readonly int[][] EQUIP_CHIPS =
+        {
+            new[] { 1055060001, 1057000001, 10 }, // GOO$pavise_weapon_1_chip: EQU$pavise_weapon_1
+        };
 
         private bool AnswerEquips(Session session, int protocol, List<object> args, ref int code, out object body)
         {
@@ -39,6 +45,9 @@ namespace GameServer
                     return true;
                 case EquipRemoteService.P_Decompose:
                     body = DecomposeEquips(session, (DecomposeGoodsListDTO)args[0], ref code);
+                    return true;
+                case EquipRemoteService.P_Compose:
+                    body = ComposeEquip(session, Convert.ToInt32(args[0]), ref code);
                     return true;
             }
             return false;
@@ -151,19 +160,19 @@ namespace GameServer
                     return null;
                 }
                 int[] levels = EquipLevels(p, equipID);
-                long silver = STAR_SILVER * levels[1];
+                long stones = levels[1];
                 long gold = secure ? STAR_SECURE_GOLD * levels[1] : 0;
-                if (Have(p.Resources, (int)ResourcesType.SILVER) < silver)
+                if (Have(p.Goods, STAR_STONE_ITEM_ID) < stones)
                 {
                     code = NOT_ENOUGH;
-                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_NORMAL, SILVER_ITEM_ID, silver);
+                    return CostFail(LocalAction.EQUIP_UPGRADE_STAR_NORMAL, STAR_STONE_ITEM_ID, stones);
                 }
                 if (Have(p.Resources, (int)ResourcesType.GOLD) < gold)
                 {
                     code = NOT_ENOUGH;
                     return CostFail(LocalAction.EQUIP_UPGRADE_STAR_EXTRA, GOLD_ITEM_ID, gold);
                 }
-                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, -silver));
+                session.Pushes.Add(AlterGoods(p, STAR_STONE_ITEM_ID, -stones, (int)LocalAction.EQUIP_UPGRADE_STAR_NORMAL));
                 if (gold > 0)
                 {
                     session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -gold));
@@ -200,6 +209,35 @@ namespace GameServer
             }
             session.Pushes.Add(deleted);
             session.Pushes.Add(AlterResource(p, ResourcesType.IRON, iron));
+            return null;
+        }
+
+        // Composes the equip of that item id from the player's chips of it (the answer has no body); pushes the chips
+        // used and the new equip, kept in the storage. Short of chips, refused with what is short.
+        private static object ComposeEquip(Session session, int equipItemID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            int[] chip = Array.Find(EQUIP_CHIPS, c => c[1] == equipItemID);
+            if (chip == null)
+            {
+                code = BAD_REQUEST;
+                return null;
+            }
+            if (Have(p.Goods, chip[0]) < chip[2])
+            {
+                code = NOT_ENOUGH;
+                return CostFail(LocalAction.EQUIP_COMPOSE_NORMAL, chip[0], chip[2]);
+            }
+            session.Pushes.Add(AlterGoods(p, chip[0], -chip[2], (int)LocalAction.EQUIP_COMPOSE_NORMAL));
+            EquipReceiveDTO receive = Blank.Of<EquipReceiveDTO>();
+            receive.action = (int)LocalAction.EQUIP_COMPOSE_NORMAL;
+            lock (p.Equips)
+            {
+                long id = p.Equips.Count == 0 ? 1 : System.Linq.Enumerable.Max(p.Equips.Keys) + 1;
+                p.Equips[id] = equipItemID;
+                receive.equipList.equips.Add(EquipDTO(id, equipItemID));
+            }
+            session.Pushes.Add(receive);
             return null;
         }
     }

@@ -41,8 +41,8 @@ namespace SG.Tests.Modules
         }
 
         // BARRACKS_PRODUCE's SureBtn produces the soldiers as a task on the server's clock (a soldier a second, the
-        // SoldierDTO's produce time): the food is taken at once, the soldiers come when the task ends (here at once,
-        // through the producer's sycee speed-up).
+        // SoldierDTO's produce time): the food is taken at once, the soldiers come when the task ends (here at once: the
+        // task row's SpeedUpBtn opens SPEED_UP, whose SpeedUpBtn pays sycee for it).
         [Fact]
         public void SureBtnProducesTheSoldiersWhenTheTaskEnds()
         {
@@ -58,9 +58,36 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             BootedGame.StepUntil(() => production.CheckInProduction(BARRACKS_PRODUCER), "the production running");
             Assert.Equal(food - 100 * 10, resources.GetResourceNum(ResourcesType.FOOD));
-            production.SpeedUp(BARRACKS_PRODUCER, ProduceSpeedType.SOLDIER_PRODUCE_SPEED_UP_SYCEE);
+            int speedUp = mGame.Click("TabContent2/ScrollViewPanel/ItemTemplate/SpeedUpBtn", "SPEED_UP");
+            Assert.StartsWith("clicked", Commands.Run("click SpeedUpBtn"));
             BootedGame.StepUntil(() => !production.CheckInProduction(BARRACKS_PRODUCER), "the production ended");
             BootedGame.StepUntil(() => lancer.Number == before + 100, "the soldiers counted");
+            mGame.Close(speedUp);
+            mGame.Close(produce);
+            mGame.CloseBackHome(id);
+        }
+
+        // The task row's CancelBtn, confirmed, cancels the production: the producer is idle again, no soldiers come and
+        // the food is given back.
+        [Fact]
+        public void ACancelledProductionGivesItsFoodBack()
+        {
+            Soldier lancer = mGame.Get<BarracksService>().GetSoldier(1080000002);
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            ProductionService production = mGame.Get<ProductionService>();
+            long food = resources.GetResourceNum(ResourcesType.FOOD);
+            long before = lancer.Number;
+            int id = mGame.Click("BarrackEntry", "BARRACKS");
+            int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => production.CheckInProduction(1075000001), "the production running");
+            Assert.Equal(food - 100 * 10, resources.GetResourceNum(ResourcesType.FOOD));
+            int confirm = mGame.Click("TabContent2/ScrollViewPanel/ItemTemplate/CancelBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.FOOD) == food, "the food given back");
+            Assert.False(production.CheckInProduction(1075000001));
+            Assert.Equal(before, lancer.Number);
+            mGame.Close(confirm);
             mGame.Close(produce);
             mGame.CloseBackHome(id);
         }
