@@ -3,7 +3,8 @@
 // through the box's shop goods SGO$hunt_token), ten times as many for ten hunts; each hunt gives one of the box's
 // awards, the other boxes showing what else it could have given.
 // The coliseum (COL$coliseum): a player takes the last rank when it is first ranked, and START_CHALLENGE_TIMES
-// challenges when it first enters; its opponents are the other created players of the server, each at its coliseum rank.
+// challenges when it first enters; its opponents are the other created players of the server ranked nearest above it,
+// each at its coliseum rank, listed with the player's own row (its challenges, reward and shop are Coliseum.cs's).
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -56,6 +57,25 @@ namespace GameServer
                 case ColiseumRemoteService.P_RefreshOpponents:
                     body = Opponents(session.Player);
                     return true;
+                case ColiseumRemoteService.P_ColiseumBattle:
+                    body = ColiseumBattle(session, Convert.ToInt64(args[0]), ref code);
+                    return true;
+                case ColiseumRemoteService.P_CleanCD:
+                    body = CleanColiseumCD(session, ref code);
+                    return true;
+                case RankRemoteService.P_GainRankingReward:
+                    body = GainColiseumReward(session, Convert.ToInt32(args[0]), ref code);
+                    return true;
+                case BattleRemoteService.P_Report:
+                    body = KeptBattleReport((string)args[0], ref code);
+                    return true;
+                case ShopRemoteService.P_BuyGoods:
+                    if (Convert.ToInt32(args[0]) != (int)ShopType.COLISEUM)
+                    {
+                        return false;
+                    }
+                    body = BuyColiseumGoods(session, Convert.ToInt64(args[1]), Convert.ToInt32(args[2]), ref code);
+                    return true;
                 case ShopRemoteService.P_AutoBuyGoods:
                     body = AutoBuyGoods(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), ref code);
                     return true;
@@ -81,13 +101,11 @@ namespace GameServer
             {
                 session.Pushes.Add(AlterResource(p, ResourcesType.COLISEUM_CHALLENGE_TIMES, START_CHALLENGE_TIMES));
             }
-            dto.periodRank = dto.rank;
-            dto.challengeCD = null;
             dto.opponentList = Opponents(p);
-            return dto;
+            return WithColiseumState(p, dto);
         }
 
-        // Up to OPPONENTS other created players, those ranked just above the player first.
+        // Up to OPPONENTS other created players, those ranked just above the player first, and the player itself.
         private ColiseumOpponentListDTO Opponents(PlayerRecord p)
         {
             List<PlayerRecord> others = new List<PlayerRecord>();
@@ -106,21 +124,28 @@ namespace GameServer
             ColiseumOpponentListDTO dto = Blank.Of<ColiseumOpponentListDTO>();
             foreach (PlayerRecord other in others)
             {
-                ColiseumOpponentDTO o = Blank.Of<ColiseumOpponentDTO>();
-                ColiseumRank(other.PlayerID, out o.rank);
-                o.id = other.PlayerID;
-                o.playerID = other.PlayerID;
-                o.name = other.Name;
-                o.symbol = string.Empty;
-                o.level = other.Level;
-                dto.opponentList.Add(o);
+                dto.opponentList.Add(Opponent(other));
             }
             dto.opponentList.Sort((a, b) => Math.Abs(a.rank - rank + 0.5).CompareTo(Math.Abs(b.rank - rank + 0.5)));
             if (dto.opponentList.Count > OPPONENTS)
             {
                 dto.opponentList.RemoveRange(OPPONENTS, dto.opponentList.Count - OPPONENTS);
             }
+            dto.opponentList.Add(Opponent(p));
             return dto;
+        }
+
+        private ColiseumOpponentDTO Opponent(PlayerRecord other)
+        {
+            ColiseumOpponentDTO o = Blank.Of<ColiseumOpponentDTO>();
+            ColiseumRank(other.PlayerID, out o.rank);
+            o.id = other.PlayerID;
+            o.playerID = other.PlayerID;
+            o.name = other.Name;
+            o.symbol = string.Empty;
+            o.level = other.Level;
+            o.power = PlayerPower(other).power;
+            return o;
         }
 
         // The player's coliseum rank, the last one when it is first asked.

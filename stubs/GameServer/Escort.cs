@@ -343,6 +343,12 @@ namespace GameServer
             {
                 dto.defendTroops.battlers.Add(Battler(Camp.DEFEND, f.index, f.itemID, f.number));
             }
+            return Fight(dto);
+        }
+
+        // The fight of two players' troops (a car's rob, a coliseum challenge): the side with more soldiers wins.
+        private static BattleReportDTO Fight(BattleReportDTO dto)
+        {
             dto.skills.Add(CHARGE_SKILL_ITEM_ID);
             int attackers = 0;
             int defenders = 0;

@@ -54,7 +54,7 @@ namespace GameServer
                     body = ReceiveWelfare(session, ref code);
                     return true;
                 case ShopRemoteService.P_GetShopInfos:
-                    body = WithLegionShops(p, ShopList(p, (string)args[0]));
+                    body = WithColiseumShop(p, WithLegionShops(p, ShopList(p, (string)args[0]))); // and Coliseum.cs's
                     return true;
                 case ShopRemoteService.P_BuyGoods:
                     int shopType = Convert.ToInt32(args[0]);

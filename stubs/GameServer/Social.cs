@@ -529,6 +529,7 @@ namespace GameServer
             {
                 dto.friendGiftNum = Gifts(p.PlayerID).Values.Count(gained => !gained);
             }
+            dto.firstColiseumName = FirstColiseumName(); // Coliseum.cs
             return dto;
         }
 

@@ -232,6 +232,8 @@ namespace Player
             for (Transform t = go.transform.parent; t != null; t = t.parent)
             {
                 string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
+                string named;
+                prefix = sCatcherPrefixes.TryGetValue(prefix, out named) ? named : prefix;
                 if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
                 {
                     go.AddComponent(CatcherNamed(go.name, catcher));
@@ -239,6 +241,12 @@ namespace Player
                 }
             }
         }
+
+        // The prefabs whose catchers SGCatcherNames names under another prefix than their own name's.
+        private static readonly Dictionary<string, string> sCatcherPrefixes = new Dictionary<string, string>
+        {
+            { "TROOPSETPANEL_", "TROOPSET_" },  // COLISEUM's TroopSetPanel: ColiseumView filters its MaxPowerBtn and ColiseumFormBtn
+        };
 
         // The game's catcher class of that name where there is one (the form's FormPointVisual: one catcher, not a bare
         // one besides), else the plain UIEventCatcher.
@@ -371,6 +379,7 @@ namespace Player
             { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
+            { "TroopSetPanel.coliseumBtn", "ColiseumFormBtn" },  // ColiseumView filters ColiseumFormBtn (SGCatcherNames TROOPSET_): embattles the arena form
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -501,6 +510,7 @@ namespace Player
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
             { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
             { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
+            { "ColiseumRecordPanel/ScrollPanel/ItemTemplate", "MailItem" },          // ColiseumRecordView filters MailItem (opens COLISEUM_REPORT), its data the report mail's
         };
 
         private static void NameTemplate(GameObject go)
