@@ -151,6 +151,14 @@ namespace SG.Tests.Modules
             Assert.StartsWith("Report coliseum battle info desc: ", desc);
             Assert.Contains("貂蝉", desc);
             Assert.Contains("Report coliseum my name", desc);
+            // PlayBtn plays the kept battle again
+            mGame.Opened.Remove("BATTLE");
+            mGame.Opened.Remove("BATTLE_RESULT");
+            Assert.StartsWith("clicked", Commands.Run("click PlayBtn"));
+            int battle = mGame.WaitEntered("BATTLE");
+            Assert.Equal("貂蝉", mGame.Get<Assets.Src.SG.M.MBattle.BattleService>().CurrBattlefield.GetTroop(Camp.ATTACK).Name);
+            mGame.Close(mGame.WaitEntered("BATTLE_RESULT"));
+            mGame.WaitClosed(battle);
             mGame.CloseBackHome(report, record, id);
         }
 
@@ -204,8 +212,10 @@ namespace SG.Tests.Modules
             Assert.Equal(0, mGame.Ask(second, ColiseumRemoteService.P_ColiseumBattle, firstID, firstID).ResultCode);
             Assert.Equal(before, mGame.Ask(second, ColiseumRemoteService.P_GetColiseum).GetBody<ColiseumDTO>().rank);
             Assert.Equal(behind, mGame.Ask(first, ColiseumRemoteService.P_GetColiseum).GetBody<ColiseumDTO>().rank);
-            // the cool-down refuses a second challenge at once
+            // the cool-down refuses a second challenge at once, until CleanCD ends it
             Assert.Equal(GameServer.Answers.IN_COOL_DOWN, mGame.Ask(second, ColiseumRemoteService.P_ColiseumBattle, firstID, firstID).ResultCode);
+            Assert.Equal(0, mGame.Ask(second, ColiseumRemoteService.P_CleanCD).ResultCode);
+            Assert.Equal(0, mGame.Ask(second, ColiseumRemoteService.P_ColiseumBattle, firstID, firstID).ResultCode);
         }
 
         private GameServer.Session Home()
