@@ -1380,6 +1380,10 @@ namespace GameServer
 
         private static long ResourceMax(int type)
         {
+            if (type == (int)ResourcesType.COLISEUM_CHALLENGE_TIMES)
+            {
+                return START_CHALLENGE_TIMES; // Arena.cs: the challenges a player is given
+            }
             return type == (int)ResourcesType.ENERGY ? MAX_ENERGY : START_RESOURCE_MAX;
         }
 

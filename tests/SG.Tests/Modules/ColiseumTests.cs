@@ -126,6 +126,7 @@ namespace SG.Tests.Modules
             mGame.Close(result);
             BootedGame.StepUntil(() => vd.WinningStreak.Value == "Coliseum winning streak: 1", "the streak shown");
             Assert.Equal(times - 1, coliseum.NowChallengeTime);
+            Assert.Equal("Coliseum challenge time: " + (times - 1) + "/5", vd.ChallengeTime.Value);
             Assert.Equal(points + 20, resources.GetResourceNum(ResourcesType.COLISEUM_SCORE));
             Assert.True(coliseum.InCD);
             BootedGame.StepUntil(() => vd.CDTime.Value != string.Empty, "the cool-down shown");
