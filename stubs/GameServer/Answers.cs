@@ -8,7 +8,8 @@
 // academy's research run as tasks on the server's clock (Tasks.cs); an upgrade's end pushes what it changed (the
 // building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
-// (Legions.cs); what a member pays and gains in them (contributions, welfare, the legion shops) LegionFuncs.cs's.
+// (Legions.cs); what a member pays and gains in them (contributions, welfare, the legion shops) LegionFuncs.cs's;
+// the legion campaign's levels, fights and awards LegionCampaign.cs's.
 // The world map and marches are World's (World.cs), the escort agency Escort.cs's; an embattled form is kept and pushed back (Embattled).
 // Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
@@ -227,6 +228,7 @@ namespace GameServer
                 return null;
             }
             if (AnswerLegionFuncs(session, request.Protocol, args, ref code, out object legionFuncsBody)) return legionFuncsBody;
+            if (AnswerLegionCampaign(session, request.Protocol, args, ref code, out object legionCampaignBody)) return legionCampaignBody;
             object legionBody;
             if (AnswerLegion(session, request.Protocol, args, ref code, out legionBody))
             {

@@ -70,6 +70,11 @@ namespace GameServer
             // tech item id -> level and exp
             public readonly Dictionary<int, int> TechLevels = new Dictionary<int, int>();
             public readonly Dictionary<int, long> TechExps = new Dictionary<int, long>();
+            // The legion campaign (LegionCampaign.cs): level item id -> blood left (absent: whole) and -> the members
+            // who took its award; the battle welfare's goods to allocate, one item id each.
+            public readonly Dictionary<int, int> CampaignBlood = new Dictionary<int, int>();
+            public readonly Dictionary<int, HashSet<long>> CampaignGained = new Dictionary<int, HashSet<long>>();
+            public readonly List<int> BattleWelfare = new List<int>();
         }
 
         private readonly Dictionary<long, LegionRecord> mLegions = new Dictionary<long, LegionRecord>();
@@ -754,7 +759,7 @@ namespace GameServer
             return dto;
         }
 
-        // The legion campaign: its chapters, those up to the legion's level open to challenge, none passed yet.
+        // The legion campaign: its chapters, those up to the legion's level open to challenge, with their levels passed and awarded.
         private LegionCampaignDTO LegionCampaign(PlayerRecord p, ref int code)
         {
             LegionRecord legion = LegionOf(p);
@@ -771,6 +776,7 @@ namespace GameServer
                 chapter.itemID = FIRST_LEGION_CAMPAIGN_CHAPTER + n - 1;
                 chapter.challange = legion.Level >= n;
                 chapter.totalLevelsNum = LEGION_CAMPAIGN_CHAPTER_LEVELS;
+                LegionCampaignCounts(legion, p, n, out chapter.passLevelsNum, out chapter.gainLevelsNum);
                 dto.chapterList.Add(chapter);
             }
             return dto;

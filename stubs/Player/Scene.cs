@@ -501,6 +501,7 @@ namespace Player
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
             { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
             { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
+            { "LegionCampaignPanel/ScrollView/ItemTemplate", "ChapterItem" },        // LegionCampaignView filters ChapterItem (opens its CAMPAIGN_MAP), its data the chapter's
         };
 
         private static void NameTemplate(GameObject go)
