@@ -4,6 +4,12 @@
 // daily welfare (LWO$welfare) costs 10 contributions a legion level and gives 1000 silver a legion level, once a day
 // (LEG_WELFARE_TIMES, given when the member first looks at its welfare). The legion shops (SGO$legion_...: the
 // member's own LEGION_PERSON shop and the legion's LEGION shop) sell goods for contributions, each from a legion level.
+// The battle welfare (goods the legion campaign's passed levels bring, LegionCampaign.cs) is allocated by the chief or a
+// vice chief, one goods to a member at a time. The active welfare: each contribution finishes the legion's active
+// mission (MIS$legion_acti_contribute, up to its maxMissNum a day), giving the member and so the legion ACTIVE_A_FINISH
+// activeness; the legion's active level rises by one each WELFARE_ACTIVE_LEVEL_EXP, up to LWO$welfare's activeTopLevel;
+// a member with activeness may take the active welfare of that level once a day (LEG_ACT_WELFARE_TIMES, given when it
+// first looks at its welfare): 500 silver an active level.
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -49,7 +55,17 @@ namespace GameServer
                     {
                         session.Pushes.Add(AlterResource(p, ResourcesType.LEG_WELFARE_TIMES, 1));
                     }
+                    if (GiveFirst(p, ResourcesType.LEG_ACT_WELFARE_TIMES))
+                    {
+                        session.Pushes.Add(AlterResource(p, ResourcesType.LEG_ACT_WELFARE_TIMES, 1));
+                    }
                     return false; // answered with the legion's welfare (Legions.cs)
+                case LegionWelfareRemoteService.P_AllocateWelfare:
+                    body = AllocateWelfare(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[1]), Convert.ToInt64(args[2]), ref code);
+                    return true;
+                case LegionWelfareRemoteService.P_ReceiveActiveWelfare:
+                    body = ReceiveActiveWelfare(session, ref code);
+                    return true;
                 case LegionWelfareRemoteService.P_ReceiveWelfare:
                     body = ReceiveWelfare(session, ref code);
                     return true;
@@ -111,6 +127,7 @@ namespace GameServer
                 ContributeResultDTO dto = Contribute(p, tech, contributeType, ref code);
                 if (dto != null)
                 {
+                    FinishActiveMission(LegionOf(p), p);
                     Spendable(p, ResourcesType.CONTRIBUTIONS);
                     session.Pushes.Add(AlterResource(p, type, -cost));
                     session.Pushes.Add(AlterResource(p, ResourcesType.CONTRIBUTIONS, CONTRIBUTE_AWARD));
@@ -219,6 +236,131 @@ namespace GameServer
             session.Pushes.Add(AlterResource(p, ResourcesType.CONTRIBUTIONS, -cost));
             session.Pushes.Add(AlterGoods(p, row[2], num, (int)LocalAction.SHOP_BUY_GOODS));
             return null;
+        }
+
+        // The chief's or a vice chief's allocation of battle welfare goods the legion holds to a member (the answer has
+        // no body): the goods pushed to the member.
+        private object AllocateWelfare(Session session, int itemID, int num, long targetID, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (mLegions)
+            {
+                LegionRecord legion = LegionOf(p);
+                if (legion == null)
+                {
+                    code = NOT_IN_LEGION;
+                    return null;
+                }
+                int position = legion.Members[p.PlayerID];
+                if (position != (int)LegionPosition.CHIEF && position != (int)LegionPosition.VICE_CHIEF)
+                {
+                    code = NOT_LEGION_OFFICER;
+                    return null;
+                }
+                PlayerRecord target = FindPlayer(targetID);
+                if (target == null || !legion.Members.ContainsKey(targetID) || num <= 0
+                    || legion.BattleWelfare.FindAll(i => i == itemID).Count < num)
+                {
+                    code = BAD_REQUEST;
+                    return null;
+                }
+                for (int i = 0; i < num; i++)
+                {
+                    legion.BattleWelfare.Remove(itemID);
+                }
+                PushTo(session, targetID, AlterGoods(target, itemID, num, (int)SGBehavior.LEGION_WELFARE_ALLOCATE_WELFARE));
+            }
+            return null;
+        }
+
+        private const int LEGION_ACTIVE_MISSION = 1082000201; // MIS$legion_acti_contribute
+        private const int LEGION_ACTIVE_MISSION_TIMES = 10; // its maxMissNum
+        private const long ACTIVE_A_FINISH = 10;
+        private const int ACTIVE_TOP_LEVEL = 5; // LWO$welfare's activeTopLevel
+        private const long ACTIVE_WELFARE_SILVER_A_LEVEL = 500;
+
+        // A contribution finishes the active mission, while the member has finishes left today.
+        private static void FinishActiveMission(LegionRecord legion, PlayerRecord p)
+        {
+            long active;
+            legion.DailyActive.TryGetValue(p.PlayerID, out active);
+            if (active < ACTIVE_A_FINISH * LEGION_ACTIVE_MISSION_TIMES)
+            {
+                legion.DailyActive[p.PlayerID] = active + ACTIVE_A_FINISH;
+            }
+        }
+
+        // A member's activeness today (LEGION_ACTIVE_RANK's column).
+        private int DailyActive(PlayerRecord member)
+        {
+            LegionRecord legion = LegionOf(member);
+            long active = 0;
+            if (legion != null)
+            {
+                legion.DailyActive.TryGetValue(member.PlayerID, out active);
+            }
+            return (int)active;
+        }
+
+        // What the member's welfare shows beside the legion's level: the battle welfare's goods, the active level and
+        // its exp, the active mission's finishes, the active welfare to take or taken.
+        private void AddWelfare(LegionRecord legion, PlayerRecord p, LegionWelfareDTO dto)
+        {
+            foreach (int itemID in new HashSet<int>(legion.BattleWelfare))
+            {
+                dto.walfareList.awardList.Add(Award(SGItemType.GOODS, itemID, legion.BattleWelfare.FindAll(i => i == itemID).Count));
+            }
+            long exp = 0;
+            foreach (long active in legion.DailyActive.Values)
+            {
+                exp += active;
+            }
+            dto.actiLevel = (int)Math.Min(ACTIVE_TOP_LEVEL, WELFARE_ACTIVE_LEVEL + exp / WELFARE_ACTIVE_LEVEL_EXP);
+            dto.actiExp = Math.Min(exp - (dto.actiLevel - WELFARE_ACTIVE_LEVEL) * WELFARE_ACTIVE_LEVEL_EXP, WELFARE_ACTIVE_LEVEL_EXP);
+            dto.maxActiExp = WELFARE_ACTIVE_LEVEL_EXP;
+            SharingMissionDTO mission = Blank.Of<SharingMissionDTO>();
+            mission.itemID = LEGION_ACTIVE_MISSION;
+            mission.finishTimes = DailyActive(p) / (int)ACTIVE_A_FINISH;
+            dto.missionList.missions.Add(mission);
+            long taken;
+            if (legion.ActiveWelfareTaken.TryGetValue(p.PlayerID, out taken))
+            {
+                dto.activeWalfare.awardList.Add(Award(SGItemType.RESOURCES, SILVER_ITEM_ID, taken));
+            }
+            else if (DailyActive(p) > 0 && Spendable(p, ResourcesType.LEG_ACT_WELFARE_TIMES) > 0)
+            {
+                dto.legionActiveWalfare.awardList.Add(Award(SGItemType.RESOURCES, SILVER_ITEM_ID, ACTIVE_WELFARE_SILVER_A_LEVEL * dto.actiLevel));
+            }
+        }
+
+        private static AwardDTO Award(SGItemType type, int itemID, long number)
+        {
+            AwardDTO award = Blank.Of<AwardDTO>();
+            award.itemID = itemID;
+            award.itemType = (int)type;
+            award.number = number;
+            return award;
+        }
+
+        // The active welfare of the legion's active level, once a day for a member with activeness: the times and the
+        // silver pushed, the welfare answered again.
+        private LegionWelfareDTO ReceiveActiveWelfare(Session session, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            lock (mLegions)
+            {
+                LegionWelfareDTO dto = WelfareInfo(p, ref code);
+                if (dto == null || dto.legionActiveWalfare.awardList.Count == 0)
+                {
+                    code = code == 0 ? NOT_GAINABLE : code;
+                    return null;
+                }
+                long silver = dto.legionActiveWalfare.awardList[0].number;
+                LegionOf(p).ActiveWelfareTaken[p.PlayerID] = silver;
+                session.Pushes.Add(AlterResource(p, ResourcesType.LEG_ACT_WELFARE_TIMES, -1));
+                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, silver));
+                return WelfareInfo(p, ref code);
+            }
         }
     }
 }

@@ -75,6 +75,9 @@ namespace GameServer
             public readonly Dictionary<int, int> CampaignBlood = new Dictionary<int, int>();
             public readonly Dictionary<int, HashSet<long>> CampaignGained = new Dictionary<int, HashSet<long>>();
             public readonly List<int> BattleWelfare = new List<int>();
+            // The active welfare (LegionFuncs.cs): member id -> activeness today, -> the silver of the active welfare taken.
+            public readonly Dictionary<long, long> DailyActive = new Dictionary<long, long>();
+            public readonly Dictionary<long, long> ActiveWelfareTaken = new Dictionary<long, long>();
         }
 
         private readonly Dictionary<long, LegionRecord> mLegions = new Dictionary<long, LegionRecord>();
@@ -274,6 +277,7 @@ namespace GameServer
             dto.position = position;
             dto.level = member.Level;
             dto.power = Power(member);
+            dto.dailyActi = DailyActive(member);
             dto.online = true;
             return dto;
         }
@@ -782,7 +786,7 @@ namespace GameServer
             return dto;
         }
 
-        // The legion's welfare: its level and constructions, no battle welfare yet, its active level at the start.
+        // The legion's welfare: its level and constructions, its battle welfare and active welfare.
         private LegionWelfareDTO WelfareInfo(PlayerRecord p, ref int code)
         {
             LegionRecord legion = LegionOf(p);
@@ -794,8 +798,7 @@ namespace GameServer
             LegionWelfareDTO dto = Blank.Of<LegionWelfareDTO>();
             dto.level = legion.Level;
             dto.constructions = legion.Constructions;
-            dto.actiLevel = WELFARE_ACTIVE_LEVEL;
-            dto.maxActiExp = WELFARE_ACTIVE_LEVEL_EXP;
+            AddWelfare(legion, p, dto); // LegionFuncs.cs
             return dto;
         }
     }

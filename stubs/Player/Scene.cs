@@ -371,6 +371,7 @@ namespace Player
             { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
+            { "DailyActiveContainer.gainBtn", "GainActiveBtn" },  // LegionWelfareView filters GainActiveBtn (the active welfare's gain, shown while there is one)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
