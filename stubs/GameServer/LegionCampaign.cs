@@ -106,6 +106,23 @@ namespace GameServer
             }
         }
 
+        // The awards of passed levels the player has still to take (LEGION's prompt on its campaign, from the remind).
+        private int LegionCampaignAwards(PlayerRecord p)
+        {
+            int awards = 0;
+            lock (mLegions)
+            {
+                LegionRecord legion = LegionOf(p);
+                for (int n = 1; legion != null && n <= Math.Min(legion.Level, LEGION_CAMPAIGN_CHAPTERS); n++)
+                {
+                    int passed, gained;
+                    LegionCampaignCounts(legion, p, n, out passed, out gained);
+                    awards += passed - gained;
+                }
+            }
+            return awards;
+        }
+
         private static LegionCampaignLevelsDTO LegionCampaignLevel(LegionRecord legion, PlayerRecord p, int level)
         {
             LegionCampaignLevelsDTO dto = Blank.Of<LegionCampaignLevelsDTO>();

@@ -529,6 +529,7 @@ namespace GameServer
             {
                 dto.friendGiftNum = Gifts(p.PlayerID).Values.Count(gained => !gained);
             }
+            dto.LegionCampaignAward = LegionCampaignAwards(p); // LegionCampaign.cs
             return dto;
         }
 
