@@ -1382,6 +1382,10 @@ namespace GameServer
 
         private static long ResourceMax(int type)
         {
+            if (type == (int)ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES)
+            {
+                return LEGION_CAMPAIGN_CHALLENGE_TIMES; // a day's (LegionCampaign.cs)
+            }
             return type == (int)ResourcesType.ENERGY ? MAX_ENERGY : START_RESOURCE_MAX;
         }
 

@@ -23,7 +23,8 @@ namespace SG.Tests.Modules
         }
 
         // LEGION's campaign function opens LEGION_CAMPAIGN, listing the chapters (item models LCC$...): the first open
-        // to a level-1 legion with its three levels, the second locked until the legion's level 2.
+        // to a level-1 legion with its three levels, the second locked until the legion's level 2; the challenge times
+        // left of a day's five.
         [Fact]
         public void LegionCampaignListsTheChaptersOpenToTheLegionsLevel()
         {
@@ -35,6 +36,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => campaign.LevelItemList.Count == 2
                 && campaign.LevelItemList.ToList(c => (string)c.UndoLevel)[0].EndsWith("/3"), "the chapters of the server");
             Assert.Equal("军团成员合力讨伐黄巾余党", campaign.LevelItemList.ToList(c => (string)c.Desc)[0]);
+            BootedGame.StepUntil(() => ((string)campaign.RemainTimesText).EndsWith("/5</color>"), "the challenge times left of a day's five");
             Assert.Contains("军团2级解锁", campaign.LevelItemList.ToList(c => (string)c.Desc)[1]);
             mGame.CloseBackHome(id, legion);
         }
