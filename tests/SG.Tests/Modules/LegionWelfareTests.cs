@@ -25,7 +25,8 @@ namespace SG.Tests.Modules
         }
 
         // LEGION's welfare function opens LEGION_WELFARE: the daily welfare of the legion's level (its cost in
-        // contributions and its award, from the item model LWO$welfare). Contributions to a tech pay for it: GainBtn
+        // contributions and its award, from the item model LWO$welfare; CheckBtn's DAILY_WELFARE_INFO lists those of the
+        // legion levels 1 to 3). Contributions to a tech pay for it: GainBtn
         // takes it, once a day: the silver rises by its award and it shows taken.
         [Fact]
         public void AMemberTakesTheDailyWelfareForItsContributions()
@@ -38,6 +39,11 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => (string)daily.Level == "Legion level1" && (bool)daily.ShowGain, "the legion's welfare to take");
             Assert.Equal("Legion cost10", (string)daily.Cost);
             Assert.Equal(1, daily.Award.Count);
+            int info = mGame.Click("CheckBtn", "DAILY_WELFARE_INFO");
+            DailyWelfareInfoViewData levels = mGame.ViewDataOf<DailyWelfareInfoViewData>(info);
+            BootedGame.StepUntil(() => levels.DailyWelfareItemList.Count == 3, "the welfare of each legion level");
+            Assert.Equal("Legion demand: 3/30", (string)levels.DailyWelfareItemList.DataList[2].Demand);
+            mGame.Close(info);
             if (!(bool)daily.CanGain)
             {
                 mGame.Get<LegionTechService>().Contribute(LegionTechTests.LEGION_LEVEL_TECH, TechContributeType.SYCEE);
