@@ -530,6 +530,7 @@ namespace GameServer
                 dto.friendGiftNum = Gifts(p.PlayerID).Values.Count(gained => !gained);
             }
             dto.firstColiseumName = FirstColiseumName(); // Coliseum.cs
+            dto.LegionCampaignAward = LegionCampaignAwards(p); // LegionCampaign.cs
             return dto;
         }
 

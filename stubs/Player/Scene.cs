@@ -382,6 +382,7 @@ namespace Player
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
             { "TroopSetPanel.coliseumBtn", "ColiseumFormBtn" },  // ColiseumView filters ColiseumFormBtn (SGCatcherNames TROOPSET_): embattles the arena form
+            { "DailyActiveContainer.gainBtn", "GainActiveBtn" },  // LegionWelfareView filters GainActiveBtn (the active welfare's gain, shown while there is one)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -514,6 +515,7 @@ namespace Player
             { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
             { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
             { "ColiseumRecordPanel/ScrollPanel/ItemTemplate", "MailItem" },          // ColiseumRecordView filters MailItem (opens COLISEUM_REPORT), its data the report mail's
+            { "LegionCampaignPanel/ScrollView/ItemTemplate", "ChapterItem" },        // LegionCampaignView filters ChapterItem (opens its CAMPAIGN_MAP), its data the chapter's
         };
 
         private static void NameTemplate(GameObject go)
