@@ -278,7 +278,7 @@ namespace GameServer
                 case GeneralRemoteService.P_Recruit:
                     return Recruit(session, Convert.ToInt32(args[0]), ref code);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
-                    return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
+                    return mWorld.GroupWarRounds((string)args[0], Convert.ToInt32(args[1]), Convert.ToInt32(args[2]));
                 case FriendRemoteService.P_GetFriendInfo:
                     return FriendList(session.Player);
                 case FriendRemoteService.P_FindFriend:
@@ -632,43 +632,11 @@ namespace GameServer
             return FriendList(p);
         }
 
-        // A group war of GROUP_WAR_ROUNDS rounds for any named war (an unnamed one has no report): the round asked for,
-        // one attacker and one defender fewer each round, and the result with the last round.
-        private const int GROUP_WAR_ROUNDS = 3;
-
-        private static GroupWarRoundRecordListDTO GroupWarRounds(string warID, int round)
-        {
-            GroupWarRoundRecordListDTO dto = Blank.Of<GroupWarRoundRecordListDTO>();
-            if (string.IsNullOrEmpty(warID) || round < 1 || round > GROUP_WAR_ROUNDS)
-            {
-                return dto;
-            }
-            GroupWarRoundRecordDTO r = Blank.Of<GroupWarRoundRecordDTO>();
-            r.round = round;
-            r.attCamp.name = "攻方";
-            r.defCamp.name = "守方";
-            r.remainAttNum = GROUP_WAR_ROUNDS - round;
-            r.remainDefNum = GROUP_WAR_ROUNDS - round + 1;
-            if (round == GROUP_WAR_ROUNDS)
-            {
-                r.warResult.attackerNum = GROUP_WAR_ROUNDS;
-                r.warResult.lostAttNum = GROUP_WAR_ROUNDS;
-                r.warResult.defendersNum = GROUP_WAR_ROUNDS;
-                r.warResult.lostDefNum = GROUP_WAR_ROUNDS - 1;
-            }
-            else
-            {
-                r.warResult = null;
-            }
-            dto.roundRecords.Add(r);
-            return dto;
-        }
-
         // Missions, awards, pay plans and VIP gifts (item models MPK$/PAC$/MIS$, LAW$, TAI$, IMA$, PAY$, VIP$). A new
         // player has the main, weekly, achievement and period (total consume) missions going, the daily login mission
         // done, the first pay not made; the day's power award taken and no daily login award to gain yet (one would pop
         // up on entering the game); the online award ready ONLINE_AWARD_MS after the role's creation; one imperial award
-        // on the world. The capital war takes applications.
+        // on the world. The capital war is in its stage on the world's clock (GroupWar.cs).
         // { mission type, pack itemID, mission itemID, state, condition current, condition expect }
         private static readonly int[][] START_MISSIONS =
         {
@@ -748,19 +716,11 @@ namespace GameServer
             return dto;
         }
 
-        // The staged activities: the capital war, taking applications for CAPITAL_WAR_APPLY_MS from now.
-        private const long CAPITAL_WAR_APPLY_MS = 3600000;
-
-        private static ActivityListDTO StagedActivities()
+        // The staged activities: the capital war in its present stage (GroupWar.cs).
+        private ActivityListDTO StagedActivities()
         {
             ActivityListDTO dto = Blank.Of<ActivityListDTO>();
-            ActivityDTO war = Blank.Of<ActivityDTO>();
-            war.activityType = (int)ActivityType.CAPITAL_WAR;
-            war.activityState = (int)ActivityState.APPLY;
-            war.openTime = DateTime.Now.GetTime();
-            war.closeTime = war.openTime + CAPITAL_WAR_APPLY_MS;
-            war.remMills = CAPITAL_WAR_APPLY_MS;
-            dto.activities.Add(war);
+            dto.activities.Add(mWorld.CapitalWarActivity());
             return dto;
         }
 

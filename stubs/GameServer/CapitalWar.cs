@@ -51,12 +51,13 @@ namespace GameServer
                 case CapitalWarRemoteService.P_Apply:
                 case CapitalWarRemoteService.P_CancelApply:
                     body = Apply(session.Player, Convert.ToInt32(args[0]), protocol == CapitalWarRemoteService.P_Apply, ref code);
+                    if (body != null) lock (this) KeepApplyForm(session.Player, Convert.ToInt32(args[0]), args.Count > 1 ? (EmbattledDTO)args[1] : null, protocol == CapitalWarRemoteService.P_Apply);
                     return true;
                 case WorldRemoteService.P_RaidCapital:
                     Raid(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[2]), (EmbattledDTO)args[3], ref code);
                     return true;
             }
-            return false;
+            return AnswerGroupWar(session, protocol, args, ref code, out body);
         }
 
         // The war's targets: every capital, held by its NPC lord or a legion.
@@ -78,7 +79,8 @@ namespace GameServer
                     target.defRankType = (int)CAPITAL_WAR_RANKS[i][1];
                     target.applied = Applied(CAPITALS[i][0]).Contains(p.PlayerID);
                     target.capitalApplyDTO = ApplyCount(p, CAPITALS[i][0]);
-                    target.warResult = null;
+                    CapitalWarResultDTO result;
+                    target.warResult = mWarResults.TryGetValue(CAPITALS[i][0], out result) ? result : null;
                     dto.targets.Add(target);
                 }
             }
@@ -122,6 +124,11 @@ namespace GameServer
                 if (LegionOf(p) == null)
                 {
                     code = Answers.NOT_IN_LEGION;
+                    return null;
+                }
+                if (mWarStage != ActivityState.APPLY)
+                {
+                    code = NOT_WAR_STAGE;
                     return null;
                 }
                 Applied(capitalID).Remove(p.PlayerID);

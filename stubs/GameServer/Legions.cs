@@ -636,7 +636,7 @@ namespace GameServer
                 List<PlayerRecord> players;
                 lock (mPlayers)
                 {
-                    players = mPlayers.Values.Where(x => x.Created).OrderByDescending(x => RankValue(x, type))
+                    players = mPlayers.Values.Where(x => x.Created && mWorld.OnRank(x, type)).OrderByDescending(x => RankValue(x, type))
                         .ThenBy(x => x.PlayerID).ToList();
                 }
                 for (int i = 0; i < players.Count; i++)

@@ -312,6 +312,7 @@ namespace GameServer
                 {
                     Next(mClock, quest);
                 }
+                WarClock();
             }
         }
 

@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using Assets.Src.SG.M.MCapitalWar;
 using Assets.Src.SG.M.MCapitalWar.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.M.MWorld.View.Capital;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using FF.Common;
 using Player;
 using Assets.Src.SG.System;
@@ -93,6 +96,76 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(war, held);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+
+        // As the war gets ready (its stage ended at once on the server's clock, pushed to the player), the applicant's
+        // row of CAPITAL_WAR opens CAPITAL_WAR_READY: its time left, the two sides' ranks (the attacker, the holding
+        // legion's defender) and inspiring its troop for silver (CoinBtn).
+        [Fact]
+        public void AnApplicantSeesItsWarGetReadyAndInspiresItsTroop()
+        {
+            int war = BothApplyForXuchang(mGame);
+            CapitalWarViewData wvd = mGame.ViewDataOf<CapitalWarViewData>(war);
+            mGame.Server.EndCapitalWarStage();
+            BootedGame.StepUntil(() => (string)wvd.CapitalItems.DataList[1].OperationBtnText == "Capital war operation info 5", "Xuchang's war ready");
+            int ready = mGame.Click("OperationBtn#" + WorldTests.RowElementOf("OperationBtn", wvd.CapitalItems.DataList[1]), "CAPITAL_WAR_READY");
+            CapitalWarReadyViewData vd = mGame.ViewDataOf<CapitalWarReadyViewData>(ready);
+            Assert.StartsWith("Capital war ready time info: 29m", (string)vd.TimeText);
+            BootedGame.StepUntil(() => ((string)vd.AttackText).EndsWith(" 1") && ((string)vd.DefendText).StartsWith("1 ") && vd.RankItemList.Count == 1, "both sides' ranks");
+            Assert.Contains(XUCHANG_LEGION, (string)vd.DefendText);
+            Assert.Equal(GameAtHome.ROLE_NAME, (string)vd.RankItemList.DataList[0].Name);
+            Assert.Equal("Capital war ready capicity infoCapital war ready no capicity info", (string)vd.CapicityText);
+            mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER] = 10000;
+            Assert.StartsWith("clicked", Commands.Run("click CoinBtn"));
+            mGame.WaitFloat("Capital war ready inspire success");
+            Assert.Contains("+", (string)vd.CapicityText);
+            Assert.Equal("2000", (string)vd.CoinCostText);
+            Assert.Equal(9000, mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER]);
+            mGame.CloseBackHome(ready, war);
+            mGame.Server.EndCapitalWarStage();
+            mGame.Server.EndCapitalWarStage();
+        }
+
+        internal const int XUCHANG = 1034000002;
+        internal const string XUCHANG_LEGION = "许都";
+
+        // Xuchang held by another legion (许都: its chief 荀彧 raided its two guards), whose chief applies for its war with
+        // ten soldiers; the player (in its own legion) applies from CAPITAL_WAR's Xuchang row with its capital war form.
+        // Returns CAPITAL_WAR, open.
+        internal static int BothApplyForXuchang(GameAtHome game)
+        {
+            game.CloseBackHome(LegionTests.InLegion(game));
+            GameServer.Session lord = game.Peer("xuchang-lord", "荀彧");
+            game.Ask(lord, PlayerRemoteService.P_LoadGame);
+            game.Ask(lord, LegionRemoteService.P_Create, XUCHANG_LEGION, "", (int)LegionAcceptType.ACCEPT_REVIEW, (int)LegionCreateType.NOMAL);
+            game.Server.FindPlayer("xuchang-lord").Resources[(int)ResourcesType.SYCEE] = 1000;
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO>();
+            FormIndexDTO soldier = new FormIndexDTO();
+            soldier.fighter = 1080000001; // SOL$pavise
+            soldier.number = 10;
+            form.indexes.Add(soldier);
+            foreach (int guard in new[] { 1046000001, 1046000002 })
+            {
+                if (game.Ask(lord, WorldRemoteService.P_RaidCapital, XUCHANG, 0L, guard, form).ResultCode == 0)
+                {
+                    Assert.Equal(0, game.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+                    Assert.Equal(0, game.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+                }
+            }
+            Assert.Equal(0, game.Ask(lord, CapitalWarRemoteService.P_Apply, XUCHANG, form).ResultCode);
+            game.Opened.Remove("CAPITAL_WAR");
+            int war = game.Get<SGViewFacade>().OpenCapitalWar();
+            game.WaitEntered("CAPITAL_WAR");
+            CapitalWarViewData vd = game.ViewDataOf<CapitalWarViewData>(war);
+            BootedGame.StepUntil(() => vd.CapitalItems.Count == 4 && vd.CapitalItems.DataList[1].ShowOperationBtn.Value, "Xuchang's war open to apply");
+            int troop = game.Click("OperationBtn#" + WorldTests.RowElementOf("OperationBtn", vd.CapitalItems.DataList[1]), "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click JoinBtn"));
+            game.WaitFloat("Capital war form join success");
+            game.WaitClosed(troop);
+            BootedGame.StepUntil(() => game.Get<CapitalWarService>().GetCapitalInfo(XUCHANG).Applied, "applied");
+            return war;
         }
     }
 }

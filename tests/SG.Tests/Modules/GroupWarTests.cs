@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using Assets.Src.SG.M.MCapitalWar.View;
 using Assets.Src.SG.M.MGroupWar;
 using Assets.Src.SG.M.MGroupWar.View;
 using Assets.Src.SG.System;
-using Assets.Src.SG.M.MMission;
+using Player;
 using SG.Tests.Common;
 using UnityEngine;
 using Xunit;
@@ -19,26 +20,39 @@ namespace SG.Tests.Modules
             mGame = game;
         }
 
+        // As the capital war goes (its stages ended at once on the server's clock), Xuchang's war is fought: the player
+        // attacks with its capital war form (its general alone), the holding legion's chief defends with ten soldiers and
+        // wins. CAPITAL_WAR's row then opens GROUP_WAR, which plays the fight's round to the result: the attacker lost.
         [Fact]
-        public void AGroupWarReportLinkOpensGroupWarWhichPlaysItsRoundsToTheResult()
+        public void TheCapitalWarGoingFightsAGroupWarThatCapitalWarsRowPlaysToItsResult()
         {
-            mGame.Opened.Remove("GROUP_WAR");
-            mGame.Get<MissionService>().DoLinkOperation(new List<string> { "CHECK_GROUP_WAR_REPORT", "war1" });
-            int id = mGame.WaitEntered("GROUP_WAR");
-            GroupWarService war = mGame.Get<GroupWarService>();
+            int war = CapitalWarTests.BothApplyForXuchang(mGame);
+            mGame.CloseBackHome(war);
+            mGame.Server.EndCapitalWarStage();
+            mGame.Server.EndCapitalWarStage();
+            mGame.Opened.Remove("CAPITAL_WAR");
+            war = mGame.Get<SGViewFacade>().OpenCapitalWar();
+            mGame.WaitEntered("CAPITAL_WAR");
+            CapitalWarViewData wvd = mGame.ViewDataOf<CapitalWarViewData>(war);
+            // (the rows shown at once are those read before: the war's result comes with the rows read now)
+            BootedGame.StepUntil(() => wvd.CapitalItems.Count == 4 && (string)wvd.CapitalItems.DataList[1].OperationBtnText == "Capital war operation info 8"
+                && (string)wvd.CapitalItems.DataList[1].JoinedText == "Capital war winner defend: " + CapitalWarTests.XUCHANG_LEGION, "Xuchang's war fought, its defender the winner");
+            int id = mGame.Click("OperationBtn#" + WorldTests.RowElementOf("OperationBtn", wvd.CapitalItems.DataList[1]), "GROUP_WAR");
+            GroupWarService gws = mGame.Get<GroupWarService>();
             GroupWarViewData vd = mGame.ViewDataOf<GroupWarViewData>(id);
-            Assert.Equal("守方", war.DefName);
-
-            // the view plays the rounds one after another (NextRound at each round's anime end) up to the result
+            Assert.Equal(CapitalWarTests.XUCHANG_LEGION, gws.DefName);
+            Assert.Equal(GameAtHome.ROLE_NAME, gws.WarRecords[0].Attacker.Member.Name);
+            Assert.Equal("荀彧", gws.WarRecords[0].Defender.Member.Name);
+            Assert.False(gws.WarRecords[0].AttWin);
             BootedGame.StepUntil(() => vd.End.Value, "the end of the war");
-            Assert.Equal(3, war.Round);
-            Assert.Equal(0, war.RemainAttNum);
-            Assert.Equal(2, war.WarResult.LostDefNum);
-            Assert.EndsWith(": 3", vd.RoundText.Value);
-
-            mGame.Views.CloseView(id);
-            Engine.Step(30);
-            Assert.False(mGame.Views.CheckViewActive(id));
+            Assert.Equal(1, gws.Round);
+            Assert.Equal(0, gws.RemainAttNum);
+            Assert.False(gws.WarResult.AttackWin);
+            Assert.Equal("Group war result lose info: <color=#FFEB04FF>1</color>", (string)vd.Result.AttackerLostNum);
+            Assert.StartsWith("clicked", Commands.Run("click ExitBtn"));
+            mGame.WaitClosed(id);
+            mGame.CloseBackHome(war);
+            mGame.Server.EndCapitalWarStage();
         }
 
         [Fact]
