@@ -179,6 +179,7 @@ namespace GameServer
                     dto.level = 1;
                     dto.cityBoom = CITY_MAX_BOOM;
                     dto.cityMaxBoom = CITY_MAX_BOOM;
+                    Prosperity(dto, p);
                     return dto;
                 }
             }

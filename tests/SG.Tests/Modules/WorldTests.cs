@@ -193,6 +193,48 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(robbed);
         }
 
+        // A city robbed below PLAYER_PROSPERITY_RUIN_PERCENT of its prosperity (a quarter of it a robbery: three of them)
+        // is ruined: its place on the map shows the RuinFlag, which opens RUINER_INFO on its robber.
+        [Fact]
+        public void ACityRobbedBelowItsRuinProsperityShowsItsRuinerInRuinerInfo()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            GameServer.Session robber = mGame.Peer("ruin-robber", "张角");
+            GameServer.Session robbed = mGame.Peer("ruin-robbed", "张宝");
+            mGame.Ask(robber, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame);
+            PositionDTO at = mGame.Ask(robbed, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location;
+            GameServer.PlayerRecord r = mGame.Server.FindPlayer("ruin-robber");
+            r.Resources[(int)ResourcesType.SYCEE] = 1000;
+            r.Resources[(int)ResourcesType.ENERGY] = 100;
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO>();
+            FormIndexDTO soldier = new FormIndexDTO();
+            soldier.fighter = 1080000001; // SOL$pavise
+            soldier.number = 10;
+            form.indexes.Add(soldier);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(0, mGame.Ask(robber, Assets.Src.SG.Server.Service.WorldRemoteService.P_RobCity, mGame.Server.FindPlayer("ruin-robbed").PlayerID, at, form).ResultCode);
+                Assert.Equal(0, mGame.Ask(robber, Assets.Src.SG.Server.Service.WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+                Assert.Equal(0, mGame.Ask(robber, Assets.Src.SG.Server.Service.WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            }
+            Pos pos = at.ToPos();
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Commands.Run("type WorldLocXInput " + pos.Col);
+            Commands.Run("type WorldLocYInput " + pos.Row);
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(pos) && vd.Overseas.PlaceDic[pos] is CityPlaceViewData, "张宝's city in view");
+            CityPlaceViewData city = (CityPlaceViewData)vd.Overseas.PlaceDic[pos];
+            Assert.True(city.IsRuin.Value);
+            Assert.Equal(0.25f, city.BoomLerp.Value);
+            int ruiner = mGame.Click("RuinFlag#" + RowElementOf("RuinFlag", city), "RUINER_INFO");
+            Assert.Equal("World ruiner name: 张角/1", (string)mGame.ViewDataOf<Assets.Src.SG.M.MWorld.View.RuinerInfo.RuinerInfoViewData>(ruiner).Name);
+            mGame.CloseBackHome(ruiner);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+
         // k of Name#k: the row's element of that name holding its data.
         internal static int RowElementOf(string name, object row)
         {
