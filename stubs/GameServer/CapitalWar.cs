@@ -238,6 +238,7 @@ namespace GameServer
             if (legion != null && TakenGuards(index)[mRaidedGuards[quest]] == null)
             {
                 TakenGuards(index)[mRaidedGuards[quest]] = legion;
+                Mail(raider.PlayerID, RaidReport(raider, quest, index, mRaidedGuards[quest], legion));
                 int shares;
                 LegionInfoDTO holder = Holder(index, out shares);
                 if (holder != null && holder.id == legion.id)

@@ -6,5 +6,6 @@ namespace Assets.Src.SG.Server.Enum
         NORMAL = 0,
         DETECT = 1,            // a scout's report (TXT$detect)
         ROB_CITY_BATTLE = 2,   // a city robbery's battle report (TXT$rob_city)
+        CAPITAL_OCCUPY = 3,    // a capital raid's report of the shares taken (TXT$capital_occupy)
     }
 }
