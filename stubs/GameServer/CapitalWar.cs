@@ -182,6 +182,10 @@ namespace GameServer
                 dto.lordLegion = holder;
                 dto.lordShares = shares;
             }
+            else
+            {
+                dto.lordShares = NpcShares(index);
+            }
             LegionInfoDTO[] taken = TakenGuards(index);
             for (int i = dto.guards.Count - 1; i >= 0; i--)
             {

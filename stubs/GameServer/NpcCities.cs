@@ -1,5 +1,5 @@
 // Stand-in for the game's server: the NPC cities, the capitals their NPC lords hold (the CAP$ models' holderName and
-// holderLegionName) with their NPC guards (CapitalWar.cs). A raid that beats a guard mails its raider an occupation
+// holderLegionName) with their NPC guards (CapitalWar.cs), the lord holding the shares of the guards no legion took. A raid that beats a guard mails its raider an occupation
 // report (TXT$capital_occupy, ROB_BATTLE_REPORT): the defender is the guard's NPC troop (NTR$normal_1_1, named by the
 // client's NpcService from its model: the report carries no name of it), its three NFI$soldier_1 all lost; the
 // shares the raider's legion took from the NPC lord and what each now holds.
@@ -16,6 +16,18 @@ namespace GameServer
         private const int NPC_SOLDIER = 1026000001;         // NFI$soldier_1, NTR$normal_1_1's fighter at indexes 0 to 2
         private const int NPC_SOLDIERS_AT_AN_INDEX = 50;
         private const int NPC_TROOP_INDEXES = 3;
+
+        // The shares of a capital its NPC lord still holds: those of its guards no legion took.
+        private int NpcShares(int index)
+        {
+            int shares = 0;
+            LegionInfoDTO[] taken = TakenGuards(index);
+            for (int i = 0; i < taken.Length; i++)
+            {
+                shares += taken[i] == null ? GUARD_SHARES[i] : 0;
+            }
+            return shares;
+        }
 
         // The raider's report of a guard it beat at the capital of that index (its legion's shares as they are now).
         private MailDTO RaidReport(PlayerRecord raider, QuestDTO quest, int index, int guard, LegionInfoDTO legion)
@@ -42,17 +54,11 @@ namespace GameServer
             shares.capital = CAPITALS[index][0];
             shares.gainer = legion;
             shares.shares = GUARD_SHARES[guard];
+            shares.payerShares = NpcShares(index);
             LegionInfoDTO[] taken = TakenGuards(index);
             for (int i = 0; i < taken.Length; i++)
             {
-                if (taken[i] == null)
-                {
-                    shares.payerShares += GUARD_SHARES[i];
-                }
-                else if (taken[i].id == legion.id)
-                {
-                    shares.gainerShares += GUARD_SHARES[i];
-                }
+                shares.gainerShares += taken[i] != null && taken[i].id == legion.id ? GUARD_SHARES[i] : 0;
             }
             TextAttributeDTO r = Blank.Of<TextAttributeDTO>();
             r.key = (int)TextParamAttribute.WORLD_BATTLE_RECORD;

@@ -33,14 +33,15 @@ namespace GameServer
         }
 
         // A robbery arrived: the robbed city's prosperity it cost (the report's defend cost); below the ruin percent the
-        // robber ruins it.
-        private void TakeProsperity(PlayerRecord robber, PlayerRecord robbed, TextBattleResultDTO battle)
+        // robber ruins it. The report's robbed place shows the prosperity left.
+        private void TakeProsperity(PlayerRecord robber, PlayerRecord robbed, TextBattleResultDTO battle, TextWorldBattleRecordDTO record)
         {
             long taken;
             mBoomTaken.TryGetValue(robbed.PlayerID, out taken);
             long cost = System.Math.Min(ROB_BOOM, CITY_MAX_BOOM - taken);
             mBoomTaken[robbed.PlayerID] = taken + cost;
             battle.defendCosts.stuffs.Add(Stuff(BOOM_ITEM_ID, cost));
+            record.defendPlace.boom = CITY_MAX_BOOM - taken - cost;
             if ((CITY_MAX_BOOM - taken - cost) * 100 < RUIN_PERCENT * CITY_MAX_BOOM && !mRuiners.ContainsKey(robbed.PlayerID))
             {
                 mRuiners[robbed.PlayerID] = robber;

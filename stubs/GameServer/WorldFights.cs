@@ -154,7 +154,7 @@ namespace GameServer
             battle.defender = TroopsResult(robbed, null);
             battle.winCamp = 0;
             battle.createAt = DateTime.Now.GetTime();
-            TakeProsperity(robber, robbed, battle);
+            TakeProsperity(robber, robbed, battle, record);
             foreach (PlayerRecord p in new[] { robber, robbed })
             {
                 TextAttributeDTO r = Blank.Of<TextAttributeDTO>();
