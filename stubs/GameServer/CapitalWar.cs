@@ -51,7 +51,7 @@ namespace GameServer
                 case CapitalWarRemoteService.P_Apply:
                 case CapitalWarRemoteService.P_CancelApply:
                     body = Apply(session.Player, Convert.ToInt32(args[0]), protocol == CapitalWarRemoteService.P_Apply, ref code);
-                    if (body != null) lock (this) KeepApplyForm(session.Player, Convert.ToInt32(args[0]), args.Count > 1 ? (EmbattledDTO)args[1] : null, protocol == CapitalWarRemoteService.P_Apply);
+                    if (body != null) lock (this) body = KeepApplyForm(session, Convert.ToInt32(args[0]), args.Count > 1 ? (EmbattledDTO)args[1] : null, protocol == CapitalWarRemoteService.P_Apply, (CapitalWarApplyDTO)body, ref code);
                     return true;
                 case WorldRemoteService.P_RaidCapital:
                     Raid(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[2]), (EmbattledDTO)args[3], ref code);

@@ -2,7 +2,8 @@
 // inspiring, GroupWarRemoteService). No item model or setting gives the war's times: the stand-in's clock runs it
 // in a cycle from the server's start, taking applications for an hour (APPLY), getting ready for half an hour (READY,
 // when applicants see their war's members and inspire their troops) and going for half an hour (GOING); each change
-// is pushed to every player as the staged activity CAPITAL_WAR. As it goes, each capital a legion holds is fought
+// is pushed to every player as the staged activity CAPITAL_WAR. An applicant's troop is held at the capital as a quest
+// (CAPITAL_WAR) until it cancels or the war is over. As it goes, each capital a legion holds is fought
 // for as a group war: the applicants of the holding legion defend, the others attack, one fight a round between the
 // first of each side still standing (the greater soldiers, raised by inspiring, win; a tie to the defender) until a side
 // has none left; its rounds are kept under the war's id for GROUP_WAR and its result is the capital's (CAPITAL_WAR).
@@ -110,6 +111,13 @@ namespace GameServer
             {
                 mApplied.Clear();
                 mApplyForms.Clear();
+                foreach (List<QuestDTO> quests in mQuests.Values)
+                {
+                    foreach (QuestDTO quest in quests.FindAll(q => q.taskType == (int)QuestType.CAPITAL_WAR))
+                    {
+                        EndWarQuest(mClock, quest);
+                    }
+                }
                 mInspired.Clear();
                 KeepWarRanks();
             }
@@ -120,16 +128,44 @@ namespace GameServer
             }
         }
 
-        // Kept with an application: the form applied with (dropped when cancelled).
-        private void KeepApplyForm(PlayerRecord p, int capitalID, EmbattledDTO embattled, bool apply)
+        // Kept with an application: the form applied with, its troop held at the capital for the war as a quest in a
+        // free slot (TROOP_DETAILS cancels the application from it); both dropped when cancelled. With no free slot the
+        // application is undone.
+        private CapitalWarApplyDTO KeepApplyForm(Session session, int capitalID, EmbattledDTO embattled, bool apply, CapitalWarApplyDTO applied, ref int code)
         {
+            PlayerRecord p = session.Player;
             Dictionary<long, EmbattledDTO> forms = Of(mApplyForms, capitalID);
             forms.Remove(p.PlayerID);
+            QuestDTO held = Quests(p.PlayerID).Find(q => q.taskType == (int)QuestType.CAPITAL_WAR && q.target.itemID == capitalID);
+            if (held != null)
+            {
+                EndWarQuest(session, held);
+            }
             if (apply)
             {
+                int slot = FreeQuestSlot(p, embattled, ref code);
+                if (slot == 0)
+                {
+                    Applied(capitalID).Remove(p.PlayerID);
+                    return null;
+                }
                 forms[p.PlayerID] = embattled;
+                int index = Array.FindIndex(CAPITALS, c => c[0] == capitalID);
+                QuestDTO quest = SetOut(session, slot, QuestType.CAPITAL_WAR, Place(CAPITALS[index][2], CAPITALS[index][3]), embattled);
+                mStageEnds.Remove(quest);   // it stays at the capital until the war is over
+                quest.state = (int)QuestState.EXECUTE;
             }
             KeepWarRanks();
+            return applied;
+        }
+
+        // A troop held for the war is home again (its quest finished, pushed to its player).
+        private void EndWarQuest(Session session, QuestDTO quest)
+        {
+            quest.state = (int)QuestState.FINISH;
+            mMarches.Remove(quest);
+            Quests(quest.playerID).Remove(quest);
+            Push(session, quest.playerID, quest);
         }
 
         private static Dictionary<long, T> Of<T>(Dictionary<int, Dictionary<long, T>> map, int capitalID)

@@ -93,6 +93,9 @@ namespace SG.Tests.Modules
             int info = mGame.Click("CityItem#" + WorldTests.RowElementOf("CityItem", wvd.CapitalItems.DataList[3]), "CAPITAL_WAR_INFO");
             Assert.Equal("建业", (string)mGame.ViewDataOf<CapitalWarInfoViewData>(info).NameText);
             mGame.Close(info);
+            // (cancelled again: the troop held at Jianye leaves no fighter for another capital's war)
+            mGame.Get<CapitalWarService>().CancelApply(1034000004);
+            BootedGame.StepUntil(() => !mGame.Get<CapitalWarService>().GetCapitalInfo(1034000004).Applied, "the application cancelled");
             mGame.CloseBackHome(war, held);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
@@ -124,6 +127,27 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(ready, war);
             mGame.Server.EndCapitalWarStage();
             mGame.Server.EndCapitalWarStage();
+        }
+
+        // An applicant's troop stays at the capital for the war (a quest): the row opens TROOP_DETAILS on it, whose
+        // CancelBtn, confirmed, cancels the application and brings the troop home.
+        [Fact]
+        public void AnApplicantCancelsFromItsTroopHeldAtTheCapital()
+        {
+            int war = BothApplyForXuchang(mGame);
+            WorldService world = mGame.Get<WorldService>();
+            Func<QuestTask> held = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_WAR
+                && ((CapitalPlace)q.Place).Model.ItemID == XUCHANG).GetFirst().Value;
+            BootedGame.StepUntil(() => held() != null && held().IsExecute, "the troop held at Xuchang");
+            CapitalWarViewData vd = mGame.ViewDataOf<CapitalWarViewData>(war);
+            BootedGame.StepUntil(() => (string)vd.CapitalItems.DataList[1].OperationBtnText == "Capital war operation info 4", "the row offering to cancel");
+            int details = mGame.Click("OperationBtn#" + WorldTests.RowElementOf("OperationBtn", vd.CapitalItems.DataList[1]), "TROOP_DETAILS");
+            mGame.Click("CancelBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitFloat("Capital war cancel apply info");
+            mGame.WaitClosed(details);
+            BootedGame.StepUntil(() => !mGame.Get<CapitalWarService>().GetCapitalInfo(XUCHANG).Applied && held() == null, "the troop home, not applied");
+            mGame.CloseBackHome(war);
         }
 
         internal const int XUCHANG = 1034000002;
