@@ -396,15 +396,15 @@ namespace GameServer
             return dto;
         }
 
-        // A fighter's troop before its fight (index 0 to 5 of its form: fighter and soldiers).
+        // A fighter's troop before its fight (its form's indexes 0 to 5: fighter and soldiers).
         private static GroupWarTroopDTO WarTroop(Warrior w)
         {
             GroupWarTroopDTO dto = Blank.Of<GroupWarTroopDTO>();
             dto.member = WarMember(w.Player);
-            for (int i = 0; i < w.Form.indexes.Count && i < 6; i++)
+            for (int i = 0; i < w.Numbers.Length; i++)
             {
-                typeof(GroupWarTroopDTO).GetField("index" + i + "ItemID").SetValue(dto, w.Form.indexes[i].fighter);
-                typeof(GroupWarTroopDTO).GetField("index" + i + "OldNum").SetValue(dto, (int)w.Numbers[i]);
+                SetIndex(dto, w.Form.indexes[i].index, "ItemID", w.Form.indexes[i].fighter);
+                SetIndex(dto, w.Form.indexes[i].index, "OldNum", (int)w.Numbers[i]);
             }
             return dto;
         }
@@ -412,12 +412,25 @@ namespace GameServer
         // ... and after it: the soldiers left and those lost.
         private static void After(GroupWarTroopDTO dto, Warrior w)
         {
-            for (int i = 0; i < w.Numbers.Length && i < 6; i++)
+            for (int i = 0; i < w.Numbers.Length; i++)
             {
-                int old = (int)typeof(GroupWarTroopDTO).GetField("index" + i + "OldNum").GetValue(dto);
-                typeof(GroupWarTroopDTO).GetField("index" + i + "NewNum").SetValue(dto, (int)w.Numbers[i]);
-                dto.totalAlterNum += old - (int)w.Numbers[i];
+                System.Reflection.FieldInfo old = typeof(GroupWarTroopDTO).GetField("index" + w.Form.indexes[i].index + "OldNum");
+                if (SetIndex(dto, w.Form.indexes[i].index, "NewNum", (int)w.Numbers[i]))
+                {
+                    dto.totalAlterNum += (int)old.GetValue(dto) - (int)w.Numbers[i];
+                }
             }
+        }
+
+        // indexNItemID, indexNOldNum, indexNNewNum of a form index N from 0 to 5 (false for another).
+        private static bool SetIndex(GroupWarTroopDTO dto, int index, string what, int value)
+        {
+            System.Reflection.FieldInfo field = typeof(GroupWarTroopDTO).GetField("index" + index + what);
+            if (field != null)
+            {
+                field.SetValue(dto, value);
+            }
+            return field != null;
         }
 
         // roundsNum rounds of a war from startRound (from 1); none of a war not kept.
