@@ -35,7 +35,7 @@ namespace GameServer
         // The coliseum shop's goods: shop goods item id, goods item id, price in coliseum points, how many one player may buy.
         private static readonly int[][] COLISEUM_SHOP =
         {
-            new[] { 1117000012, 1055080001, 30, 10 }, // SGO$coliseum_stren_stone: GOO$stren_stone
+            new[] { 1117000014, 1055080001, 30, 10 }, // SGO$coliseum_stren_stone: GOO$stren_stone
         };
 
         private sealed class ColiseumState
