@@ -174,6 +174,7 @@ namespace GameServer
             mWorld.Push = PushTo;
             mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
             mWorld.LegionOf = p => { lock (mLegions) { LegionRecord l = LegionOf(p); LegionInfoDTO d = l == null ? null : Blank.Of<LegionInfoDTO>(); if (d != null) { d.id = l.ID; d.name = l.Name; } return d; } };
+            mWorld.TakeGoods = (s, itemID, num) => TakeGoods(s, itemID, num, LocalAction.WORLD_CITY_RELOCATE);
         }
 
         // The player of an account, once it has logged in (null before).

@@ -172,6 +172,7 @@ namespace GameServer
             if (holder != null)
             {
                 dto.lord = Answers.RoleDTO(mLords[index]);
+                dto.lord.legion = holder; // CAPITAL offers stationing to the holder's players
                 dto.lordLegion = holder;
                 dto.lordShares = shares;
             }
@@ -188,6 +189,7 @@ namespace GameServer
                 troops.level = 1;
                 dto.guards[i].troops = troops;
             }
+            StationGuards(index, dto);
         }
 
         // A march of the form of a player of a legion to raid a capital's guard.
@@ -198,7 +200,8 @@ namespace GameServer
             {
                 int index = Array.FindIndex(CAPITALS, c => c[0] == capitalID);
                 int guard = Array.IndexOf(GUARDS, guardID);
-                if (index < 0 || guard < 0 || TakenGuards(index)[guard] != null)
+                LegionInfoDTO taken = index < 0 || guard < 0 ? null : TakenGuards(index)[guard];
+                if (index < 0 || guard < 0 || (taken != null && (LegionOf(p) == null || taken.id == LegionOf(p).id)))
                 {
                     code = NO_SUCH_PLACE;
                     return;
@@ -219,6 +222,7 @@ namespace GameServer
                 }
                 QuestDTO quest = SetOut(session, slot, QuestType.CAPITAL_RAID, Place(CAPITALS[index][2], CAPITALS[index][3]), embattled);
                 mRaidedGuards[quest] = guard; // read when the raid arrives, on the world's clock under this lock
+                Raiding(session, index, quest);
             }
         }
 
@@ -228,7 +232,8 @@ namespace GameServer
             int index = Array.FindIndex(CAPITALS, c => c[0] == quest.target.itemID);
             PlayerRecord raider = mCities.Find(c => c.PlayerID == quest.playerID);
             LegionInfoDTO legion = LegionOf(raider);
-            if (legion != null && TakenGuards(index)[mRaidedGuards[quest]] == null)
+            LegionInfoDTO taken = TakenGuards(index)[mRaidedGuards[quest]];
+            if (legion != null && (taken == null || taken.id != legion.id))
             {
                 TakenGuards(index)[mRaidedGuards[quest]] = legion;
                 int shares;

@@ -442,6 +442,7 @@ namespace GameServer
             }
             RoleDTO dto = RoleDTO(p);
             dto.power = PlayerPower(p).power;
+            dto.legion = mWorld.LegionOf(p) ?? dto.legion; // COMMON_PLAYER_INFO offers stationing to a player of the same legion
             return dto;
         }
 

@@ -6,7 +6,8 @@
 // world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
 // to its player; called back it comes back, sped up (for sycee) its march ends at once. The
 // capitals are held by their NPC lords, guarded by two NPC guards (CGU$...), until a legion raids them (CapitalWar.cs).
-// Scouting and robbing are WorldFights.cs's.
+// Scouting and robbing are WorldFights.cs's; stations, relocating, scouting a capital and its raids by another legion
+// Stations.cs's.
 // The escort agency is Answers' (Escort.cs); the game data's escort times are World's.
 using System;
 using System.Collections.Generic;
@@ -90,7 +91,7 @@ namespace GameServer
                     SpeedUp(session, Convert.ToInt64(args[0]), ref code);
                     return true;
             }
-            return AnswerFights(session, protocol, args, ref code, out body);
+            return AnswerFights(session, protocol, args, ref code, out body) || AnswerStations(session, protocol, args, ref code, out body);
         }
 
         // The player's part of the game data: its city's position, the homelands, its marches, its escort times.
@@ -104,7 +105,7 @@ namespace GameServer
                     index = mCities.Count;
                     mCities.Add(p);
                 }
-                dto.location = Position(FIRST_CITY_COL + index * CITY_GAP, CITY_ROW);
+                dto.location = CityPos(index);
                 dto.homelands = new List<HomelandDTO>();
                 foreach (int[] capital in CAPITALS)
                 {
@@ -118,6 +119,7 @@ namespace GameServer
                     dto.homelands.Add(h);
                 }
                 dto.questList.quests.AddRange(Quests(p.PlayerID));
+                LoadStations(p, dto);
             }
             dto.resourcesList.resourcesList.Add(Answers.ResourceDTO((int)ResourcesType.ESCORT_TIMES, ESCORT_TIMES_A_DAY, ESCORT_TIMES_A_DAY));
         }
@@ -168,7 +170,7 @@ namespace GameServer
             }
             for (int i = 0; i < mCities.Count; i++)
             {
-                if (FIRST_CITY_COL + i * CITY_GAP == col && CITY_ROW == row)
+                if (CityPos(i).col == col && CityPos(i).row == row)
                 {
                     PlayerRecord p = mCities[i];
                     dto.id = p.PlayerID;
@@ -280,10 +282,10 @@ namespace GameServer
         }
 
         // How long a march from the city at index to col,row takes (ms).
-        private static long March(int cityIndex, int col, int row)
+        private long March(int cityIndex, int col, int row)
         {
-            double dx = FIRST_CITY_COL + cityIndex * CITY_GAP - col;
-            double dy = CITY_ROW - row;
+            double dx = CityPos(cityIndex).col - col;
+            double dy = CityPos(cityIndex).row - row;
             return (long)((Math.Sqrt(dx * dx + dy * dy) * 140d + 3000d) / MARCH_SPEED * 1000d);
         }
 
@@ -367,6 +369,7 @@ namespace GameServer
                 }
                 Stage(quest, QuestState.COME_BACK, mMarches[quest]);
                 Push(session, quest.playerID, quest);
+                Left(session, quest);
             }
         }
 

@@ -51,7 +51,7 @@ namespace GameServer
             lock (this)
             {
                 int index = mCities.FindIndex(c => c.PlayerID == playerID);
-                return index < 0 ? null : Place(FIRST_CITY_COL + index * CITY_GAP, CITY_ROW);
+                return index < 0 ? null : Place(CityPos(index).col, CityPos(index).row);
             }
         }
 
@@ -127,9 +127,13 @@ namespace GameServer
         // A march that has reached a city: the robbery is done and it comes back (true); any other goes on as before.
         private bool Arrive(Session session, QuestDTO quest)
         {
+            if (Stationed(session, quest))
+            {
+                return true;
+            }
             if (quest.taskType == (int)QuestType.CAPITAL_RAID)
             {
-                Raided(quest);
+                RaidArrived(session, quest);
                 Stage(quest, QuestState.COME_BACK, mMarches[quest]);
                 return true;
             }

@@ -1,11 +1,18 @@
 using System;
+using System.Collections.Generic;
 using Assets.Src.SG.M.MCapitalWar;
+using Assets.Src.SG.M.MCommon.Report;
+using Assets.Src.SG.M.MCommon.Report.Domain;
+using Assets.Src.SG.M.MCommon.PlayerInfo;
+using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MCapitalWar.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
 using Assets.Src.SG.M.MWorld.View.Capital;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using FF.Common;
 using Player;
 using Assets.Src.SG.System;
@@ -93,6 +100,231 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(war, held);
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+        // The jobs between players of one legion (stations, a held capital raided) live here: the capital war's tests run
+        // after those expecting the player in no legion.
+
+        // A player of the same legion stations at the player's city: HOME's BeStationBtn opens CITY_STATION listing it on
+        // its way, then stationed once it arrived; StandByBtn sets it standing by, ComeBackBtn sends it back.
+        [Fact]
+        public void ALegionMatesStationShowsInCityStationUntilSentBack()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            WorldService world = mGame.Get<WorldService>();
+            GameServer.Session mate = Mate("station-mate", "孙策");
+            PositionDTO at = new PositionDTO();
+            at.col = world.MyPosition.Col;
+            at.row = world.MyPosition.Row;
+            long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
+            Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_CityStation, me, at, Form()).ResultCode);
+            BootedGame.StepUntil(() => world.HasBeStation() && Commands.FindActive("BeStationBtn") != null, "the station pushed, HOME showing it");
+            int station = mGame.Click("BeStationBtn", "CITY_STATION");
+            CityStationViewData vd = mGame.ViewDataOf<CityStationViewData>(station);
+            BootedGame.StepUntil(() => vd.CityStationList.Count == 1, "the station listed");
+            Assert.False(vd.CityStationList.DataList[0].ShowComeBackBtn.Value);
+            Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            BootedGame.StepUntil(() => vd.CityStationList.Count == 1 && vd.CityStationList.DataList[0].ShowStandByBtn.Value, "stationed");
+            Assert.Equal("World stationing desc", (string)vd.CityStationList.DataList[0].TimeDesc);
+            Assert.StartsWith("clicked", Commands.Run("click StandByBtn"));
+            BootedGame.StepUntil(() => vd.CityStationList.DataList[0].ShowStationBtn.Value, "standing by");
+            Assert.StartsWith("clicked", Commands.Run("click ComeBackBtn"));
+            BootedGame.StepUntil(() => vd.CityStationList.Count == 0 && !world.HasBeStation(), "sent back");
+            mGame.CloseBackHome(station);
+            Assert.Equal(0, mGame.Ask(mate, LegionRemoteService.P_Quit).ResultCode);
+        }
+
+        // The player stations at a legion mate's city from its COMMON_PLAYER_INFO (StationBtn, TROOP's BattleBtn): the
+        // march arrives and stays there until the player calls it back.
+        [Fact]
+        public void ThePlayerStationsAtALegionMatesCityAndCallsItBack()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData wvd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            GameServer.Session mate = Mate("station-host", "周瑜");
+            Pos pos = mGame.Ask(mate, PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location.ToPos();
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Commands.Run("type WorldLocXInput " + pos.Col);
+            Commands.Run("type WorldLocYInput " + pos.Row);
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => wvd.Overseas.PlaceDic.ContainsKey(pos) && wvd.Overseas.PlaceDic[pos] is CityPlaceViewData, "周瑜's city in view");
+            int info = mGame.Click(WorldTests.PlaceButton(wvd.Overseas.PlaceDic[pos]), "COMMON_PLAYER_INFO");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CommonPlayerInfoViewData>(info).ShowStationBtn.Value, "stationing offered");
+            int troop = mGame.Click("StationBtn", "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CITY_STATION).GetFirst().Value;
+            BootedGame.StepUntil(() => march() != null, "the station's march");
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march().IsExecute && march().IsStation, "stationed");
+            UnityEngine.Engine.Step(60);
+            Assert.True(march().IsExecute);
+            world.ComeBack(march().ID);
+            BootedGame.StepUntil(() => march().IsComeBack, "coming back");
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() == null, "home again");
+            mGame.CloseBackHome(troop);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+            Assert.Equal(0, mGame.Ask(mate, LegionRemoteService.P_Quit).ResultCode);
+        }
+
+        // With its legion holding Chengdu, the player stations there from CAPITAL's StationBtn (CAPITAL_STATION_LIST's
+        // MemberStationBtn, TROOP's BattleBtn); the list shows it stationed.
+        [Fact]
+        public void ThePlayerStationsAtACapitalItsLegionHolds()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            WorldService world = mGame.Get<WorldService>();
+            GameServer.Session lord = Mate("capital-lord", "甘宁");
+            HoldChengdu(lord);
+            int capital = OpenChengdu();
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalViewData>(capital).ShowStationBtn.Value, "Chengdu held by the legion");
+            int list = mGame.Click("CapitalPanel/StationBtn", "CAPITAL_STATION_LIST");
+            int troop = mGame.Click("MemberStationBtn", "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_STATION).GetFirst().Value;
+            BootedGame.StepUntil(() => march() != null, "the station's march");
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march().IsExecute, "stationed");
+            mGame.CloseBackHome(troop, capital);
+            capital = OpenChengdu();
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalViewData>(capital).ShowStationBtn.Value, "Chengdu's capital");
+            list = mGame.Click("CapitalPanel/StationBtn", "CAPITAL_STATION_LIST");
+            CapitalStationListVD vd = mGame.ViewDataOf<CapitalStationListVD>(list);
+            BootedGame.StepUntil(() => vd.StationList.Count == 1, "the station listed");
+            Assert.Equal("World stationing desc", (string)vd.StationList.DataList[0].State);
+            world.ComeBack(march().ID);
+            world.MarchSpeedUp(march().ID);
+            BootedGame.StepUntil(() => march() == null, "home again");
+            mGame.CloseBackHome(list, capital);
+            LeaveWorld();
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Quit).ResultCode);
+        }
+
+        // CAPITAL_ATTACK_LIST's CheckBtn scouts a capital's NPC guard (Luoyang's) for energy: DETECT_REPORT on the capital.
+        [Fact]
+        public void ACapitalsGuardIsScouted()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            int capital = OpenLuoyang();
+            BootedGame.StepUntil(() => (string)mGame.ViewDataOf<CapitalViewData>(capital).CapitalName == "洛阳", "Luoyang's capital");
+            int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count > 0, "the guards listed");
+            long energy = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY);
+            mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            BasicDetectReport report = (BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value;
+            Assert.True(report.DetectPlace.IsCapital());
+            Assert.False(report.CanAttack);
+            BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY) == energy - 1, "the energy spent");
+            mGame.CloseBackHome(detect, capital);
+            LeaveWorld();
+        }
+
+        // Another legion's player raiding Chengdu, which the player's legion holds with a station: the raid is pushed to
+        // the player (HOME's CapitalAttackedBtn), CAPITAL_ATTACKED lists it on its way; arrived, it is gone and Chengdu is
+        // the raiders' legion's.
+        [Fact]
+        public void ARaidOfTheLegionsCapitalShowsInCapitalAttacked()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            WorldService world = mGame.Get<WorldService>();
+            GameServer.Session lord = Mate("attacked-lord", "太史慈");
+            HoldChengdu(lord);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Form()).ResultCode);
+            GameServer.Session raider = mGame.Peer("capital-raider", "陆逊");
+            mGame.Ask(raider, PlayerRemoteService.P_LoadGame);
+            Assert.Equal(0, mGame.Ask(raider, LegionRemoteService.P_Create, "东吴水军", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
+            Assert.Equal(0, mGame.Ask(raider, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, 1046000001, Form()).ResultCode);
+            BootedGame.StepUntil(() => world.CapitalBeRaid() && Commands.FindActive("CapitalAttackedBtn") != null, "the raid pushed, HOME showing it");
+            bool asked = false;
+            FF.Event.Handler listed = () => { asked = true; };
+            mGame.Get<WorldEventGroup>().onGetCAttackedListSucc.AddHandler(listed);
+            int attacked = mGame.Click("CapitalAttackedBtn", "CAPITAL_ATTACKED");
+            CapitalAttackedViewData vd = mGame.ViewDataOf<CapitalAttackedViewData>(attacked);
+            BootedGame.StepUntil(() => asked && vd.AttackedList.Count == 1, "the raids asked for, the raid listed");
+            mGame.Get<WorldEventGroup>().onGetCAttackedListSucc.RemoveHandler(listed);
+            Assert.Equal("", (string)vd.UnHoldDesc);
+            Assert.Equal(0, mGame.Ask(raider, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            BootedGame.StepUntil(() => vd.AttackedList.Count == 0 && !world.CapitalBeRaid(), "the raid gone");
+            BootedGame.StepUntil(() => world.GetHomeland(Nation.SHU).Value.LegionName == "东吴水军", "Chengdu the raiders'");
+            mGame.CloseBackHome(attacked);
+            Assert.Equal(0, mGame.Ask(raider, LegionRemoteService.P_Dismiss).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Quit).ResultCode);
+        }
+
+        private const int CHENGDU = 1034000003;
+
+        // A player joining the player's legion (accepted by the player where the legion reviews its applicants).
+        private GameServer.Session Mate(string account, string name)
+        {
+            LegionService legions = mGame.Get<LegionService>();
+            GameServer.Session mate = mGame.Peer(account, name);
+            mGame.Ask(mate, PlayerRemoteService.P_LoadGame);
+            if (mGame.Ask(mate, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<BooleanListDTO>().values[0])
+            {
+                legions.GetLegionMembers();
+            }
+            else
+            {
+                legions.AcceptApplicant(mate.Player.PlayerID);
+            }
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == mate.Player.PlayerID), name + " a member");
+            return mate;
+        }
+
+        // The mate raids Chengdu's guards its legion does not hold yet: the legion holds Chengdu, the mate its lord.
+        private void HoldChengdu(GameServer.Session mate)
+        {
+            foreach (int guard in new[] { 1046000001, 1046000002 })
+            {
+                if (mGame.Ask(mate, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, guard, Form()).ResultCode == 0)
+                {
+                    Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+                    Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+                }
+            }
+        }
+
+        private static EmbattledDTO Form()
+        {
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO>();
+            FormIndexDTO soldier = new FormIndexDTO();
+            soldier.fighter = 1080000001; // SOL$pavise
+            soldier.number = 10;
+            form.indexes.Add(soldier);
+            return form;
+        }
+
+        private int OpenChengdu()
+        {
+            return OpenCapitalAt(Pos.Create(100, 350));
+        }
+
+        private int OpenLuoyang()
+        {
+            return OpenCapitalAt(Pos.Create(250, 250));
+        }
+
+        // CAPITAL from the capital's place on the map.
+        private int OpenCapitalAt(Pos at)
+        {
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            Commands.Run("click MainCity");
+            Commands.Run("type WorldLocXInput " + at.Col);
+            Commands.Run("type WorldLocYInput " + at.Row);
+            Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(at), "the capital in view");
+            return mGame.Click(WorldTests.PlaceButton(vd.Overseas.PlaceDic[at]), "CAPITAL");
+        }
+
+        private void LeaveWorld()
+        {
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => mGame.Get<WorldService>().State == WorldState.MAIN_CITY, "the world back in the city");
         }
     }
 }
