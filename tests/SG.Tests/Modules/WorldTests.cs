@@ -193,6 +193,36 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(robbed);
         }
 
+        // A tap on the map's ground, an empty place in view (OverseasPanel's OnClickGround, which WorldView hands to its
+        // presenter: the Player taps objects, not the map's ground between them), offers to relocate there for sycee
+        // (NORMAL_CONFIRM_BOX); confirmed, the city moves there and the map follows it. It moves back the same way.
+        [Fact]
+        public void TheCityRelocatesToAnEmptyPlaceTappedOnTheMap()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            int id = mGame.Opened["WORLD"];
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(id);
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long sycee = resources.GetResourceNum(ResourcesType.SYCEE);
+            Pos home = world.MyPosition;
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            foreach (Pos to in new[] { Pos.Create(home.Col + 2, home.Row + 2), home })
+            {
+                BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(to) && vd.Overseas.PlaceDic[to] is OrnamentalPlaceViewData, "the empty place in view");
+                mGame.Opened.Remove("NORMAL_CONFIRM_BOX");
+                mGame.ViewDataOf<WorldPresenter>(id).AccessGround(to).RunAsJob();
+                mGame.WaitEntered("NORMAL_CONFIRM_BOX");
+                Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+                mGame.WaitFloat("World relocate succ tip: " + to.Col + "/" + to.Row);
+                Assert.Equal(to, world.MyPosition);
+                BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(to) && vd.Overseas.PlaceDic[to] is CityPlaceViewData, "the city there");
+            }
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SYCEE) == sycee - 200, "100 sycee a relocation");
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+        }
+
         // k of Name#k: the row's element of that name holding its data.
         internal static int RowElementOf(string name, object row)
         {
