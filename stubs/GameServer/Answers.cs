@@ -18,6 +18,7 @@
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
 // Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
 // refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// ACTIVITY's gift bags (the invest plan) are Gifts.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -246,6 +247,7 @@ namespace GameServer
             if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
+            if (AnswerGifts(session, request.Protocol, args, ref code, out object giftsBody)) return giftsBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -260,6 +262,7 @@ namespace GameServer
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
                     AddEscortResources(session.Player, game);
+                    game.giftList.Add(GrowGiftList(session.Player));
                     return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);

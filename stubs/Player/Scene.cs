@@ -324,6 +324,7 @@ namespace Player
             { "LegionWelfarePanel.tabContent", 3 },       // BindData: tabContent[0..2] (daily welfare, battle welfare, daily active)
             { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
             { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
+            { "ActivityPanel.allPanelList", 1 },          // BindData: ACTIVITY's own panels, the invest plan's (ACT$invest_plan, see sObjectNames, sFieldValues)
         };
 
         private static int ListLength(Type component, string field)
@@ -371,6 +372,7 @@ namespace Player
             { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
+            { "ActivityPanel.allPanelList0", "InvestPlanPanel" },  // ACTIVITY's invest plan panel (an ActivityInvestGiftBagPanel)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -431,6 +433,8 @@ namespace Player
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
             new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
+            new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "type", "INVEST_PLAN" },  // ActivityPanel.BindData keeps its panels of the shown types
+            new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "gift", "true" },         // and binds a GROW_GIFT gift's to ActivityInvestGiftBagPanel
         };
 
         private static void SetFields(GameObject prefab)
@@ -442,9 +446,9 @@ namespace Player
                 {
                     continue;
                 }
-                Component c = Child(prefab, set[1]).AddComponent(type);
+                Component c = Child(prefab, set[1]).GetComponent(type) ?? Child(prefab, set[1]).AddComponent(type);
                 FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : set[4]);
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : f.FieldType == typeof(bool) ? (object)bool.Parse(set[4]) : set[4]);
             }
         }
 

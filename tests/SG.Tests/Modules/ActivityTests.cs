@@ -66,6 +66,26 @@ namespace SG.Tests.Modules
             HomeActivityEntries.WaitHome();
         }
 
+        // HOME's ActivityEntry opens ACTIVITY with its one activity, the invest plan (GIFT_LIST$grow_gift): its gift
+        // counts the player's level; BuyGiftBtn at VIP 0 floats the plan's VIP gate and the plan stays unbought.
+        [Fact]
+        public void TheActivityEntryOfHomeOpensTheInvestPlanWhichStaysUnboughtBelowItsVip()
+        {
+            ActivityService activities = mGame.Get<ActivityService>();
+            mGame.Opened.Remove("ACTIVITY");
+            HomeActivityEntries.Click("ActivityEntry");
+            int id = mGame.WaitEntered("ACTIVITY");
+            Assert.Equal(1, ActiveTabs("ActivityPanel"));
+            ActivityGiftBagViewData bag = mGame.ViewDataOf<ActivityViewData>(id).GetGiftBagVD(activities.GetModel(SGActivityType.INVEST_PLAN));
+            BootedGame.StepUntil(() => bag.GiftList.DataList.Count == 1, "the invest plan's gift listed");
+            Assert.Contains("/10", (string)bag.GiftList.DataList[0].ProBarText);
+            Assert.StartsWith("clicked", Player.Commands.Run("click BuyGiftBtn"));
+            mGame.WaitFloat("Activity invest plan vip desc: 2");
+            Assert.False(activities.GetGiftBag(Assets.Src.SG.Server.Enum.GiftType.GROW_GIFT).Buyed);
+            mGame.Close(id);
+            HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
         // A HOME activity entry not tapped today sparkles until tapped (HomeActivityItem.OnClickHandler, the prefab's On
         // Click of its Btn, keeps the day of the tap): ACTIVITY_PERIOD's, last tapped yesterday, shown again on HOME.
         [Fact]
