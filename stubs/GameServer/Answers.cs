@@ -18,7 +18,7 @@
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
 // Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
 // refused buy, promotion or upgrade carries its TryToDoFailDTO.
-// ACTIVITY's gift bags (the invest plan) are Gifts.cs's.
+// ACTIVITY's gift bags (the invest plan) are Gifts.cs's; ACTIVITY_PERIOD's soldier dial SoldierDial.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -248,6 +248,7 @@ namespace GameServer
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
             if (AnswerGifts(session, request.Protocol, args, ref code, out object giftsBody)) return giftsBody;
+            if (AnswerSoldierDial(session, request.Protocol, args, ref code, out object dialBody)) return dialBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:

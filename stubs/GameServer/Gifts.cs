@@ -1,7 +1,7 @@
 // Stand-in for the game's server: ACTIVITY's gift bags (GiftRemoteService). The one bag, the invest plan
 // (GIFT_LIST$grow_gift, GROW_GIFT), counts the player's level; it is bought for its sycee cost at its VIP level (VIP
-// stays 0 in a Player session, so it stays unbought) and then pays each gift (GIFT$grow_gift_10) once the level reaches
-// the gift's. The game data's giftList and each answer carry the bag's state; a buy or a gain pushes the sycee change.
+// stays 0 in a Player session, so it stays unbought) and then pays each gift (GIFT$grow_gift_1, _10) once the level
+// reaches the gift's. The game data's giftList and each answer carry the bag's state; a buy or a gain pushes the sycee change.
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -15,7 +15,7 @@ namespace GameServer
         private const int GROW_GIFT_LIST_ID = 1129000001;
         private const int GROW_GIFT_VIP = 2;
         private const long GROW_GIFT_COST = 1000;
-        private static readonly int[][] GROW_GIFTS = { new[] { 1128000001, 10, 1500 } };
+        private static readonly int[][] GROW_GIFTS = { new[] { 1128000001, 1, 500 }, new[] { 1128000002, 10, 1500 } };
 
         // player ID -> the gifts it gained (present once the plan is bought)
         private readonly Dictionary<long, HashSet<int>> mGrowGifts = new Dictionary<long, HashSet<int>>();

@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); AddNestedCatchers(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -325,6 +325,7 @@ namespace Player
             { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
             { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
             { "ActivityPanel.allPanelList", 1 },          // BindData: ACTIVITY's own panels, the invest plan's (ACT$invest_plan, see sObjectNames, sFieldValues)
+            { "ActivitySoldierDialRewardItem.iconList", 3 },  // BindData: one icon per column of the dial (ACTIVITY_SOLDIER_DIAL_COLUMN_NUM)
         };
 
         private static int ListLength(Type component, string field)
@@ -373,6 +374,10 @@ namespace Player
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
             { "ActivityPanel.allPanelList0", "InvestPlanPanel" },  // ACTIVITY's invest plan panel (an ActivityInvestGiftBagPanel)
+            { "ActivityInvestGiftBagPanel.buyBtn", "BuyGiftBtn" },         // ActivityView filters BuyGiftBtn (buys the invest plan)
+            { "ActivityGiftItem.gainBtn", "GainGiftBtn" },                 // ActivityView filters a gift row's GainGiftBtn, its data the row's
+            { "ActivitySoldierDialPanel.freeBtn", "SoldierDialFreeBtn" },  // ActivityPeriodView filters SoldierDialFreeBtn (a free turn)
+            { "ActivitySoldierDialPanel.oneTimeBtn", "SoldierDialOneTimeBtn" },  // and SoldierDialOneTimeBtn (a turn for sycee)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -505,6 +510,7 @@ namespace Player
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
             { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
             { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
+            { "InvestPlanPanel/GiftList/ItemTemplate", "GiftItem" },                 // the invest plan's gift rows, GiftItem prefabs (their GainGiftBtn)
         };
 
         private static void NameTemplate(GameObject go)
@@ -556,6 +562,25 @@ namespace Player
             { "OverseasPanel.CityPlaceVisual", "Place" },
             { "OverseasPanel.CapitalPlaceVisual", "Place" },
         };
+
+        // The objects of the prefabs that are prefabs of their own, holding that prefab's catchers (SGCatcherNames): the type
+        // of the component on the parent + "." + the object's name.
+        private static readonly string[] sNestedPrefabs =
+        {
+            "ActivityPanel.SoldierDialPanel",  // BindData clones it for a soldier dial (ACT$soldier_dial): ActivityPeriodView filters its SoldierDial*Btn
+        };
+
+        private static void AddNestedCatchers(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null ? new Component[0] : parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sNestedPrefabs, c.GetType().Name + "." + go.name) >= 0)
+                {
+                    AddCatchers(go);
+                }
+            }
+        }
 
         // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
         private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view

@@ -36,7 +36,7 @@ namespace SG.Tests.Modules
         {
             ActivityService activities = mGame.Get<ActivityService>();
             Assert.NotEmpty(activities.PeriodActivityModelList);
-
+            mGame.Opened.Remove("ACTIVITY_PERIOD"); // an earlier test's ACTIVITY_PERIOD is not this one
             HomeActivityEntries.Click("ActivityPeriodEntry");
             int period = mGame.WaitEntered("ACTIVITY_PERIOD");
             Assert.Equal(activities.PeriodActivityModelList.Count, ActiveTabs("ActivityPeriodPanel"));
@@ -66,23 +66,73 @@ namespace SG.Tests.Modules
             HomeActivityEntries.WaitHome();
         }
 
-        // HOME's ActivityEntry opens ACTIVITY with its one activity, the invest plan (GIFT_LIST$grow_gift): its gift
-        // counts the player's level; BuyGiftBtn at VIP 0 floats the plan's VIP gate and the plan stays unbought.
+        // HOME's ActivityEntry opens ACTIVITY with its one activity, the invest plan (GIFT_LIST$grow_gift): its gifts count
+        // the player's level. BuyGiftBtn at VIP 0 floats the plan's VIP gate and the plan stays unbought; at the VIP a
+        // payment would give (granted by the game server) it is bought for its 1000 sycee, and the level-1 gift's
+        // GainGiftBtn pays its 500 sycee.
         [Fact]
-        public void TheActivityEntryOfHomeOpensTheInvestPlanWhichStaysUnboughtBelowItsVip()
+        public void TheActivityEntryOfHomeOpensTheInvestPlanBoughtAtItsVipWhoseGiftPays()
         {
             ActivityService activities = mGame.Get<ActivityService>();
+            Assets.Src.SG.M.MResources.ResourcesService res = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>();
+            Assets.Src.SG.M.MVip.VipService vip = mGame.Get<Assets.Src.SG.M.MVip.VipService>();
             mGame.Opened.Remove("ACTIVITY");
             HomeActivityEntries.Click("ActivityEntry");
             int id = mGame.WaitEntered("ACTIVITY");
             Assert.Equal(1, ActiveTabs("ActivityPanel"));
             ActivityGiftBagViewData bag = mGame.ViewDataOf<ActivityViewData>(id).GetGiftBagVD(activities.GetModel(SGActivityType.INVEST_PLAN));
-            BootedGame.StepUntil(() => bag.GiftList.DataList.Count == 1, "the invest plan's gift listed");
-            Assert.Contains("/10", (string)bag.GiftList.DataList[0].ProBarText);
+            BootedGame.StepUntil(() => bag.GiftList.DataList.Count == 2, "the invest plan's gifts listed");
+            Assert.Contains("/10", (string)bag.GiftList.DataList[1].ProBarText);
             Assert.StartsWith("clicked", Player.Commands.Run("click BuyGiftBtn"));
             mGame.WaitFloat("Activity invest plan vip desc: 2");
             Assert.False(activities.GetGiftBag(Assets.Src.SG.Server.Enum.GiftType.GROW_GIFT).Buyed);
+            try
+            {
+                mGame.Server.GrantVip(GameAtHome.ROLE_NAME, 2);
+                mGame.Get<Assets.Src.SG.Server.Service.PlayerRemoteService>().GetPower();
+                BootedGame.StepUntil(() => vip.VipLevel == 2, "the VIP pushed");
+                long sycee = res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE);
+                mGame.Click("BuyGiftBtn", "NORMAL_CONFIRM_BOX");
+                // the gift rows refresh at most every 500 ms (ActivityGiftBagViewData): a player's pace before the tap
+                System.Diagnostics.Stopwatch pace = System.Diagnostics.Stopwatch.StartNew();
+                BootedGame.StepUntil(() => pace.ElapsedMilliseconds > 600, "a player's pace");
+                Assert.StartsWith("clicked", Player.Commands.Run("click SureBtn"));
+                BootedGame.StepUntil(() => activities.GetGiftBag(Assets.Src.SG.Server.Enum.GiftType.GROW_GIFT).Buyed, "the plan bought");
+                BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE) == sycee - 1000, "its sycee paid");
+                BootedGame.StepUntil(() => (bool)bag.GiftList.DataList[0].CanGain, "the level-1 gift gainable");
+                Assert.StartsWith("clicked", Player.Commands.Run("click GiftItem#2/GainGiftBtn"));
+                BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE) == sycee - 500, "the gift's sycee");
+            }
+            finally
+            {
+                mGame.Server.GrantVip(GameAtHome.ROLE_NAME, 0);
+                mGame.Get<Assets.Src.SG.Server.Service.PlayerRemoteService>().GetPower();
+                BootedGame.StepUntil(() => vip.VipLevel == 0, "the VIP back to 0");
+            }
             mGame.Close(id);
+            HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
+        // ACTIVITY_PERIOD's soldier dial (ACT$soldier_dial, its second tab): SoldierDialOneTimeBtn turns the dial for
+        // SDL$soldier_dial's 100 sycee; the turn's icons roll, then SOLDIER_DIAL_REWARD shows the turn with its silver.
+        [Fact]
+        public void TheSoldierDialTurnsForItsSyceeAndShowsItsReward()
+        {
+            Assets.Src.SG.M.MResources.ResourcesService res = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>();
+            long sycee = res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE);
+            long silver = res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER);
+            mGame.Opened.Remove("ACTIVITY_PERIOD");
+            HomeActivityEntries.Click("ActivityPeriodEntry");
+            int period = mGame.WaitEntered("ACTIVITY_PERIOD");
+            Assert.Equal(2, ActiveTabs("ActivityPeriodPanel"));
+            Assert.StartsWith("clicked", Player.Commands.Run("click ActivityPeriodPanel/Tabbar/TabList/ItemTemplate#3"));
+            int reward = mGame.Click("SoldierDialPanel(Clone)/SoldierDialOneTimeBtn", "SOLDIER_DIAL_REWARD");
+            Assert.Equal(sycee - 100, res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE));
+            Assert.Equal(silver + 1000, res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER));
+            Assert.Equal(1, mGame.ViewDataOf<Assets.Src.SG.M.MActivity.View.SoldierDial.ActivitySoldierDialRewardViewData>(reward).ItemVDList.Count);
+            Assert.StartsWith("clicked", Player.Commands.Run("click ActivitySoldierDialRewardPanel/CloseBtn"));
+            mGame.WaitClosed(reward);
+            mGame.Close(period);
             HomeActivityEntries.WaitExitedHome(mGame);
         }
 
