@@ -1011,6 +1011,7 @@ namespace GameServer
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
+                session.Pushes.Add(GrowGiftList(p)); // the invest plan counts the level (Gifts.cs)
                 PushOpenedFormPoints(session, oldLevel);
             }
             foreach (int position in OpenPositions(p))

@@ -1,7 +1,8 @@
 // Stand-in for the game's server: ACTIVITY's gift bags (GiftRemoteService). The one bag, the invest plan
 // (GIFT_LIST$grow_gift, GROW_GIFT), counts the player's level; it is bought for its sycee cost at its VIP level (VIP
 // stays 0 in a Player session, so it stays unbought) and then pays each gift (GIFT$grow_gift_1, _10) once the level
-// reaches the gift's. The game data's giftList and each answer carry the bag's state; a buy or a gain pushes the sycee change.
+// reaches the gift's. The game data's giftList, each answer and a level-up's pushes carry the bag's state; a buy or a
+// gain pushes the sycee change.
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
