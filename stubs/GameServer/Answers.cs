@@ -18,6 +18,7 @@
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
 // Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
 // refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// The activity switches and the ranking activities (OSRANK's day rank, the period's consume rank) are RankActivities.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -246,6 +247,7 @@ namespace GameServer
             if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
+            if (AnswerRankActivities(session, request.Protocol, args, ref code, out object rankActivityBody)) return rankActivityBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -683,6 +685,7 @@ namespace GameServer
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000009, (int)MissionState.FINISHED, 1, 1 },  // OSACTIVITY: day one's login,
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000107, (int)MissionState.ACCEPTED, 1, 7 },  // day seven's (OSA_DAY_SEVEN_DETAIL)
             new[] { (int)SGMissionType.LOGIN_GOAL_BOX, 1083000011, 1082000101, (int)MissionState.FINISHED, 1, 1 },  // and its box
+            new[] { (int)SGMissionType.TIME_LIMITED, 1207000001, TIME_LIMITED_MISSION_ID, (int)MissionState.ACCEPTED, 1, 2 },  // OSRANK's day one target
         };
         // A weekly mission's award is the server's: 50 gold.
         private const int WEEKLY_AWARD_ITEM_ID = 1104000061;
@@ -745,6 +748,7 @@ namespace GameServer
                 dto.vipDTO.gifts.AddRange(s.VipGifts);
             }
             dto.activityListDTO = StagedActivities();
+            dto.activitySwitchList = ActivitySwitches(); // RankActivities.cs
             return dto;
         }
 
@@ -1370,6 +1374,7 @@ namespace GameServer
             lock (p.Resources)
             {
                 p.Resources[(int)type] += alter;
+                p.GoldConsumed -= type == ResourcesType.GOLD && alter < 0 ? alter : 0;
                 dto.current = p.Resources[(int)type];
             }
             dto.resType = (int)type;

@@ -25,6 +25,7 @@ namespace GameServer
             new long[] { 1082000003, (long)ResourcesType.GOLD, WEEKLY_AWARD_NUMBER },
             new long[] { 1082000009, (long)ResourcesType.GOLD, 10 },        // MIS$login_goal_1
             new long[] { 1082000101, (long)ResourcesType.SILVER, 1000 },    // MIS$login_goal_box_1
+            new long[] { TIME_LIMITED_MISSION_ID, (long)ResourcesType.GOLD, 20 }, // MIS$time_limited_1
         };
 
         // The buildings' upgrade moves the main mission.
@@ -33,6 +34,7 @@ namespace GameServer
             if (buildingItemID == IMPERIAL_CITY_ITEM_ID)
             {
                 AdvanceMission(session, MAIN_MISSION_ID, level);
+                AdvanceMission(session, TIME_LIMITED_MISSION_ID, level);
             }
         }
 

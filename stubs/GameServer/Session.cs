@@ -37,6 +37,8 @@ namespace GameServer
         public int Level = 1;
         // Exp gained in this level.
         public long Exp;
+        // Gold spent since the stand-in started (the period's consume rank: RankActivities.cs).
+        public long GoldConsumed;
         // Building item id -> level, of the buildings built.
         public readonly Dictionary<int, int> Buildings = new Dictionary<int, int>();
         // Resource type -> number; goods item id -> number; shop goods item id -> number bought; general item id -> its

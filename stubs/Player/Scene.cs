@@ -363,6 +363,8 @@ namespace Player
             { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
             { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
+            { "ActivityPanel.periodRankPanel", "ActivityPeriodRankPanel" },  // the period rank tab's prefab (its catchers ACTIVITYPERIODRANKPANEL_)
+            { "ActivityPeriodRankPanel.btnText", "PopRankBtn/BtnText" },     // its PopRankBtn (ActivityPeriodView opens ACTIVITY_POP_RANK), the text on it
             { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
@@ -524,6 +526,8 @@ namespace Player
         private static readonly Dictionary<string, string> sItemChildNames = new Dictionary<string, string>
         {
             { "GeneralBoxPanel/AwardContainer/ItemTemplate/Grid", "GeneralBoxAward" },  // GeneralBoxView filters a place row's GeneralBoxAward (AwardGrid.grid), its data the row's
+            { "ActivityPeriodRankPanel/GiftList/ItemTemplate/BuyBtn", "PeriodRankGainBtn" },  // ActivityPeriodView filters a place row's PeriodRankGainBtn (the rank award)
+            { "OSRankPanel/RankList/ItemTemplate/RewardBtn", "RankRewardBtn" },  // OSRankView filters a rank row's RankRewardBtn (its place's award), its data the row's
         };
 
         private static void NameItemChild(GameObject go)

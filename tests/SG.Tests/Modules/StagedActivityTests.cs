@@ -1,6 +1,12 @@
 using Assets.Src.Core.Common;
+using Assets.Src.SG.M.MMission;
+using Assets.Src.SG.M.MMission.Domain;
+using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.M.MShop;
+using Assets.Src.SG.M.MShop.Domain;
 using Assets.Src.SG.M.MStagedActivity;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
 using Xunit;
@@ -10,6 +16,8 @@ namespace SG.Tests.Modules
     [Collection("Home")]
     public class StagedActivityTests
     {
+        private const int IMPERIAL_CITY = 1071000001;
+        private const int TIME_LIMITED_MISSION_ID = 1082000201;  // MIS$time_limited_1
         private readonly GameAtHome mGame;
 
         public StagedActivityTests(GameAtHome game)
@@ -30,6 +38,51 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click CapitalWarApplyBtn"));
             mGame.WaitClosed(mGame.WaitFloat("LEGION_NOT_JOIN".GetLan()));
             Assert.False(mGame.Opened.ContainsKey("CAPITAL_WAR"));
+        }
+
+        // HOME offers OSRANK while the open-server activities' switch is open and the player has TIME_LIMITED missions:
+        // day one's power rank lists the player; its target MIS$time_limited_1 (the imperial city at 2) goes (GoToBtn
+        // opens the upgrade, unless an earlier test's upgrade finished it) and RewardBtn takes its 20 gold.
+        [Fact]
+        public void OSRankOpensFromHomeAndItsTargetPays()
+        {
+            MissionService missions = mGame.Get<MissionService>();
+            ResourcesService res = mGame.Get<ResourcesService>();
+            Mission target = null;
+            ShowHomesEntry("OSRankEntry");
+            mGame.Opened.Remove("OSRANK");
+            HomeActivityEntries.Click("OSRankEntry");
+            int id = mGame.WaitEntered("OSRANK");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"第一名 战力榜\"") && (Commands.FindActive("OSRankPanel/GoToBtn") != null
+                || Commands.FindActive("OSRankPanel/RewardBtn") != null), "day one's power rank and target");
+            Assert.True(missions.GetMission(TIME_LIMITED_MISSION_ID, out target));
+            if (target.IsAccepted)
+            {
+                int upgrade = mGame.Click("OSRankPanel/GoToBtn", "BUILDING_UPGRADE");
+                Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
+                mGame.SpeedUpBuilding(mGame.Get<Assets.Src.SG.M.MBuilding.BuildingService>().GetBuilding(IMPERIAL_CITY));
+                mGame.WaitClosed(upgrade);
+            }
+            BootedGame.StepUntil(() => Commands.FindActive("OSRankPanel/RewardBtn") != null, "the target's RewardBtn");
+            long gold = res.GetResourceNum(ResourcesType.GOLD);
+            Assert.StartsWith("clicked", Commands.Run("click OSRankPanel/RewardBtn"));
+            BootedGame.StepUntil(() => missions.GetMission(TIME_LIMITED_MISSION_ID, out target) && target.IsRewarded
+                && res.GetResourceNum(ResourcesType.GOLD) == gold + 20, "the target paid");
+            BootedGame.StepUntil(() => Commands.FindActive("OSRankPanel/HasRewardBtn") != null, "HasRewardBtn shown");
+            mGame.CloseBackHome(id);
+            HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
+        // HOME lists its activity entries again as it is activated again (after a view over it closes).
+        private void ShowHomesEntry(string entry)
+        {
+            if (!HomeActivityEntries.IsShown(entry))
+            {
+                mGame.Opened.Remove("ACTIVITY_PERIOD");
+                mGame.Get<SGViewFacade>().OpenActivityPeriod();
+                mGame.Close(mGame.WaitEntered("ACTIVITY_PERIOD"));
+                HomeActivityEntries.WaitExitedHome(mGame);
+            }
         }
     }
 }
