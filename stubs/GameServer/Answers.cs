@@ -20,6 +20,7 @@
 // Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
 // refused buy, promotion or upgrade carries its TryToDoFailDTO.
 // ACTIVITY's gift bags (the invest plan) are Gifts.cs's; ACTIVITY_PERIOD's soldier dial SoldierDial.cs's.
+// The activity switches and the ranking activities (OSRANK's day rank, the period's consume rank) are RankActivities.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -252,6 +253,7 @@ namespace GameServer
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
             if (AnswerGifts(session, request.Protocol, args, ref code, out object giftsBody)) return giftsBody;
             if (AnswerSoldierDial(session, request.Protocol, args, ref code, out object dialBody)) return dialBody;
+            if (AnswerRankActivities(session, request.Protocol, args, ref code, out object rankActivityBody)) return rankActivityBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -658,6 +660,7 @@ namespace GameServer
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000009, (int)MissionState.FINISHED, 1, 1 },  // OSACTIVITY: day one's login,
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000107, (int)MissionState.ACCEPTED, 1, 7 },  // day seven's (OSA_DAY_SEVEN_DETAIL)
             new[] { (int)SGMissionType.LOGIN_GOAL_BOX, 1083000011, 1082000101, (int)MissionState.FINISHED, 1, 1 },  // and its box
+            new[] { (int)SGMissionType.TIME_LIMITED, 1207000001, TIME_LIMITED_MISSION_ID, (int)MissionState.ACCEPTED, 1, 2 },  // OSRANK's day one target
         };
         // A weekly mission's award is the server's: 50 gold.
         private const int WEEKLY_AWARD_ITEM_ID = 1104000061;
@@ -720,6 +723,7 @@ namespace GameServer
                 dto.vipDTO.gifts.AddRange(s.VipGifts);
             }
             dto.activityListDTO = StagedActivities();
+            dto.activitySwitchList = ActivitySwitches(); // RankActivities.cs
             return dto;
         }
 
@@ -1340,6 +1344,7 @@ namespace GameServer
             lock (p.Resources)
             {
                 p.Resources[(int)type] += alter;
+                p.GoldConsumed -= type == ResourcesType.GOLD && alter < 0 ? alter : 0;
                 dto.current = p.Resources[(int)type];
             }
             dto.resType = (int)type;
