@@ -273,7 +273,7 @@ namespace GameServer
             return null;
         }
 
-        private const int LEGION_ACTIVE_MISSION = 1082000201; // MIS$legion_acti_contribute
+        private const int LEGION_ACTIVE_MISSION = 1082000301; // MIS$legion_acti_contribute
         private const int LEGION_ACTIVE_MISSION_TIMES = 10; // its maxMissNum
         private const long ACTIVE_A_FINISH = 10;
         private const int ACTIVE_TOP_LEVEL = 5; // LWO$welfare's activeTopLevel
