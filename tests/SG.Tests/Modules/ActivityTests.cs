@@ -128,7 +128,7 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Player.Commands.Run("click ActivityPeriodPanel/Tabbar/TabList/ItemTemplate#3"));
             int reward = mGame.Click("SoldierDialPanel(Clone)/SoldierDialOneTimeBtn", "SOLDIER_DIAL_REWARD");
             BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE) == sycee - 100, "the turn's sycee paid (pushed after the answer)");
-            Assert.Equal(silver + 1000, res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER));
+            BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER) == silver + 1000, "the turn's silver (pushed after the sycee)");
             Assert.Equal(1, mGame.ViewDataOf<Assets.Src.SG.M.MActivity.View.SoldierDial.ActivitySoldierDialRewardViewData>(reward).ItemVDList.Count);
             Assert.StartsWith("clicked", Player.Commands.Run("click ActivitySoldierDialRewardPanel/CloseBtn"));
             mGame.WaitClosed(reward);
