@@ -85,7 +85,7 @@ namespace SG.Tests.Modules
             int confirm = mGame.Click("TabContent2/ScrollViewPanel/ItemTemplate/CancelBtn", "NORMAL_CONFIRM_BOX");
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.FOOD) == food, "the food given back");
-            Assert.False(production.CheckInProduction(1075000001));
+            BootedGame.StepUntil(() => !production.CheckInProduction(1075000001), "the producer idle"); // pushed after the food
             Assert.Equal(before, lancer.Number);
             mGame.Close(confirm);
             mGame.Close(produce);
