@@ -8,7 +8,8 @@
 // academy's research run as tasks on the server's clock (Tasks.cs); an upgrade's end pushes what it changed (the
 // building, the player's exp and level, the building positions it opened).
 // Legions (their techs, welfare and campaign) and the rank lists are answered from those kept beside the players
-// (Legions.cs); what a member pays and gains in them (contributions, welfare, the legion shops) LegionFuncs.cs's.
+// (Legions.cs); what a member pays and gains in them (contributions, welfare, the legion shops) LegionFuncs.cs's;
+// the legion campaign's levels, fights and awards LegionCampaign.cs's.
 // The world map and marches are World's (World.cs), the escort agency Escort.cs's; an embattled form is kept and pushed back (Embattled).
 // Buying energy, the chapters' boxes, sweeps, fighter powers, the supplied forms and form points are Campaign.cs's.
 // Mails, chats, shields, other players' info, game settings and gift cards are Social.cs's.
@@ -18,6 +19,8 @@
 // The office, the leadership and pay orders are Player.cs's; taking off, strengthening, starring and decomposing equips
 // Equips.cs's; a new player's novice packs and welcome letter Novice.cs's. A rename after the first costs gold; a
 // refused buy, promotion or upgrade carries its TryToDoFailDTO.
+// ACTIVITY's gift bags (the invest plan) are Gifts.cs's; ACTIVITY_PERIOD's soldier dial SoldierDial.cs's.
+// The activity switches and the ranking activities (OSRANK's day rank, the period's consume rank) are RankActivities.cs's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -174,6 +177,7 @@ namespace GameServer
             mWorld.Push = PushTo;
             mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
             mWorld.LegionOf = p => { lock (mLegions) { LegionRecord l = LegionOf(p); LegionInfoDTO d = l == null ? null : Blank.Of<LegionInfoDTO>(); if (d != null) { d.id = l.ID; d.name = l.Name; } return d; } };
+            mWorld.TakeGoods = (s, itemID, num) => TakeGoods(s, itemID, num, LocalAction.WORLD_CITY_RELOCATE);
         }
 
         // The player of an account, once it has logged in (null before).
@@ -227,6 +231,7 @@ namespace GameServer
                 return null;
             }
             if (AnswerLegionFuncs(session, request.Protocol, args, ref code, out object legionFuncsBody)) return legionFuncsBody;
+            if (AnswerLegionCampaign(session, request.Protocol, args, ref code, out object legionCampaignBody)) return legionCampaignBody;
             object legionBody;
             if (AnswerLegion(session, request.Protocol, args, ref code, out legionBody))
             {
@@ -246,6 +251,9 @@ namespace GameServer
             if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
+            if (AnswerGifts(session, request.Protocol, args, ref code, out object giftsBody)) return giftsBody;
+            if (AnswerSoldierDial(session, request.Protocol, args, ref code, out object dialBody)) return dialBody;
+            if (AnswerRankActivities(session, request.Protocol, args, ref code, out object rankActivityBody)) return rankActivityBody;
             switch (request.Protocol)
             {
                 case PlayerRemoteService.P_Create:
@@ -260,6 +268,7 @@ namespace GameServer
                     mWorld.Load(session.Player, game);
                     game.formOwner.forms.AddRange(Forms(session.Player.PlayerID).Values);
                     AddEscortResources(session.Player, game);
+                    game.giftList.Add(GrowGiftList(session.Player));
                     return WithCampaign(game, session.Player);
                 case MissionRemoteService.P_ReceiveAward:
                     return ReceiveMissionAward(session, Convert.ToInt32(args[0]), ref code);
@@ -278,7 +287,7 @@ namespace GameServer
                 case GeneralRemoteService.P_Recruit:
                     return Recruit(session, Convert.ToInt32(args[0]), ref code);
                 case GroupWarRemoteService.P_GetGroupWarRounds:
-                    return GroupWarRounds((string)args[0], Convert.ToInt32(args[1]));
+                    return mWorld.GroupWarRounds((string)args[0], Convert.ToInt32(args[1]), Convert.ToInt32(args[2]));
                 case FriendRemoteService.P_GetFriendInfo:
                     return FriendList(session.Player);
                 case FriendRemoteService.P_FindFriend:
@@ -632,43 +641,11 @@ namespace GameServer
             return FriendList(p);
         }
 
-        // A group war of GROUP_WAR_ROUNDS rounds for any named war (an unnamed one has no report): the round asked for,
-        // one attacker and one defender fewer each round, and the result with the last round.
-        private const int GROUP_WAR_ROUNDS = 3;
-
-        private static GroupWarRoundRecordListDTO GroupWarRounds(string warID, int round)
-        {
-            GroupWarRoundRecordListDTO dto = Blank.Of<GroupWarRoundRecordListDTO>();
-            if (string.IsNullOrEmpty(warID) || round < 1 || round > GROUP_WAR_ROUNDS)
-            {
-                return dto;
-            }
-            GroupWarRoundRecordDTO r = Blank.Of<GroupWarRoundRecordDTO>();
-            r.round = round;
-            r.attCamp.name = "攻方";
-            r.defCamp.name = "守方";
-            r.remainAttNum = GROUP_WAR_ROUNDS - round;
-            r.remainDefNum = GROUP_WAR_ROUNDS - round + 1;
-            if (round == GROUP_WAR_ROUNDS)
-            {
-                r.warResult.attackerNum = GROUP_WAR_ROUNDS;
-                r.warResult.lostAttNum = GROUP_WAR_ROUNDS;
-                r.warResult.defendersNum = GROUP_WAR_ROUNDS;
-                r.warResult.lostDefNum = GROUP_WAR_ROUNDS - 1;
-            }
-            else
-            {
-                r.warResult = null;
-            }
-            dto.roundRecords.Add(r);
-            return dto;
-        }
-
         // Missions, awards, pay plans and VIP gifts (item models MPK$/PAC$/MIS$, LAW$, TAI$, IMA$, PAY$, VIP$). A new
         // player has the main, weekly, achievement and period (total consume) missions going, the daily login mission
         // done, the first pay not made; the day's power award taken and no daily login award to gain yet (one would pop
         // up on entering the game); the online award ready ONLINE_AWARD_MS after the role's creation; one imperial award
-        // on the world. The capital war takes applications.
+        // on the world. The capital war is in its stage on the world's clock (GroupWar.cs).
         // { mission type, pack itemID, mission itemID, state, condition current, condition expect }
         private static readonly int[][] START_MISSIONS =
         {
@@ -683,6 +660,7 @@ namespace GameServer
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000009, (int)MissionState.FINISHED, 1, 1 },  // OSACTIVITY: day one's login,
             new[] { (int)SGMissionType.LOGIN_GOAL, 1083000010, 1082000107, (int)MissionState.ACCEPTED, 1, 7 },  // day seven's (OSA_DAY_SEVEN_DETAIL)
             new[] { (int)SGMissionType.LOGIN_GOAL_BOX, 1083000011, 1082000101, (int)MissionState.FINISHED, 1, 1 },  // and its box
+            new[] { (int)SGMissionType.TIME_LIMITED, 1207000001, TIME_LIMITED_MISSION_ID, (int)MissionState.ACCEPTED, 1, 2 },  // OSRANK's day one target
         };
         // A weekly mission's award is the server's: 50 gold.
         private const int WEEKLY_AWARD_ITEM_ID = 1104000061;
@@ -745,22 +723,15 @@ namespace GameServer
                 dto.vipDTO.gifts.AddRange(s.VipGifts);
             }
             dto.activityListDTO = StagedActivities();
+            dto.activitySwitchList = ActivitySwitches(); // RankActivities.cs
             return dto;
         }
 
-        // The staged activities: the capital war, taking applications for CAPITAL_WAR_APPLY_MS from now.
-        private const long CAPITAL_WAR_APPLY_MS = 3600000;
-
-        private static ActivityListDTO StagedActivities()
+        // The staged activities: the capital war in its present stage (GroupWar.cs).
+        private ActivityListDTO StagedActivities()
         {
             ActivityListDTO dto = Blank.Of<ActivityListDTO>();
-            ActivityDTO war = Blank.Of<ActivityDTO>();
-            war.activityType = (int)ActivityType.CAPITAL_WAR;
-            war.activityState = (int)ActivityState.APPLY;
-            war.openTime = DateTime.Now.GetTime();
-            war.closeTime = war.openTime + CAPITAL_WAR_APPLY_MS;
-            war.remMills = CAPITAL_WAR_APPLY_MS;
-            dto.activities.Add(war);
+            dto.activities.Add(mWorld.CapitalWarActivity());
             return dto;
         }
 
@@ -1007,6 +978,7 @@ namespace GameServer
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
+                session.Pushes.Add(GrowGiftList(p)); // the invest plan counts the level (Gifts.cs)
                 PushOpenedFormPoints(session, oldLevel);
             }
             foreach (int position in OpenPositions(p))
@@ -1126,7 +1098,7 @@ namespace GameServer
         {
             BattleReportDTO dto = Blank.Of<BattleReportDTO>();
             dto.id = "campaign-" + p.PlayerID + "-" + levelItemID;
-            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, 1, p.Name);
+            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, p.Level, p.Name);
             foreach (FormIndexDTO point in form.indexes)
             {
                 dto.attackTroops.battlers.Add(Battler(Camp.ATTACK, point.index, point.fighter, point.number));
@@ -1372,6 +1344,7 @@ namespace GameServer
             lock (p.Resources)
             {
                 p.Resources[(int)type] += alter;
+                p.GoldConsumed -= type == ResourcesType.GOLD && alter < 0 ? alter : 0;
                 dto.current = p.Resources[(int)type];
             }
             dto.resType = (int)type;
@@ -1382,6 +1355,14 @@ namespace GameServer
 
         private static long ResourceMax(int type)
         {
+            if (type == (int)ResourcesType.COLISEUM_CHALLENGE_TIMES)
+            {
+                return START_CHALLENGE_TIMES; // Arena.cs: the challenges a player is given
+            }
+            if (type == (int)ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES)
+            {
+                return LEGION_CAMPAIGN_CHALLENGE_TIMES; // a day's (LegionCampaign.cs)
+            }
             return type == (int)ResourcesType.ENERGY ? MAX_ENERGY : START_RESOURCE_MAX;
         }
 

@@ -51,12 +51,13 @@ namespace GameServer
                 case CapitalWarRemoteService.P_Apply:
                 case CapitalWarRemoteService.P_CancelApply:
                     body = Apply(session.Player, Convert.ToInt32(args[0]), protocol == CapitalWarRemoteService.P_Apply, ref code);
+                    if (body != null) lock (this) body = KeepApplyForm(session, Convert.ToInt32(args[0]), args.Count > 1 ? (EmbattledDTO)args[1] : null, protocol == CapitalWarRemoteService.P_Apply, (CapitalWarApplyDTO)body, ref code);
                     return true;
                 case WorldRemoteService.P_RaidCapital:
                     Raid(session, Convert.ToInt32(args[0]), Convert.ToInt32(args[2]), (EmbattledDTO)args[3], ref code);
                     return true;
             }
-            return false;
+            return AnswerGroupWar(session, protocol, args, ref code, out body);
         }
 
         // The war's targets: every capital, held by its NPC lord or a legion.
@@ -78,7 +79,8 @@ namespace GameServer
                     target.defRankType = (int)CAPITAL_WAR_RANKS[i][1];
                     target.applied = Applied(CAPITALS[i][0]).Contains(p.PlayerID);
                     target.capitalApplyDTO = ApplyCount(p, CAPITALS[i][0]);
-                    target.warResult = null;
+                    CapitalWarResultDTO result;
+                    target.warResult = mWarResults.TryGetValue(CAPITALS[i][0], out result) ? result : null;
                     dto.targets.Add(target);
                 }
             }
@@ -122,6 +124,11 @@ namespace GameServer
                 if (LegionOf(p) == null)
                 {
                     code = Answers.NOT_IN_LEGION;
+                    return null;
+                }
+                if (mWarStage != ActivityState.APPLY)
+                {
+                    code = NOT_WAR_STAGE;
                     return null;
                 }
                 Applied(capitalID).Remove(p.PlayerID);
@@ -172,8 +179,13 @@ namespace GameServer
             if (holder != null)
             {
                 dto.lord = Answers.RoleDTO(mLords[index]);
+                dto.lord.legion = holder; // CAPITAL offers stationing to the holder's players
                 dto.lordLegion = holder;
                 dto.lordShares = shares;
+            }
+            else
+            {
+                dto.lordShares = NpcShares(index);
             }
             LegionInfoDTO[] taken = TakenGuards(index);
             for (int i = dto.guards.Count - 1; i >= 0; i--)
@@ -188,6 +200,7 @@ namespace GameServer
                 troops.level = 1;
                 dto.guards[i].troops = troops;
             }
+            StationGuards(index, dto);
         }
 
         // A march of the form of a player of a legion to raid a capital's guard.
@@ -198,7 +211,8 @@ namespace GameServer
             {
                 int index = Array.FindIndex(CAPITALS, c => c[0] == capitalID);
                 int guard = Array.IndexOf(GUARDS, guardID);
-                if (index < 0 || guard < 0 || TakenGuards(index)[guard] != null)
+                LegionInfoDTO taken = index < 0 || guard < 0 ? null : TakenGuards(index)[guard];
+                if (index < 0 || guard < 0 || (taken != null && (LegionOf(p) == null || taken.id == LegionOf(p).id)))
                 {
                     code = NO_SUCH_PLACE;
                     return;
@@ -219,6 +233,7 @@ namespace GameServer
                 }
                 QuestDTO quest = SetOut(session, slot, QuestType.CAPITAL_RAID, Place(CAPITALS[index][2], CAPITALS[index][3]), embattled);
                 mRaidedGuards[quest] = guard; // read when the raid arrives, on the world's clock under this lock
+                Raiding(session, index, quest);
             }
         }
 
@@ -228,9 +243,11 @@ namespace GameServer
             int index = Array.FindIndex(CAPITALS, c => c[0] == quest.target.itemID);
             PlayerRecord raider = mCities.Find(c => c.PlayerID == quest.playerID);
             LegionInfoDTO legion = LegionOf(raider);
-            if (legion != null && TakenGuards(index)[mRaidedGuards[quest]] == null)
+            LegionInfoDTO taken = TakenGuards(index)[mRaidedGuards[quest]];
+            if (legion != null && (taken == null || taken.id != legion.id))
             {
                 TakenGuards(index)[mRaidedGuards[quest]] = legion;
+                Mail(raider.PlayerID, RaidReport(raider, quest, index, mRaidedGuards[quest], legion));
                 int shares;
                 LegionInfoDTO holder = Holder(index, out shares);
                 if (holder != null && holder.id == legion.id)

@@ -70,6 +70,14 @@ namespace GameServer
             // tech item id -> level and exp
             public readonly Dictionary<int, int> TechLevels = new Dictionary<int, int>();
             public readonly Dictionary<int, long> TechExps = new Dictionary<int, long>();
+            // The legion campaign (LegionCampaign.cs): level item id -> blood left (absent: whole) and -> the members
+            // who took its award; the battle welfare's goods to allocate, one item id each.
+            public readonly Dictionary<int, int> CampaignBlood = new Dictionary<int, int>();
+            public readonly Dictionary<int, HashSet<long>> CampaignGained = new Dictionary<int, HashSet<long>>();
+            public readonly List<int> BattleWelfare = new List<int>();
+            // The active welfare (LegionFuncs.cs): member id -> activeness today, -> the silver of the active welfare taken.
+            public readonly Dictionary<long, long> DailyActive = new Dictionary<long, long>();
+            public readonly Dictionary<long, long> ActiveWelfareTaken = new Dictionary<long, long>();
         }
 
         private readonly Dictionary<long, LegionRecord> mLegions = new Dictionary<long, LegionRecord>();
@@ -269,6 +277,7 @@ namespace GameServer
             dto.position = position;
             dto.level = member.Level;
             dto.power = Power(member);
+            dto.dailyActi = DailyActive(member);
             dto.online = true;
             return dto;
         }
@@ -562,6 +571,7 @@ namespace GameServer
             dto.field.legionNotice = l.notice;
             dto.field.legionLevelLimit = l.acceptLevelLimit;
             dto.field.legionPowerLimit = l.acceptPowerLimit;
+            dto.field.legionPower = legion.Members.Keys.Select(id => FindPlayer(id)).Where(m => m != null).Sum(m => Power(m)); // its members'
             return dto;
         }
 
@@ -636,7 +646,7 @@ namespace GameServer
                 List<PlayerRecord> players;
                 lock (mPlayers)
                 {
-                    players = mPlayers.Values.Where(x => x.Created).OrderByDescending(x => RankValue(x, type))
+                    players = mPlayers.Values.Where(x => x.Created && mWorld.OnRank(x, type)).OrderByDescending(x => RankValue(x, type))
                         .ThenBy(x => x.PlayerID).ToList();
                 }
                 for (int i = 0; i < players.Count; i++)
@@ -754,7 +764,7 @@ namespace GameServer
             return dto;
         }
 
-        // The legion campaign: its chapters, those up to the legion's level open to challenge, none passed yet.
+        // The legion campaign: its chapters, those up to the legion's level open to challenge, with their levels passed and awarded.
         private LegionCampaignDTO LegionCampaign(PlayerRecord p, ref int code)
         {
             LegionRecord legion = LegionOf(p);
@@ -771,12 +781,13 @@ namespace GameServer
                 chapter.itemID = FIRST_LEGION_CAMPAIGN_CHAPTER + n - 1;
                 chapter.challange = legion.Level >= n;
                 chapter.totalLevelsNum = LEGION_CAMPAIGN_CHAPTER_LEVELS;
+                LegionCampaignCounts(legion, p, n, out chapter.passLevelsNum, out chapter.gainLevelsNum);
                 dto.chapterList.Add(chapter);
             }
             return dto;
         }
 
-        // The legion's welfare: its level and constructions, no battle welfare yet, its active level at the start.
+        // The legion's welfare: its level and constructions, its battle welfare and active welfare.
         private LegionWelfareDTO WelfareInfo(PlayerRecord p, ref int code)
         {
             LegionRecord legion = LegionOf(p);
@@ -788,8 +799,7 @@ namespace GameServer
             LegionWelfareDTO dto = Blank.Of<LegionWelfareDTO>();
             dto.level = legion.Level;
             dto.constructions = legion.Constructions;
-            dto.actiLevel = WELFARE_ACTIVE_LEVEL;
-            dto.maxActiExp = WELFARE_ACTIVE_LEVEL_EXP;
+            AddWelfare(legion, p, dto); // LegionFuncs.cs
             return dto;
         }
     }

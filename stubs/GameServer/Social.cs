@@ -442,6 +442,7 @@ namespace GameServer
             }
             RoleDTO dto = RoleDTO(p);
             dto.power = PlayerPower(p).power;
+            dto.legion = mWorld.LegionOf(p) ?? dto.legion; // COMMON_PLAYER_INFO offers stationing to a player of the same legion
             return dto;
         }
 
@@ -529,6 +530,8 @@ namespace GameServer
             {
                 dto.friendGiftNum = Gifts(p.PlayerID).Values.Count(gained => !gained);
             }
+            dto.firstColiseumName = FirstColiseumName(); // Coliseum.cs
+            dto.LegionCampaignAward = LegionCampaignAwards(p); // LegionCampaign.cs
             return dto;
         }
 

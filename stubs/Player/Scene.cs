@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); AddNestedCatchers(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -232,6 +232,8 @@ namespace Player
             for (Transform t = go.transform.parent; t != null; t = t.parent)
             {
                 string prefix = t.name.Replace("(Clone)", "").ToUpperInvariant() + "_";
+                string named;
+                prefix = sCatcherPrefixes.TryGetValue(prefix, out named) ? named : prefix;
                 if (constants.Exists(c => c.StartsWith(prefix, StringComparison.Ordinal)))
                 {
                     go.AddComponent(CatcherNamed(go.name, catcher));
@@ -239,6 +241,12 @@ namespace Player
                 }
             }
         }
+
+        // The prefabs whose catchers SGCatcherNames names under another prefix than their own name's.
+        private static readonly Dictionary<string, string> sCatcherPrefixes = new Dictionary<string, string>
+        {
+            { "TROOPSETPANEL_", "TROOPSET_" },  // COLISEUM's TroopSetPanel: ColiseumView filters its MaxPowerBtn and ColiseumFormBtn
+        };
 
         // The game's catcher class of that name where there is one (the form's FormPointVisual: one catcher, not a bare
         // one besides), else the plain UIEventCatcher.
@@ -324,6 +332,8 @@ namespace Player
             { "LegionWelfarePanel.tabContent", 3 },       // BindData: tabContent[0..2] (daily welfare, battle welfare, daily active)
             { "OSActivityPanel.boxBtnList", 1 },          // BindData: one box per LOGIN_GOAL_BOX mission (MIS$login_goal_box_1)
             { "OSActivityPanel.tabContent", 2 },          // BindData: tabContent[0]; OSACTIVITY_DAY_LIST's two tabs a day
+            { "ActivityPanel.allPanelList", 1 },          // BindData: ACTIVITY's own panels, the invest plan's (ACT$invest_plan, see sObjectNames, sFieldValues)
+            { "ActivitySoldierDialRewardItem.iconList", 3 },  // BindData: one icon per column of the dial (ACTIVITY_SOLDIER_DIAL_COLUMN_NUM)
         };
 
         private static int ListLength(Type component, string field)
@@ -365,6 +375,8 @@ namespace Player
             { "DailyMissionContainer.rewardBtn", "DailyProRewardBtn" },   // MissionView filters DailyProRewardBtn: the activeness award
             { "ShowAwardPanel.confirmBtn", "ConfirmAwardBtn" }, // TreasureView filters ConfirmAwardBtn, shown once a hunt's award has moved in
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
+            { "ActivityPanel.periodRankPanel", "ActivityPeriodRankPanel" },  // the period rank tab's prefab (its catchers ACTIVITYPERIODRANKPANEL_)
+            { "ActivityPeriodRankPanel.btnText", "PopRankBtn/BtnText" },     // its PopRankBtn (ActivityPeriodView opens ACTIVITY_POP_RANK), the text on it
             { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
@@ -373,6 +385,13 @@ namespace Player
             { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
             { "CommonShopGoodsItem.operationBtn1Catcher", "Operation1Btn" },  // MoreGoodsUsedView and SpeedUpView filter Operation1Btn (buy and use)
+            { "TroopSetPanel.coliseumBtn", "ColiseumFormBtn" },  // ColiseumView filters ColiseumFormBtn (SGCatcherNames TROOPSET_): embattles the arena form
+            { "DailyActiveContainer.gainBtn", "GainActiveBtn" },  // LegionWelfareView filters GainActiveBtn (the active welfare's gain, shown while there is one)
+            { "ActivityPanel.allPanelList0", "InvestPlanPanel" },  // ACTIVITY's invest plan panel (an ActivityInvestGiftBagPanel)
+            { "ActivityInvestGiftBagPanel.buyBtn", "BuyGiftBtn" },         // ActivityView filters BuyGiftBtn (buys the invest plan)
+            { "ActivityGiftItem.gainBtn", "GainGiftBtn" },                 // ActivityView filters a gift row's GainGiftBtn, its data the row's
+            { "ActivitySoldierDialPanel.freeBtn", "SoldierDialFreeBtn" },  // ActivityPeriodView filters SoldierDialFreeBtn (a free turn)
+            { "ActivitySoldierDialPanel.oneTimeBtn", "SoldierDialOneTimeBtn" },  // and SoldierDialOneTimeBtn (a turn for sycee)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
@@ -433,6 +452,8 @@ namespace Player
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
             new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
+            new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "type", "INVEST_PLAN" },  // ActivityPanel.BindData keeps its panels of the shown types
+            new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "gift", "true" },         // and binds a GROW_GIFT gift's to ActivityInvestGiftBagPanel
         };
 
         private static void SetFields(GameObject prefab)
@@ -444,9 +465,9 @@ namespace Player
                 {
                     continue;
                 }
-                Component c = Child(prefab, set[1]).AddComponent(type);
+                Component c = Child(prefab, set[1]).GetComponent(type) ?? Child(prefab, set[1]).AddComponent(type);
                 FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : set[4]);
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : f.FieldType == typeof(bool) ? (object)bool.Parse(set[4]) : set[4]);
             }
         }
 
@@ -504,6 +525,9 @@ namespace Player
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
             { "RankPanel/RankList/ItemTemplate", "RankItem" },                       // RankView filters RankItem (opens COMMON_PLAYER_INFO), its data the row's
             { "FriendPanel/GiftList/ItemTemplate", "GiftItem" },                     // FriendView filters GiftItem, its data the gift's
+            { "ColiseumRecordPanel/ScrollPanel/ItemTemplate", "MailItem" },          // ColiseumRecordView filters MailItem (opens COLISEUM_REPORT), its data the report mail's
+            { "LegionCampaignPanel/ScrollView/ItemTemplate", "ChapterItem" },        // LegionCampaignView filters ChapterItem (opens its CAMPAIGN_MAP), its data the chapter's
+            { "InvestPlanPanel/GiftList/ItemTemplate", "GiftItem" },                 // the invest plan's gift rows, GiftItem prefabs (their GainGiftBtn)
         };
 
         private static void NameTemplate(GameObject go)
@@ -527,6 +551,8 @@ namespace Player
         private static readonly Dictionary<string, string> sItemChildNames = new Dictionary<string, string>
         {
             { "GeneralBoxPanel/AwardContainer/ItemTemplate/Grid", "GeneralBoxAward" },  // GeneralBoxView filters a place row's GeneralBoxAward (AwardGrid.grid), its data the row's
+            { "ActivityPeriodRankPanel/GiftList/ItemTemplate/BuyBtn", "PeriodRankGainBtn" },  // ActivityPeriodView filters a place row's PeriodRankGainBtn (the rank award)
+            { "OSRankPanel/RankList/ItemTemplate/RewardBtn", "RankRewardBtn" },  // OSRankView filters a rank row's RankRewardBtn (its place's award), its data the row's
         };
 
         private static void NameItemChild(GameObject go)
@@ -555,6 +581,25 @@ namespace Player
             { "OverseasPanel.CityPlaceVisual", "Place" },
             { "OverseasPanel.CapitalPlaceVisual", "Place" },
         };
+
+        // The objects of the prefabs that are prefabs of their own, holding that prefab's catchers (SGCatcherNames): the type
+        // of the component on the parent + "." + the object's name.
+        private static readonly string[] sNestedPrefabs =
+        {
+            "ActivityPanel.SoldierDialPanel",  // BindData clones it for a soldier dial (ACT$soldier_dial): ActivityPeriodView filters its SoldierDial*Btn
+        };
+
+        private static void AddNestedCatchers(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null ? new Component[0] : parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sNestedPrefabs, c.GetType().Name + "." + go.name) >= 0)
+                {
+                    AddCatchers(go);
+                }
+            }
+        }
 
         // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
         private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view
