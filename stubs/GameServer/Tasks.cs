@@ -3,7 +3,7 @@
 // sciences) on its producer; each costs what its item model says when it starts and pushes what the client waits for
 // (the queue or the producer with its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made
 // (the building's new level, the soldiers, the goods, the science's level) with the queue or producer free again. A start
-// the player can't afford is refused; a production cancelled gives its cost back.
+// the player can't afford is refused; a production cancelled gives its cost back; a sycee upgrade is done at once.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -49,6 +49,7 @@ namespace GameServer
         private const long UPGRADE_WOOD = 200;
         private const long BUILD_WOOD = 100;
         private const int MAX_BUILDING_LEVEL = 30;
+        private const long SYCEE_UPGRADE_PER_LEVEL = 10;
         // A speed-up costs a sycee a started minute left (BQU$queue's BUILDING_BUILD_QUEUE_SPEED_UP_GOLD,
         // COMMON_SPEEDUP_GOLD_COST_LUA).
         private const long SPEED_UP_MS_A_SYCEE = 60000;
@@ -72,7 +73,7 @@ namespace GameServer
             switch (request.Protocol)
             {
                 case BuildingRemoteService.P_Upgrade:
-                    body = StartUpgrade(session, Convert.ToInt64(args[0]), 0, ref code);
+                    body = StartUpgrade(session, Convert.ToInt64(args[0]), 0, ref code, Convert.ToInt32(args[1]) == (int)BuildingUpgradeType.SYCEE);
                     return true;
                 case BuildingRemoteService.P_Build:
                     body = StartUpgrade(session, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]), ref code);
@@ -234,8 +235,10 @@ namespace GameServer
         }
 
         // BuildingRemoteService.P_Upgrade / P_Build (no body): starts the upgrade (or build) on a free queue, taking its
-        // wood, and pushes the queue with its timer; at its end the building's new level is pushed (Upgraded).
-        private object StartUpgrade(Session session, long buildingID, int buildingTypeID, ref int code)
+        // wood, and pushes the queue with its timer; at its end the building's new level is pushed (Upgraded). A sycee
+        // upgrade (P_Upgrade's BuildingUpgradeType.SYCEE) needs a free queue too but pays 10 sycee a level reached instead
+        // and is done at once.
+        private object StartUpgrade(Session session, long buildingID, int buildingTypeID, ref int code, bool sycee = false)
         {
             PlayerRecord p = session.Player;
             int itemID = (int)buildingID;
@@ -261,6 +264,17 @@ namespace GameServer
             if (queueID == 0)
             {
                 code = NOT_ENOUGH;
+                return null;
+            }
+            if (sycee)
+            {
+                // the sycee upgrade (BTY$...'s syceeUpgradeCostFx): done at once, its queue left free
+                long cost = SYCEE_UPGRADE_PER_LEVEL * (level + 1);
+                if (!Pay(session, ResourcesType.SYCEE, cost))
+                {
+                    return CostFail(ResourcesType.SYCEE, cost, ref code);
+                }
+                Upgraded(session, itemID, queueID, 0);
                 return null;
             }
             if (!Pay(session, ResourcesType.WOOD, build ? BUILD_WOOD : UPGRADE_WOOD))

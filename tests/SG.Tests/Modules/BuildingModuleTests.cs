@@ -100,6 +100,28 @@ namespace SG.Tests.Modules
             mGame.Close(upgrade);
         }
 
+        // BUILDING_UPGRADE's GoldUpgradeBtn, confirmed, upgrades the building at once for its syceeUpgradeCostFx (10 sycee
+        // a level reached): no queue counts down.
+        [Fact]
+        public void TheSyceeUpgradeIsDoneAtOnce()
+        {
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building building = bs.GetBuilding(PARADE_GROUND);
+            int level = building.Level;
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            long sycee = resources.GetResourceNum(ResourcesType.SYCEE);
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(building, false);
+            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            int confirm = mGame.Click("BuildingUpgradePanel/GoldUpgradeBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => building.Level == level + 1, "the building upgraded");
+            Assert.False(bs.HasUpgradeBuilding(building.ID));
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SYCEE) == sycee - 10 * (level + 1), "the sycee paid");
+            mGame.Close(confirm);
+            mGame.Close(upgrade);
+        }
+
         // SPEED_UP lists the speed-up goods (SGO$speed_up_5m); a player holding none buys one with its Operation1Btn
         // (after the confirm box) and uses it at once: five minutes off the running upgrade, which ends it (the parade
         // ground's from level L takes L + 1 minutes) or goes on shorter.
