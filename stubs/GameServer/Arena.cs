@@ -69,6 +69,13 @@ namespace GameServer
                 case BattleRemoteService.P_Report:
                     body = KeptBattleReport((string)args[0], ref code);
                     return true;
+                case ResourcesRemoteService.P_BuyResource:
+                    if ((string)args[0] != ResourcesType.COLISEUM_CHALLENGE_TIMES.ToString())
+                    {
+                        return false; // energy: Campaign.cs
+                    }
+                    body = BuyChallengeTimes(session, Convert.ToInt32(args[1]), ref code);
+                    return true;
                 case ShopRemoteService.P_BuyGoods:
                     if (Convert.ToInt32(args[0]) != (int)ShopType.COLISEUM)
                     {

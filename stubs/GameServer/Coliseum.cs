@@ -8,7 +8,8 @@
 // report mail (TXT$coliseum) in their COLISEUM box (COLISEUM_RECORD lists it, COLISEUM_REPORT opens it).
 // The rank reward (RankAwardType.DAILY_COLISEUM): a player's period rank is its rank as it first looks at the coliseum
 // on a day; within COL$coliseum's minRewardRank it gains its band's awards (the model's awardModels) once that day.
-// The coliseum shop (SGO$coliseum_...) sells for coliseum points. Every player's reminders name the first-ranked player
+// The coliseum shop (SGO$coliseum_...) sells for coliseum points. A challenge time is bought for gold, as
+// RES$coliseum_challenge_times' buyCostNumFx says (10 more for each buy of the day before). Every player's reminders name the first-ranked player
 // (the coliseum building shows it).
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,7 @@ namespace GameServer
         private const long LOSE_POINTS = 5;
         private const int COLISEUM_TEXT = 3; // TextContentType.COLISEUM_BATTLE (TXT$coliseum)
         private const int MIN_REWARD_RANK = 1000; // COL$coliseum's minRewardRank
+        private const long CHALLENGE_BUY_GOLD = 10; // RES$coliseum_challenge_times' buyCostNumFx: 10 * (buyTimes + 1)
         // COL$coliseum's awardModels: the last rank of each band, its coliseum points and silver.
         private static readonly int[][] RANK_REWARDS = { new[] { 10, 100, 2000 }, new[] { MIN_REWARD_RANK, 50, 1000 } };
         // The coliseum shop's goods: shop goods item id, goods item id, price in coliseum points, how many one player may buy.
@@ -45,6 +47,7 @@ namespace GameServer
             public string PeriodDay;
             public int PeriodRank;
             public bool RewardGained;
+            public int BuyTimes;
         }
 
         private readonly Dictionary<long, ColiseumState> mColiseumStates = new Dictionary<long, ColiseumState>();
@@ -74,6 +77,7 @@ namespace GameServer
                     s.PeriodDay = today;
                     s.PeriodRank = rank;
                     s.RewardGained = false;
+                    s.BuyTimes = 0;
                 }
             }
             return s;
@@ -298,6 +302,40 @@ namespace GameServer
                 session.Pushes.Add(AlterResource(p, ResourcesType.COLISEUM_SCORE, band[1]));
                 session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, band[2]));
                 return null;
+            }
+        }
+
+        // ResourcesRemoteService.P_BuyResource of challenge times: each for its gold; the gold and the times pushed, with
+        // the buys made (the next buy's cost), as the energy's are (Campaign.cs).
+        private ResourcesBuyListDTO BuyChallengeTimes(Session session, int times, ref int code)
+        {
+            PlayerRecord p = session.Player;
+            ColiseumState s = ColiseumOf(p);
+            lock (s)
+            {
+                long cost = 0;
+                for (int i = 1; i <= times; i++)
+                {
+                    cost += CHALLENGE_BUY_GOLD * (s.BuyTimes + i);
+                }
+                if (times < 1 || !Pay(session, ResourcesType.GOLD, cost))
+                {
+                    code = NOT_BUYABLE;
+                    return null;
+                }
+                s.BuyTimes += times;
+                GiveFirst(p, ResourcesType.COLISEUM_CHALLENGE_TIMES);
+                ResourcesAlterDTO bought = AlterResource(p, ResourcesType.COLISEUM_CHALLENGE_TIMES, times);
+                bought.buyTimes = s.BuyTimes;
+                session.Pushes.Add(bought);
+                ResourcesBuyListDTO dto = Blank.Of<ResourcesBuyListDTO>();
+                dto.resourcesType = (int)ResourcesType.COLISEUM_CHALLENGE_TIMES;
+                ResourcesBuyDTO buy = Blank.Of<ResourcesBuyDTO>();
+                buy.resType = (int)ResourcesType.COLISEUM_CHALLENGE_TIMES;
+                buy.buyTimes = s.BuyTimes;
+                buy.multiple = times;
+                dto.buyList.Add(buy);
+                return dto;
             }
         }
 

@@ -133,6 +133,24 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // BuyBtn buys a challenge time for the gold RES$coliseum_challenge_times' buyCostNumFx says (the cost box's SureBtn).
+        [Fact]
+        public void BuyBtnBuysAChallengeTimeForGold()
+        {
+            int id = OpenColiseum();
+            ColiseumService coliseum = mGame.Get<ColiseumService>();
+            ResourcesService resources = mGame.Get<ResourcesService>();
+            BootedGame.StepUntil(() => coliseum.MaxChallengeTime > 0, "the challenges given");
+            long times = coliseum.NowChallengeTime;
+            long gold = resources.GetResourceNum(ResourcesType.GOLD);
+            int confirm = mGame.Click("ColiseumPanel/BuyBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            BootedGame.StepUntil(() => coliseum.NowChallengeTime == times + 1, "a challenge time bought");
+            Assert.Equal(gold - 10, resources.GetResourceNum(ResourcesType.GOLD));
+            mGame.CloseBackHome(id);
+        }
+
         // A fight is kept for both players: RecordBtn's COLISEUM_RECORD lists the report of another player's challenge
         // of this one (TXT$coliseum), and its row opens COLISEUM_REPORT on it.
         [Fact]
