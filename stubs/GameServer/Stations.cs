@@ -214,9 +214,19 @@ namespace GameServer
             }
             quest.station = station;
             Push(session, playerID, quest);
+            Lord(session, quest);
             if (quest.taskType == (int)QuestType.CITY_STATION)
             {
                 Push(session, quest.target.playerID, quest);
+            }
+        }
+
+        // The capital's lord changing another's station sees the change in its list (CAPITAL_STATION_LIST).
+        private void Lord(Session session, QuestDTO quest)
+        {
+            if (quest.taskType == (int)QuestType.CAPITAL_STATION && session.Player.PlayerID != quest.playerID)
+            {
+                Push(session, session.Player.PlayerID, quest);
             }
         }
 
@@ -230,6 +240,7 @@ namespace GameServer
             }
             Stage(quest, QuestState.COME_BACK, mMarches[quest]);
             Push(session, playerID, quest);
+            Lord(session, quest);
             Left(session, quest);
         }
 
