@@ -264,7 +264,7 @@ namespace SG.Tests.Modules
         }
 
         // With its legion holding Chengdu, the player stations there from CAPITAL's StationBtn (CAPITAL_STATION_LIST's
-        // MemberStationBtn, TROOP's BattleBtn); the list shows it stationed.
+        // MemberStationBtn, TROOP's BattleBtn); the list shows it stationed until Chengdu's lord sends it back.
         [Fact]
         public void ThePlayerStationsAtACapitalItsLegionHolds()
         {
@@ -289,7 +289,10 @@ namespace SG.Tests.Modules
             CapitalStationListVD vd = mGame.ViewDataOf<CapitalStationListVD>(list);
             BootedGame.StepUntil(() => vd.StationList.Count == 1, "the station listed");
             Assert.Equal("World stationing desc", (string)vd.StationList.DataList[0].State);
-            world.ComeBack(march().ID);
+            // the capital's lord sends it back
+            long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_RejectCapitalStation, CHENGDU, me, march().ID).ResultCode);
+            BootedGame.StepUntil(() => march().IsComeBack && vd.StationList.Count == 0, "sent back");
             world.MarchSpeedUp(march().ID);
             BootedGame.StepUntil(() => march() == null, "home again");
             mGame.CloseBackHome(list, capital);
