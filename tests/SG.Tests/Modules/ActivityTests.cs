@@ -124,11 +124,12 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("ACTIVITY_PERIOD");
             HomeActivityEntries.Click("ActivityPeriodEntry");
             int period = mGame.WaitEntered("ACTIVITY_PERIOD");
-            Assert.Equal(2, ActiveTabs("ActivityPeriodPanel"));
+            Assert.Equal(3, ActiveTabs("ActivityPeriodPanel")); // the total consume, the soldier dial and the consume rank
             Assert.StartsWith("clicked", Player.Commands.Run("click ActivityPeriodPanel/Tabbar/TabList/ItemTemplate#3"));
             int reward = mGame.Click("SoldierDialPanel(Clone)/SoldierDialOneTimeBtn", "SOLDIER_DIAL_REWARD");
-            Assert.Equal(sycee - 100, res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE));
-            Assert.Equal(silver + 1000, res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER));
+            // the cost and the award are pushed after the answer SOLDIER_DIAL_REWARD opens on
+            BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE) == sycee - 100
+                && res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SILVER) == silver + 1000, "the turn's cost and award pushed");
             Assert.Equal(1, mGame.ViewDataOf<Assets.Src.SG.M.MActivity.View.SoldierDial.ActivitySoldierDialRewardViewData>(reward).ItemVDList.Count);
             Assert.StartsWith("clicked", Player.Commands.Run("click ActivitySoldierDialRewardPanel/CloseBtn"));
             mGame.WaitClosed(reward);

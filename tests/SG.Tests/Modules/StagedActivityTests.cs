@@ -1,11 +1,14 @@
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MMission;
 using Assets.Src.SG.M.MMission.Domain;
+using Assets.Src.SG.M.MRank;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MShop;
 using Assets.Src.SG.M.MShop.Domain;
 using Assets.Src.SG.M.MStagedActivity;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
@@ -71,6 +74,53 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => Commands.FindActive("OSRankPanel/HasRewardBtn") != null, "HasRewardBtn shown");
             mGame.CloseBackHome(id);
             HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
+        // ACTIVITY_PERIOD's consume rank (ACT$consume_rank) ranks the players by the gold spent: a buy puts the player
+        // on it; PopRankBtn opens ACTIVITY_POP_RANK with the player's rank, and its place's PeriodRankGainBtn pays once.
+        [Fact]
+        public void TheConsumeRankShowsInActivityPopRankAndItsPlacePays()
+        {
+            ResourcesService res = mGame.Get<ResourcesService>();
+            mGame.WaitNormalShop();
+            ShopGoods stone = mGame.Get<ShopService>().GetShopGoodsListByTabType(ShopType.NORMAL, ShopTabType.GROW_UP)[0];
+            long gold = res.GetResourceNum(ResourcesType.GOLD);
+            mGame.Opened.Remove("SHOP_GOODS_BUY");
+            mGame.Get<SGViewFacade>().OpenShopBuy(ShopType.NORMAL, stone);
+            int buy = mGame.WaitEntered("SHOP_GOODS_BUY");
+            Commands.Run("click BuyBtn");
+            mGame.WaitClosed(buy);
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.GOLD) == gold - stone.Price, "the gold spent");
+
+            ShowHomesEntry("ActivityPeriodEntry");
+            mGame.Opened.Remove("ACTIVITY_PERIOD");
+            HomeActivityEntries.Click("ActivityPeriodEntry");
+            int id = mGame.WaitEntered("ACTIVITY_PERIOD");
+            Assert.StartsWith("clicked", Commands.Run("click ActivityPeriodPanel/Tabbar/TabList/ItemTemplate#4"));
+            BootedGame.StepUntil(() => Commands.FindActive("PeriodRankGainBtn") != null, "the player's place's PeriodRankGainBtn");
+            int pop = mGame.Click("PopRankBtn", "ACTIVITY_POP_RANK");
+            Assert.DoesNotContain("RANK_VIEW_NOT_IN_RANK".GetLan(), Commands.FindActive("ActivityPopRankPanel/MyRankDesc").GetComponent<UnityEngine.UI.Text>().text);
+            mGame.Close(pop);
+            int place = mGame.Get<RankService>().GetRank(SGRankType.CYCLE_COUNT_CONSUME_RANK).MyRank().Rank;
+            gold = res.GetResourceNum(ResourcesType.GOLD);
+            Assert.StartsWith("clicked", Commands.Run("click PeriodRankGainBtn"));
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.GOLD) == gold + new[] { 300, 200, 100 }[place - 1]
+                && Commands.FindActive("PeriodRankGainBtn") == null, "the place paid");
+            mGame.CloseBackHome(id);
+            HomeActivityEntries.WaitExitedHome(mGame);
+        }
+
+        // A rank place's award is refused while its rank goes on (day one's power rank) and paid once (the consume rank's,
+        // to a player who bought 50 iron packs for 500 gold).
+        [Fact]
+        public void ARankPlacesAwardIsRefusedBeforeItsRankEndsAndPaidOnce()
+        {
+            GameServer.Session peer = mGame.Peer("consume-peer", "姜维");
+            Assert.Equal(GameServer.Answers.NOT_GAINABLE, mGame.Ask(peer, OSActivityRemoteService.P_GainRankAward, 1122000003).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, ShopRemoteService.P_BuyGoods, (int)ShopType.NORMAL, 1117000004L, 50).ResultCode);
+            int place = mGame.Ask(peer, RankRemoteService.P_GetActivityRankList, 1, 1, 20).GetBody<ActivityRankListDTO>().rankList.ownRank.field.rank;
+            Assert.Equal(0, mGame.Ask(peer, RankRemoteService.P_GainActivityRankReward, 1, place).ResultCode);
+            Assert.Equal(GameServer.Answers.NOT_GAINABLE, mGame.Ask(peer, RankRemoteService.P_GainActivityRankReward, 1, place).ResultCode);
         }
 
         // HOME lists its activity entries again as it is activated again (after a view over it closes).
