@@ -377,6 +377,7 @@ namespace Player
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
             { "ActivityPanel.periodRankPanel", "ActivityPeriodRankPanel" },  // the period rank tab's prefab (its catchers ACTIVITYPERIODRANKPANEL_)
             { "ActivityPeriodRankPanel.btnText", "PopRankBtn/BtnText" },     // its PopRankBtn (ActivityPeriodView opens ACTIVITY_POP_RANK), the text on it
+            { "OSRankPanel.specialTab", "SpecialsTab" },  // the prefab's spelling: OSRankView filters SpecialsTab, its data the tab's index
             { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
@@ -520,6 +521,7 @@ namespace Player
             { "SelectServerPanel/TabList/ItemTemplate", "TabItem" },                 // SelectServerView filters TabItem, its data the tab's
             { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
             { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
+            { "OSRankPanel/Days/ItemTemplate", "Day" },  // OSRankView filters a day's Day, its data the day's (OSRankDayItem sets it on the item)
             { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
             { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's
@@ -553,6 +555,7 @@ namespace Player
             { "GeneralBoxPanel/AwardContainer/ItemTemplate/Grid", "GeneralBoxAward" },  // GeneralBoxView filters a place row's GeneralBoxAward (AwardGrid.grid), its data the row's
             { "ActivityPeriodRankPanel/GiftList/ItemTemplate/BuyBtn", "PeriodRankGainBtn" },  // ActivityPeriodView filters a place row's PeriodRankGainBtn (the rank award)
             { "OSRankPanel/RankList/ItemTemplate/RewardBtn", "RankRewardBtn" },  // OSRankView filters a rank row's RankRewardBtn (its place's award), its data the row's
+            { "OSRankPanel/Days/Day/Day", "DayImg" },  // a day's picture (OSRankDayItem.day), not a second Day catcher
         };
 
         private static void NameItemChild(GameObject go)
