@@ -124,7 +124,7 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("ACTIVITY_PERIOD");
             HomeActivityEntries.Click("ActivityPeriodEntry");
             int period = mGame.WaitEntered("ACTIVITY_PERIOD");
-            Assert.Equal(2, ActiveTabs("ActivityPeriodPanel"));
+            Assert.Equal(3, ActiveTabs("ActivityPeriodPanel")); // the total consume, the soldier dial and the consume rank
             Assert.StartsWith("clicked", Player.Commands.Run("click ActivityPeriodPanel/Tabbar/TabList/ItemTemplate#3"));
             int reward = mGame.Click("SoldierDialPanel(Clone)/SoldierDialOneTimeBtn", "SOLDIER_DIAL_REWARD");
             BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.SYCEE) == sycee - 100, "the turn's sycee paid (pushed after the answer)");
