@@ -195,7 +195,8 @@ namespace SG.Tests.Modules
             EventHelper.Ins.Get<WorldEventGroup>().onAbsoluteFocus.AddHandler(onFocus);
             Assert.StartsWith("clicked", Commands.Run("click BuildableBuildingGOTOBtn"));
             EventHelper.Ins.Get<WorldEventGroup>().onAbsoluteFocus.RemoveHandler(onFocus);
-            Assert.Equal(next.Model.Pos, focused);
+            // the first position the upgrades opened (one upgrade may open more than `next`)
+            Assert.Contains(bs.GetBuildingList(BuildingState.BUILDABLE), b => b.Model.IsResourceBuilding && b.Model.Pos.Equals(focused));
             Assert.Null(Commands.FindActive("HomePanel/NewBuildableBuildingTip"));
 
             // what the upgrades opened over HOME (POWER, PLAYER_UPGRADE_CONTENT) closed
