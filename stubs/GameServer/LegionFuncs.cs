@@ -245,16 +245,9 @@ namespace GameServer
             PlayerRecord p = session.Player;
             lock (mLegions)
             {
-                LegionRecord legion = LegionOf(p);
+                LegionRecord legion = OfficersLegion(p, ref code);
                 if (legion == null)
                 {
-                    code = NOT_IN_LEGION;
-                    return null;
-                }
-                int position = legion.Members[p.PlayerID];
-                if (position != (int)LegionPosition.CHIEF && position != (int)LegionPosition.VICE_CHIEF)
-                {
-                    code = NOT_LEGION_OFFICER;
                     return null;
                 }
                 PlayerRecord target = FindPlayer(targetID);
