@@ -1,7 +1,8 @@
 // Stand-in for the player's hands on the screen: typed commands acting on the running scene, as Unity's EventSystem
 // would pass a tap or typing to the UI. Run(line) executes one command between frames and returns what it prints.
 //   click <name or path>   pointer down, up and click on the active object (topmost of that name; Name#k the k-th of
-//                          that name as tree numbers them; a catcher's name as the game gave it also reaches it)
+//                          that name as tree numbers them; a catcher's name as the game gave it also reaches it), at
+//                          the middle of its part on the screen (the map's ground: the place in the screen's middle)
 //   click <name> <words>   the same tap on those words of the object's text (e.g. a link in a mail)
 //   type <name> <text>     types text into the InputField of that object and ends the edit
 //   scroll <name> <0..1>   drags a ScrollRect or Scrollbar to that position (vertical: 0 the end, 1 the top)
@@ -222,6 +223,18 @@ namespace Player
             }
             RectTransform rt = go.transform as RectTransform;
             Vector3 center = rt == null ? go.transform.position : rt.TransformPoint(rt.rect.center);
+            if (rt != null)
+            {
+                // the finger taps the middle of the object's part on the screen (the overlay canvas, centred on the origin)
+                Vector3[] corners = new Vector3[4];
+                rt.GetWorldCorners(corners);
+                float xMin = Mathf.Max(corners[0].x, -Screen.width / 2f), xMax = Mathf.Min(corners[2].x, Screen.width / 2f);
+                float yMin = Mathf.Max(corners[0].y, -Screen.height / 2f), yMax = Mathf.Min(corners[2].y, Screen.height / 2f);
+                if (xMin < xMax && yMin < yMax)
+                {
+                    center = new Vector3((xMin + xMax) / 2f, (yMin + yMax) / 2f, center.z);
+                }
+            }
             if (words != null)
             {
                 Text text = go.GetComponent<Text>();

@@ -76,7 +76,7 @@ namespace Player
         {
             SceneManager.SetSceneBuilder(0, "Main", delegate { BuildObjects(); });
             Resources.PrefabFiller = AddCatchers;
-            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); AddBattlerPoint(go); LinkItemOnClick(go); AddNestedCatchers(go); };
+            Resources.ChildFiller = go => { NameTemplate(go); NameItemChild(go); AddFirstChild(go); AddSubclass(go); AddItemCatcher(go); SizeScreenWide(go); Stretch(go); AddBattlerPoint(go); LinkItemOnClick(go); AddNestedCatchers(go); };
             Resources.PrefabListLength = ListLength;
             Resources.PrefabObjectName = ObjectName;
             Resources.PrefabLinker = go => { LinkOnClicks(go); SetFields(go); };
@@ -382,6 +382,7 @@ namespace Player
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
             { "OverseasPanel.placeVisualProtos3", "OrnamentalPlaceVisual" },
+            { "OverseasPanel.bgPanel", "Content/OverseasBGPanel" },  // the map's ground in its content, carrying OverseasBGPanel (its tap: OnClickBG)
             { "CapitalInfoItem.operaitonBtn", "OperationBtn" },  // CAPITAL_WAR's row: CapitalWarView filters OperationBtn and CityItem (the row's icon), their data the row's
             { "CapitalInfoItem.icon", "CityItem" },
             { "EscortCarPanel.car", "EscortCarPanel" },        // EscortView filters EscortCarPanel (opens ESCORT_ROB), its data the car row's
@@ -398,10 +399,11 @@ namespace Player
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of
         // the field that points at them (sObjectNames names them).
         private static readonly string[] sSubclassObjects = { "MinePlaceVisual", "CityPlaceVisual", "CapitalPlaceVisual", "OrnamentalPlaceVisual" };  // OverseasPanel's place protos
+        private static readonly string[] sComponentObjects = { "OverseasBGPanel" };  // and objects named after the component they carry: OverseasPanel's ground
 
         private static void AddSubclass(GameObject go)
         {
-            Type type = Array.IndexOf(sSubclassObjects, go.name) < 0 ? null : GameType(go.name);
+            Type type = Array.IndexOf(sSubclassObjects, go.name) < 0 && Array.IndexOf(sComponentObjects, go.name) < 0 ? null : GameType(go.name);
             if (type != null && !HasComponent(go, type))
             {
                 go.AddComponent(type);
@@ -606,6 +608,25 @@ namespace Player
 
         // The objects the prefabs size to the screen (the type of the component on the parent + "." + the object's name).
         private static readonly string[] sScreenWide = { "OverseasPanel.ViewPort" };  // OverseasPanel.UpdateViewData: the places in view
+
+        // The objects the prefabs stretch over their parent (the type of the component on the grandparent + "." + the
+        // parent's name + "/" + the object's name).
+        private static readonly string[] sStretched = { "OverseasPanel.Content/OverseasBGPanel" };  // OverseasPanel.OnClickBG: the ground as large as the map, moved with it
+
+        private static void Stretch(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            foreach (Component c in parent == null || parent.parent == null ? new Component[0] : parent.parent.GetComponents<Component>())
+            {
+                if (c != null && Array.IndexOf(sStretched, c.GetType().Name + "." + parent.name + "/" + go.name) >= 0)
+                {
+                    RectTransform rt = (RectTransform)go.transform;
+                    rt.anchorMin = Vector2.zero;
+                    rt.anchorMax = Vector2.one;
+                    rt.sizeDelta = Vector2.zero;
+                }
+            }
+        }
 
         private static void SizeScreenWide(GameObject go)
         {

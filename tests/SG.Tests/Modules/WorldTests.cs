@@ -235,8 +235,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
         }
 
-        // A tap on the map's ground, an empty place in view (OverseasPanel's OnClickGround, which WorldView hands to its
-        // presenter: the Player taps objects, not the map's ground between them), offers to relocate there for sycee
+        // A tap on the map's ground (OverseasBGPanel) at an empty place, focused by HOME's LocationPosBtn in the screen's
+        // middle (out of the view before, so that its places are loaded when it shows), offers to relocate there for sycee
         // (NORMAL_CONFIRM_BOX); confirmed, the city moves there and the map follows it. It moves back the same way.
         [Fact]
         public void TheCityRelocatesToAnEmptyPlaceTappedOnTheMap()
@@ -248,12 +248,14 @@ namespace SG.Tests.Modules
             long sycee = resources.GetResourceNum(ResourcesType.SYCEE);
             Pos home = world.MyPosition;
             Assert.StartsWith("clicked", Commands.Run("click MainCity"));
-            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
-            foreach (Pos to in new[] { Pos.Create(home.Col + 2, home.Row + 2), home })
+            foreach (Pos to in new[] { Pos.Create(home.Col + 5, home.Row + 5), home })
             {
+                Commands.Run("type WorldLocXInput " + to.Col);
+                Commands.Run("type WorldLocYInput " + to.Row);
+                Assert.StartsWith("clicked", Commands.Run("click LocationPosBtn"));
                 BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(to) && vd.Overseas.PlaceDic[to] is OrnamentalPlaceViewData, "the empty place in view");
                 mGame.Opened.Remove("NORMAL_CONFIRM_BOX");
-                mGame.ViewDataOf<WorldPresenter>(id).AccessGround(to).RunAsJob();
+                Assert.StartsWith("clicked", Commands.Run("click OverseasBGPanel"));
                 mGame.WaitEntered("NORMAL_CONFIRM_BOX");
                 Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
                 mGame.WaitFloat("World relocate succ tip: " + to.Col + "/" + to.Row);
