@@ -441,7 +441,7 @@ namespace GameServer
                 return null;
             }
             RoleDTO dto = RoleDTO(p);
-            dto.power = PlayerPower(p).power;
+            dto.power = Power(p); // in whole points, as the rank rows and HOME show it
             dto.legion = mWorld.LegionOf(p) ?? dto.legion; // COMMON_PLAYER_INFO offers stationing to a player of the same legion
             return dto;
         }

@@ -34,10 +34,14 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => rank.RankItemList.Count > 0 && rank.RankItemList.ToList(i => (string)i.RankTypeText)[0] == "9", "the star rank");
             Assert.Equal(SGRankType.CAMPAIGN_STAR_RANK, (SGRankType)rank.RankType);
             Assert.Equal("战役星数榜:9", (string)rank.RankTypeText);
+
+            Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#6"));
+            BootedGame.StepUntil(() => rank.RankItemList.Count > 0 && (string)rank.RankTitle == "成就榜", "the achievement rank");
+            Assert.Equal(SGRankType.ACHIEVEMENT_RANK, (SGRankType)rank.RankType);
             mGame.CloseBackHome(id);
         }
 
-        // Another player's row (below the fixture's, the oldest) opens that player's info.
+        // Another player's row (below the fixture's, the oldest) opens that player's info, its power as the row's.
         [Fact]
         public void ARankRowOpensThatPlayersInfo()
         {
@@ -47,6 +51,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => rank.RankItemList.Count > 1, "the rank list");
             int info = mGame.Click("RankList/RankItem#3", "COMMON_PLAYER_INFO");
             Assert.Contains(rank.RankItemList.ToList(i => (string)i.Name)[1], Commands.Tree());
+            string power = "\"Player info power: " + rank.RankItemList.ToList(i => (string)i.RankTypeText)[1] + "\"";
+            BootedGame.StepUntil(() => Commands.Tree().Contains(power), "the player's power");
             mGame.CloseBackHome(info, id);
         }
 
