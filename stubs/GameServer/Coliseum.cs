@@ -5,7 +5,8 @@
 // (Escort.cs's Fight: the side with more soldiers wins); a win over a better-ranked player swaps their ranks, a win adds
 // to the winning streak and gives WIN_POINTS coliseum points (a loss LOSE_POINTS, the streak back to 0). The battle is
 // pushed (BATTLE plays it) and kept for its report's replay (BattleRemoteService.P_Report); both players keep the
-// report mail (TXT$coliseum) in their COLISEUM box (COLISEUM_RECORD lists it, COLISEUM_REPORT opens it).
+// report mail (TXT$coliseum) in their COLISEUM box, their legions' other members in their COLISEUM_MEMBER box
+// (COLISEUM_RECORD's two tabs list it, COLISEUM_REPORT opens it).
 // The rank reward (RankAwardType.DAILY_COLISEUM): a player's period rank is its rank as it first looks at the coliseum
 // on a day; within COL$coliseum's minRewardRank it gains its band's awards (the model's awardModels) once that day.
 // The coliseum shop (SGO$coliseum_...) sells for coliseum points. A challenge time is bought for gold, as
@@ -211,7 +212,7 @@ namespace GameServer
             }
         }
 
-        // The fight's report (TXT$coliseum) in the COLISEUM box of both players; the attacker's points its award.
+        // The fight's report (TXT$coliseum) mailed to both players and their legions' members; the attacker's points its award.
         private void MailColiseumReport(BattleReportDTO report, PlayerRecord attacker, PlayerRecord defender, bool won, long points)
         {
             TextBattleResultDTO battle = Blank.Of<TextBattleResultDTO>();
@@ -224,16 +225,30 @@ namespace GameServer
             award.itemID = (int)ResourcesType.COLISEUM_SCORE;
             award.number = points;
             battle.attackAwards.stuffs.Add(award);
-            foreach (PlayerRecord to in new[] { attacker, defender })
+            // The fighters keep it in their COLISEUM box, their legions' other members in their COLISEUM_MEMBER box.
+            Dictionary<long, MailBoxType> boxes = new Dictionary<long, MailBoxType>();
+            lock (mLegions)
             {
+                foreach (LegionRecord legion in new[] { LegionOf(attacker), LegionOf(defender) })
+                {
+                    foreach (long member in legion == null ? new List<long>() : new List<long>(legion.Members.Keys))
+                    {
+                        boxes[member] = MailBoxType.COLISEUM_MEMBER;
+                    }
+                }
+            }
+            boxes[attacker.PlayerID] = boxes[defender.PlayerID] = MailBoxType.COLISEUM;
+            foreach (KeyValuePair<long, MailBoxType> box in boxes)
+            {
+                PlayerRecord to = FindPlayer(box.Key);
                 TextAttributeDTO attribute = Blank.Of<TextAttributeDTO>();
                 attribute.key = (int)TextParamAttribute.BATTLE_RESULT;
                 attribute.battleResult = battle;
                 MailDTO mail = Blank.Of<MailDTO>();
                 mail.time = battle.createAt;
                 mail.typeID = (int)MailType.REPORT;
-                mail.mailBoxTypeID = (int)MailBoxType.COLISEUM;
-                mail.receiveType = (int)MailBoxType.COLISEUM;
+                mail.mailBoxTypeID = (int)box.Value;
+                mail.receiveType = (int)box.Value;
                 mail.receiveName = to.Name;
                 mail.receivePlayerID = to.PlayerID;
                 mail.title.contentType = COLISEUM_TEXT;

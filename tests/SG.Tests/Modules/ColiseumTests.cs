@@ -8,6 +8,7 @@ using Assets.Src.SG.M.MColiseum.View.Report;
 using Assets.Src.SG.M.MColiseum.View.Reward;
 using Assets.Src.SG.M.MColiseum.View.Shop;
 using Assets.Src.SG.M.MForm;
+using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MResources;
@@ -164,7 +165,9 @@ namespace SG.Tests.Modules
             int id = OpenColiseum();
             int record = mGame.Click("RecordBtn", "COLISEUM_RECORD");
             ColiseumRecordViewData rvd = mGame.ViewDataOf<ColiseumRecordViewData>(record);
-            BootedGame.StepUntil(() => rvd.RecordList.DataList.Count > 0, "the reports listed");
+            // all the box's reports (it shows what an earlier look kept until the box is read again)
+            int kept = mGame.Ask(Home(), MailRemoteService.P_GetMailList, (int)MailBoxType.COLISEUM).GetBody<MailBoxDTO>().mailList.Count;
+            BootedGame.StepUntil(() => rvd.RecordList.DataList.Count == kept, "the reports listed");
             int report = mGame.Click("ScrollPanel/MailItem", "COLISEUM_REPORT");
             string desc = mGame.ViewDataOf<ColiseumReportViewData>(report).BattleInfoVD.Desc.Value;
             Assert.StartsWith("Report coliseum battle info desc: ", desc);
@@ -178,6 +181,35 @@ namespace SG.Tests.Modules
             Assert.Equal("貂蝉", mGame.Get<Assets.Src.SG.M.MBattle.BattleService>().CurrBattlefield.GetTroop(Camp.ATTACK).Name);
             mGame.Close(mGame.WaitEntered("BATTLE_RESULT"));
             mGame.WaitClosed(battle);
+            mGame.CloseBackHome(report, record, id);
+        }
+
+        // A legion member's fight is kept for the player too: COLISEUM_RECORD's member tab (成员战报, the COLISEUM_MEMBER
+        // box) lists the report of a member's challenge of another player, and its row opens COLISEUM_REPORT on it.
+        [Fact]
+        public void ALegionMembersFightIsListedInTheRecordsMemberTab()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            LegionService legions = mGame.Get<LegionService>();
+            GameServer.Session member = mGame.Peer("coliseum-member", "关平");
+            if (!mGame.Ask(member, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<BooleanListDTO>().values[0])
+            {
+                legions.AcceptApplicant(member.Player.PlayerID);
+            }
+            BootedGame.StepUntil(() => mGame.Ask(member, LegionRemoteService.P_GetLegion).ResultCode == 0, "the member joined");
+            long rival = mGame.Peer("coliseum-member-rival", "周仓").Player.PlayerID;
+            Assert.Equal(0, mGame.Ask(member, FormRemoteService.P_Embattled, ARENA_FORM_ITEM_ID, OneSoldier()).ResultCode);
+            Assert.Equal(0, mGame.Ask(member, ColiseumRemoteService.P_GetColiseum).ResultCode);
+            Assert.Equal(0, mGame.Ask(member, ColiseumRemoteService.P_ColiseumBattle, rival, rival).ResultCode);
+            int id = OpenColiseum();
+            int record = mGame.Click("RecordBtn", "COLISEUM_RECORD");
+            ColiseumRecordViewData rvd = mGame.ViewDataOf<ColiseumRecordViewData>(record);
+            Assert.StartsWith("clicked", Commands.Run("click ColiseumRecordPanel/Tabbar(Clone)/TabList/ItemTemplate#3"));
+            BootedGame.StepUntil(() => rvd.DelectBtnEnable.Value && rvd.RecordList.DataList.Count > 0, "the members' reports listed");
+            int report = mGame.Click("ScrollPanel/MailItem", "COLISEUM_REPORT");
+            string desc = mGame.ViewDataOf<ColiseumReportViewData>(report).BattleInfoVD.Desc.Value;
+            Assert.Contains("关平", desc);
+            Assert.Contains("周仓", desc);
             mGame.CloseBackHome(report, record, id);
         }
 
