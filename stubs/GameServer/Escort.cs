@@ -1,6 +1,6 @@
 // Stand-in for the game's server: its escort agency (EscortRemoteService), kept in memory while the server runs. A player
-// refreshes a car (ECA$...), then escorts it with its own form or helped by a player who offered help for the car's
-// quality (P_EscortSupport keeps the offer and its form, P_GetSupporters lists the offers); the agency shows every car
+// refreshes a car (ECA$..., for ESA$agency's costs), then escorts it with its own form or helped by a player who offered
+// help for the car's quality (P_EscortSupport keeps the offer and its form, P_GetSupporters lists the offers); the agency shows every car
 // still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
 // at once. Another player's car is looked at (P_GetEscort: its troops and robs) and robbed (P_Rob): the robber's form
 // fights the car's troops (the more soldiers win), the report pushed to the robber, a rob time (ESC_ROB_TIMES) taken
@@ -35,6 +35,11 @@ namespace GameServer
         private static readonly int[][] GAINS = { new[] { 1210000001, 50 }, new[] { 1210000002, 100 } };
         private const long GAIN_MS = 3600000;
         private const long ESCORT_SPEED_UP_MS_A_SYCEE = 60000;
+        // ESA$agency: a drawn car's refresh costs refreshCostNum RES$gold; the top quality one refreshTopQualityCostNum
+        // sycee from VIP refreshTopQualityVipLevel.
+        private const long REFRESH_GOLD = 10;
+        private const long REFRESH_TOP_SYCEE = 100;
+        private const int REFRESH_TOP_VIP = 3;
 
         // A car on its way: its head, when it arrives (DateTime ticks), its troops, how often it was robbed.
         private sealed class EscortCar
@@ -64,7 +69,7 @@ namespace GameServer
                     body = Agency(session.Player);
                     return true;
                 case EscortRemoteService.P_RefreshCar:
-                    body = RefreshCar(session.Player, Convert.ToInt32(args[0]));
+                    body = RefreshCar(session, Convert.ToInt32(args[0]), ref code);
                     return true;
                 case EscortRemoteService.P_Escort:
                     body = Escort(session.Player, (EmbattledDTO)args[0], Convert.ToInt64(args[1]), ref code);
@@ -108,12 +113,26 @@ namespace GameServer
             }
         }
 
-        // A new car for the player: any but the top quality, or (with sycee) the top quality one.
-        private int RefreshCar(PlayerRecord p, int type)
+        // A new car for the player: any but the top quality, free while it has none drawn and for ESA$agency's
+        // refreshCostNum gold after; or, from its refreshTopQualityVipLevel, the top quality one for its sycee.
+        private object RefreshCar(Session session, int type, ref int code)
         {
+            PlayerRecord p = session.Player;
             lock (mEscorts)
             {
-                int car = type == (int)CarRefreshType.SYCEE ? CARS[CARS.Length - 1] : CARS[mCarRandom.Next(CARS.Length - 1)];
+                bool top = type == (int)CarRefreshType.SYCEE;
+                if (top && Awards(p).VipLevel < REFRESH_TOP_VIP)
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                ResourcesType res = top ? ResourcesType.SYCEE : ResourcesType.GOLD;
+                long cost = top ? REFRESH_TOP_SYCEE : mRefreshedCars.ContainsKey(p.PlayerID) ? REFRESH_GOLD : 0;
+                if (cost > 0 && !Pay(session, res, cost))
+                {
+                    return CostFail(res, cost, ref code);
+                }
+                int car = top ? CARS[CARS.Length - 1] : CARS[mCarRandom.Next(CARS.Length - 1)];
                 mRefreshedCars[p.PlayerID] = car;
                 return car;
             }

@@ -233,6 +233,21 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // A car's refresh is free while none is drawn, then costs ESA$agency's 10 gold (ESCORT_SELECT_CAR's cost text);
+        // the top quality car's refresh is refused below VIP 3.
+        [Fact]
+        public void ADrawnCarsRefreshCostsGold()
+        {
+            GameServer.Session owner = mGame.Peer("escort-refresher", "徐晃");
+            Dictionary<int, long> kept = owner.Player.Resources;
+            long gold = kept[(int)ResourcesType.GOLD];
+            Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.FREE).ResultCode);
+            Assert.Equal(gold, kept[(int)ResourcesType.GOLD]);
+            Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.NORMAL).ResultCode);
+            Assert.Equal(gold - 10, kept[(int)ResourcesType.GOLD]);
+            Assert.Equal(GameServer.Answers.NOT_GAINABLE, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.SYCEE).ResultCode);
+        }
+
         // A gain's row on ESCORT opens ESCORT_GAIN_RECORD; BuyGainBtn buys it for sycee (SureBtn): it is on for every
         // player and its record lists the buyer.
         [Fact]
