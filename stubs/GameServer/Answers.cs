@@ -710,7 +710,7 @@ namespace GameServer
                 dto.payPlanIDs.AddRange(PAY_PLAN_IDS);
                 dto.resourcesList.resourcesList.Add(ResourceDTO((int)ResourcesType.LOGIN_AWARD_TIMES, s.LoginAwardTimes, 1));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID + s.OnlineAwards, s.OnlineAwardGained,
-                    s.OnlineAwardAt - DateTime.Now.GetTime(), ONLINE_AWARD_MS));
+                    s.OnlineAwardAt - DateTime.Now.GetTime(), s.OnlineAwards == 0 ? ONLINE_AWARD_MS : NEXT_ONLINE_AWARD_MS));
                 dto.timeAwardList.Add(TimeAward(TimeAwardType.POWER, 0, true, 0, 0));
                 foreach (int award in s.ImperialAwards)
                 {

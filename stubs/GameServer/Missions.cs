@@ -3,7 +3,8 @@
 // MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
 // pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
 // and pushes them. The day's first entry into the game gives a daily login award time. The online awards
-// (TAI$online_n) come in turn, each ONLINE_AWARD_MS after the last is gained, and pay their silver.
+// (TAI$online_n) come in turn, the first ONLINE_AWARD_MS after the role's creation, each next NEXT_ONLINE_AWARD_MS after the
+// last is gained, and pay their silver.
 using System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -106,6 +107,8 @@ namespace GameServer
     
         // { TAI$online_n's silver } in turn from ONLINE_AWARD_ID.
         private static readonly long[] ONLINE_AWARD_SILVER = { 500, 1000 };
+        // The time of each online award after the first (the TAI$ models give none): a minute HOME's entry counts down.
+        private const long NEXT_ONLINE_AWARD_MS = 60000;
 
         // Pays the online award and pushes the next one (its time from now), or the end of them.
         private void OnlineAwardTaken(Session session, AwardState s)
@@ -113,9 +116,9 @@ namespace GameServer
             session.Pushes.Add(AlterResource(session.Player, ResourcesType.SILVER, ONLINE_AWARD_SILVER[s.OnlineAwards]));
             s.OnlineAwards++;
             s.OnlineAwardGained = s.OnlineAwards == ONLINE_AWARD_SILVER.Length;
-            s.OnlineAwardAt = DateTime.Now.GetTime() + ONLINE_AWARD_MS;
+            s.OnlineAwardAt = DateTime.Now.GetTime() + NEXT_ONLINE_AWARD_MS;
             session.Pushes.Add(TimeAward(TimeAwardType.ONLINE, ONLINE_AWARD_ID + s.OnlineAwards, s.OnlineAwardGained,
-                ONLINE_AWARD_MS, ONLINE_AWARD_MS));
+                NEXT_ONLINE_AWARD_MS, NEXT_ONLINE_AWARD_MS));
         }
     }
 }

@@ -38,6 +38,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.SILVER) == silver + 500
                 && timeAward.OnlineAward.Model.ItemID == 1141000002, "the next online award");
             Assert.False(timeAward.OnlineAward.TimeTrigger.Completed);
+            // its minute counted down on HOME's entry (it showed "00m00s" once the stand-in gave it three seconds)
+            BootedGame.StepUntil(() => Commands.Tree().Contains("\"00m58s\""), "HOME's entry counting down the next award");
         }
     }
 }
