@@ -151,7 +151,7 @@ namespace GameServer
             o.name = other.Name;
             o.symbol = string.Empty;
             o.level = other.Level;
-            o.power = PlayerPower(other).power;
+            o.power = Power(other);
             return o;
         }
 

@@ -85,7 +85,7 @@ namespace SG.Tests.Modules
         }
 
         // Entering the coliseum gives the player its challenges and lists the other players of the server as opponents,
-        // with the player's own row (no challenge there).
+        // with the player's own row (no challenge there) showing its power as the player's own.
         [Fact]
         public void TheColiseumListsTheOtherPlayersWithTheChallengesOfItsFirstEntry()
         {
@@ -95,7 +95,8 @@ namespace SG.Tests.Modules
             long self = mGame.Get<PlayerService>().Player.PlayerID;
             ColiseumViewData vd = mGame.ViewDataOf<ColiseumViewData>(id);
             BootedGame.StepUntil(() => vd.PlayerList.DataList.Count == coliseum.Coliseum.PlayerList.Count, "the rows shown");
-            Assert.Single(vd.PlayerList.DataList, r => r.IsMyself.Value && r.PlayerID.Value == self);
+            ColiseumPlayerViewData mine = Assert.Single(vd.PlayerList.DataList, r => r.IsMyself.Value && r.PlayerID.Value == self);
+            Assert.Equal(PowerStore.Ins.Power.Format_resource(), mine.Power.Value);
             Assert.Contains(vd.PlayerList.DataList, r => !r.IsMyself.Value);
             BootedGame.StepUntil(() => coliseum.MaxChallengeTime > 0 && coliseum.NowChallengeTime > 0, "the challenges given");
             BootedGame.StepUntil(() => vd.ChallengeTime.Value.StartsWith("Coliseum challenge time: " + coliseum.NowChallengeTime + "/"), "the challenges shown");
