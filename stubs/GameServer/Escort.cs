@@ -1,7 +1,7 @@
 // Stand-in for the game's server: its escort agency (EscortRemoteService), kept in memory while the server runs. A player
-// refreshes a car (ECA$..., for ESA$agency's costs), then escorts it with its own form or helped by a player who offered
-// help for the car's quality (P_EscortSupport keeps the offer and its form, P_GetSupporters lists the offers); the agency shows every car
-// still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
+// refreshes a car (ECA$..., for ESA$agency's costs), then escorts it for one of its day's ESCORT_TIMES with its own form
+// or helped by a player who offered help for the car's quality (P_EscortSupport keeps the offer and its form,
+// P_GetSupporters lists the offers); the agency shows every car still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
 // at once. Another player's car is looked at (P_GetEscort: its troops and robs) and robbed (P_Rob): the robber's form
 // fights the car's troops (the more soldiers win), the report pushed to the robber, a rob time (ESC_ROB_TIMES) taken
 // and the rob counted on the car up to its maxRobNum. A gain (EGA$...) is bought for its cost and a buy time
@@ -30,6 +30,7 @@ namespace GameServer
         private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
         private static readonly int[] CAR_MAX_ROBS = { 2, 2, 3, 3, 4 };
         private const int ESC_ROB_TIMES_A_DAY = 3;
+        private const int ESCORT_TIMES_A_DAY = 3; // ESA$agency's escortCostResType: a car's setting out takes one
         private const int GAIN_BUY_TIMES_A_DAY = 1;
         // EGA$escort_speed, EGA$escort_award: { item id, cost in sycee }; a gain bought is on for GAIN_MS.
         private static readonly int[][] GAINS = { new[] { 1210000001, 50 }, new[] { 1210000002, 100 } };
@@ -72,7 +73,7 @@ namespace GameServer
                     body = RefreshCar(session, Convert.ToInt32(args[0]), ref code);
                     return true;
                 case EscortRemoteService.P_Escort:
-                    body = Escort(session.Player, (EmbattledDTO)args[0], Convert.ToInt64(args[1]), ref code);
+                    body = Escort(session, (EmbattledDTO)args[0], Convert.ToInt64(args[1]), ref code);
                     return true;
                 case EscortRemoteService.P_SpeedUp:
                     body = SpeedUpEscort(session, ref code);
@@ -99,7 +100,8 @@ namespace GameServer
         // The rob times and gain buys of a player's day, on its game data.
         private static void AddEscortResources(PlayerRecord p, GameDTO dto)
         {
-            int[][] daily = { new[] { (int)ResourcesType.ESC_ROB_TIMES, ESC_ROB_TIMES_A_DAY }, new[] { (int)ResourcesType.ESCORT_GAIN_BUY_TIMES, GAIN_BUY_TIMES_A_DAY } };
+            int[][] daily = { new[] { (int)ResourcesType.ESC_ROB_TIMES, ESC_ROB_TIMES_A_DAY }, new[] { (int)ResourcesType.ESCORT_GAIN_BUY_TIMES, GAIN_BUY_TIMES_A_DAY },
+                new[] { (int)ResourcesType.ESCORT_TIMES, ESCORT_TIMES_A_DAY } };
             lock (p.Resources)
             {
                 foreach (int[] res in daily)
@@ -139,9 +141,10 @@ namespace GameServer
         }
 
         // The player's refreshed car sets out with its form, or with the troops of the helper it picked (who offers the
-        // car's quality); no car, no escort.
-        private EscortHeadDTO Escort(PlayerRecord p, EmbattledDTO embattled, long helperID, ref int code)
+        // car's quality), for an escort time; no car, no escort.
+        private EscortHeadDTO Escort(Session session, EmbattledDTO embattled, long helperID, ref int code)
         {
+            PlayerRecord p = session.Player;
             lock (mEscorts)
             {
                 int car;
@@ -155,6 +158,11 @@ namespace GameServer
                 if (helperID > 0 && (!mSupporters.TryGetValue(helperID, out helper) || !helper.Key.values.Contains(index + 1)))
                 {
                     code = NO_SUCH_HELPER;
+                    return null;
+                }
+                if (!Pay(session, ResourcesType.ESCORT_TIMES, 1))
+                {
+                    code = NOT_ENOUGH;
                     return null;
                 }
                 mRefreshedCars.Remove(p.PlayerID);

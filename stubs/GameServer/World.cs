@@ -59,7 +59,6 @@ namespace GameServer
         private static readonly ResourcesType[] MINE_RESOURCES = { ResourcesType.IRON, ResourcesType.WOOD, ResourcesType.FOOD };
         private const long SPEED_UP_MS_A_SYCEE = 60000;   // QUE$...'s speedUpCostFx: one sycee a minute left
         private const int CLOCK_MS = 500;
-        private const int ESCORT_TIMES_A_DAY = 3;
 
         private readonly List<PlayerRecord> mCities = new List<PlayerRecord>();
         private readonly Dictionary<long, List<QuestDTO>> mQuests = new Dictionary<long, List<QuestDTO>>();
@@ -121,7 +120,6 @@ namespace GameServer
                 dto.questList.quests.AddRange(Quests(p.PlayerID));
                 LoadStations(p, dto);
             }
-            dto.resourcesList.resourcesList.Add(Answers.ResourceDTO((int)ResourcesType.ESCORT_TIMES, ESCORT_TIMES_A_DAY, ESCORT_TIMES_A_DAY));
         }
 
         // The places of the chunks asked for (chunks of width x height places from 0,0).

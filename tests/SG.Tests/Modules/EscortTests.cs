@@ -200,6 +200,7 @@ namespace SG.Tests.Modules
         {
             WaitForms();
             GameServer.Session owner = mGame.Peer("escort-owner", "庞德");
+            mGame.Ask(owner, PlayerRemoteService.P_LoadGame); // its day's escort times
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.FREE).ResultCode);
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_Escort, Soldiers(100), -1L).ResultCode);
             mGame.Opened.Remove("BATTLE");
@@ -246,6 +247,23 @@ namespace SG.Tests.Modules
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.NORMAL).ResultCode);
             Assert.Equal(gold - 10, kept[(int)ResourcesType.GOLD]);
             Assert.Equal(GameServer.Answers.NOT_GAINABLE, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.SYCEE).ResultCode);
+        }
+
+        // A car's setting out takes one of the day's three escort times (ESA$agency's escortCostResType): the fourth
+        // car of the day is refused.
+        [Fact]
+        public void ThreeCarsSetOutADay()
+        {
+            GameServer.Session owner = mGame.Peer("escort-thrice", "张辽");
+            mGame.Ask(owner, PlayerRemoteService.P_LoadGame);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.FREE).ResultCode);
+                Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_Escort, Soldiers(100), -1L).ResultCode);
+                Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_SpeedUp).ResultCode);
+            }
+            Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_RefreshCar, (int)CarRefreshType.FREE).ResultCode);
+            Assert.Equal(GameServer.Answers.NOT_ENOUGH, mGame.Ask(owner, EscortRemoteService.P_Escort, Soldiers(100), -1L).ResultCode);
         }
 
         // A gain's row on ESCORT opens ESCORT_GAIN_RECORD; BuyGainBtn buys it for sycee (SureBtn): it is on for every
