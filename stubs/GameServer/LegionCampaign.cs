@@ -241,7 +241,7 @@ namespace GameServer
             int blood = LegionCampaignBlood(legion, level);
             BattleReportDTO dto = Blank.Of<BattleReportDTO>();
             dto.id = "legion-campaign-" + p.PlayerID + "-" + level + "-" + blood;
-            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, 1, p.Name);
+            dto.attackTroops = BattleTroops(PLAYER_TROOPS_ITEM_ID, Camp.ATTACK, p.Level, p.Name);
             int sent = 0;
             foreach (FormIndexDTO point in form.indexes)
             {

@@ -73,6 +73,7 @@ namespace SG.Tests.Modules
             int taken = int.Parse(vd.DefLossNumber.Value);
             Assert.True(taken > 0);
             Assert.Equal(taken == blood, vd.IsAtkWin.Value);
+            Assert.Contains("Lv." + mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.Level + "<", vd.ReplayAttackerDesc.Value); // the member's level
             BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES) == times - 1, "a challenge time spent");
             mGame.Close(result);
             BootedGame.StepUntil(() => UnityEngine.GameObject.Find("CampaignMapPanel") != null
