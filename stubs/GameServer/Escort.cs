@@ -286,6 +286,7 @@ namespace GameServer
                     h.head = helper.Head;
                     h.power = offer.Value.Value.form.number * SOLDIER_POWER / 100;
                     h.troops = offer.Value.Value;
+                    h.troops.power = h.power; // OTHER_FORM's power
                     dto.escortHelpers.Add(h);
                 }
             }

@@ -178,7 +178,9 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => hvd.HelperList.DataList.Count == 1 && hvd.HelperList.DataList[0].Selected.Value, "the helper listed");
             Assert.Equal("徐庶", (string)hvd.HelperList.DataList[0].Name);
             int form = mGame.Click("EscortHelperPanel/DetailBtn", "OTHER_FORM");
-            Assert.Equal("Troop details soldier num: 200/200", (string)mGame.ViewDataOf<OtherPlayerFormViewData>(form).TroopDetailVD.SoldierNumText);
+            TroopDetailsViewData details = mGame.ViewDataOf<OtherPlayerFormViewData>(form).TroopDetailVD;
+            Assert.Equal("Troop details soldier num: 200/200", (string)details.SoldierNumText);
+            Assert.Equal("Troop power desc: " + hvd.HelperList.DataList[0].Power.Value.Format_resource(), (string)details.PowerText);
             mGame.Close(form);
             WaitShown(selectHelp);
             Assert.StartsWith("clicked", Commands.Run("click SelectHelpBtn"));
