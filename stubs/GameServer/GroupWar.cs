@@ -211,7 +211,7 @@ namespace GameServer
             dto.maxLevel = INSPIRE_MAX_LEVEL;
             CapacityDTO c = Blank.Of<CapacityDTO>();
             c.capacity = (int)Assets.Src.Core.Framework.Domain.CapacityType.ATTACK_INC_PCT;
-            c.value = level * INSPIRE_PCT_A_LEVEL;
+            c.value = level * INSPIRE_PCT_A_LEVEL * 100;  // in hundredths of a percent, as the client shows it
             dto.capacities.Add(c);
             return dto;
         }

@@ -125,7 +125,7 @@ namespace SG.Tests.Modules
             mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER] = 10000;
             Assert.StartsWith("clicked", Commands.Run("click CoinBtn"));
             mGame.WaitFloat("Capital war ready inspire success");
-            Assert.Contains("+", (string)vd.CapicityText);
+            Assert.EndsWith("+5%", (string)vd.CapicityText);
             Assert.Equal("2000", (string)vd.CoinCostText);
             Assert.Equal(9000, mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER]);
             mGame.CloseBackHome(ready, war);
