@@ -191,6 +191,7 @@ namespace GameServer
                 dto.itemID = FIRST_MINE_ITEM_ID + (col / MINE_EVERY + row / MINE_EVERY) % MINE_KINDS;
                 dto.placeType = 1; // PlaceType.MINE
                 dto.level = 1 + (col + row) % MINE_LEVELS;
+                dto.totalOutput = GATHER_A_LEVEL * dto.level; // what a gathering brings home (TROOP shows its part gathered)
                 return dto;
             }
             return null;

@@ -83,6 +83,7 @@ namespace SG.Tests.Modules
             mineInfo = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
             MinePlace mine = mGame.ViewDataOf<MineInfoViewData>(mineInfo).MinePlace.Value;
             Assert.Equal(minePos, mine.Position);
+            Assert.Equal(1000 * mine.Level, mine.TotalOutput); // TROOP's gathering row reads it (it showed 0/0)
             Assert.StartsWith("World level info desc: " + mine.Level + " " + mine.Name, (string)mGame.ViewDataOf<MineInfoViewData>(mineInfo).Name);
             // its AttackBtn opens TROOP on the jobs form, the march's time counted from the form's march speed
             int troop = mGame.Click("AttackBtn", "TROOP");
