@@ -421,6 +421,9 @@ namespace GameServer
             report.place = TextPlace(Place(CAPITALS[index][2], CAPITALS[index][3]));
             report.reconnoitreTime = DateTime.Now.GetTime();
             report.troopsThumb = guard.troops;
+            int shares;
+            report.place.legionInfo = Holder(index, out shares);   // a held capital's report names its legion and lord
+            report.place.occupantName = report.place.legionInfo == null ? null : mLords[index].Name;
             TextAttributeDTO attribute = Blank.Of<TextAttributeDTO>();
             attribute.key = (int)TextParamAttribute.RECONNOITRE_REPORT;
             attribute.reconnoitreReport = report;

@@ -320,6 +320,32 @@ namespace SG.Tests.Modules
             LeaveWorld();
         }
 
+        // Chengdu held by another legion with its lord's station: CAPITAL_ATTACK_LIST's CheckPlayerBtn scouts the station,
+        // the report naming the holding legion and its lord (not the NPC's).
+        [Fact]
+        public void AHeldCapitalsStationIsScoutedAndTheReportNamesItsHolder()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            GameServer.Session lord = mGame.Peer("scouted-lord", "黄忠");
+            mGame.Ask(lord, PlayerRemoteService.P_LoadGame);
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Create, "荆州军", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
+            HoldChengdu(lord);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            int capital = OpenChengdu();
+            BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(capital).HolderName).Contains("黄忠"), "Chengdu held by 黄忠");
+            int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count == 1, "the station listed");
+            mGame.Close(mGame.Click("CheckPlayerBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            string desc = mGame.ViewDataOf<ReportViewData>(detect).MineDetectInfoVD.Desc;
+            Assert.Contains("荆州军", desc);
+            Assert.Contains("黄忠", desc);
+            mGame.CloseBackHome(detect, capital);
+            LeaveWorld();
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Dismiss).ResultCode);
+        }
+
         // Another legion's player raiding Chengdu, which the player's legion holds with a station: the raid is pushed to
         // the player (HOME's CapitalAttackedBtn), CAPITAL_ATTACKED lists it on its way; arrived, it is gone and Chengdu is
         // the raiders' legion's.
