@@ -125,7 +125,7 @@ namespace SG.Tests.Modules
             mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER] = 10000;
             Assert.StartsWith("clicked", Commands.Run("click CoinBtn"));
             mGame.WaitFloat("Capital war ready inspire success");
-            Assert.Contains("+", (string)vd.CapicityText);
+            Assert.EndsWith("+5%", (string)vd.CapicityText);
             Assert.Equal("2000", (string)vd.CoinCostText);
             Assert.Equal(9000, mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Resources[(int)ResourcesType.SILVER]);
             mGame.CloseBackHome(ready, war);
@@ -318,6 +318,32 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY) == energy - 1, "the energy spent");
             mGame.CloseBackHome(detect, capital);
             LeaveWorld();
+        }
+
+        // Chengdu held by another legion with its lord's station: CAPITAL_ATTACK_LIST's CheckPlayerBtn scouts the station,
+        // the report naming the holding legion and its lord (not the NPC's).
+        [Fact]
+        public void AHeldCapitalsStationIsScoutedAndTheReportNamesItsHolder()
+        {
+            mGame.CloseBackHome(LegionTests.InLegion(mGame));
+            GameServer.Session lord = mGame.Peer("scouted-lord", "黄忠");
+            mGame.Ask(lord, PlayerRemoteService.P_LoadGame);
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Create, "荆州军", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
+            HoldChengdu(lord);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            int capital = OpenChengdu();
+            BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(capital).HolderName).Contains("黄忠"), "Chengdu held by 黄忠");
+            int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count == 1, "the station listed");
+            mGame.Close(mGame.Click("CheckPlayerBtn", "NORMAL_CONFIRM_BOX"));
+            int detect = mGame.Click("SureBtn", "DETECT_REPORT");
+            string desc = mGame.ViewDataOf<ReportViewData>(detect).MineDetectInfoVD.Desc;
+            Assert.Contains("荆州军", desc);
+            Assert.Contains("黄忠", desc);
+            mGame.CloseBackHome(detect, capital);
+            LeaveWorld();
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Dismiss).ResultCode);
         }
 
         // Another legion's player raiding Chengdu, which the player's legion holds with a station: the raid is pushed to
