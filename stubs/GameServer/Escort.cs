@@ -4,10 +4,13 @@
 // P_GetSupporters lists the offers); the agency shows every car still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
 // at once. Another player's car is looked at (P_GetEscort: its troops and robs) and robbed (P_Rob): the robber's form
 // fights the car's troops (the more soldiers win), the report pushed to the robber, a rob time (ESC_ROB_TIMES) taken
-// and the rob counted on the car up to its maxRobNum. A gain (EGA$...) is bought for its cost and a buy time
+// and the rob counted on the car up to its maxRobNum; a won rob takes a tenth of the car's silver left (BATTLE_RESULT's
+// award). At its arrival (a timer, or the speed-up) the owner gains the car's award (ECA$...'s awards: silver a level
+// of the owner's at its setting out, less what was robbed; the top quality one's gold too), pushed. A gain (EGA$...) is bought for its cost and a buy time
 // (ESCORT_GAIN_BUY_TIMES), is on for GAIN_MS and records its buyer; it is pushed to every player.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
@@ -29,6 +32,10 @@ namespace GameServer
         private static readonly int[] CARS = { 1209000001, 1209000002, 1209000003, 1209000004, 1209000005 };
         private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
         private static readonly int[] CAR_MAX_ROBS = { 2, 2, 3, 3, 4 };
+        // ECA$...'s awards: silver a level of the owner's; the top quality one 20 gold more. A won rob takes a tenth.
+        private static readonly long[] CAR_SILVER_A_LEVEL = { 1000, 2000, 3000, 5000, 8000 };
+        private const long TOP_CAR_GOLD = 20;
+        private const long ROB_SHARE = 10;
         private const int ESC_ROB_TIMES_A_DAY = 3;
         private const int ESCORT_TIMES_A_DAY = 3; // ESA$agency's escortCostResType: a car's setting out takes one
         private const int GAIN_BUY_TIMES_A_DAY = 1;
@@ -49,6 +56,8 @@ namespace GameServer
             public long Arrival;
             public TroopsThumbDTO Troops;
             public int Robs;
+            public long Silver;
+            public Timer Arrives;
         }
 
         private readonly Dictionary<long, int> mRefreshedCars = new Dictionary<long, int>();
@@ -176,7 +185,9 @@ namespace GameServer
                 escort.Head.trigger = World.Trigger(CAR_DURATIONS[index], CAR_DURATIONS[index]);
                 escort.Arrival = DateTime.Now.Ticks + CAR_DURATIONS[index] * TimeSpan.TicksPerMillisecond;
                 escort.Troops = helperID > 0 ? helper.Value : World.Troops(p, embattled);
+                escort.Silver = CAR_SILVER_A_LEVEL[index] * p.Level;
                 mEscorts[p.PlayerID] = escort;
+                escort.Arrives = new Timer(_ => Arrive(new Session(), p, escort), null, CAR_DURATIONS[index], Timeout.Infinite);
                 return escort.Head;
             }
         }
@@ -233,9 +244,10 @@ namespace GameServer
         // EscortRemoteService.P_SpeedUp (no body): the player's car arrives at once for a sycee a started minute left.
         private object SpeedUpEscort(Session session, ref int code)
         {
+            EscortCar escort;
             lock (mEscorts)
             {
-                EscortCar escort = OnItsWay(session.Player.PlayerID);
+                escort = OnItsWay(session.Player.PlayerID);
                 if (escort == null)
                 {
                     code = NO_SUCH_ESCORT;
@@ -247,8 +259,28 @@ namespace GameServer
                 {
                     return CostFail(ResourcesType.SYCEE, cost, ref code);
                 }
-                mEscorts.Remove(session.Player.PlayerID);
-                return null;
+            }
+            Arrive(session, session.Player, escort);
+            return null;
+        }
+
+        // The player's car arrives (once): its award, less what was robbed, is pushed to the owner.
+        private void Arrive(Session from, PlayerRecord p, EscortCar escort)
+        {
+            lock (mEscorts)
+            {
+                EscortCar mine;
+                if (!mEscorts.TryGetValue(p.PlayerID, out mine) || mine != escort)
+                {
+                    return;
+                }
+                mEscorts.Remove(p.PlayerID);
+                escort.Arrives.Dispose();
+            }
+            PushTo(from, p.PlayerID, AlterResource(p, ResourcesType.SILVER, escort.Silver));
+            if (escort.Head.escortCarItemID == CARS[CARS.Length - 1])
+            {
+                PushTo(from, p.PlayerID, AlterResource(p, ResourcesType.GOLD, TOP_CAR_GOLD));
             }
         }
 
@@ -349,6 +381,13 @@ namespace GameServer
                 }
                 escort.Robs++;
                 BattleReportDTO report = RobBattle(p, embattled, escort);
+                if (report.result.winCamp == ATTACKER_WON)
+                {
+                    long share = escort.Silver / ROB_SHARE;
+                    escort.Silver -= share;
+                    report.result.awards = Blank.Of<AwardListDTO>();
+                    report.result.awards.awardList.Add(GainResource(session, ResourcesType.SILVER, share));
+                }
                 session.Pushes.Add(report);
                 EscortRobResultDTO dto = Blank.Of<EscortRobResultDTO>();
                 dto.robWin = report.result.winCamp == ATTACKER_WON;

@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.SG.M.MCommon.OtherForm;
 using Assets.Src.SG.M.MEscort;
+using Assets.Src.SG.M.MEscort.Domain;
 using Assets.Src.SG.M.MEscort.View.Escort;
 using Assets.Src.SG.M.MEscort.View.GainRecord;
 using Assets.Src.SG.M.MEscort.View.Rob;
 using Assets.Src.SG.M.MEscort.View.SelectCar;
 using Assets.Src.SG.M.MEscort.View.SelectHelp;
 using Assets.Src.SG.M.MForm;
+using Assets.Src.SG.M.MPlayer;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.Server.DTO;
@@ -80,18 +82,26 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => shown.Finished, "view " + id + " shown again");
         }
 
-        // The own car's QuickBtn asks to pay a sycee a minute left (SureBtn): the car arrives at once.
+        // A car's silver award for an owner of that level, as ESCORT_SELECT_CAR shows it (its model's awards).
+        private long CarSilver(EscortCarModel model, int level)
+        {
+            return mGame.Get<ItemService>().CreateAward(model.Awards[0], model, new Dictionary<string, object> { { "level", level } }).Num;
+        }
+
+        // The own car's QuickBtn asks to pay a sycee a minute left (SureBtn): the car arrives at once with its award.
         private void SpeedUp(int id, EscortService escort, EscortViewData vd)
         {
             WaitShown(id);
             ResourcesService resources = mGame.Get<ResourcesService>();
             long sycee = resources.GetResourceNum(ResourcesType.SYCEE);
+            long silver = resources.GetResourceNum(ResourcesType.SILVER) + CarSilver(escort.SelfCar.Model, mGame.Get<PlayerService>().Player.Level);
             long minutes = escort.SelfCar.Model.TimeDuration / 60000;
             int confirm = mGame.Click("QuickBtn", "NORMAL_CONFIRM_BOX");
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             mGame.WaitClosed(confirm);
             BootedGame.StepUntil(() => !escort.HasSelfCar && !vd.ShowSelfCarTime.Value, "the own car arrived");
             BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SYCEE) == sycee - minutes, "the speed-up paid");
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver, "the car's award gained");
             Assert.Null(mGame.Ask(Home(), EscortRemoteService.P_GetEscortAgency).GetBody<EscortAgencyDTO>().selfEscort);
         }
 
@@ -196,7 +206,8 @@ namespace SG.Tests.Modules
         }
 
         // Another player's car on ESCORT: its row's EscortCarPanel opens ESCORT_ROB on it (its troops, robs left), RobBtn
-        // TROOP on the rob form; the fight's report plays on BATTLE, won by more soldiers, and a rob time is taken.
+        // TROOP on the rob form; the fight's report plays on BATTLE, won by more soldiers, and a rob time is taken; the
+        // robber gains a tenth of the car's silver (BATTLE_RESULT's award), its owner the rest at its arrival.
         [Fact]
         public void AnotherPlayersCarIsRobbedFromItsRow()
         {
@@ -219,19 +230,26 @@ namespace SG.Tests.Modules
             Assert.Equal(rvd.Model.Value.MaxRobNum, rvd.LeftRobTime.Value);
             ResourcesService resources = mGame.Get<ResourcesService>();
             long robTimes = resources.GetResourceNum(ResourcesType.ESC_ROB_TIMES);
+            long award = CarSilver(rvd.Model.Value, owner.Player.Level);
+            long silver = resources.GetResourceNum(ResourcesType.SILVER);
             int troop = mGame.Click("RobBtn", "TROOP");
             mGame.WaitClosed(rob);
             Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
             Assert.StartsWith("clicked", Commands.Run("click TroopPanel/EscortBtn"));
             mGame.WaitEntered("BATTLE");
             int result = mGame.WaitEntered("BATTLE_RESULT");
-            Assert.True(mGame.ViewDataOf<Assets.Src.SG.M.MBattle.View.BattleResultViewData>(result).IsAtkWin.Value);
+            Assets.Src.SG.M.MBattle.View.BattleResultViewData bvd = mGame.ViewDataOf<Assets.Src.SG.M.MBattle.View.BattleResultViewData>(result);
+            Assert.True(bvd.IsAtkWin.Value);
             BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.ESC_ROB_TIMES) == robTimes - 1, "a rob time taken");
+            Assert.Equal(award / 10, bvd.AwardList.DataList.Single().Num.Value);
+            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.SILVER) == silver + award / 10, "the robber's share gained");
             mGame.Close(result);
             mGame.WaitFloat("Escort rob success");
             Assert.Equal(1, mGame.Ask(Home(), EscortRemoteService.P_GetEscort, escortID).GetBody<EscortDTO>().robTimes);
 
+            long ownerSilver = owner.Player.Resources[(int)ResourcesType.SILVER];
             Assert.Equal(0, mGame.Ask(owner, EscortRemoteService.P_SpeedUp).ResultCode);
+            Assert.Equal(ownerSilver + award - award / 10, owner.Player.Resources[(int)ResourcesType.SILVER]);
             mGame.Close(troop);
             mGame.CloseBackHome(id);
         }
