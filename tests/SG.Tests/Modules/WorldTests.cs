@@ -317,6 +317,41 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY && home.ShowCity.Value, "the world back in the city");
         }
 
+        // A mine marked (MINE_INFO's MarkBtn, MARK_INFO's MarkBtn) is a row of FRIEND's marks: its GoToMarkBtn focuses the
+        // map on it, its DeleteMarkBtn (confirmed) deletes it.
+        [Fact]
+        public void AMarkedMineIsListedInFriendsMarksGoneToAndDeleted()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view");
+            mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            int mark = mGame.Click("MarkBtn", "MARK_INFO");
+            Assert.StartsWith("clicked", Commands.Run("click MarkInfoPanel/MarkBtn"));
+            mGame.CloseBackHome(mark);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+
+            int friend = mGame.Click("FriendEntry", "FRIEND");
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/GoToMarkBtn") != null, "the mark listed");
+            Assert.Equal("(" + minePos.Col + "," + minePos.Row + ")", Commands.FindActive("MarkInfoList/ItemTemplate/Pos").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.StartsWith("clicked", Commands.Run("click MarkInfoList/ItemTemplate/GoToMarkBtn"));
+            mGame.CloseBackHome(friend);
+            BootedGame.StepUntil(() => world.State == WorldState.OVERSEAS && vd.Overseas.FocusPos.Value == minePos, "the map on the mine");
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+
+            friend = mGame.Click("FriendEntry", "FRIEND");
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/DeleteMarkBtn") != null, "the mark listed");
+            mGame.Click("MarkInfoList/ItemTemplate/DeleteMarkBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/GoToMarkBtn") == null, "the mark deleted");
+            mGame.CloseBackHome(friend);
+        }
+
         [Fact]
         public void BeRobbedAndCityStationOpenEmptyForAPlayerNobodyAttacks()
         {
