@@ -219,6 +219,22 @@ namespace GameServer
             }
         }
 
+        // A form's power in whole points (a march's TroopsThumbDTO.power, which the client shows as it is: CAPITAL_STATION_LIST
+        // showed 0): its soldiers' and its generals' at their levels.
+        internal static long FormPower(PlayerRecord p, EmbattledDTO embattled)
+        {
+            long power = 0;
+            lock (p.Generals)
+            {
+                foreach (FormIndexDTO i in embattled.indexes)
+                {
+                    int level;
+                    power += p.Generals.TryGetValue(i.fighter, out level) ? GENERAL_POWER_A_LEVEL * level : SOLDIER_POWER * i.number;
+                }
+            }
+            return power / 100;
+        }
+
         private static FighterPowerDTO FighterPower(int itemID, long power)
         {
             FighterPowerDTO f = Blank.Of<FighterPowerDTO>();

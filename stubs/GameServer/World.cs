@@ -414,6 +414,7 @@ namespace GameServer
                 troops.form.number += i.number;
             }
             troops.form.maxNumber = troops.form.number;
+            troops.power = Answers.FormPower(p, embattled);
             return troops;
         }
 

@@ -6,6 +6,7 @@ using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.PlayerInfo;
 using Assets.Src.SG.M.MLegion;
 using Assets.Src.SG.M.MCapitalWar.View;
+using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
 using Assets.Src.SG.M.MWorld.Domain;
 using Assets.Src.SG.M.MWorld.View;
@@ -277,6 +278,7 @@ namespace SG.Tests.Modules
             int list = mGame.Click("CapitalPanel/StationBtn", "CAPITAL_STATION_LIST");
             int troop = mGame.Click("MemberStationBtn", "TROOP");
             Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            string power = ((string)mGame.ViewDataOf<TroopViewData>(troop).TroopSet.TroopForm.PowerDesc).Replace("Troop power desc: ", "");
             Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
             Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_STATION).GetFirst().Value;
             BootedGame.StepUntil(() => march() != null, "the station's march");
@@ -289,6 +291,7 @@ namespace SG.Tests.Modules
             CapitalStationListVD vd = mGame.ViewDataOf<CapitalStationListVD>(list);
             BootedGame.StepUntil(() => vd.StationList.Count == 1, "the station listed");
             Assert.Equal("World stationing desc", (string)vd.StationList.DataList[0].State);
+            Assert.Equal("World capital item power: " + power, (string)vd.StationList.DataList[0].Power);  // the form's, as TROOP showed it
             // the capital's lord sends it back
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
             Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_RejectCapitalStation, CHENGDU, me, march().ID).ResultCode);
