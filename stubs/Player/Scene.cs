@@ -204,7 +204,8 @@ namespace Player
             string prefix = prefab.name.ToUpperInvariant() + "_";
             foreach (FieldInfo f in names.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (!f.IsLiteral || f.FieldType != typeof(string) || !f.Name.StartsWith(prefix, StringComparison.Ordinal))
+                if (!f.IsLiteral || f.FieldType != typeof(string) || !f.Name.StartsWith(prefix, StringComparison.Ordinal)
+                    || Array.IndexOf(sPanelCatchers, f.Name) >= 0)
                 {
                     continue;
                 }
@@ -241,6 +242,12 @@ namespace Player
                 }
             }
         }
+
+        // The catchers a prefab holds in a panel of its own, not on its root (sObjectNames places them).
+        private static readonly string[] sPanelCatchers =
+        {
+            "COMMONPLAYERINFOPANEL_AttackBtn", "COMMONPLAYERINFOPANEL_StationBtn",  // in each CommonPlayerInfoBtnsPanel, shown as the player allows
+        };
 
         // The prefabs whose catchers SGCatcherNames names under another prefix than their own name's.
         private static readonly Dictionary<string, string> sCatcherPrefixes = new Dictionary<string, string>
@@ -399,6 +406,8 @@ namespace Player
             { "MarkInfoItem.mineBtn", "MineMarkBtn" },        // MineMarkBtn,
             { "MarkInfoItem.enemyBtn", "EnemyMarkBtn" },      // EnemyMarkBtn
             { "MarkInfoItem.friendBtn", "FriendMarkBtn" },    // and FriendMarkBtn (the row's mark types)
+            { "CommonPlayerInfoBtnsPanel.attackBtnText", "AttackBtn/AttackBtnText" },    // COMMON_PLAYER_INFO's button panels: the panel binds
+            { "CommonPlayerInfoBtnsPanel.stationBtnText", "StationBtn/StationBtnText" },  // the text's parent active (robbing hidden for a legion mate)
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of

@@ -143,6 +143,8 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(detect);
 
             mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            BootedGame.StepUntil(() => Commands.FindActive("AttackBtn") != null, "robbing offered");
+            Assert.Null(Commands.FindActive("StationBtn"));
             int troop = mGame.Click("AttackBtn", "TROOP");
             ResourcesService resources = mGame.Get<ResourcesService>();
             long iron = resources.GetResourceNum(ResourcesType.IRON), robbedIron = robbed.Resources[(int)ResourcesType.IRON];
