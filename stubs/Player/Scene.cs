@@ -393,6 +393,11 @@ namespace Player
             { "ActivityGiftItem.gainBtn", "GainGiftBtn" },                 // ActivityView filters a gift row's GainGiftBtn, its data the row's
             { "ActivitySoldierDialPanel.freeBtn", "SoldierDialFreeBtn" },  // ActivityPeriodView filters SoldierDialFreeBtn (a free turn)
             { "ActivitySoldierDialPanel.oneTimeBtn", "SoldierDialOneTimeBtn" },  // and SoldierDialOneTimeBtn (a turn for sycee)
+            { "MarkInfoItem.goToBtn", "GoToMarkBtn" },      // FRIEND's mark row: FriendView filters GoToMarkBtn, its data the row's
+            { "MarkInfoItem.deleteBtn", "DeleteMarkBtn" },  // and DeleteMarkBtn,
+            { "MarkInfoItem.mineBtn", "MineMarkBtn" },      // MineMarkBtn,
+            { "MarkInfoItem.enemyBtn", "EnemyMarkBtn" },    // EnemyMarkBtn
+            { "MarkInfoItem.friendBtn", "FriendMarkBtn" },  // and FriendMarkBtn
         };
 
         // The objects the prefabs hold carrying the game's component of their name, a subclass of the abstract type of

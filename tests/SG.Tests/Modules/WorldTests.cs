@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.Report;
+using Assets.Src.SG.M.MFriend;
 using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
@@ -115,6 +116,33 @@ namespace SG.Tests.Modules
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
             Engine.Step(5);
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
+        }
+
+        // A mine marked from MARK_INFO is listed among FRIEND's marks; the row's DeleteMarkBtn, confirmed, deletes it.
+        [Fact]
+        public void AMarkedMineIsListedUntilItsRowDeletesIt()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view");
+            int info = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            int mark = mGame.Click("MarkBtn", "MARK_INFO");
+            Assert.StartsWith("clicked", Commands.Run("click MineMark"));
+            Assert.StartsWith("clicked", Commands.Run("click MarkInfoPanel/MarkBtn"));
+            mGame.WaitFloat("Friend mark success");
+            mGame.CloseBackHome(mark, info);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+            FriendService friends = mGame.Get<FriendService>();
+            int friend = mGame.Click("FriendEntry", "FRIEND");
+            Assert.Equal(minePos, friends.GetMarkInfoList(MarkType.ALL)[0].Position);
+            mGame.Click("DeleteMarkBtn#2", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => friends.GetMarkInfoList(MarkType.ALL).Count == 0, "the mark deleted");
+            mGame.CloseBackHome(friend);
         }
 
         // Another player's city on the map opens COMMON_PLAYER_INFO: CheckBtn scouts it for energy (DETECT_REPORT, the
