@@ -1,13 +1,16 @@
 // Stand-in for the game's server: its escort agency (EscortRemoteService), kept in memory while the server runs. A player
-// refreshes a car (ECA$...), then escorts it with its own form or helped by a player who offered help for the car's
-// quality (P_EscortSupport keeps the offer and its form, P_GetSupporters lists the offers); the agency shows every car
-// still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
+// refreshes a car (ECA$..., for ESA$agency's costs), then escorts it for one of its day's ESCORT_TIMES with its own form
+// or helped by a player who offered help for the car's quality (P_EscortSupport keeps the offer and its form,
+// P_GetSupporters lists the offers); the agency shows every car still on its way. The own car is sped up for a sycee a started minute left (as ESCORT's prompt counts it) and arrives
 // at once. Another player's car is looked at (P_GetEscort: its troops and robs) and robbed (P_Rob): the robber's form
 // fights the car's troops (the more soldiers win), the report pushed to the robber, a rob time (ESC_ROB_TIMES) taken
-// and the rob counted on the car up to its maxRobNum. A gain (EGA$...) is bought for its cost and a buy time
+// and the rob counted on the car up to its maxRobNum; a won rob takes a tenth of the car's silver left (BATTLE_RESULT's
+// award). At its arrival (a timer, or the speed-up) the owner gains the car's award (ECA$...'s awards: silver a level
+// of the owner's at its setting out, less what was robbed; the top quality one's gold too), pushed. A gain (EGA$...) is bought for its cost and a buy time
 // (ESCORT_GAIN_BUY_TIMES), is on for GAIN_MS and records its buyer; it is pushed to every player.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
@@ -29,12 +32,22 @@ namespace GameServer
         private static readonly int[] CARS = { 1209000001, 1209000002, 1209000003, 1209000004, 1209000005 };
         private static readonly long[] CAR_DURATIONS = { 1800000, 2700000, 3600000, 5400000, 7200000 };
         private static readonly int[] CAR_MAX_ROBS = { 2, 2, 3, 3, 4 };
+        // ECA$...'s awards: silver a level of the owner's; the top quality one 20 gold more. A won rob takes a tenth.
+        private static readonly long[] CAR_SILVER_A_LEVEL = { 1000, 2000, 3000, 5000, 8000 };
+        private const long TOP_CAR_GOLD = 20;
+        private const long ROB_SHARE = 10;
         private const int ESC_ROB_TIMES_A_DAY = 3;
+        private const int ESCORT_TIMES_A_DAY = 3; // ESA$agency's escortCostResType: a car's setting out takes one
         private const int GAIN_BUY_TIMES_A_DAY = 1;
         // EGA$escort_speed, EGA$escort_award: { item id, cost in sycee }; a gain bought is on for GAIN_MS.
         private static readonly int[][] GAINS = { new[] { 1210000001, 50 }, new[] { 1210000002, 100 } };
         private const long GAIN_MS = 3600000;
         private const long ESCORT_SPEED_UP_MS_A_SYCEE = 60000;
+        // ESA$agency: a drawn car's refresh costs refreshCostNum RES$gold; the top quality one refreshTopQualityCostNum
+        // sycee from VIP refreshTopQualityVipLevel.
+        private const long REFRESH_GOLD = 10;
+        private const long REFRESH_TOP_SYCEE = 100;
+        private const int REFRESH_TOP_VIP = 3;
 
         // A car on its way: its head, when it arrives (DateTime ticks), its troops, how often it was robbed.
         private sealed class EscortCar
@@ -43,6 +56,8 @@ namespace GameServer
             public long Arrival;
             public TroopsThumbDTO Troops;
             public int Robs;
+            public long Silver;
+            public Timer Arrives;
         }
 
         private readonly Dictionary<long, int> mRefreshedCars = new Dictionary<long, int>();
@@ -64,10 +79,10 @@ namespace GameServer
                     body = Agency(session.Player);
                     return true;
                 case EscortRemoteService.P_RefreshCar:
-                    body = RefreshCar(session.Player, Convert.ToInt32(args[0]));
+                    body = RefreshCar(session, Convert.ToInt32(args[0]), ref code);
                     return true;
                 case EscortRemoteService.P_Escort:
-                    body = Escort(session.Player, (EmbattledDTO)args[0], Convert.ToInt64(args[1]), ref code);
+                    body = Escort(session, (EmbattledDTO)args[0], Convert.ToInt64(args[1]), ref code);
                     return true;
                 case EscortRemoteService.P_SpeedUp:
                     body = SpeedUpEscort(session, ref code);
@@ -94,7 +109,8 @@ namespace GameServer
         // The rob times and gain buys of a player's day, on its game data.
         private static void AddEscortResources(PlayerRecord p, GameDTO dto)
         {
-            int[][] daily = { new[] { (int)ResourcesType.ESC_ROB_TIMES, ESC_ROB_TIMES_A_DAY }, new[] { (int)ResourcesType.ESCORT_GAIN_BUY_TIMES, GAIN_BUY_TIMES_A_DAY } };
+            int[][] daily = { new[] { (int)ResourcesType.ESC_ROB_TIMES, ESC_ROB_TIMES_A_DAY }, new[] { (int)ResourcesType.ESCORT_GAIN_BUY_TIMES, GAIN_BUY_TIMES_A_DAY },
+                new[] { (int)ResourcesType.ESCORT_TIMES, ESCORT_TIMES_A_DAY } };
             lock (p.Resources)
             {
                 foreach (int[] res in daily)
@@ -108,21 +124,36 @@ namespace GameServer
             }
         }
 
-        // A new car for the player: any but the top quality, or (with sycee) the top quality one.
-        private int RefreshCar(PlayerRecord p, int type)
+        // A new car for the player: any but the top quality, free while it has none drawn and for ESA$agency's
+        // refreshCostNum gold after; or, from its refreshTopQualityVipLevel, the top quality one for its sycee.
+        private object RefreshCar(Session session, int type, ref int code)
         {
+            PlayerRecord p = session.Player;
             lock (mEscorts)
             {
-                int car = type == (int)CarRefreshType.SYCEE ? CARS[CARS.Length - 1] : CARS[mCarRandom.Next(CARS.Length - 1)];
+                bool top = type == (int)CarRefreshType.SYCEE;
+                if (top && Awards(p).VipLevel < REFRESH_TOP_VIP)
+                {
+                    code = NOT_GAINABLE;
+                    return null;
+                }
+                ResourcesType res = top ? ResourcesType.SYCEE : ResourcesType.GOLD;
+                long cost = top ? REFRESH_TOP_SYCEE : mRefreshedCars.ContainsKey(p.PlayerID) ? REFRESH_GOLD : 0;
+                if (cost > 0 && !Pay(session, res, cost))
+                {
+                    return CostFail(res, cost, ref code);
+                }
+                int car = top ? CARS[CARS.Length - 1] : CARS[mCarRandom.Next(CARS.Length - 1)];
                 mRefreshedCars[p.PlayerID] = car;
                 return car;
             }
         }
 
         // The player's refreshed car sets out with its form, or with the troops of the helper it picked (who offers the
-        // car's quality); no car, no escort.
-        private EscortHeadDTO Escort(PlayerRecord p, EmbattledDTO embattled, long helperID, ref int code)
+        // car's quality), for an escort time; no car, no escort.
+        private EscortHeadDTO Escort(Session session, EmbattledDTO embattled, long helperID, ref int code)
         {
+            PlayerRecord p = session.Player;
             lock (mEscorts)
             {
                 int car;
@@ -138,6 +169,11 @@ namespace GameServer
                     code = NO_SUCH_HELPER;
                     return null;
                 }
+                if (!Pay(session, ResourcesType.ESCORT_TIMES, 1))
+                {
+                    code = NOT_ENOUGH;
+                    return null;
+                }
                 mRefreshedCars.Remove(p.PlayerID);
                 EscortCar escort = new EscortCar();
                 escort.Head = Blank.Of<EscortHeadDTO>();
@@ -149,7 +185,9 @@ namespace GameServer
                 escort.Head.trigger = World.Trigger(CAR_DURATIONS[index], CAR_DURATIONS[index]);
                 escort.Arrival = DateTime.Now.Ticks + CAR_DURATIONS[index] * TimeSpan.TicksPerMillisecond;
                 escort.Troops = helperID > 0 ? helper.Value : World.Troops(p, embattled);
+                escort.Silver = CAR_SILVER_A_LEVEL[index] * p.Level;
                 mEscorts[p.PlayerID] = escort;
+                escort.Arrives = new Timer(_ => Arrive(new Session(), p, escort), null, CAR_DURATIONS[index], Timeout.Infinite);
                 return escort.Head;
             }
         }
@@ -206,9 +244,10 @@ namespace GameServer
         // EscortRemoteService.P_SpeedUp (no body): the player's car arrives at once for a sycee a started minute left.
         private object SpeedUpEscort(Session session, ref int code)
         {
+            EscortCar escort;
             lock (mEscorts)
             {
-                EscortCar escort = OnItsWay(session.Player.PlayerID);
+                escort = OnItsWay(session.Player.PlayerID);
                 if (escort == null)
                 {
                     code = NO_SUCH_ESCORT;
@@ -220,8 +259,28 @@ namespace GameServer
                 {
                     return CostFail(ResourcesType.SYCEE, cost, ref code);
                 }
-                mEscorts.Remove(session.Player.PlayerID);
-                return null;
+            }
+            Arrive(session, session.Player, escort);
+            return null;
+        }
+
+        // The player's car arrives (once): its award, less what was robbed, is pushed to the owner.
+        private void Arrive(Session from, PlayerRecord p, EscortCar escort)
+        {
+            lock (mEscorts)
+            {
+                EscortCar mine;
+                if (!mEscorts.TryGetValue(p.PlayerID, out mine) || mine != escort)
+                {
+                    return;
+                }
+                mEscorts.Remove(p.PlayerID);
+                escort.Arrives.Dispose();
+            }
+            PushTo(from, p.PlayerID, AlterResource(p, ResourcesType.SILVER, escort.Silver));
+            if (escort.Head.escortCarItemID == CARS[CARS.Length - 1])
+            {
+                PushTo(from, p.PlayerID, AlterResource(p, ResourcesType.GOLD, TOP_CAR_GOLD));
             }
         }
 
@@ -259,6 +318,7 @@ namespace GameServer
                     h.head = helper.Head;
                     h.power = offer.Value.Value.form.number * SOLDIER_POWER / 100;
                     h.troops = offer.Value.Value;
+                    h.troops.power = h.power; // OTHER_FORM's power
                     dto.escortHelpers.Add(h);
                 }
             }
@@ -321,6 +381,13 @@ namespace GameServer
                 }
                 escort.Robs++;
                 BattleReportDTO report = RobBattle(p, embattled, escort);
+                if (report.result.winCamp == ATTACKER_WON)
+                {
+                    long share = escort.Silver / ROB_SHARE;
+                    escort.Silver -= share;
+                    report.result.awards = Blank.Of<AwardListDTO>();
+                    report.result.awards.awardList.Add(GainResource(session, ResourcesType.SILVER, share));
+                }
                 session.Pushes.Add(report);
                 EscortRobResultDTO dto = Blank.Of<EscortRobResultDTO>();
                 dto.robWin = report.result.winCamp == ATTACKER_WON;
