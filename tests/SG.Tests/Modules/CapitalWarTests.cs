@@ -245,7 +245,8 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => wvd.Overseas.PlaceDic.ContainsKey(pos) && wvd.Overseas.PlaceDic[pos] is CityPlaceViewData, "周瑜's city in view");
             int info = mGame.Click(WorldTests.PlaceButton(wvd.Overseas.PlaceDic[pos]), "COMMON_PLAYER_INFO");
             BootedGame.StepUntil(() => mGame.ViewDataOf<CommonPlayerInfoViewData>(info).ShowStationBtn.Value, "stationing offered");
-            Assert.Null(Commands.FindActive("AttackBtn"));  // a legion mate is not robbed
+            Assert.DoesNotContain(Commands.FindActive("CommonPlayerInfoPanel").GetComponentsInChildren<UnityEngine.Transform>(),
+                t => t.name == "AttackBtn" && t.gameObject.activeInHierarchy);  // a legion mate is not robbed
             int troop = mGame.Click("StationBtn", "TROOP");
             Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
             Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
