@@ -7,7 +7,7 @@
 // for as a group war: the applicants of the holding legion defend, the others attack, one fight a round between the
 // first of each side still standing (the greater soldiers, raised by inspiring, win; a tie to the defender) until a side
 // has none left; its rounds are kept under the war's id for GROUP_WAR and its result is the capital's (CAPITAL_WAR).
-// A test ends a stage at once (Answers.EndCapitalWarStage): a Player session can't apply (a legion needs level 10).
+// A test ends a stage at once (Answers.EndCapitalWarStage); a Player session waits for the clock.
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
