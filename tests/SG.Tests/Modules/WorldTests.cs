@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.Report;
-using Assets.Src.SG.M.MFriend;
 using Assets.Src.SG.M.MHome.View;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.M.MTroop.View;
@@ -118,33 +117,6 @@ namespace SG.Tests.Modules
             Assert.Equal(WorldState.MAIN_CITY, vd.State.Value);
         }
 
-        // A mine marked from MARK_INFO is listed among FRIEND's marks; the row's DeleteMarkBtn, confirmed, deletes it.
-        [Fact]
-        public void AMarkedMineIsListedUntilItsRowDeletesIt()
-        {
-            WorldService world = mGame.Get<WorldService>();
-            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
-            Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
-            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
-            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
-            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view");
-            int info = mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
-            int mark = mGame.Click("MarkBtn", "MARK_INFO");
-            Assert.StartsWith("clicked", Commands.Run("click MineMark"));
-            Assert.StartsWith("clicked", Commands.Run("click MarkInfoPanel/MarkBtn"));
-            mGame.WaitFloat("Friend mark success");
-            mGame.CloseBackHome(mark, info);
-            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
-            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
-            FriendService friends = mGame.Get<FriendService>();
-            int friend = mGame.Click("FriendEntry", "FRIEND");
-            Assert.Equal(minePos, friends.GetMarkInfoList(MarkType.ALL)[0].Position);
-            mGame.Click("DeleteMarkBtn#2", "NORMAL_CONFIRM_BOX");
-            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
-            BootedGame.StepUntil(() => friends.GetMarkInfoList(MarkType.ALL).Count == 0, "the mark deleted");
-            mGame.CloseBackHome(friend);
-        }
-
         // Another player's city on the map opens COMMON_PLAYER_INFO: CheckBtn scouts it for energy (DETECT_REPORT, the
         // city's resources), AttackBtn marches the form to rob it; arrived, a tenth of its iron, wood and food is the
         // robber's and both get a report mail (ROB_BATTLE_REPORT).
@@ -171,6 +143,8 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(detect);
 
             mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
+            BootedGame.StepUntil(() => Commands.FindActive("AttackBtn") != null, "robbing offered");
+            Assert.Null(Commands.FindActive("StationBtn"));
             int troop = mGame.Click("AttackBtn", "TROOP");
             ResourcesService resources = mGame.Get<ResourcesService>();
             long iron = resources.GetResourceNum(ResourcesType.IRON), robbedIron = robbed.Resources[(int)ResourcesType.IRON];
@@ -343,6 +317,41 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => world.State == WorldState.OVERSEAS && !home.ShowCity.Value, "the world overseas");
             Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
             BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY && home.ShowCity.Value, "the world back in the city");
+        }
+
+        // A mine marked (MINE_INFO's MarkBtn, MARK_INFO's MarkBtn) is a row of FRIEND's marks: its GoToMarkBtn focuses the
+        // map on it, its DeleteMarkBtn (confirmed) deletes it.
+        [Fact]
+        public void AMarkedMineIsListedInFriendsMarksGoneToAndDeleted()
+        {
+            WorldService world = mGame.Get<WorldService>();
+            WorldViewData vd = mGame.ViewDataOf<WorldViewData>(mGame.Opened["WORLD"]);
+            Pos minePos = Pos.Create(world.MyPosition.Col + (6 - world.MyPosition.Col % 5) % 5, world.MyPosition.Row + (6 - world.MyPosition.Row % 5) % 5);
+            Assert.StartsWith("clicked", Commands.Run("click MainCity"));
+            Assert.StartsWith("clicked", Commands.Run("click LocationSelfBtn"));
+            BootedGame.StepUntil(() => vd.Overseas.PlaceDic.ContainsKey(minePos), "the mine in view");
+            mGame.Click(PlaceButton(vd.Overseas.PlaceDic[minePos]), "MINE_INFO");
+            int mark = mGame.Click("MarkBtn", "MARK_INFO");
+            Assert.StartsWith("clicked", Commands.Run("click MarkInfoPanel/MarkBtn"));
+            mGame.CloseBackHome(mark);
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+
+            int friend = mGame.Click("FriendEntry", "FRIEND");
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/GoToMarkBtn") != null, "the mark listed");
+            Assert.Equal("(" + minePos.Col + "," + minePos.Row + ")", Commands.FindActive("MarkInfoList/ItemTemplate/Pos").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.StartsWith("clicked", Commands.Run("click MarkInfoList/ItemTemplate/GoToMarkBtn"));
+            mGame.CloseBackHome(friend);
+            BootedGame.StepUntil(() => world.State == WorldState.OVERSEAS && vd.Overseas.FocusPos.Value == minePos, "the map on the mine");
+            Assert.StartsWith("clicked", Commands.Run("click WorldEntry"));
+            BootedGame.StepUntil(() => world.State == WorldState.MAIN_CITY, "the world back in the city");
+
+            friend = mGame.Click("FriendEntry", "FRIEND");
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/DeleteMarkBtn") != null, "the mark listed");
+            mGame.Click("MarkInfoList/ItemTemplate/DeleteMarkBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => Commands.FindActive("MarkInfoList/ItemTemplate/GoToMarkBtn") == null, "the mark deleted");
+            mGame.CloseBackHome(friend);
         }
 
         [Fact]
