@@ -127,16 +127,22 @@ namespace GameServer
                 energy.buyTimes = s.EnergyBuyTimes;
                 energy.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
                 session.Pushes.Add(energy);
-                ResourcesBuyListDTO dto = Blank.Of<ResourcesBuyListDTO>();
-                dto.resourcesType = (int)ResourcesType.ENERGY;
-                ResourcesBuyDTO buy = Blank.Of<ResourcesBuyDTO>();
-                buy.resType = (int)ResourcesType.ENERGY;
-                buy.buyTimes = s.EnergyBuyTimes;
-                buy.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
-                buy.multiple = times;
-                dto.buyList.Add(buy);
-                return dto;
+                return BuyList(ResourcesType.ENERGY, s.EnergyBuyTimes, ENERGY_BUY_MAX_TIMES, times);
             }
+        }
+
+        // The answer to a resource bought (ResourcesRemoteService.P_BuyResource): its buy times so far, times bought at once.
+        private static ResourcesBuyListDTO BuyList(ResourcesType type, int buyTimes, int buyMaxTimes, int times)
+        {
+            ResourcesBuyListDTO dto = Blank.Of<ResourcesBuyListDTO>();
+            dto.resourcesType = (int)type;
+            ResourcesBuyDTO buy = Blank.Of<ResourcesBuyDTO>();
+            buy.resType = (int)type;
+            buy.buyTimes = buyTimes;
+            buy.buyMaxTimes = buyMaxTimes;
+            buy.multiple = times;
+            dto.buyList.Add(buy);
+            return dto;
         }
 
         // A chapter's box, once its levels' stars reach the box's: its silver.

@@ -343,14 +343,7 @@ namespace GameServer
                 ResourcesAlterDTO bought = AlterResource(p, ResourcesType.COLISEUM_CHALLENGE_TIMES, times);
                 bought.buyTimes = s.BuyTimes;
                 session.Pushes.Add(bought);
-                ResourcesBuyListDTO dto = Blank.Of<ResourcesBuyListDTO>();
-                dto.resourcesType = (int)ResourcesType.COLISEUM_CHALLENGE_TIMES;
-                ResourcesBuyDTO buy = Blank.Of<ResourcesBuyDTO>();
-                buy.resType = (int)ResourcesType.COLISEUM_CHALLENGE_TIMES;
-                buy.buyTimes = s.BuyTimes;
-                buy.multiple = times;
-                dto.buyList.Add(buy);
-                return dto;
+                return BuyList(ResourcesType.COLISEUM_CHALLENGE_TIMES, s.BuyTimes, 0, times);
             }
         }
 

@@ -77,6 +77,14 @@ namespace SG.Tests.Modules
             return id;
         }
 
+        // A peer sets its arena form and challenges the target in the coliseum.
+        private void Challenges(GameServer.Session peer, long target)
+        {
+            Assert.Equal(0, mGame.Ask(peer, FormRemoteService.P_Embattled, ARENA_FORM_ITEM_ID, OneSoldier()).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, ColiseumRemoteService.P_GetColiseum).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, ColiseumRemoteService.P_ColiseumBattle, target, target).ResultCode);
+        }
+
         // Waits until the view is shown again (a view over it closed), as its clicks are handled only then.
         private void WaitShown(int id)
         {
@@ -160,9 +168,7 @@ namespace SG.Tests.Modules
         {
             GameServer.Session attacker = mGame.Peer("coliseum-attacker", "貂蝉");
             long self = mGame.Get<PlayerService>().Player.PlayerID;
-            Assert.Equal(0, mGame.Ask(attacker, FormRemoteService.P_Embattled, ARENA_FORM_ITEM_ID, OneSoldier()).ResultCode);
-            Assert.Equal(0, mGame.Ask(attacker, ColiseumRemoteService.P_GetColiseum).ResultCode);
-            Assert.Equal(0, mGame.Ask(attacker, ColiseumRemoteService.P_ColiseumBattle, self, self).ResultCode);
+            Challenges(attacker, self);
             int id = OpenColiseum();
             int record = mGame.Click("RecordBtn", "COLISEUM_RECORD");
             ColiseumRecordViewData rvd = mGame.ViewDataOf<ColiseumRecordViewData>(record);
@@ -199,9 +205,7 @@ namespace SG.Tests.Modules
             }
             BootedGame.StepUntil(() => mGame.Ask(member, LegionRemoteService.P_GetLegion).ResultCode == 0, "the member joined");
             long rival = mGame.Peer("coliseum-member-rival", "周仓").Player.PlayerID;
-            Assert.Equal(0, mGame.Ask(member, FormRemoteService.P_Embattled, ARENA_FORM_ITEM_ID, OneSoldier()).ResultCode);
-            Assert.Equal(0, mGame.Ask(member, ColiseumRemoteService.P_GetColiseum).ResultCode);
-            Assert.Equal(0, mGame.Ask(member, ColiseumRemoteService.P_ColiseumBattle, rival, rival).ResultCode);
+            Challenges(member, rival);
             int id = OpenColiseum();
             int record = mGame.Click("RecordBtn", "COLISEUM_RECORD");
             ColiseumRecordViewData rvd = mGame.ViewDataOf<ColiseumRecordViewData>(record);
