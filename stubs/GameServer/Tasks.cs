@@ -54,10 +54,17 @@ namespace GameServer
         // COMMON_SPEEDUP_GOLD_COST_LUA).
         private const long SPEED_UP_MS_A_SYCEE = 60000;
         // A soldier (SOL$...) takes SOLDIER_PRODUCE_TIME ms and SOLDIER_FOOD food (SOLDIER_PRODUCE_NORMAL) to produce;
-        // its stats: attack, HP and load (CapacityType ATTACK, MAX_HP, DEAD_WEIGHT).
+        // its stats are its SOL$ model's capacitySupplier: its category's attack and HP, and its load (DEAD_WEIGHT).
         private const long SOLDIER_PRODUCE_TIME = 1000;
         private const long SOLDIER_FOOD = 10;
-        private static readonly int[] SOLDIER_STATS = { (int)CapacityType.ATTACK, 10, (int)CapacityType.MAX_HP, 100, (int)CapacityType.DEAD_WEIGHT, 5 };
+        private const int FIRST_SOLDIER_ITEM_ID = 1080000001;
+        private static readonly int[][] SOLDIER_STATS =
+        {
+            new[] { (int)CapacityType.PAVISE_ATTACK, 8, (int)CapacityType.PAVISE_MAX_HP, 150, (int)CapacityType.DEAD_WEIGHT, 5 },
+            new[] { (int)CapacityType.LANCER_ATTACK, 12, (int)CapacityType.LANCER_MAX_HP, 100, (int)CapacityType.DEAD_WEIGHT, 5 },
+            new[] { (int)CapacityType.CAVALRY_ATTACK, 15, (int)CapacityType.CAVALRY_MAX_HP, 120, (int)CapacityType.DEAD_WEIGHT, 8 },
+            new[] { (int)CapacityType.ARCHER_ATTACK, 14, (int)CapacityType.ARCHER_MAX_HP, 80, (int)CapacityType.DEAD_WEIGHT, 4 },
+        };
         // A science's research from level L costs (L + 1) * SCIENCE_COSTS[i][1] of resource SCIENCE_COSTS[i][0] and
         // needs the academy at level L + SCIENCE_COSTS[i][2] (SCI$...'s SCIENCE_PRODUCE_NORMAL).
         private static readonly int[][] SCIENCE_COSTS =
@@ -458,7 +465,7 @@ namespace GameServer
             return dto;
         }
 
-        // A soldier with its stats and produce time.
+        // A soldier with its stats (its own capacities, its supplier) and produce time.
         internal static SoldierDTO Soldier(int itemID, long number)
         {
             SoldierDTO sd = Blank.Of<SoldierDTO>();
@@ -466,11 +473,13 @@ namespace GameServer
             sd.number = number;
             sd.produceTimeCost = SOLDIER_PRODUCE_TIME;
             sd.capacityItem.id = itemID;
-            for (int i = 0; i < SOLDIER_STATS.Length; i += 2)
+            sd.suppliers.Add(itemID);
+            int[] stats = SOLDIER_STATS[itemID - FIRST_SOLDIER_ITEM_ID];
+            for (int i = 0; i < stats.Length; i += 2)
             {
                 CapacityDTO c = Blank.Of<CapacityDTO>();
-                c.capacity = SOLDIER_STATS[i];
-                c.value = SOLDIER_STATS[i + 1];
+                c.capacity = stats[i];
+                c.value = stats[i + 1];
                 sd.capacityItem.capacities.Add(c);
             }
             return sd;

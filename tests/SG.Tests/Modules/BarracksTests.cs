@@ -1,5 +1,6 @@
 using Assets.Src.SG.M.MBarracks;
 using Assets.Src.SG.M.MBarracks.Domain;
+using Assets.Src.SG.M.MBarracks.View;
 using Assets.Src.SG.M.MProduction;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
@@ -36,6 +37,27 @@ namespace SG.Tests.Modules
             int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate/ProduceBtn", "BARRACKS_PRODUCE");
             Assert.Equal("<color=#FFFFFFFF>枪兵</color>", Commands.FindActive("BarracksProducePanel/NameText").GetComponent<Text>().text);
             Assert.Contains("\"<color=#00FF00FF>1K</color>\"", Commands.Tree());
+            mGame.Close(produce);
+            mGame.CloseBackHome(id);
+        }
+
+        // An owned soldier's InfoBtn (on BARRACKS_PRODUCE of 盾兵, the start's 600) opens BARRACKS_SOLDIER_INFO: its attack,
+        // HP and load are its SOL$pavise model's capacities, as the server supplies them.
+        [Fact]
+        public void AnOwnedSoldiersInfoShowsItsModelsCapacities()
+        {
+            int id = mGame.Click("BarrackEntry", "BARRACKS");
+            int produce = mGame.Click("TabContent1/ScrollViewPanel/ItemTemplate#2/ProduceBtn", "BARRACKS_PRODUCE");
+            int info = mGame.Click("InfoBtn", "BARRACKS_SOLDIER_INFO");
+            BarracksSoldierInfoViewData vd = mGame.ViewDataOf<BarracksSoldierInfoViewData>(info);
+            Assert.Equal("<color=#FFFFFFFF>盾兵</color>", (string)vd.SoldierName);
+            Assert.True(mGame.Get<BarracksService>().GetSoldier(1080000001).Number > 0);
+            string[] basic = { "攻击 8", "生命上限 150", "负重 5" };
+            for (int i = 0; i < basic.Length; i++)
+            {
+                Assert.Equal(basic[i], vd.BasicCapacityList.DataList[i].CapacityName.Value + " " + vd.BasicCapacityList.DataList[i].CapacityValueStr.Value);
+            }
+            mGame.Close(info);
             mGame.Close(produce);
             mGame.CloseBackHome(id);
         }
