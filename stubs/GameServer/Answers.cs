@@ -1407,7 +1407,7 @@ namespace GameServer
             dto.id = id;
             dto.itemID = itemID;
             dto.starLevel = 1;
-            return dto;
+            return Valued(dto);
         }
 
         private static ArmStoreDTO ArmStoreDTO(PlayerRecord p, int armStore)

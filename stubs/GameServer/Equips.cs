@@ -23,6 +23,13 @@ namespace GameServer
         private const long STAR_SECURE_GOLD = 10;
         private const long DECOMPOSE_IRON = 100;
         private static readonly Random sStrengthens = new Random();
+        // EQUIP_CAPACITIES[i]: the capInfo types of equip item id 1057000001 + i (EQU$pavise_weapon_1, EQU$pavise_armor_1)
+        private static readonly CapacityType[][] EQUIP_CAPACITIES =
+        {
+            new[] { CapacityType.ATTACK_INC_PCT }, new[] { CapacityType.MAX_HP_INC_PCT },
+        };
+        private const int EQUIP_PERCENT = 100;
+        private const long EQUIP_INTENSITY = 10;
         // EQUIP_CHIPS[i] = (chip goods item id, the equip it composes (its composeAlias), composeNeedNum)
         private static readonly int[][] EQUIP_CHIPS =
         {
@@ -71,6 +78,25 @@ namespace GameServer
             int[] levels = EquipLevels(p, id);
             dto.strenLevel = levels[0];
             dto.starLevel = levels[1];
+            return Valued(dto);
+        }
+
+        // An equip's abilities (its own supplier) and power at its levels: each of its model's capInfo gives 1% a
+        // strengthening level and a star (strenValueFx, upgradeStarValueFx: '1%'), counted in hundredths of a percent;
+        // its intensity is EQUIP_INTENSITY for each percent.
+        private static EquipDTO Valued(EquipDTO dto)
+        {
+            dto.capacityItem.id = dto.id;
+            dto.capacityItem.capacities.Clear();
+            dto.intensity = 0;
+            foreach (CapacityType type in EQUIP_CAPACITIES[dto.itemID - FIRST_EQUIP_ITEM_ID])
+            {
+                CapacityDTO c = Blank.Of<CapacityDTO>();
+                c.capacity = (int)type;
+                c.value = EQUIP_PERCENT * (dto.strenLevel + dto.starLevel);
+                dto.capacityItem.capacities.Add(c);
+                dto.intensity += EQUIP_INTENSITY * (dto.strenLevel + dto.starLevel);
+            }
             return dto;
         }
 

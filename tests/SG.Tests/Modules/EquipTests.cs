@@ -23,8 +23,8 @@ namespace SG.Tests.Modules
 
         // EQUIP (opened as TROOP's EquipBtn opens it) shows the pavise's arm store; its empty weapon slot (EquipItem#1)
         // offers the weapon in the storage on EQUIP_CHECKD_INFO, whose PutBtn puts it on. Worn, its StrengthBtn opens
-        // EQUIP_IMPROVE, where StrenBtn raises it for silver and, the star stone it lacks bought through BuyBtn (the
-        // shopping cart, confirmed), UpgradeStarBtn for the stone; TakeBtn takes it off again, and
+        // EQUIP_IMPROVE, where StrenBtn raises it (and its ability and power) for silver and, the star stone it lacks
+        // bought through BuyBtn (the shopping cart, confirmed), UpgradeStarBtn for the stone; TakeBtn takes it off again, and
         // EQUIP_STORAGE's DecomposeBtn with the green quality chosen decomposes the stored equips for iron. (One test:
         // each step needs the one before.)
         [Fact]
@@ -53,6 +53,10 @@ namespace SG.Tests.Modules
             int improve = mGame.Click("StrengthBtn", "EQUIP_IMPROVE");
             Commands.Run("click StrenBtn"); // level 0 succeeds at the model's 100%
             BootedGame.StepUntil(() => equips.GetEquip(weapon).StrenLevel == 1, "the weapon strengthened");
+            // its ability 1% a star and a strengthening level (the capInfo's fx), its power 10 a percent
+            EquipStrengthenViewData stren = mGame.ViewDataOf<EquipImproveViewData>(improve).StrenEquip;
+            BootedGame.StepUntil(() => (string)stren.Power == "Equip power20", "the strengthened weapon's power");
+            Assert.Equal("Capacity name attack inc pct：2%   1%", stren.AbilityDescList[0]);
             Assert.Null(Commands.FindActive("UpgradeStar/UpgradeStarBtn")); // no star stone yet
             int buy = mGame.Click("UpgradeStar/BuyBtn", "NORMAL_CONFIRM_BOX");
             Commands.Run("click SureBtn");
