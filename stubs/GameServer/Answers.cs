@@ -437,7 +437,7 @@ namespace GameServer
             dto.head = p.Head;
             dto.createAt = p.CreateAt;
             dto.loginDayNum = 1;
-            dto.leadership.level = p.LeadershipLevel;
+            dto.leadership = LeaderShip(p.LeadershipLevel);
             dto.suppliers.Add(LEADER_SUPPLIER_ID); // so the player has capacities (Building.BuildCD reads BUILD_CD on it)
             return dto;
         }
@@ -974,7 +974,7 @@ namespace GameServer
                 upgrade.level = p.Level;
                 upgrade.exp = p.Exp;
                 upgrade.maxExp = MaxExp(p.Level);
-                upgrade.leadership.level = p.LeadershipLevel;
+                upgrade.leadership = LeaderShip(p.LeadershipLevel);
                 upgrade.alterLevel = p.Level - oldLevel;
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);

@@ -19,6 +19,9 @@ namespace GameServer
         private const int LEADERSHIP_MAX_LEVEL = 50; // LDS$leadership's maxLevel
         private const long LEADERSHIP_SILVER = 1000;
         private const long LEADERSHIP_GOLD = 50;
+        // The leadership's soldiers at level L (its supplier's TROOPS_NUM): PLAYER_LEADER_SHIP_ADD_SOILDER_NUM_LUA, L * 100.
+        private const int LEADERSHIP_ITEM_ID = 1114000000;
+        private const int LEADERSHIP_SOLDIERS = 100;
         // PAY_PLANS: PAY$ item id, price in yuan, gold it gives (PAY$permanent_card, PAY$month_card, PAY$gold_60).
         private static readonly int[][] PAY_PLANS =
         {
@@ -122,10 +125,21 @@ namespace GameServer
             }
             session.Pushes.Add(AlterResource(p, res, -cost));
             p.LeadershipLevel = level;
+            session.Pushes.Add(LeaderShip(level));
+            return null;
+        }
+
+        // The leadership at that level with its capacity.
+        private static LeaderShipDTO LeaderShip(int level)
+        {
             LeaderShipDTO dto = Blank.Of<LeaderShipDTO>();
             dto.level = level;
-            session.Pushes.Add(dto);
-            return null;
+            dto.capacity.id = LEADERSHIP_ITEM_ID;
+            CapacityDTO troops = Blank.Of<CapacityDTO>();
+            troops.capacity = (int)CapacityType.TROOPS_NUM;
+            troops.value = LEADERSHIP_SOLDIERS * level;
+            dto.capacity.capacities.Add(troops);
+            return dto;
         }
 
         // An order for a pay plan: its bill, price and gold as the PAY$ model gives them.

@@ -1,4 +1,6 @@
 using Assets.Src.SG.M.MPlayer;
+using Assets.Src.SG.M.MPlayer.View;
+using Assets.Src.SG.M.MPlayer.View.LeaderShip;
 using Assets.Src.SG.M.MPlayer.View.Prestige;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
@@ -147,9 +149,10 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(confirm, info);
         }
 
-        // PLAYER_INFO's UpgradeLeaderShipBtn raises the leadership one level for its silver (LDS$leadership's plan).
+        // PLAYER_INFO's UpgradeLeaderShipBtn raises the leadership one level for its silver (LDS$leadership's plan), and
+        // its soldiers to the level's (PLAYER_LEADER_SHIP_ADD_SOILDER_NUM_LUA: 100 a level).
         [Fact]
-        public void UpgradingTheLeadershipPaysSilver()
+        public void UpgradingTheLeadershipPaysSilverForItsSoldiers()
         {
             PlayerService players = mGame.Get<PlayerService>();
             ResourcesService resources = mGame.Get<ResourcesService>();
@@ -159,6 +162,9 @@ namespace SG.Tests.Modules
             Commands.Run("click UpgradeLeaderShipBtn");
             BootedGame.StepUntil(() => players.Player.LeaderShip.Level == level + 1, "the leadership upgraded");
             Assert.Equal(silver - 1000 * (level + 1), resources.GetResourceNum(ResourcesType.SILVER));
+            PlayerLeaderShipViewData vd = mGame.ViewDataOf<PlayerInfoViewData>(info).DetailInfo.LeaderShipViewData;
+            BootedGame.StepUntil(() => (string)vd.SoilderNum == "Player leader ship soilder num: <color=#00FF00FF>+" + 100 * (level + 1) + "</color>",
+                "the upgraded leadership's soldiers");
             mGame.CloseBackHome(info);
         }
     }
