@@ -37,8 +37,8 @@ namespace GameServer
         private const int GENERAL_TOP_STAR = 5;
         private const long STAR_SOULS = 10;
         // The forms the leadership supplies with soldiers: FOR$main_city, FOR$battle, FOR$jobs (marches), FOR$template,
-        // FOR$escort, FOR$escort_others (helping an escort), FOR$escort_rob, FOR$arena (the coliseum's).
-        private static readonly int[] SUPPLIED_FORMS = { 1021000001, BATTLE_FORM_ITEM_ID, JOBS_FORM_ITEM_ID, 1021000004, 1021000008, 1021000009, 1021000010, 1021000007 };
+        // FOR$escort, FOR$escort_others (helping an escort), FOR$escort_rob, FOR$arena (the coliseum's), FOR$capital_war.
+        private static readonly int[] SUPPLIED_FORMS = { 1021000001, BATTLE_FORM_ITEM_ID, JOBS_FORM_ITEM_ID, 1021000004, 1021000008, 1021000009, 1021000010, 1021000007, 1021000006 };
         // FPO$...: { form index, the player level that opens it }.
         private static readonly int[][] FORM_POINTS =
         {
