@@ -178,6 +178,7 @@ namespace GameServer
             mWorld.Mail = (playerID, mail) => { lock (mMails) { mail.mailID = ++mLastMailID; Mails(playerID).Add(mail); } };
             mWorld.LegionOf = p => { lock (mLegions) { LegionRecord l = LegionOf(p); LegionInfoDTO d = l == null ? null : Blank.Of<LegionInfoDTO>(); if (d != null) { d.id = l.ID; d.name = l.Name; } return d; } };
             mWorld.TakeGoods = (s, itemID, num) => TakeGoods(s, itemID, num, LocalAction.WORLD_CITY_RELOCATE);
+            mWorld.CityForm = p => { lock (mForms) { FormDTO f; if (!Forms(p.PlayerID).TryGetValue(MAIN_CITY_FORM_ITEM_ID, out f)) return null; EmbattledDTO e = Blank.Of<EmbattledDTO>(); e.indexes.AddRange(f.indexes); return e; } };
         }
 
         // The player of an account, once it has logged in (null before).
@@ -1682,6 +1683,7 @@ namespace GameServer
         private const long LEADER_SUPPLIER_ID = (long)SGItemType.LEADER;
         private const int BATTLE_FORM_ITEM_ID = 1021000002;
         private const int JOBS_FORM_ITEM_ID = 1021000003;   // FOR$jobs
+        private const int MAIN_CITY_FORM_ITEM_ID = 1021000001;  // FOR$main_city
         private const int LEADERSHIP_TROOPS_NUM = 200;
 
         private readonly Dictionary<long, CampaignState> mCampaignStates = new Dictionary<long, CampaignState>();

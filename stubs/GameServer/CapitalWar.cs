@@ -27,6 +27,7 @@ namespace GameServer
         };
 
         private const int NPC_GUARD_TROOP = 1028000001;  // NTR$normal_1_1
+        private const long NPC_GUARD_POWER = 300;        // its power
         private const long RAID_ENERGY = 2;             // CGU$...'s WORLD_CAPITAL_RAID_BATTLE_START
         // capital index -> each guard's (as GUARDS orders them) legion that took it (null: its NPC guard holds it)
         private readonly Dictionary<int, LegionInfoDTO[]> mTakenGuards = new Dictionary<int, LegionInfoDTO[]>();
@@ -171,7 +172,8 @@ namespace GameServer
             return null;
         }
 
-        // The capital as its holder and guards stand: the legion's lord, the guards still the NPC's with their troops.
+        // The capital as its holder and guards stand: the legion's lord, the guards still the NPC's with their troops
+        // (a held capital's guards are its stations: the client reads them as players').
         private void Hold(int index, CapitalDTO dto)
         {
             int shares;
@@ -190,17 +192,36 @@ namespace GameServer
             LegionInfoDTO[] taken = TakenGuards(index);
             for (int i = dto.guards.Count - 1; i >= 0; i--)
             {
-                if (taken[i] != null)
+                if (taken[i] != null || holder != null)
                 {
                     dto.guards.RemoveAt(i);
                     continue;
                 }
-                TroopsThumbDTO troops = Blank.Of<TroopsThumbDTO>();
-                troops.itemID = NPC_GUARD_TROOP;
-                troops.level = 1;
-                dto.guards[i].troops = troops;
+                dto.guards[i].troops = NpcGuardTroops();
             }
             StationGuards(index, dto);
+        }
+
+        // An NPC guard's troop as its model NTR$normal_1_1 gives it: its power and NFI$soldier_1 on its three front points.
+        private static TroopsThumbDTO NpcGuardTroops()
+        {
+            TroopsThumbDTO troops = Blank.Of<TroopsThumbDTO>();
+            troops.itemID = NPC_GUARD_TROOP;
+            troops.level = 1;
+            troops.power = NPC_GUARD_POWER;
+            for (int i = 0; i < NPC_TROOP_INDEXES; i++)
+            {
+                FighterThumbDTO f = Blank.Of<FighterThumbDTO>();
+                f.index = i;
+                f.itemID = NPC_SOLDIER;
+                f.number = NPC_SOLDIERS_AT_AN_INDEX;
+                f.maxNumber = NPC_SOLDIERS_AT_AN_INDEX;
+                f.star = 1;
+                troops.form.indexes.Add(f);
+                troops.form.number += f.number;
+            }
+            troops.form.maxNumber = troops.form.number;
+            return troops;
         }
 
         // A march of the form of a player of a legion to raid a capital's guard.

@@ -1,8 +1,9 @@
 // Stand-in for the game's server: what a player does to another player's city or a mine on the world map
 // (WorldRemoteService's scouting and robbing). Scouting (energy, as CIT$city's and MIN$...'s actions cost) answers a
-// report mail (TXT$detect) of the place: the city's player, its resources, or the mine. A robbery marches like a
-// mine's (World.cs) and is pushed to the robbed player too while it goes (its BE_ROBBED); arrived, it takes a share of
-// the city's iron, wood and food to the robber, mails both a battle report (TXT$rob_city) and comes back.
+// report mail (TXT$detect) of the place: the city's player, the troops of its defence form and its resources, or the
+// mine. A robbery marches like a mine's (World.cs) and is pushed to the robbed player too while it goes (its
+// BE_ROBBED); arrived, it takes a share of the city's iron, wood and food to the robber, mails both a battle report
+// (TXT$rob_city) and comes back.
 using System;
 using System.Collections.Generic;
 using Assets.Src.SG.Server.DTO;
@@ -25,6 +26,8 @@ namespace GameServer
 
         // Keeps a report mail in a player's box (Answers: its mail id, the PLAYER box).
         public Action<long, MailDTO> Mail;
+        // A player's city defence form (FOR$main_city) as it embattled it (Answers), null when it has none.
+        public Func<PlayerRecord, EmbattledDTO> CityForm;
 
         private bool AnswerFights(Session session, int protocol, List<object> args, ref int code, out object body)
         {
@@ -82,8 +85,13 @@ namespace GameServer
             TextReconnoitreReportDTO report = Blank.Of<TextReconnoitreReportDTO>();
             report.place = TextPlace(place);
             report.reconnoitreTime = DateTime.Now.GetTime();
-            report.troopsThumb.name = place.name ?? string.Empty;
             PlayerRecord owner = mCities.Find(c => c.PlayerID == place.playerID);
+            EmbattledDTO form = owner == null ? null : CityForm(owner);
+            if (form != null)
+            {
+                report.troopsThumb = Troops(owner, form);
+            }
+            report.troopsThumb.name = place.name ?? string.Empty;
             if (owner != null)
             {
                 for (int i = 0; i < ROBBED.Length; i++)

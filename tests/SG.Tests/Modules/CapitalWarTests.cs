@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Src.SG.M.MCapitalWar;
 using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MCommon.Report.Domain;
@@ -305,7 +306,8 @@ namespace SG.Tests.Modules
             Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Quit).ResultCode);
         }
 
-        // CAPITAL_ATTACK_LIST's CheckBtn scouts a capital's NPC guard (Luoyang's) for energy: DETECT_REPORT on the capital.
+        // CAPITAL_ATTACK_LIST lists a capital's NPC guards (Luoyang's) with their troop's power (NTR$normal_1_1's); its
+        // CheckBtn scouts one for energy: DETECT_REPORT on the capital, listing the troop's soldiers.
         [Fact]
         public void ACapitalsGuardIsScouted()
         {
@@ -314,12 +316,14 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => (string)mGame.ViewDataOf<CapitalViewData>(capital).CapitalName == "洛阳", "Luoyang's capital");
             int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
             BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count > 0, "the guards listed");
+            Assert.Equal("World capital item power: 300", (string)mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.DataList[0].Power);
             long energy = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY);
             mGame.Close(mGame.Click("CheckBtn", "NORMAL_CONFIRM_BOX"));
             int detect = mGame.Click("SureBtn", "DETECT_REPORT");
             BasicDetectReport report = (BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value;
             Assert.True(report.DetectPlace.IsCapital());
             Assert.False(report.CanAttack);
+            Assert.Equal(new[] { "黄巾兵 50", "黄巾兵 50", "黄巾兵 50" }, report.TroopThumb.FormFighterList.Select(f => f.Model.Name + " " + f.Num));
             BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY) == energy - 1, "the energy spent");
             mGame.CloseBackHome(detect, capital);
             LeaveWorld();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.Report;
@@ -118,8 +119,8 @@ namespace SG.Tests.Modules
         }
 
         // Another player's city on the map opens COMMON_PLAYER_INFO: CheckBtn scouts it for energy (DETECT_REPORT, the
-        // city's resources), AttackBtn marches the form to rob it; arrived, a tenth of its iron, wood and food is the
-        // robber's and both get a report mail (ROB_BATTLE_REPORT).
+        // city's resources and the soldiers of its city defence form), AttackBtn marches the form to rob it; arrived, a
+        // tenth of its iron, wood and food is the robber's and both get a report mail (ROB_BATTLE_REPORT).
         [Fact]
         public void AnotherPlayersCityIsScoutedAndRobbed()
         {
@@ -128,6 +129,13 @@ namespace SG.Tests.Modules
             GameServer.Session peer = mGame.Peer("rob-peer", "吕布");
             Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location.ToPos();
             GameServer.PlayerRecord robbed = mGame.Server.FindPlayer("rob-peer");
+            EmbattledDTO defence = new EmbattledDTO();
+            defence.indexes = new List<FormIndexDTO>();
+            FormIndexDTO pavise = new FormIndexDTO();
+            pavise.fighter = 1080000001; // SOL$pavise
+            pavise.number = 100;
+            defence.indexes.Add(pavise);
+            mGame.Ask(peer, Assets.Src.SG.Server.Service.FormRemoteService.P_Embattled, 1021000001, defence); // FOR$main_city
             Assert.StartsWith("clicked", Commands.Run("click MainCity"));
             Commands.Run("type WorldLocXInput " + pos.Col);
             Commands.Run("type WorldLocYInput " + pos.Row);
@@ -140,6 +148,7 @@ namespace SG.Tests.Modules
             BasicDetectReport report = (BasicDetectReport)mGame.ViewDataOf<ReportViewData>(detect).Report.Value;
             Assert.Equal("吕布", report.DetectPlace.Name);
             Assert.Equal(robbed.Resources[(int)ResourcesType.IRON], report.CityResInfo.AwardList[0].Num);
+            Assert.Equal("盾兵 100", report.TroopThumb.FormFighterList.Single().Model.Name + " " + report.TroopThumb.FormFighterList.Single().Num);
             mGame.CloseBackHome(detect);
 
             mGame.Click(PlaceButton(city), "COMMON_PLAYER_INFO");
