@@ -307,7 +307,8 @@ namespace SG.Tests.Modules
         }
 
         // CAPITAL_ATTACK_LIST lists a capital's NPC guards (Luoyang's) with their troop's power (NTR$normal_1_1's); its
-        // CheckBtn scouts one for energy: DETECT_REPORT on the capital, listing the troop's soldiers.
+        // CheckBtn scouts one for energy: DETECT_REPORT on the capital, listing the troop's soldiers. Held by another
+        // legion (its 60% guard raided), Luoyang lists no NPC guard: a held capital's guards are its stations (none).
         [Fact]
         public void ACapitalsGuardIsScouted()
         {
@@ -326,7 +327,20 @@ namespace SG.Tests.Modules
             Assert.Equal(new[] { "黄巾兵 50", "黄巾兵 50", "黄巾兵 50" }, report.TroopThumb.FormFighterList.Select(f => f.Model.Name + " " + f.Num));
             BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>().GetResourceNum(ResourcesType.ENERGY) == energy - 1, "the energy spent");
             mGame.CloseBackHome(detect, capital);
+
+            GameServer.Session lord = mGame.Peer("luoyang-lord", "董承");
+            mGame.Ask(lord, PlayerRemoteService.P_LoadGame);
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Create, "汉室", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_RaidCapital, 1034000001, 0L, 1046000001, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            capital = OpenLuoyang();
+            BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(capital).HolderName).Contains("董承"), "Luoyang held by 董承");
+            list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).ShowNoStationDesc.Value, "no station at Luoyang");
+            Assert.Equal(0, mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count);
+            mGame.CloseBackHome(list, capital);
             LeaveWorld();
+            Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Dismiss).ResultCode);
         }
 
         // Chengdu held by another legion with its lord's station: CAPITAL_ATTACK_LIST's CheckPlayerBtn scouts the station,
