@@ -232,6 +232,7 @@ namespace GameServer
             }
             if (AnswerLegionFuncs(session, request.Protocol, args, ref code, out object legionFuncsBody)) return legionFuncsBody;
             if (AnswerLegionCampaign(session, request.Protocol, args, ref code, out object legionCampaignBody)) return legionCampaignBody;
+            if (AnswerEquipCampaign(session, request, args, ref code, out object equipCampaignBody)) return equipCampaignBody;
             object legionBody;
             if (AnswerLegion(session, request.Protocol, args, ref code, out legionBody))
             {
@@ -357,6 +358,7 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
+                    p.Resources[(int)ResourcesType.EQUIP_EXPEDITION_TIMES] = EXPEDITION_TIMES; // EquipCampaign.cs
                     p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
                     p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
                     p.Resources[(int)ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
@@ -1079,8 +1081,8 @@ namespace GameServer
         }
 
         // A campaign level's fight (BattleService plays its report on BATTLE, BATTLE_RESULT shows its result): the
-        // player's troop (PTR$troops) of the fighters it sent, against the level's NPC troop (NTR$normal_c_l, the
-        // same place in its numbering as the level's CLV$normal_c_l: its level, and NFI$soldier_1 on the front row,
+        // player's troop (PTR$troops) of the fighters it sent, against the level's NPC troop of the troop level given
+        // (NTR$normal_c_l, for a CLV$normal_c_l the same place in its numbering: its level, and NFI$soldier_1 on the front row,
         // 50 soldiers a point per troop level, as the item models give). One round: the first fighter charges
         // (SKI$charge) and the blow takes all soldiers of every defender; the attacker wins, losing none, with all
         // stars, when no defender is left. A battler's id is its form index * 10 + its camp (BattleUtils).
@@ -1094,7 +1096,7 @@ namespace GameServer
         private const int ATTACKER_WON = 1;
         private const int DEFENDER_WON = 0;
 
-        private static BattleReportDTO CampaignBattle(PlayerRecord p, int levelItemID, EmbattledDTO form)
+        private static BattleReportDTO CampaignBattle(PlayerRecord p, int levelItemID, int troopLevel, EmbattledDTO form)
         {
             BattleReportDTO dto = Blank.Of<BattleReportDTO>();
             dto.id = "campaign-" + p.PlayerID + "-" + levelItemID;
@@ -1103,7 +1105,6 @@ namespace GameServer
             {
                 dto.attackTroops.battlers.Add(Battler(Camp.ATTACK, point.index, point.fighter, point.number));
             }
-            int troopLevel = levelItemID - FIRST_CAMPAIGN_LEVEL_ITEM_ID + 1;
             dto.defendTroops = BattleTroops(FIRST_NPC_TROOP_ITEM_ID + troopLevel - 1, Camp.DEFEND, troopLevel, string.Empty);
             foreach (FormIndex index in new[] { FormIndex.INDEX_0_0, FormIndex.INDEX_0_1, FormIndex.INDEX_0_2 })
             {
@@ -1362,6 +1363,10 @@ namespace GameServer
             if (type == (int)ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES)
             {
                 return LEGION_CAMPAIGN_CHALLENGE_TIMES; // a day's (LegionCampaign.cs)
+            }
+            if (type == (int)ResourcesType.EQUIP_EXPEDITION_TIMES)
+            {
+                return EXPEDITION_TIMES; // EquipCampaign.cs
             }
             return type == (int)ResourcesType.ENERGY ? MAX_ENERGY : START_RESOURCE_MAX;
         }
@@ -1749,6 +1754,7 @@ namespace GameServer
                 // the forms kept so far, and the player's forms (Campaign.cs), are supplied by the leadership
                 AddSuppliedForms(dto);
                 AddEnergyBuys(s, dto);
+                AddEquipCampaign(s, dto);
                 dto.vipDTO.level = Awards(p).VipLevel;
                 foreach (FormDTO form in dto.formOwner.forms)
                 {
@@ -1820,7 +1826,7 @@ namespace GameServer
                     code = NOT_ENOUGH_ENERGY;
                     return null;
                 }
-                BattleReportDTO report = CampaignBattle(session.Player, levelItemID, form);
+                BattleReportDTO report = CampaignBattle(session.Player, levelItemID, levelItemID - FIRST_CAMPAIGN_LEVEL_ITEM_ID + 1, form);
                 session.Pushes.Add(AlterResource(session.Player, ResourcesType.ENERGY, -ENERGY_A_FIGHT));
                 if (report.result.winCamp != ATTACKER_WON)
                 {

@@ -1,5 +1,5 @@
 // Stand-in for the game's server: what it keeps of a player's campaign: the normal campaign's levels (state and stars),
-// the chapters' boxes gained and the energy bought (Campaign.cs)
+// the chapters' boxes gained and the energy bought (Campaign.cs), the equip campaign's levels and times bought (EquipCampaign.cs)
 // (Answers keeps one a player, in memory; the energy, resources, souls, generals and soldiers are the PlayerRecord's).
 using System.Collections.Generic;
 
@@ -13,6 +13,9 @@ namespace GameServer
         // The chapters (itemID) whose box has been gained; the energy's buys today.
         public readonly List<int> GainedBoxes = new List<int>();
         public int EnergyBuyTimes;
+        // The equip campaign's levels opened (itemID -> stars, passed once it has any) and its times' buys (EquipCampaign.cs).
+        public readonly Dictionary<int, int> EquipLevelStars = new Dictionary<int, int>();
+        public int ExpeditionBuyTimes;
         // General itemID -> its star, of those raised above 1.
         public readonly Dictionary<int, int> GeneralStars = new Dictionary<int, int>();
     }

@@ -1,3 +1,6 @@
+using Assets.Src.SG.M.MBattle.View;
+using Assets.Src.SG.M.MCampaign;
+using Assets.Src.SG.M.MCampaign.Domain;
 using Assets.Src.SG.M.MEquip;
 using Assets.Src.SG.M.MEquip.Domain;
 using Assets.Src.SG.M.MEquip.View;
@@ -82,6 +85,52 @@ namespace SG.Tests.Modules
             Assert.True(resources.GetResourceNum(ResourcesType.IRON) >= iron + 300 + 100); // the weapon's 1 + 2, the armor's 0 + 1
             mGame.CloseBackHome(decomposeInfo, decompose, storage, id);
         }
+        // The lancer's empty weapon slot (none in the storage) opens EQUIP_GAIN_INFO, whose 装备战役 row (ItemTemplate#3: after
+        // the list's template and the 装备抽取 row) opens the equip campaign's CAMPAIGN_MAP; its newest level is fought as
+        // a campaign level's (CAMPAIGN_MAP_CHALLENGE, TROOP_NO_ANIME's strongest form, BATTLE) for its costResNum of
+        // EQUIP_EXPEDITION_TIMES, up to a won BATTLE_RESULT with the equip its gainDesc names, put in the storage; the
+        // level passes with its stars and the next opens.
+        [Fact]
+        public void AnEmptySlotLeadsToTheEquipCampaignWhoseLevelIsFought()
+        {
+            EquipService equips = mGame.Get<EquipService>();
+            ResourcesService res = mGame.Get<ResourcesService>();
+            CampaignChapter chapter = mGame.Get<CampaignService>().GetTopChapter(CampaignType.EQUIP);
+            CampaignLevel level = chapter.GetLastOpenLevel();
+            long times = res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES);
+            int stored = equips.StorageEquipList.Count;
+
+            mGame.Opened.Remove("EQUIP");
+            mGame.Get<SGViewFacade>().OpenEquip(1);
+            int id = mGame.WaitEntered("EQUIP");
+            int gain = mGame.Click("EquipItem#1", "EQUIP_GAIN_INFO");
+            int map = mGame.Click("EquipGainInfoPanel/ScrollView/ItemTemplate#3/GoBtn", "CAMPAIGN_MAP");
+            mGame.WaitClosed(gain);
+            int challenge = mGame.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
+            Assert.Equal(level.Model.Name, mGame.ViewDataOf<Assets.Src.SG.M.MCampaignMap.Challenge.CampaignMapChallengeViewData>(challenge).Title.Value);
+            mGame.Click("ChallengeButton", "TROOP_NO_ANIME");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            mGame.Opened.Remove("BATTLE_RESULT");
+            mGame.Click("BattleBtn", "BATTLE");
+            int result = mGame.WaitEntered("BATTLE_RESULT");
+            BattleResultViewData vd = mGame.ViewDataOf<BattleResultViewData>(result);
+            Assert.True(vd.IsAtkWin.Value);
+            Assert.True(vd.ShowAward.Value);
+
+            Assert.True(level.Passed);
+            Assert.Equal(3, level.Star);
+            Assert.Equal(times - level.Model.CostResNum, res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES));
+            BootedGame.StepUntil(() => equips.StorageEquipList.Count == stored + 1, "the level's equip stored");
+            Assert.Contains(equips.StorageEquipList, e => e.Model.Name == level.Model.GainDesc);
+            CampaignLevel next = chapter.GetLevel(level.ItemID + 1);
+            Assert.True(next == null || next.Opened);
+            mGame.Close(result);
+            BootedGame.StepUntil(() => UnityEngine.GameObject.Find("CampaignMapPanel") != null, "the map shown again");
+            Assert.StartsWith("clicked", Commands.Run("click CampaignMapPanel/CloseButton"));
+            mGame.WaitClosed(map);
+            mGame.CloseBackHome(id);
+        }
+
         // Ten chips of the weapon bought in the shop (GOO$pavise_weapon_1_chip, composeNeedNum 10): EQUIP_STORAGE's chip tab
         // lists them, a chip's ItemGrid opens CHIP_CHECKD_INFO, whose ComposeBtn composes a new weapon from them.
         [Fact]
