@@ -131,6 +131,39 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // With the times spent (fights with no fighters, lost, as the game's challenge sends them), the challenge's
+        // ChallengeButton offers a time for gold (NORMAL_CONFIRM_BOX); its SureBtn buys RES$equip_expedition_times'
+        // buyNum for its buyCostNumFx, the buys made counted in the next one's cost.
+        [Fact]
+        public void AnEquipLevelsChallengeWithoutTimesBuysOne()
+        {
+            ResourcesService res = mGame.Get<ResourcesService>();
+            CampaignChapter chapter = mGame.Get<CampaignService>().GetTopChapter(CampaignType.EQUIP);
+            int level = chapter.GetLastOpenLevel().ItemID;
+            int form = mGame.Get<Assets.Src.SG.M.MForm.FormService>().GetForm(FormType.BATTLE).ItemID;
+            while (res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES) > 0)
+            {
+                long left = res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES);
+                mGame.Get<Assets.Src.SG.Server.Service.CampaignRemoteService>().BattleCampaign(level, Assets.Src.SG.M.MForm.FormUtils.FormInfoToDTO(
+                    new Assets.Src.SG.M.MForm.Domain.FormInfo(form, new System.Collections.Generic.List<Assets.Src.SG.M.MForm.Domain.FormFighterInfo>(), 0, 0)));
+                BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES) < left, "a time spent");
+            }
+            long gold = res.GetResourceNum(ResourcesType.GOLD);
+            int cost = 10 * (res.GetResource(ResourcesType.EQUIP_EXPEDITION_TIMES).BuyTimes + 1);
+
+            mGame.Opened.Remove("CAMPAIGN_MAP");
+            mGame.Get<SGViewFacade>().OpenEquipCampaignMap();
+            int map = mGame.WaitEntered("CAMPAIGN_MAP");
+            int challenge = mGame.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
+            int confirm = mGame.Click("ChallengeButton", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            mGame.WaitClosed(confirm);
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES) == 1, "a time bought");
+            Assert.Equal(gold - cost, res.GetResourceNum(ResourcesType.GOLD));
+            Assert.Equal(cost / 10, res.GetResource(ResourcesType.EQUIP_EXPEDITION_TIMES).BuyTimes);
+            mGame.CloseBackHome(challenge, map);
+        }
+
         // Ten chips of the weapon bought in the shop (GOO$pavise_weapon_1_chip, composeNeedNum 10): EQUIP_STORAGE's chip tab
         // lists them, a chip's ItemGrid opens CHIP_CHECKD_INFO, whose ComposeBtn composes a new weapon from them.
         [Fact]
