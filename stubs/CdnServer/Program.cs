@@ -3,7 +3,6 @@
 // The port: --port N, else the SG_CDN_PORT setting, else 18880 (the game's default RES_CDN_KEY). Runs until Ctrl+C.
 using System;
 using System.Globalization;
-using System.Threading;
 
 namespace CdnServer
 {
@@ -21,17 +20,11 @@ namespace CdnServer
                 }
             }
 
-            ManualResetEvent stop = new ManualResetEvent(false);
-            Console.CancelKeyPress += (s, e) =>
-            {
-                e.Cancel = true;
-                stop.Set();
-            };
             using (Server server = new Server())
             {
                 server.Start(port, true);
                 Console.WriteLine("CdnServer: serving " + Server.DefaultRoot + " on http://127.0.0.1:" + server.Port);
-                stop.WaitOne();
+                server.Stopping.WaitHandle.WaitOne();  // the host's console lifetime takes Ctrl+C and SIGTERM
             }
             return 0;
         }

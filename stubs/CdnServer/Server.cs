@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.FileProviders;
@@ -25,6 +26,12 @@ namespace CdnServer
 
         // The port listened on (the one given, or the one the system picked for port 0).
         public int Port { get; private set; }
+
+        // Cancelled when the host is asked to stop (ASP.NET Core's console lifetime: Ctrl+C, SIGTERM).
+        public CancellationToken Stopping
+        {
+            get { return mApp.Lifetime.ApplicationStopping; }
+        }
 
         // Starts listening; log: ASP.NET Core's own request log on the console.
         public void Start(int port, bool log = false)

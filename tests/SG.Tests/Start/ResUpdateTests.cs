@@ -54,5 +54,34 @@ namespace SG.Tests.Start
                 cdn.Dispose();
             }
         }
+
+        // Run on its own, the CDN stand-in serves until it is asked to stop (Ctrl+C, or SIGTERM as here), then ends.
+        [Fact]
+        public void TheCdnRunOnItsOwnStopsOnAStopSignal()
+        {
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + typeof(CdnServer.Program).Assembly.Location + "\" --port 0");
+            start.RedirectStandardOutput = true;
+            using (System.Diagnostics.Process cdn = System.Diagnostics.Process.Start(start))
+            {
+                try
+                {
+                    string line;
+                    while ((line = cdn.StandardOutput.ReadLine()) != null && !line.StartsWith("CdnServer: serving", System.StringComparison.Ordinal))
+                    {
+                    }
+                    Assert.NotNull(line);
+                    System.Diagnostics.Process.Start("kill", "-TERM " + cdn.Id).WaitForExit();
+                    Assert.True(cdn.WaitForExit(10000), "the CDN stopped");
+                    Assert.Equal(0, cdn.ExitCode);
+                }
+                finally
+                {
+                    if (!cdn.HasExited)
+                    {
+                        cdn.Kill();
+                    }
+                }
+            }
+        }
     }
 }
