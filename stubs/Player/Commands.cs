@@ -5,7 +5,8 @@
 //                          the middle of its part on the screen (the map's ground: the place in the screen's middle)
 //   click <name> <words>   the same tap on those words of the object's text (e.g. a link in a mail)
 //   type <name> <text>     types text into the InputField of that object and ends the edit
-//   scroll <name> <0..1>   drags a ScrollRect or Scrollbar to that position (vertical: 0 the end, 1 the top)
+//   scroll <name> <0..1>   drags a ScrollRect or Scrollbar to that position (vertical: 0 the end, 1 the top), or a
+//                          Slider's handle (0 its minimum, 1 its maximum)
 //   key <KeyCode>          presses a key for the next frame (e.g. Escape)
 //   tree                   the UI tree under UIRoot: indented names, [active]/[inactive], texts, #k and catcher names
 //   show <name or path>    the active object's local position and scale, and its CanvasGroup's alpha if it has one
@@ -323,7 +324,7 @@ namespace Player
         }
 
         // As a drag would: the drag begins on the object, moves its ScrollRect's content (and, as the ScrollRect does,
-        // the bar along its axis) or its Scrollbar's handle to the position, and ends; the game's handlers of
+        // the bar along its axis), its Scrollbar's or its Slider's handle to the position, and ends; the game's handlers of
         // onValueChanged run.
         private static string Scroll(string rest)
         {
@@ -342,9 +343,10 @@ namespace Player
             }
             ScrollRect scrollRect = Peek<ScrollRect>(go);
             Scrollbar bar = Peek<Scrollbar>(go);
-            if (scrollRect == null && bar == null)
+            Slider slider = Peek<Slider>(go);
+            if (scrollRect == null && bar == null && slider == null)
             {
-                return "no ScrollRect or Scrollbar on " + PathOf(go.transform);
+                return "no ScrollRect, Scrollbar or Slider on " + PathOf(go.transform);
             }
             PointerEventData data = new PointerEventData(EventSystem.current);
             data.button = PointerEventData.InputButton.Left;
@@ -367,8 +369,14 @@ namespace Player
             {
                 bar.value = position;
             }
+            if (slider != null)
+            {
+                ExecuteEvents.Execute(go, data, ExecuteEvents.dragHandler);
+                slider.normalizedValue = position;
+            }
             ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
-            return "scrolled " + PathOf(go.transform) + " to " + position.ToString("0.###", CultureInfo.InvariantCulture);
+            return "scrolled " + PathOf(go.transform) + " to " + position.ToString("0.###", CultureInfo.InvariantCulture)
+                + (slider != null ? " (value " + slider.value.ToString("0.###", CultureInfo.InvariantCulture) + ")" : "");
         }
 
         private static string Key(string rest)

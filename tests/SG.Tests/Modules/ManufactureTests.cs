@@ -43,10 +43,16 @@ namespace SG.Tests.Modules
             Assert.Equal("<color=#00FF00FF>强化石[]</color>", Commands.FindActive("ScrollViewPanel/ItemTemplate/NameText").GetComponent<Text>().text);
             int produce = mGame.Click("ScrollViewPanel/ItemTemplate/ProduceBtn", "MANUFATURE_PRODUCE");
             Assert.Equal("01m00s", Commands.FindActive("ManufactureProducePanel/TimeDescText").GetComponent<Text>().text);
+            // its amount Slider (1 to the model's maxProduceNum, 10) dragged half way: 5 stones, 5 minutes
+            Assert.StartsWith("scrolled", Commands.Run("scroll SliderPanel/Slider 0.5"));
+            Text sliderDesc = Commands.FindActive("ManufactureProducePanel/SliderDescText").GetComponent<Text>();
+            SG.Tests.Common.BootedGame.StepUntil(() => sliderDesc.text == "Manufacture produce total time desc: 05m00s/5", "5 stones to produce");
+            Assets.Src.SG.M.MProduction.ProductionService ps = mGame.Get<Assets.Src.SG.M.MProduction.ProductionService>();
             Assert.StartsWith("clicked", Commands.Run("click ManufactureProducePanel/SureBtn"));
             mGame.WaitClosed(produce);
-            // the game server runs it on its clock: MANUFATURE turns to its tasks tab, showing the stone in production
-            SG.Tests.Common.BootedGame.StepUntil(() => mGame.Get<Assets.Src.SG.M.MProduction.ProductionService>().CheckInProduction(MANUFACTURER_PRODUCER), "the production running");
+            // the game server runs it on its clock: MANUFATURE turns to its tasks tab, showing the stones in production
+            SG.Tests.Common.BootedGame.StepUntil(() => ps.CheckInProduction(MANUFACTURER_PRODUCER)
+                && System.Linq.Enumerable.Any(ps.GetProducer(MANUFACTURER_PRODUCER).GetAllTasks(), t => t.HasProduct(STREN_STONE) && t.TotalNumber == 5), "the production of 5 running");
             SG.Tests.Common.BootedGame.StepUntil(() => Commands.FindActive("ManufacturePanel/TabContent2") != null, "the tasks tab");
             mGame.CloseBackHome(id);
         }
