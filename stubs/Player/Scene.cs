@@ -384,6 +384,12 @@ namespace Player
             { "AssistantMenuItem.link", "LinkText" },           // AssistantView filters LinkText, its data the menu's link
             { "ActivityPanel.periodRankPanel", "ActivityPeriodRankPanel" },  // the period rank tab's prefab (its catchers ACTIVITYPERIODRANKPANEL_)
             { "ActivityPeriodRankPanel.btnText", "PopRankBtn/BtnText" },     // its PopRankBtn (ActivityPeriodView opens ACTIVITY_POP_RANK), the text on it
+            { "OSActivityDayItem.day", "DayImg" },  // a day's picture, not a second Day catcher
+            { "OSActivityAwardItem.rewardBtn", "OSARewardBtn" },  // OSActivityView filters a row's OSARewardBtn (its reward) and GoToBtn, their data the row's
+            { "OSActivityAwardItem.gotoBtn", "GoToBtn" },
+            { "CampaignRewardPanel.rewardBtn", "RewardButton" },  // CampaignRewardView filters RewardButton: the chapter box's gain, greyed while it can't be
+            { "CampaignMapPanel.buyBtn", "BuyButton" },  // CampaignMapView filters BuyButton (an equip campaign's challenge times)
+            { "CampaignMapChallengePanel.handUpBtn", "HangUpButton" },  // CampaignMapChallengeView filters HangUpButton, hidden in a legion campaign
             { "OSRankPanel.specialTab", "SpecialsTab" },  // the prefab's spelling: OSRankView filters SpecialsTab, its data the tab's index
             { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
@@ -469,6 +475,22 @@ namespace Player
             new[] { "HomePanel", "BuildingInfoEntry", "HomeEntryItem", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "HomeEntryItem", "type", "ACADEME" },
             new[] { "HomePanel", "AssisterEntry", "GuideUIFlag", "flagName", "AssisterEntry" },  // the guide's focus and tap wait (GST$welcome_3) find HOME's assistant entry by its flag
+            new[] { "HomePanel", "MissionEntry", "FuncPromptPanel", "type", "MISSION" },  // HOME's own entries' red dots (FuncPromptService's providers)
+            new[] { "HomePanel", "MailEntry", "FuncPromptPanel", "type", "MAIL" },
+            new[] { "HomePanel", "MoreEntry", "FuncPromptPanel", "type", "MORE" },  // HomeService: the packages' and the friends' it shows
+            new[] { "HomePanel", "PackagesEntry", "FuncPromptPanel", "type", "BACKPACK" },
+            new[] { "HomePanel", "FriendEntry", "FuncPromptPanel", "type", "FRIEND_BLESS" },
+            new[] { "HomePanel", "ChatEntry", "FuncPromptPanel", "type", "CHAT" },
+            new[] { "HomePanel", "TroopsEntry", "FuncPromptPanel", "type", "TROOP" },
+            new[] { "HomePanel", "LegionEntry", "FuncPromptPanel", "type", "LEGION" },
+            new[] { "HomePanel", "BuildPosEntry", "FuncPromptPanel", "type", "BUILDING_POS" },
+            new[] { "HomePanel", "BarrackEntry", "FuncPromptPanel", "type", "BARRACK" },
+            new[] { "HomePanel", "BuildingInfoEntry", "FuncPromptPanel", "type", "BUILDING_INFO" },
+            new[] { "HomePanel", "AcademeEntry", "FuncPromptPanel", "type", "ACADEME" },
+            new[] { "HomePanel", "OpenActBtn", "FuncPromptPanel", "type", "ACTIVITY_ENTRY" },  // HomeService: the vertical column's entries'
+            new[] { "SelectServerPanel", "RecommandEntry", "UIEventCatcher", "elementName", "ServerEntry" },  // SelectServerView filters ServerEntry, its data the row's
+            new[] { "SelectServerPanel", "LatelyEntry", "UIEventCatcher", "elementName", "ServerEntry" },
+            new[] { "OSActivityPanel", "SevenDay", "UIEventCatcher", "elementName", "Day" },  // OSActivityView filters a day's Day, its data the day's (OSActivityDayItem sets it)
             new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "type", "INVEST_PLAN" },  // ActivityPanel.BindData keeps its panels of the shown types
             new[] { "ActivityPanel", "InvestPlanPanel", "ActivityBasicPanel", "gift", "true" },         // and binds a GROW_GIFT gift's to ActivityInvestGiftBagPanel
         };
@@ -483,7 +505,11 @@ namespace Player
                     continue;
                 }
                 Component c = Child(prefab, set[1]).GetComponent(type) ?? Child(prefab, set[1]).AddComponent(type);
-                FieldInfo f = type.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                FieldInfo f = null;
+                for (Type t = type; f == null && t != null; t = t.BaseType)  // a base class's own field (UIVisualElement.elementName)
+                {
+                    f = t.GetField(set[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                }
                 f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, set[4]) : f.FieldType == typeof(bool) ? (object)bool.Parse(set[4]) : set[4]);
             }
         }
@@ -538,6 +564,8 @@ namespace Player
             { "SelectServerPanel/ScrollViewPanel/ItemTemplate", "ServerEntry" },     // and ServerEntry, its data the entry's
             { "TreasurePanel/BoxList/ItemTemplate", "TreasureBox" },                 // TreasureView filters TreasureBox, its data the box's
             { "OSRankPanel/Days/ItemTemplate", "Day" },  // OSRankView filters a day's Day, its data the day's (OSRankDayItem sets it on the item)
+            { "OSActivityPanel/DayList/ItemTemplate", "Day" },  // OSActivityView filters a day's Day, its data the day's (OSActivityDayItem sets it on the item)
+            { "OSActivityDetailPanel/AwardList/ItemTemplate", "RewardItem" },  // OSActivityDetailView filters RewardItem (selects the award), its data the row's
             { "EscortPanel/ListPanel/ItemTemplate", "EscortGainPanel" },             // EscortView filters EscortGainPanel (opens ESCORT_GAIN_RECORD), its data the gain's
             { "EscortSelectHelpPanel/ScrollPanel/ItemTemplate", "EscortHelperPanel" },  // EscortSelectHelpView filters EscortHelperPanel (picks the helper), its data the helper's
             { "RankPanel/TabList/ItemTemplate", "TabItem" },                         // RankView filters TabItem, its data the rank tab's

@@ -184,5 +184,54 @@ namespace SG.Tests.Modules
             }
             HomeActivityEntries.WaitHome();
         }
+
+        // OSACTIVITY's day rows: day one's login row (MIS$login_goal_1, finished at the start) takes its 10 gold with its
+        // OSARewardBtn, which greys, and day one's red dot goes; a day not reached yet (the second) floats that it is
+        // not open, day one is chosen again.
+        [Fact]
+        public void OSActivitysLoginRowTakesItsRewardAndItsDaysAreChosen()
+        {
+            Assets.Src.SG.M.MResources.ResourcesService res = mGame.Get<Assets.Src.SG.M.MResources.ResourcesService>();
+            if (!HomeActivityEntries.IsShown("OSActivityEntry"))
+            {
+                HomeActivityEntries.ShowVertical(mGame);
+            }
+            mGame.Opened.Remove("OSACTIVITY");
+            HomeActivityEntries.Click("OSActivityEntry");
+            int id = mGame.WaitEntered("OSACTIVITY");
+            long gold = res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.GOLD);
+            GameObject dayOne = Player.Commands.FindActive("OSActivityPanel/DayList").transform.GetChild(1).gameObject;  // after the template
+            BootedGame.StepUntil(() => DotShown(dayOne), "day one's dot");
+            Assert.StartsWith("clicked", Player.Commands.Run("click AwardItemList/ItemTemplate/OSARewardBtn"));
+            BootedGame.StepUntil(() => res.GetResourceNum(Assets.Src.SG.Server.Enum.ResourcesType.GOLD) == gold + 10, "the row's gold");
+            Button reward = Player.Commands.FindActive("AwardItemList/ItemTemplate/OSARewardBtn").GetComponent<Button>();
+            BootedGame.StepUntil(() => !reward.interactable, "the row's OSARewardBtn greyed");
+            BootedGame.StepUntil(() => !DotShown(dayOne), "day one's dot gone");
+
+            Assert.StartsWith("clicked", Player.Commands.Run("click DayList/Day#3"));
+            mGame.Close(mGame.WaitFloat("Osactivity un open tip: 2"));
+            Assert.StartsWith("clicked", Player.Commands.Run("click DayList/Day#2"));
+            Assert.True(dayOne.transform.Find("SelectImg").gameObject.activeSelf);
+            mGame.Close(id);
+            int period;
+            if (mGame.Opened.TryGetValue("ACTIVITY_PERIOD", out period))
+            {
+                mGame.Close(period);
+            }
+            HomeActivityEntries.WaitHome();
+        }
+
+        // Whether the day's red dot shows: its FuncPromptPanel's number, made once there is one to show.
+        private static bool DotShown(GameObject day)
+        {
+            foreach (Transform c in day.transform)
+            {
+                if (c.name == "FuncPromptPanel" && c.childCount > 0)
+                {
+                    return c.GetChild(0).gameObject.activeSelf;
+                }
+            }
+            return false;
+        }
     }
 }

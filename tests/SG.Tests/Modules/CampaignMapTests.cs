@@ -123,11 +123,16 @@ namespace SG.Tests.Modules
             mGame.Get<SGViewFacade>().OpenCampaignMap(chapter.ItemID);
             int map = mGame.WaitEntered("CAMPAIGN_MAP");
             int reward = mGame.Click("BoxesPanel/GainRewardButton", "CAMPAIGN_REWARD");
+            Assert.True(Commands.FindActive("CampaignRewardPanel/RewardButton").GetComponent<UnityEngine.UI.Button>().interactable);
             Assert.StartsWith("clicked", Commands.Run("click RewardButton"));
             mGame.WaitClosed(reward);
             Assert.False(box.CanGain);
             BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.SILVER) == silver + 1000, "the box's silver");
             BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum("GOO$general_soul_mult") == souls + 10, "the box's souls");
+            // a taken box's RewardButton is greyed
+            reward = mGame.Click("BoxesPanel/GainRewardButton", "CAMPAIGN_REWARD");
+            Assert.False(Commands.FindActive("CampaignRewardPanel/RewardButton").GetComponent<UnityEngine.UI.Button>().interactable);
+            mGame.Close(reward);
             mGame.CloseBackHome(map);
         }
 

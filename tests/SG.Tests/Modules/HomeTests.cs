@@ -50,6 +50,36 @@ namespace SG.Tests.Modules
             Assert.NotNull(Commands.FindActive("HomePanel/MoreBtn"));
         }
 
+        // HOME's own entries carry the prefab's red dots (FuncPromptPanel): MailEntry's counts the box's unread mails
+        // (MailService), so a letter from another player shows on it, and ReadAllBtn in MAIL takes it off again.
+        [Fact]
+        public void MailEntrysRedDotShowsAnUnreadLetterAndReadingTakesItOff()
+        {
+            GameServer.Session writer = mGame.Peer("dot-writer", "鲁肃");
+            Assert.Equal(0, mGame.Ask(writer, Assets.Src.SG.Server.Service.MailRemoteService.P_SendMail, GameAtHome.ROLE_NAME, "红点", "来信").ResultCode);
+            int mail = mGame.Click("MailEntry", "MAIL");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("Title [active] \"红点\""), "the letter listed");
+            mGame.CloseBackHome(mail);
+            Assets.Src.SG.M.MCommon.FuncPrompt.FuncPromptService prompts = Assets.Src.SG.M.MCommon.FuncPrompt.FuncPromptService.Ins;
+            int unread = prompts.GetValue(FuncPromptType.MAIL);
+            Assert.True(unread > 0);
+            BootedGame.StepUntil(() => Dot("MailEntry") == unread, "MailEntry's dot");
+
+            mail = mGame.Click("MailEntry", "MAIL");
+            Assert.StartsWith("clicked", Commands.Run("click ReadAllBtn"));
+            BootedGame.StepUntil(() => !Commands.Tree().Contains("UnreadIcon [active]"), "the box read");
+            mGame.CloseBackHome(mail);
+            Assert.True(prompts.GetValue(FuncPromptType.MAIL) < unread);
+            BootedGame.StepUntil(() => Dot("MailEntry") == prompts.GetValue(FuncPromptType.MAIL), "MailEntry's dot less the letter");
+        }
+
+        // The number an entry's red dot shows, 0 while it is hidden.
+        private static int Dot(string entry)
+        {
+            GameObject dot = Commands.FindActive("HomePanel/" + entry + "/Image");
+            return dot == null ? 0 : int.Parse(dot.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+        }
+
         // MainCity leaves the city for the world (HOME shows its world panel), WorldEntry comes back.
         [Fact]
         public void MainCityGoesOverseasAndWorldEntryBackToTheCity()

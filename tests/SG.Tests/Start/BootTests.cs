@@ -62,6 +62,16 @@ namespace SG.Tests.Start
                 StepUntil(() => !views.CheckViewActive(opened["SELECT_SERVER"]));
                 Assert.NotSame(shown, auth.GameEntry);
                 Assert.Equal(1, auth.GameEntry.ID);
+                // and so are the last entered row (ServerEntry catchers: the entry kept, none here) and the recommended one
+                foreach (string row in new[] { "LatelyEntry", "RecommandEntry" })
+                {
+                    opened.Remove("SELECT_SERVER");
+                    Assert.StartsWith("clicked", Commands.Run("click SelectEntryButton"));
+                    StepUntil(() => opened.ContainsKey("SELECT_SERVER") && Commands.FindActive("ScrollViewPanel/ServerEntry") != null);
+                    Assert.DoesNotContain("nothing handles it", Commands.Run("click " + row));
+                    StepUntil(() => !views.CheckViewActive(opened["SELECT_SERVER"]));
+                    Assert.True(row == "LatelyEntry" || auth.GameEntry.ID == 1, row + "'s entry chosen");
+                }
 
                 Assert.StartsWith("clicked", Commands.Run("click EnterButton"));
                 StepUntil(() => game.Pending());
