@@ -355,6 +355,12 @@ namespace Player
             { "ProductionItem.produceCatcher", "ProduceBtn" },  // the row's button: the views filter ProduceBtn, its data is produceCatcher's
             { "HomePanel.showAcivityBtn", "OpenActBtn" },      // the activity column's show button (see sOnClicks)
             { "HomePanel.hideAcivityBtn", "CloseActBtn" },     // and its hide button
+            { "HomePanel.moreBtn", "MoreEntry" },              // HomeView filters MoreEntry (shows the more entries) and ReduceEntry,
+            { "HomePanel.reduceBtn", "ReduceEntry" },          // which HomePanel shows in its place
+            { "HomePanel.qtBtn", "QuestTask" },                // HomeView filters QuestTask (the troops' quests), shown while there are
+            { "HomePanel.assisterBtn", "AssisterEntry" },      // HomeView's AssisterEntry (HomeOPType.ASSISTER), shown while it is open
+            { "HomePanel.city", "MainCity" },                  // HomeView's MainCity (to the world), shown in the city,
+            { "HomePanel.world", "WorldEntry" },               // and WorldEntry (back to the city), shown in the world
             { "BuildingVisual.image", "Building" },            // a city building's picture: WorldView takes a click on "Building..." with its BuildingViewData
             { "ImperialAwardItem.iconCatcher", "ImperialAwardItem" },  // WorldView filters ImperialAwardItem, its data the award's
             { "HomePanel.queueItemList0", "BarrackEntry" },    // the build queue's entries: HomeView hands their clicks to HomeOperate

@@ -43,11 +43,12 @@ namespace SG.Tests.Modules
         {
             Assert.StartsWith("clicked", Commands.Run("click MoreEntry"));
             Assert.True((bool)Home.ShowMore);
-            Assert.NotNull(Commands.FindActive("HomePanel/ReduceBtn"));
-            Assert.Null(Commands.FindActive("HomePanel/MoreBtn"));
+            Assert.NotNull(Commands.FindActive("HomePanel/ReduceEntry"));
+            Assert.Null(Commands.FindActive("HomePanel/MoreEntry"));
             Assert.StartsWith("clicked", Commands.Run("click ReduceEntry"));
             Assert.False((bool)Home.ShowMore);
-            Assert.NotNull(Commands.FindActive("HomePanel/MoreBtn"));
+            Assert.NotNull(Commands.FindActive("HomePanel/MoreEntry"));
+            Assert.Null(Commands.FindActive("HomePanel/ReduceEntry"));
         }
 
         // HOME's own entries carry the prefab's red dots (FuncPromptPanel): MailEntry's counts the box's unread mails
