@@ -1,6 +1,6 @@
 // Stand-in for the game's server: the treasure hunt (TBX$..._hunt_treasure boxes). A hunt costs one free hunt
 // (HUNT_TREASURE_FREE_TIMES, normal box only) or the box's hunt tokens (GOO$hunt_token, bought one at a time for gold
-// through the box's shop goods SGO$hunt_token), ten times as many for ten hunts; each hunt gives one of the box's
+// through the box's shop goods SGO$hunt_token), nine times as many for nine hunts; each hunt gives one of the box's
 // awards, the other boxes showing what else it could have given.
 // The coliseum (COL$coliseum): a player takes the last rank when it is first ranked, and START_CHALLENGE_TIMES
 // challenges when it first enters; its opponents are the other created players of the server ranked nearest above it,
@@ -21,7 +21,7 @@ namespace GameServer
         private const int HUNT_TOKEN_SHOP_GOODS = 1117000003; // SGO$hunt_token
         private const int HUNT_TOKEN_PRICE = 2; // gold a token: the boxes' buyCostResNumFx / costGoodsNum
         private const int HUNT_SHOWN = 9; // TREASURE_VIEW_MAX_AWARD_NUM: the boxes a hunt shows
-        private const int HUNT_MORE = 10; // TREASURE_VIEW_MAX_HUNT_NUM: the hunts of a ten-hunt
+        private const int HUNT_MORE = 9; // TREASURE_VIEW_MAX_HUNT_NUM: the hunts of a nine-hunt, a box each
         private const int HUNT_ACTION = 0; // no LocalAction names a hunt
         // HUNT_TOKENS[box type - NORMAL_HUNT_TREASURE] = tokens a hunt costs (TREASURE_VIEW_GET_RES_COST's goods)
         private static readonly int[] HUNT_TOKENS = { 10, 100 };

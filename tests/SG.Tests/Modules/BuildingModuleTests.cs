@@ -48,7 +48,7 @@ namespace SG.Tests.Modules
         }
 
         // An open position (the server sends it without a building type) shows in the city as buildable, nameless; a tap
-        // on it opens BUILDING_UPGRADE, whose UpgradeBtn builds the position's building type there at level 1 (the view
+        // on it opens BUILDING_UPGRADE, telling what the building is for (its type's baseDesc), whose UpgradeBtn builds the position's building type there at level 1 (the view
         // closes) and the city shows it with its name and level.
         [Fact]
         public void TappingAFreePositionBuildsOnIt()
@@ -58,6 +58,9 @@ namespace SG.Tests.Modules
             string visual = "Building_" + free.TypeModel.Type + "(Clone)";
             Assert.Null(Commands.FindActive(visual + "/NamePanel(Clone)"));
             int id = mGame.Click(visual + "/Building", "BUILDING_UPGRADE");
+            string detail = Commands.FindActive("SingleUpgradeContainer/DetailText").GetComponent<UnityEngine.UI.Text>().text;
+            Assert.NotEmpty(detail);
+            Assert.Equal(free.TypeModel.BaseDesc, detail);
             Assert.StartsWith("clicked", Commands.Run("click BuildingUpgradePanel/UpgradeBtn"));
             mGame.SpeedUpBuilding(free);
             BootedGame.StepUntil(() => free.Builded, "the building built");

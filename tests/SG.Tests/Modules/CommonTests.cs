@@ -1,4 +1,9 @@
+using System.Linq;
 using Assets.Src.SG.M.MCommon;
+using Assets.Src.SG.M.MEquip;
+using Assets.Src.SG.M.MPackages;
+using Assets.Src.SG.M.MShop;
+using Assets.Src.SG.Server.Enum;
 using SG.Tests.Common;
 using UnityEngine;
 using Xunit;
@@ -45,6 +50,32 @@ namespace SG.Tests.Modules
             Assert.Contains("\"second float\"", Player.Commands.Tree());
             Engine.Step(300);
             Assert.False(mGame.Views.CheckViewActive(second));
+        }
+
+        // A strengthening refused for want of silver (the server keeps less than it costs) opens MORE_GOODS_USED
+        // (ErrorCodeService) with what gives the silver lacking: RES$silver's goods, SGO$silver_1000 (银两包).
+        [Fact]
+        public void AStrengtheningRefusedForSilverOpensTheSilversGoods()
+        {
+            EquipService equips = mGame.Get<EquipService>();
+            mGame.WaitNormalShop();
+            if (equips.EquipList.Count == 0)
+            {
+                // the stored equips decomposed by EquipTests: ten chips compose a weapon
+                mGame.Get<ShopService>().BuyShopGoods(ShopType.NORMAL, 1117000012, 10);
+                BootedGame.StepUntil(() => mGame.Get<PackagesService>().GetGoodsNum(1055060001) == 10, "the chips bought");
+                equips.ComposeEquip(1055060001);
+                BootedGame.StepUntil(() => equips.EquipList.Count > 0, "a weapon composed");
+            }
+            GameServer.PlayerRecord kept = mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
+            long silver = kept.Resources[(int)ResourcesType.SILVER];
+            kept.Resources[(int)ResourcesType.SILVER] = 0;
+            mGame.Opened.Remove("MORE_GOODS_USED");
+            equips.StrenEquip(equips.EquipList.First().ID, null);
+            int more = mGame.WaitEntered("MORE_GOODS_USED");
+            kept.Resources[(int)ResourcesType.SILVER] = silver;
+            Assert.Contains("NameText [active] \"银两包\"", Player.Commands.Tree());
+            mGame.Close(more);
         }
     }
 }

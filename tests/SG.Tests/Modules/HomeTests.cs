@@ -66,7 +66,8 @@ namespace SG.Tests.Modules
         }
 
         // OpenActBtn (its On Click: HomePanel.ShowActivityBtnClickHanlder) shows the activity entries one by one, the
-        // first at once (HOME_ENTRY_QUEUE_ACTIVE_TIME apart), and gives way to CloseActBtn, which hides them, the last first.
+        // first at once (HOME_ENTRY_QUEUE_ACTIVE_TIME, a tenth of a second, apart: all within a few frames each), and gives
+        // way to CloseActBtn, which hides them, the last first.
         [Fact]
         public void OpenActBtnShowsTheActivityEntriesAndCloseActBtnHidesThem()
         {
@@ -79,6 +80,7 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => first.activeSelf, "the first entry shown");
             Assert.False(last.activeSelf);
             Assert.Null(Commands.FindActive("HomePanel/OpenActBtn"));
+            BootedGame.StepUntil(() => last.activeSelf, "the last entry shown", items.Count * 10);
             Assert.StartsWith("clicked", Commands.Run("click CloseActBtn"));
             BootedGame.StepUntil(() => !last.activeSelf, "the last entry hidden");
             Assert.True(first.activeSelf);

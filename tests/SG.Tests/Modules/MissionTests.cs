@@ -66,7 +66,7 @@ namespace SG.Tests.Modules
 
         // The daily tab's row RewardBtn pays the finished daily mission (DAILY_MISS_REWARD_NORMAL of MIS$daily_1: 100
         // silver a player level); its activeness finishes MIS$daily_progress_1, whose award view DailyRewardTipBtn
-        // opens and whose 20 gold DailyProRewardBtn takes.
+        // opens (its row's text the award's) and whose 20 gold DailyProRewardBtn takes.
         [Fact]
         public void TheFinishedDailyMissionAndTheActivenessItGivesPay()
         {
@@ -86,7 +86,9 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Player.Commands.Run("click TabContent1/ScrollViewPanel/ItemTemplate/RewardBtn"));
             BootedGame.StepUntil(() => daily.IsRewarded && res.GetResourceNum(ResourcesType.SILVER) > silver, "the daily mission paid");
             BootedGame.StepUntil(() => missions.GetMission(progressID, out progress) && progress.IsFinished, "the activeness mission finished");
-            mGame.Close(mGame.Click("TabContent1/DailyRewardTipBtn", "DAILY_PRO_MISSION_AWARD"));
+            int award = mGame.Click("TabContent1/DailyRewardTipBtn", "DAILY_PRO_MISSION_AWARD");
+            Assert.Contains("\"元宝+20\"", Player.Commands.Tree()); // its row's text: MIS$daily_progress_1's awardDesc
+            mGame.Close(award);
             long gold = res.GetResourceNum(ResourcesType.GOLD);
             Assert.StartsWith("clicked", Player.Commands.Run("click TabContent1/DailyProRewardBtn"));
             BootedGame.StepUntil(() => progress.IsRewarded && res.GetResourceNum(ResourcesType.GOLD) == gold + 20, "the activeness award paid");

@@ -161,5 +161,24 @@ namespace SG.Tests.Modules
             Assert.Equal(silver - 1000 * (level + 1), resources.GetResourceNum(ResourcesType.SILVER));
             mGame.CloseBackHome(info);
         }
+
+        // A leadership upgrade above the player's level is refused with what lacks: the lord's level, not the lord's
+        // name (ACTION_RESULT_DEMAND_PROMPT_DESC_LUA on PLAYER_LEVEL_GE: "主公等级不足 (level/needed)").
+        [Fact]
+        public void ALeadershipUpgradeAboveThePlayersLevelIsRefusedForTheLordsLevel()
+        {
+            PlayerService players = mGame.Get<PlayerService>();
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            while (players.Player.LeaderShip.Level <= players.Player.Level)
+            {
+                int level = players.Player.LeaderShip.Level;
+                Commands.Run("click UpgradeLeaderShipBtn");
+                BootedGame.StepUntil(() => players.Player.LeaderShip.Level == level + 1, "the leadership upgraded");
+            }
+            mGame.Opened.Remove("FLOAT");
+            Commands.Run("click UpgradeLeaderShipBtn");
+            mGame.WaitClosed(mGame.WaitFloat("主公等级不足 (" + players.Player.Level + "/" + players.Player.LeaderShip.Level + ")"));
+            mGame.CloseBackHome(info);
+        }
     }
 }

@@ -10,6 +10,7 @@ using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
 using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
+using System.Text.RegularExpressions;
 using Player;
 using SG.Tests.Common;
 using Xunit;
@@ -44,7 +45,7 @@ namespace SG.Tests.Modules
         }
 
         // HOME offers OSRANK while the open-server activities' switch is open and the player has TIME_LIMITED missions:
-        // day one's power rank lists the player; its target MIS$time_limited_1 (the imperial city at 2) goes (GoToBtn
+        // day one's power rank lists the players, each row with its name and power; its target MIS$time_limited_1 (the imperial city at 2) goes (GoToBtn
         // opens the upgrade, unless an earlier test's upgrade finished it) and RewardBtn takes its 20 gold.
         [Fact]
         public void OSRankOpensFromHomeAndItsTargetPays()
@@ -56,7 +57,7 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("OSRANK");
             HomeActivityEntries.Click("OSRankEntry");
             int id = mGame.WaitEntered("OSRANK");
-            BootedGame.StepUntil(() => Commands.Tree().Contains("\"第一名 战力榜\"") && (Commands.FindActive("OSRankPanel/GoToBtn") != null
+            BootedGame.StepUntil(() => Regex.IsMatch(Commands.Tree(), "\"第一名 \\S+ 战力:[1-9]\\d*\"") && (Commands.FindActive("OSRankPanel/GoToBtn") != null
                 || Commands.FindActive("OSRankPanel/RewardBtn") != null), "day one's power rank and target");
             Assert.True(missions.GetMission(TIME_LIMITED_MISSION_ID, out target));
             if (target.IsAccepted)

@@ -82,8 +82,7 @@ namespace Assets.Src.SG.M.MCommon
                                 // 是资源，会弹出兑换框
                                 if (SGItemTypes.ForItemID(dto.itemID) == SGItemType.RESOURCES)
                                 {
-                                    var gold = mRS.GetResource(ResourcesType.GOLD);
-                                    var shops = gold.Model.BuyUseShopGoods;
+                                    var shops = ((ResourcesModel)m).BuyUseShopGoods;
                                     var items = shops.Stream().Map(i => mIS.GetItemModel<ShopGoodsModel>(i)).
                                         Map(i => mShopService.GetShopGoods(i.ShopType, i.ItemID)).ToList();
 
