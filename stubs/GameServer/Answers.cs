@@ -369,6 +369,10 @@ namespace GameServer
                     p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
                     p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
                     p.Soldiers[START_SOLDIER_ITEM_ID + 1] = 0; // the other producible soldier (SOL$lancer), none yet
+                    foreach (int[] transform in SOLDIER_TRANSFORMS)
+                    {
+                        p.Soldiers[transform[0]] = 0; // the soldiers the parade ground transforms to, none yet (Tasks.cs)
+                    }
                     foreach (int equip in START_EQUIPS)
                     {
                         p.Equips[p.Equips.Count + 1] = equip;
@@ -521,6 +525,8 @@ namespace GameServer
             dto.producerList.producerList.Add(Producer(BARRACKS_PRODUCER_ITEM_ID, FindTask(p, BARRACKS_PRODUCER_ITEM_ID)));
             // the manufacturer's producer (GPR$manufacturer): MANUFATURE produces goods on it
             dto.producerList.producerList.Add(Producer(MANUFACTURER_PRODUCER_ITEM_ID, FindTask(p, MANUFACTURER_PRODUCER_ITEM_ID)));
+            // the parade ground's (SPR$parade_ground): PARADE_GROUND transforms soldiers on it
+            dto.producerList.producerList.Add(Producer(PARADE_GROUND_PRODUCER_ITEM_ID, FindTask(p, PARADE_GROUND_PRODUCER_ITEM_ID)));
             return dto;
         }
 

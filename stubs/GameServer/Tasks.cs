@@ -1,6 +1,6 @@
 // Stand-in for the game's server: tasks that take time on the server's own clock. A building's upgrade or build runs on
-// a free build queue, a producer's production (the barracks' soldiers, the manufacturer's goods, the academy's
-// sciences) on its producer; each costs what its item model says when it starts and pushes what the client waits for
+// a free build queue, a producer's production (the barracks' soldiers, the parade ground's soldier transforms, the
+// manufacturer's goods, the academy's sciences) on its producer; each costs what its item model says when it starts and pushes what the client waits for
 // (the queue or the producer with its timer), and at its end (a Timer, or a speed-up paid in sycee) pushes what it made
 // (the building's new level, the soldiers, the goods, the science's level) with the queue or producer free again. A start
 // the player can't afford is refused; a production cancelled gives its cost back; a sycee upgrade is done at once.
@@ -58,6 +58,13 @@ namespace GameServer
         private const long SOLDIER_PRODUCE_TIME = 1000;
         private const long SOLDIER_FOOD = 10;
         private static readonly int[] SOLDIER_STATS = { (int)CapacityType.ATTACK, 10, (int)CapacityType.MAX_HP, 100, (int)CapacityType.DEAD_WEIGHT, 5 };
+        // The parade ground's producer (BUI$parade_ground's producerID, SPR$parade_ground) transforms soldiers: a soldier of
+        // SOLDIER_TRANSFORMS[i][0] takes one of SOLDIER_TRANSFORMS[i][1] and TRANSFORM_IRON iron (its SOLDIER_TRANSFORM_NORMAL
+        // plan) and SOLDIER_TRANSFORM_TIME ms.
+        private const int PARADE_GROUND_PRODUCER_ITEM_ID = 1075000650;
+        private static readonly int[][] SOLDIER_TRANSFORMS = { new[] { 1080000003, 1080000001 }, new[] { 1080000004, 1080000002 } };
+        private const long TRANSFORM_IRON = 10;
+        private const long SOLDIER_TRANSFORM_TIME = 2000;
         // A science's research from level L costs (L + 1) * SCIENCE_COSTS[i][1] of resource SCIENCE_COSTS[i][0] and
         // needs the academy at level L + SCIENCE_COSTS[i][2] (SCI$...'s SCIENCE_PRODUCE_NORMAL).
         private static readonly int[][] SCIENCE_COSTS =
@@ -304,8 +311,8 @@ namespace GameServer
             return null;
         }
 
-        // ProduceRemoteService.P_Produce(producer, product, number) (no body): soldiers on the barracks' producer,
-        // goods on the manufacturer's (GOO$stren_stone: its produceTime and maxProduceNum, GOODS_PRODUCE_NORMAL's wood
+        // ProduceRemoteService.P_Produce(producer, product, number) (no body): soldiers on the barracks' producer, a
+        // soldier transform on the parade ground's (its source soldiers taken at once), goods on the manufacturer's (GOO$stren_stone: its produceTime and maxProduceNum, GOODS_PRODUCE_NORMAL's wood
         // a piece), a science's next level on the academy's; pushes the producer with its task and timer.
         private object Produce(Session session, int producerItemID, int productItemID, int number, ref int code)
         {
@@ -325,6 +332,28 @@ namespace GameServer
                     return CostFail(ResourcesType.FOOD, SOLDIER_FOOD * number, ref code);
                 }
                 duration = SOLDIER_PRODUCE_TIME * number;
+            }
+            else if (producerItemID == PARADE_GROUND_PRODUCER_ITEM_ID && TransformSource(productItemID) != 0)
+            {
+                int source = TransformSource(productItemID);
+                long have;
+                lock (p.Soldiers)
+                {
+                    p.Soldiers.TryGetValue(source, out have);
+                }
+                if (have < number)
+                {
+                    code = NOT_ENOUGH;
+                    return CostFail(Assets.Src.Core.Framework.Domain.LocalAction.SOLDIER_TRANSFORM_NORMAL, source, number);
+                }
+                costType = ResourcesType.IRON;
+                cost = TRANSFORM_IRON * number;
+                if (!Pay(session, costType, cost))
+                {
+                    return CostFail(costType, cost, ref code);
+                }
+                session.Pushes.Add(AlterSoldiers(p, source, -number));
+                duration = SOLDIER_TRANSFORM_TIME * number;
             }
             else if (producerItemID == ACADEMY_PRODUCER_ITEM_ID && productItemID >= FIRST_SCIENCE_ITEM_ID
                 && productItemID < FIRST_SCIENCE_ITEM_ID + SCIENCE_COSTS.Length)
@@ -390,6 +419,10 @@ namespace GameServer
             }
             task.Timer.Dispose();
             session.Pushes.Add(AlterResource(session.Player, task.CostType, task.Cost));
+            if (task.Key == PARADE_GROUND_PRODUCER_ITEM_ID)
+            {
+                session.Pushes.Add(AlterSoldiers(session.Player, TransformSource(task.ItemID), task.Number));
+            }
             session.Pushes.Add(Producer((int)task.Key, null));
             return null;
         }
@@ -399,20 +432,33 @@ namespace GameServer
             return itemID == START_SOLDIER_ITEM_ID || itemID == START_SOLDIER_ITEM_ID + 1;
         }
 
+        // The soldier a transform to itemID takes (0: none transforms to it).
+        private static int TransformSource(int itemID)
+        {
+            int[] transform = Array.Find(SOLDIER_TRANSFORMS, t => t[0] == itemID);
+            return transform == null ? 0 : transform[1];
+        }
+
+        // Adds to (or takes from) the player's soldiers of itemID: the soldier to push.
+        private static SoldierDTO AlterSoldiers(PlayerRecord p, int itemID, long alter)
+        {
+            long number;
+            lock (p.Soldiers)
+            {
+                p.Soldiers.TryGetValue(itemID, out number);
+                number += alter;
+                p.Soldiers[itemID] = number;
+            }
+            return Soldier(itemID, number);
+        }
+
         // The end of a production: the soldiers or the science's level, and the producer idle again.
         private void Produced(RunningTask task)
         {
             PlayerRecord p = task.Session.Player;
-            if (task.Key == BARRACKS_PRODUCER_ITEM_ID)
+            if (task.Key == BARRACKS_PRODUCER_ITEM_ID || task.Key == PARADE_GROUND_PRODUCER_ITEM_ID)
             {
-                long number;
-                lock (p.Soldiers)
-                {
-                    p.Soldiers.TryGetValue(task.ItemID, out number);
-                    number += task.Number;
-                    p.Soldiers[task.ItemID] = number;
-                }
-                task.Session.Pushes.Add(Soldier(task.ItemID, number));
+                task.Session.Pushes.Add(AlterSoldiers(p, task.ItemID, task.Number));
             }
             else if (task.Key == MANUFACTURER_PRODUCER_ITEM_ID)
             {
@@ -438,6 +484,7 @@ namespace GameServer
             dto.id = itemID;
             dto.itemID = itemID;
             dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER
+                : itemID == PARADE_GROUND_PRODUCER_ITEM_ID ? ProducerType.SOLDIER_TRANSFORM
                 : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? ProducerType.GOODS : ProducerType.SCIENCE);
             dto.capacityItem.id = itemID;
             dto.suppliers.Add(itemID); // its own capacities: the produce times read SOLDIER_PRD_TIME on it
@@ -465,6 +512,7 @@ namespace GameServer
             sd.itemID = itemID;
             sd.number = number;
             sd.produceTimeCost = SOLDIER_PRODUCE_TIME;
+            sd.transTimeCost = SOLDIER_TRANSFORM_TIME;
             sd.capacityItem.id = itemID;
             for (int i = 0; i < SOLDIER_STATS.Length; i += 2)
             {
