@@ -656,6 +656,7 @@ namespace GameServer
         private static readonly int[][] START_MISSIONS =
         {
             new[] { (int)SGMissionType.MAIN, 1083000001, 1082000001, (int)MissionState.ACCEPTED, 1, 2 },
+            new[] { (int)SGMissionType.MAIN, 1083000001, NEXT_MAIN_MISSION_ID, (int)MissionState.INVALID, 1, 3 },  // given on the first's reward
             new[] { (int)SGMissionType.DAILY, 1083000003, 1082000002, (int)MissionState.FINISHED, 1, 1 },
             new[] { (int)SGMissionType.DAILY_PROGRESS, 1083000004, 1082000008, (int)MissionState.ACCEPTED, 0, 10 },
             new[] { (int)SGMissionType.WEEKLY, 1083000005, 1082000003, (int)MissionState.ACCEPTABLE, 0, 5 },
@@ -746,6 +747,10 @@ namespace GameServer
             MissionPackListDTO dto = Blank.Of<MissionPackListDTO>();
             foreach (int[] m in START_MISSIONS)
             {
+                if (s.Missions[m[2]] == (int)MissionState.INVALID)
+                {
+                    continue; // not given yet
+                }
                 MissionPackDTO pack = dto.packList.Find(x => x.itemID == m[1]);
                 if (pack == null)
                 {

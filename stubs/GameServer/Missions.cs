@@ -1,5 +1,5 @@
 // Stand-in for the game's server: how missions advance and what their awards give. A mission's condition follows what
-// the player did (the main mission MIS$main_1 the imperial city's level on its upgrade; the activeness mission
+// the player did (the main missions MIS$main_1, then MIS$main_2, the imperial city's level on its upgrade; the activeness mission
 // MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
 // pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
 // and pushes them. The day's first entry into the game gives a daily login award time. The online awards
@@ -14,6 +14,7 @@ namespace GameServer
     public partial class Answers
     {
         private const int MAIN_MISSION_ID = 1082000001;         // MIS$main_1: 将官府升到2级
+        private const int NEXT_MAIN_MISSION_ID = 1082000650;    // MIS$main_2: 将官府升到3级
         private const int DAILY_PROGRESS_MISSION_ID = 1082000008; // MIS$daily_progress_1: 活跃度达到10
         // A rewarded daily mission's activeness (MIS$daily_1's activenessDesc).
         private const long DAILY_MISSION_ACTIVENESS = 10;
@@ -21,6 +22,7 @@ namespace GameServer
         private static readonly long[][] MISSION_AWARDS =
         {
             new long[] { MAIN_MISSION_ID, (long)ResourcesType.WOOD, 500 },
+            new long[] { NEXT_MAIN_MISSION_ID, (long)ResourcesType.WOOD, 1000 },
             new long[] { 1082000002, (long)ResourcesType.SILVER, 100 },
             new long[] { DAILY_PROGRESS_MISSION_ID, (long)ResourcesType.GOLD, 20 },
             new long[] { 1082000003, (long)ResourcesType.GOLD, WEEKLY_AWARD_NUMBER },
@@ -35,6 +37,7 @@ namespace GameServer
             if (buildingItemID == IMPERIAL_CITY_ITEM_ID)
             {
                 AdvanceMission(session, MAIN_MISSION_ID, level);
+                AdvanceMission(session, NEXT_MAIN_MISSION_ID, level);
                 AdvanceMission(session, TIME_LIMITED_MISSION_ID, level);
             }
         }
@@ -72,6 +75,10 @@ namespace GameServer
                 long number = award[2] * (missionID == 1082000002 ? session.Player.Level : 1);
                 session.Pushes.Add(AlterResource(session.Player, (ResourcesType)award[1], number));
             }
+            if (missionID == MAIN_MISSION_ID)
+            {
+                GiveNextMainMission(session);
+            }
             if (Array.Exists(START_MISSIONS, x => x[2] == missionID && x[0] == (int)SGMissionType.DAILY))
             {
                 AwardState s = Awards(session.Player);
@@ -82,6 +89,22 @@ namespace GameServer
                 }
                 AdvanceMission(session, DAILY_PROGRESS_MISSION_ID, now + DAILY_MISSION_ACTIVENESS);
             }
+        }
+
+        // The next main mission, going from the imperial city's level (finished if it is there already), pushed.
+        private void GiveNextMainMission(Session session)
+        {
+            AwardState s = Awards(session.Player);
+            int level;
+            lock (s)
+            {
+                s.Missions[NEXT_MAIN_MISSION_ID] = (int)MissionState.ACCEPTED;
+            }
+            lock (session.Player.Buildings)
+            {
+                session.Player.Buildings.TryGetValue(IMPERIAL_CITY_ITEM_ID, out level);
+            }
+            AdvanceMission(session, NEXT_MAIN_MISSION_ID, level);
         }
 
         // The day's first entry gives one login award time (the client pops DAILY_LOGIN on entering while it has one).

@@ -27,19 +27,17 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(id);
             Engine.Step(30);
             Assert.False(mGame.Views.CheckViewActive(id));
-            // HOME, shown again, names the main mission while it goes (MIS$main_1, unless a test rewarded it) and its progress
-            if (mGame.Get<MissionService>().GetMissionList(SGMissionType.MAIN).Count == 0)
-            {
-                return;
-            }
+            // HOME, shown again, names the main mission that goes (MIS$main_1, or MIS$main_2 once a test rewarded it)
+            Mission main = mGame.Get<MissionService>().GetMissionList(SGMissionType.MAIN)[0];
             BootedGame.StepUntil(() => Player.Commands.FindActive("HomePanel/MissionNameText") != null
-                && Player.Commands.FindActive("HomePanel/MissionNameText").GetComponent<UnityEngine.UI.Text>().text == "将官府升到2级",
+                && Player.Commands.FindActive("HomePanel/MissionNameText").GetComponent<UnityEngine.UI.Text>().text == main.Model.Desc,
                 "HOME's main mission");
-            Assert.Contains("/2", Player.Commands.FindActive("HomePanel/MissionConText").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.StartsWith("将官府升到", main.Model.Desc);
         }
 
         // MIS$main_1 (the imperial city to level 2): its row's go-to opens the imperial city's BUILDING_UPGRADE, whose
-        // upgrade finishes the mission (unless an earlier test's did); its RewardBtn pays 500 wood.
+        // upgrade finishes the mission (unless an earlier test's did); its RewardBtn pays 500 wood. The main mission goes
+        // on to MIS$main_2 (the imperial city to level 3), which HOME names and whose MissionTipsEntry opens the upgrade.
         [Fact]
         public void TheMainMissionFinishesOnTheUpgradeItsRowLeadsToAndPays()
         {
@@ -62,6 +60,17 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => main.IsRewarded && res.GetResourceNum(ResourcesType.WOOD) == wood + 500, "the main mission paid");
 
             mGame.CloseBackHome(id);
+            BootedGame.StepUntil(() => missions.GetMissionList(SGMissionType.MAIN).Count == 1
+                && missions.GetMissionList(SGMissionType.MAIN)[0].Model.Alias == "MIS$main_2", "the next main mission");
+            BootedGame.StepUntil(() => Player.Commands.FindActive("HomePanel/MissionNameText").GetComponent<UnityEngine.UI.Text>().text == "将官府升到3级",
+                "HOME naming the next main mission");
+            Mission next = missions.GetMissionList(SGMissionType.MAIN)[0];
+            if (next.IsAccepted)
+            {
+                int upgrade = mGame.Click("MissionTipsEntry", "BUILDING_UPGRADE");
+                Assert.StartsWith("皇城Lv.", Player.Commands.FindActive("SingleUpgradeContainer/NameText").GetComponent<UnityEngine.UI.Text>().text);
+                mGame.CloseBackHome(upgrade);
+            }
         }
 
         // The daily tab's row RewardBtn pays the finished daily mission (DAILY_MISS_REWARD_NORMAL of MIS$daily_1: 100
