@@ -372,6 +372,10 @@ namespace GameServer
                     p.Generals[FIRST_GENERAL_ITEM_ID] = 1;
                     p.Soldiers[START_SOLDIER_ITEM_ID] = START_SOLDIERS;
                     p.Soldiers[START_SOLDIER_ITEM_ID + 1] = 0; // the other producible soldier (SOL$lancer), none yet
+                    foreach (int[] transform in SOLDIER_TRANSFORMS)
+                    {
+                        p.Soldiers[transform[0]] = 0; // the soldiers the parade ground transforms to, none yet (Tasks.cs)
+                    }
                     foreach (int equip in START_EQUIPS)
                     {
                         p.Equips[p.Equips.Count + 1] = equip;
@@ -524,6 +528,8 @@ namespace GameServer
             dto.producerList.producerList.Add(Producer(BARRACKS_PRODUCER_ITEM_ID, FindTask(p, BARRACKS_PRODUCER_ITEM_ID)));
             // the manufacturer's producer (GPR$manufacturer): MANUFATURE produces goods on it
             dto.producerList.producerList.Add(Producer(MANUFACTURER_PRODUCER_ITEM_ID, FindTask(p, MANUFACTURER_PRODUCER_ITEM_ID)));
+            // the parade ground's (SPR$parade_ground): PARADE_GROUND transforms soldiers on it
+            dto.producerList.producerList.Add(Producer(PARADE_GROUND_PRODUCER_ITEM_ID, FindTask(p, PARADE_GROUND_PRODUCER_ITEM_ID)));
             return dto;
         }
 
@@ -653,6 +659,7 @@ namespace GameServer
         private static readonly int[][] START_MISSIONS =
         {
             new[] { (int)SGMissionType.MAIN, 1083000001, 1082000001, (int)MissionState.ACCEPTED, 1, 2 },
+            new[] { (int)SGMissionType.MAIN, 1083000001, NEXT_MAIN_MISSION_ID, (int)MissionState.INVALID, 1, 3 },  // given on the first's reward
             new[] { (int)SGMissionType.DAILY, 1083000003, 1082000002, (int)MissionState.FINISHED, 1, 1 },
             new[] { (int)SGMissionType.DAILY_PROGRESS, 1083000004, 1082000008, (int)MissionState.ACCEPTED, 0, 10 },
             new[] { (int)SGMissionType.WEEKLY, 1083000005, 1082000003, (int)MissionState.ACCEPTABLE, 0, 5 },
@@ -743,6 +750,10 @@ namespace GameServer
             MissionPackListDTO dto = Blank.Of<MissionPackListDTO>();
             foreach (int[] m in START_MISSIONS)
             {
+                if (s.Missions[m[2]] == (int)MissionState.INVALID)
+                {
+                    continue; // not given yet
+                }
                 MissionPackDTO pack = dto.packList.Find(x => x.itemID == m[1]);
                 if (pack == null)
                 {
