@@ -251,6 +251,7 @@ namespace GameServer
             if (AnswerEscort(session, request.Protocol, args, ref code, out object escortBody)) return escortBody;
             if (AnswerGoods(session, request.Protocol, args, ref code, out object goodsBody)) return goodsBody;
             if (AnswerGeneralTreasure(session, request.Protocol, args, ref code, out object treasureBody)) return treasureBody;
+            if (AnswerGeneral(session, request.Protocol, args, ref code, out object generalBody)) return generalBody;
             if (AnswerGifts(session, request.Protocol, args, ref code, out object giftsBody)) return giftsBody;
             if (AnswerSoldierDial(session, request.Protocol, args, ref code, out object dialBody)) return dialBody;
             if (AnswerRankActivities(session, request.Protocol, args, ref code, out object rankActivityBody)) return rankActivityBody;
@@ -521,6 +522,8 @@ namespace GameServer
             dto.producerList.producerList.Add(Producer(BARRACKS_PRODUCER_ITEM_ID, FindTask(p, BARRACKS_PRODUCER_ITEM_ID)));
             // the manufacturer's producer (GPR$manufacturer): MANUFATURE produces goods on it
             dto.producerList.producerList.Add(Producer(MANUFACTURER_PRODUCER_ITEM_ID, FindTask(p, MANUFACTURER_PRODUCER_ITEM_ID)));
+            // the generals' training queue (GTQ$queue_1, Generals.cs)
+            dto.producerList.producerList.Add(Producer(GENERAL_TRAINER_ITEM_ID, FindTask(p, GENERAL_TRAINER_ITEM_ID)));
             return dto;
         }
 
@@ -1209,6 +1212,7 @@ namespace GameServer
             new[] { 1117000008, 1055150001, 5, 999 }, new[] { 1117000009, 1055160001, 100, 999 }, // SGO$speed_up_5m, SGO$city_protected_8h
             new[] { 1117000012, 1055060001, 10, 99 }, // SGO$pavise_weapon_1_chip: GOO$pavise_weapon_1_chip (Equips.cs composes it)
             new[] { 1117000013, 1055090001, 20, 999 }, // SGO$star_stone: GOO$star_stone (Equips.cs stars an equip for it)
+            new[] { 1117000450, 1055030450, 10, 999 }, new[] { 1117000451, 1055050450, 10, 999 }, // SGO$general_exp_1, SGO$skill_exp_1 (Generals.cs)
         };
         // General card item id -> the general it gives (GEN$...).
         private static readonly Dictionary<int, int> GENERAL_CARDS = new Dictionary<int, int>
@@ -1323,7 +1327,7 @@ namespace GameServer
             }
             GeneralReceiveDTO receive = Blank.Of<GeneralReceiveDTO>();
             receive.action = (int)LocalAction.GOODS_USE_NORMAL;
-            receive.general = GeneralDTO(general, GENERAL_CARD_LEVEL);
+            receive.general = GeneralDTO(p, general, GENERAL_CARD_LEVEL);
             session.Pushes.Add(receive);
             return null;
         }
@@ -1731,7 +1735,7 @@ namespace GameServer
                 {
                     foreach (KeyValuePair<int, int> general in p.Generals)
                     {
-                        dto.generals.Add(GeneralDTO(general.Key, general.Value));
+                        dto.generals.Add(GeneralDTO(p, general.Key, general.Value));
                         dto.generals[dto.generals.Count - 1].star = GeneralStar(s, general.Key);
                     }
                 }
@@ -1791,17 +1795,6 @@ namespace GameServer
             l.state = s.LevelStates[levelItemID];
             l.star = s.LevelStars[levelItemID];
             return l;
-        }
-
-        private static GeneralDTO GeneralDTO(int itemID, int level)
-        {
-            GeneralDTO g = Blank.Of<GeneralDTO>();
-            g.itemID = itemID;
-            g.state = GENERAL_EMPLOYED;
-            g.level = level;
-            g.star = 1;
-            g.capacityItem.id = itemID;
-            return g;
         }
 
         // A fight of an opened level with the energy it costs: the report, then the pushes of what it changed.
@@ -1887,7 +1880,7 @@ namespace GameServer
                 p.Generals[generalItemID] = 1;
                 GeneralReceiveDTO received = Blank.Of<GeneralReceiveDTO>();
                 received.action = (int)Assets.Src.Core.Framework.Domain.LocalAction.GENERAL_RECRUIT_NORMAL;
-                received.general = GeneralDTO(generalItemID, 1);
+                received.general = GeneralDTO(p, generalItemID, 1);
                 session.Pushes.Add(received);
                 return null;
             }

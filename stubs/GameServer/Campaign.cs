@@ -351,7 +351,7 @@ namespace GameServer
                 {
                     s.GeneralStars[generalItemID] = star + 1;
                 }
-                GeneralDTO general = GeneralDTO(generalItemID, p.Generals[generalItemID]);
+                GeneralDTO general = GeneralDTO(p, generalItemID, p.Generals[generalItemID]);
                 general.star = star + 1;
                 session.Pushes.Add(general);
                 return null;

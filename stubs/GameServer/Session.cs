@@ -48,6 +48,9 @@ namespace GameServer
         public readonly Dictionary<int, int> ShopBought = new Dictionary<int, int>();
         public readonly Dictionary<int, int> Generals = new Dictionary<int, int>();
         public readonly Dictionary<int, long> Soldiers = new Dictionary<int, long>();
+        // General item id -> its exp in its level, and its skill's { level, exp } (Generals.cs).
+        public readonly Dictionary<int, long> GeneralExps = new Dictionary<int, long>();
+        public readonly Dictionary<int, long[]> GeneralSkills = new Dictionary<int, long[]>();
         // Equip id -> its item id; arm store item id -> the ids of the equips worn there.
         public readonly Dictionary<long, int> Equips = new Dictionary<long, int>();
         public readonly Dictionary<int, List<long>> WornEquips = new Dictionary<int, List<long>>();

@@ -389,6 +389,11 @@ namespace GameServer
                 }
             }
             task.Timer.Dispose();
+            if (task.Key == GENERAL_TRAINER_ITEM_ID)
+            {
+                Trained(task); // a training ended: the exp of its time so far (Generals.cs)
+                return null;
+            }
             session.Pushes.Add(AlterResource(session.Player, task.CostType, task.Cost));
             session.Pushes.Add(Producer((int)task.Key, null));
             return null;
@@ -438,7 +443,8 @@ namespace GameServer
             dto.id = itemID;
             dto.itemID = itemID;
             dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER
-                : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? ProducerType.GOODS : ProducerType.SCIENCE);
+                : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? ProducerType.GOODS
+                : itemID == GENERAL_TRAINER_ITEM_ID ? ProducerType.GENERAL_EXP : ProducerType.SCIENCE);
             dto.capacityItem.id = itemID;
             dto.suppliers.Add(itemID); // its own capacities: the produce times read SOLDIER_PRD_TIME on it
             dto.currentTask = null;
@@ -454,6 +460,13 @@ namespace GameServer
                 current.totalNumber = task.Number;
                 dto.currentTask = current;
                 dto.timeTrigger = World.Trigger(Remain(task), task.Duration);
+                if (itemID == GENERAL_TRAINER_ITEM_ID)
+                {
+                    // a training: the general trained and its intensity; it makes no number of anything
+                    dto.generalID = task.ItemID;
+                    dto.intensity = task.Number;
+                    current.totalNumber = 0;
+                }
             }
             return dto;
         }

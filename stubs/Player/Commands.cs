@@ -39,6 +39,8 @@ namespace Player
                 {
                     case "click":
                         return Click(rest);
+                    case "press":
+                        return Press(rest);
                     case "type":
                         return Type(rest);
                     case "key":
@@ -56,7 +58,7 @@ namespace Player
                         Application.Quit();
                         return "quitting";
                     case "help":
-                        return "commands: click <name or path> [words] | type <name> <text> | scroll <name> <0..1> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
+                        return "commands: click <name or path> [words] | press <name or path> | type <name> <text> | scroll <name> <0..1> | key <KeyCode> | tree | show <name or path> | frames <n> | quit";
                     default:
                         return "unknown command: " + cmd + " (try help)";
                 }
@@ -408,6 +410,30 @@ namespace Player
         private static string Format(Vector3 v)
         {
             return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
+        }
+
+        // A finger put on the object, held for a frame and lifted, with no click: what a view reads from its down and up
+        // (GENERAL_PROMOTE's goods rows use a goods while pressed).
+        private static string Press(string target)
+        {
+            GameObject go = FindActive(target);
+            if (go == null)
+            {
+                return "no active object " + target;
+            }
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.button = PointerEventData.InputButton.Left;
+            data.rawPointerPress = go;
+            data.pointerEnter = go;
+            GameObject pressed = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            if (pressed == null)
+            {
+                return "pressed " + PathOf(go.transform) + " (nothing handles it)";
+            }
+            data.pointerPress = pressed;
+            Engine.Step();
+            ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerUpHandler);
+            return "pressed " + PathOf(go.transform);
         }
 
         private static string Frames(string rest)

@@ -385,6 +385,7 @@ namespace Player
             { "ActivityPanel.periodRankPanel", "ActivityPeriodRankPanel" },  // the period rank tab's prefab (its catchers ACTIVITYPERIODRANKPANEL_)
             { "ActivityPeriodRankPanel.btnText", "PopRankBtn/BtnText" },     // its PopRankBtn (ActivityPeriodView opens ACTIVITY_POP_RANK), the text on it
             { "OSRankPanel.specialTab", "SpecialsTab" },  // the prefab's spelling: OSRankView filters SpecialsTab, its data the tab's index
+            { "GeneralPromotePanel.tabbar", "NewTabbarPanel" },  // the prefab's spelling: GeneralPromoteView filters NewTabbarPanel's tabs
             { "OverseasPanel.placeVisualProtos0", "MinePlaceVisual" },     // the map's place protos, each carrying its PlaceVisual subclass
             { "OverseasPanel.placeVisualProtos1", "CityPlaceVisual" },
             { "OverseasPanel.placeVisualProtos2", "CapitalPlaceVisual" },
@@ -572,6 +573,9 @@ namespace Player
             { "ActivityPeriodRankPanel/GiftList/ItemTemplate/BuyBtn", "PeriodRankGainBtn" },  // ActivityPeriodView filters a place row's PeriodRankGainBtn (the rank award)
             { "OSRankPanel/RankList/ItemTemplate/RewardBtn", "RankRewardBtn" },  // OSRankView filters a rank row's RankRewardBtn (its place's award), its data the row's
             { "OSRankPanel/Days/Day/Day", "DayImg" },  // a day's picture (OSRankDayItem.day), not a second Day catcher
+            { "ContentList0/ExpItemContainer/ItemTemplate/Grid", "ExpGoods" },         // GeneralPromoteView filters a training goods row's ExpGoods (GeneralGoodsItem.grid),
+            { "ContentList2/ExpItemContainer/ItemTemplate/Grid", "SkillExpGoods" },    // a skill exp goods row's SkillExpGoods, their data the grid's,
+            { "ContentList2/SkillContainer/ItemTemplate/Grid", "SkillInfoItem" },      // and a skill row's SkillInfoItem (AwardGrid.grid), its data the row's
         };
 
         private static void NameItemChild(GameObject go)

@@ -1,6 +1,7 @@
 using System.Linq;
 using Assets.Src.SG.M.MGeneral.View;
 using Assets.Src.SG.M.MGeneral;
+using Assets.Src.SG.M.MGeneral.Domain;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MResources;
 using Assets.Src.SG.Server.Enum;
@@ -72,7 +73,74 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click ComposeBtn"));
             BootedGame.StepUntil(() => generals.GeneralList.Count == count + 1, "the general recruited");
             Assert.DoesNotContain(generals.GeneralModelList, m => generals.HasGeneral(m.ItemID) && !generals.GetGeneral(m.ItemID).Unemployed);
-            mGame.CloseBackHome(id);
+            // its power (asked again for its capacities), its abilities and its skill, unlocked at level 1
+            General recruited = generals.GetGeneral(ZHANG_LIAO);
+            BootedGame.StepUntil(() => recruited.SinglePower > 0, "the recruited general's power");
+            Assert.Equal(1, recruited.SkillList.Single().Level);
+            mGame.Opened.Remove("GENERAL_PROMOTE");
+            mGame.Get<SGViewFacade>().OpenGeneralPromote(ZHANG_LIAO, 0);
+            int promote = mGame.WaitEntered("GENERAL_PROMOTE");
+            Assert.Equal("General power" + recruited.SinglePower, Commands.FindActive("GeneralPromotePanel/PowerText").GetComponent<Text>().text);
+            Assert.Equal("Capacity name general attack：250", Commands.FindActive("ContentList0/AbilityListContainer/ItemTemplate#2").GetComponent<Text>().text);
+            mGame.CloseBackHome(promote, id);
+        }
+
+        private const int ZHANG_LIAO = 1089000002;
+        private const int GUAN_YU = 1089000001;
+
+        // GENERAL_PROMOTE's training: StartBtn trains the general on the queue (0/1 free before); a training goods pressed
+        // while none is held opens SHOP_GOODS_BUY, one bought and pressed raises the general a level; the skill tab's skill
+        // exp goods, bought the same way, raises its skill a level (up to the general's); EndBtn ends the training.
+        [Fact]
+        public void ATrainedGeneralRisesALevelAndItsSkillWithIt()
+        {
+            GeneralService generals = mGame.Get<GeneralService>();
+            PackagesService goods = mGame.Get<PackagesService>();
+            mGame.WaitNormalShop();
+            General general = generals.GetGeneral(GUAN_YU);
+            int level = general.Level;
+            mGame.Opened.Remove("GENERAL_PROMOTE");
+            mGame.Get<SGViewFacade>().OpenGeneralPromote(GUAN_YU, 0);
+            int promote = mGame.WaitEntered("GENERAL_PROMOTE");
+            Assert.Equal("General queue num info: 0/1", Commands.FindActive("QueueNumText").GetComponent<Text>().text);
+            Assert.StartsWith("clicked", Commands.Run("click StartBtn"));
+            BootedGame.StepUntil(() => generals.CheckInTraining(GUAN_YU) && Commands.FindActive("TrainingContainer") != null, "the training");
+
+            Buy("ExpGoods", "GOO$general_exp_1");
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/ExpGoods"));
+            // the level the server answered, and the power it gives
+            BootedGame.StepUntil(() => general.Level == level + 1 && general.SinglePower == 100 * (level + 1), "the general's level and power");
+
+            Assert.StartsWith("clicked", Commands.Run("click NewTabbarPanel/TabList/ItemTemplate#4"));
+            BootedGame.StepUntil(() => Commands.FindActive("ContentList2") != null, "the skill tab");
+            GeneralSkill skill = general.SkillList.Single();
+            Buy("SkillExpGoods", "GOO$skill_exp_1");
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/SkillExpGoods"));
+            BootedGame.StepUntil(() => skill.Level == 2, "the skill's level");
+            // once answered, the skill at the general's level rises no further
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/SkillExpGoods"));
+            mGame.WaitFloat("General skill limit desc");
+
+            Assert.StartsWith("clicked", Commands.Run("click NewTabbarPanel/TabList/ItemTemplate#2"));
+            mGame.Click("EndBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => !generals.CheckInTraining(GUAN_YU), "the training ended");
+            mGame.CloseBackHome(promote);
+        }
+
+        // A goods row pressed while none is held opens SHOP_GOODS_BUY for it; its BuyBtn buys one.
+        private void Buy(string row, string alias)
+        {
+            PackagesService goods = mGame.Get<PackagesService>();
+            Assert.Equal(0, goods.GetGoodsNum(alias));
+            mGame.Opened.Remove("SHOP_GOODS_BUY");
+            row = "ItemTemplate/" + row;
+            BootedGame.StepUntil(() => Commands.FindActive(row) != null, row);
+            Assert.StartsWith("pressed", Commands.Run("press " + row));
+            int buy = mGame.WaitEntered("SHOP_GOODS_BUY");
+            Assert.StartsWith("clicked", Commands.Run("click BuyBtn"));
+            mGame.WaitClosed(buy);
+            BootedGame.StepUntil(() => goods.GetGoodsNum(alias) == 1, alias + " bought");
         }
     
         // GENERAL_PROMOTE of the player's first general shows its power; its UpgradeStarBtn short of the general's souls
