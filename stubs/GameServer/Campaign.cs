@@ -209,7 +209,8 @@ namespace GameServer
             }
         }
 
-        // The soldiers' and generals' powers (every soldier model, the player's generals at their levels).
+        // The soldiers' and generals' powers (every soldier model, the player's generals at their levels); the generals'
+        // count in the player's power (the client adds its soldiers' itself), so a general's new level shows.
         private static void AddFighterPowers(PlayerRecord p, PlayerPowerDTO dto)
         {
             for (int i = 0; i < SOLDIER_MODELS; i++)
@@ -221,6 +222,7 @@ namespace GameServer
                 foreach (KeyValuePair<int, int> general in p.Generals)
                 {
                     dto.fighterPowers.Add(FighterPower(general.Key, GENERAL_POWER_A_LEVEL * general.Value));
+                    dto.power += GENERAL_POWER_A_LEVEL * general.Value;
                 }
             }
         }

@@ -108,8 +108,9 @@ namespace SG.Tests.Modules
 
             Buy("ExpGoods", "GOO$general_exp_1");
             Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/ExpGoods"));
-            // the level the server answered, and the power it gives
-            BootedGame.StepUntil(() => general.Level == level + 1 && general.SinglePower == 100 * (level + 1), "the general's level and power");
+            // the level the server answered, and the power it gives, shown
+            BootedGame.StepUntil(() => general.Level == level + 1 && general.SinglePower == 100 * (level + 1)
+                && Commands.FindActive("GeneralPromotePanel/PowerText").GetComponent<Text>().text == "General power" + general.SinglePower, "the general's level and power");
 
             Assert.StartsWith("clicked", Commands.Run("click NewTabbarPanel/TabList/ItemTemplate#4"));
             BootedGame.StepUntil(() => Commands.FindActive("ContentList2") != null, "the skill tab");
