@@ -4,7 +4,9 @@ using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MGeneral.Domain;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
@@ -127,6 +129,30 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
             BootedGame.StepUntil(() => !generals.CheckInTraining(GUAN_YU), "the training ended");
             mGame.CloseBackHome(promote);
+        }
+
+        // The game server's rules under GENERAL_PROMOTE: its one queue trains one general at a time; a skill at its general's
+        // level is refused and takes no goods, which raise it once the general has risen a level.
+        [Fact]
+        public void OneQueueTrainsOneGeneralAndASkillStopsAtItsGeneralsLevel()
+        {
+            GameServer.Session peer = mGame.Peer("general-trainer", "孙策");
+            Assert.Equal(0, mGame.Ask(peer, GeneralRemoteService.P_Training, GUAN_YU, 1, 1).ResultCode);
+            Assert.NotEqual(0, mGame.Ask(peer, GeneralRemoteService.P_Training, GUAN_YU, 2, 1).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, ShopRemoteService.P_BuyGoods, (int)ShopType.NORMAL, 1117000451L, 1).ResultCode); // SGO$skill_exp_1
+            Assert.Equal(0, mGame.Ask(peer, ShopRemoteService.P_BuyGoods, (int)ShopType.NORMAL, 1117000450L, 1).ResultCode); // SGO$general_exp_1
+            Assert.NotEqual(0, mGame.Ask(peer, GeneralRemoteService.P_UpgradeSkill, GUAN_YU, 1024000001, Stuff(1055050450)).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, GeneralRemoteService.P_Advance, GUAN_YU, Stuff(1055030450)).ResultCode);
+            Response raised = mGame.Ask(peer, GeneralRemoteService.P_UpgradeSkill, GUAN_YU, 1024000001, Stuff(1055050450));
+            Assert.Equal(0, raised.ResultCode);
+            Assert.Equal(2, raised.GetBody<GeneralSkillDTO>().level);
+        }
+
+        private static CostStuffListDTO Stuff(int goodsItemID)
+        {
+            CostStuffListDTO stuff = new CostStuffListDTO();
+            stuff.goodsList = new System.Collections.Generic.List<CostStuffDTO> { new CostStuffDTO { id = goodsItemID, itemID = goodsItemID, number = 1 } };
+            return stuff;
         }
 
         // A goods row pressed while none is held opens SHOP_GOODS_BUY for it; its BuyBtn buys one.
