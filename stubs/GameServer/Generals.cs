@@ -59,7 +59,7 @@ namespace GameServer
             return false;
         }
 
-        // A general at its level, exp and star, with its abilities and skill.
+        // A general at its level and exp, with its abilities and skill (star 1: the callers set one raised).
         private static GeneralDTO GeneralDTO(PlayerRecord p, int itemID, int level)
         {
             GeneralDTO g = Blank.Of<GeneralDTO>();
