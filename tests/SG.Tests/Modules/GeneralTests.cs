@@ -1,9 +1,12 @@
 using System.Linq;
 using Assets.Src.SG.M.MGeneral.View;
 using Assets.Src.SG.M.MGeneral;
+using Assets.Src.SG.M.MGeneral.Domain;
 using Assets.Src.SG.M.MPackages;
 using Assets.Src.SG.M.MResources;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Assets.Src.SG.System;
 using Player;
 using SG.Tests.Common;
@@ -72,7 +75,99 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click ComposeBtn"));
             BootedGame.StepUntil(() => generals.GeneralList.Count == count + 1, "the general recruited");
             Assert.DoesNotContain(generals.GeneralModelList, m => generals.HasGeneral(m.ItemID) && !generals.GetGeneral(m.ItemID).Unemployed);
-            mGame.CloseBackHome(id);
+            // its power (asked again for its capacities), its abilities and its skill, unlocked at level 1
+            General recruited = generals.GetGeneral(ZHANG_LIAO);
+            BootedGame.StepUntil(() => recruited.SinglePower > 0, "the recruited general's power");
+            Assert.Equal(1, recruited.SkillList.Single().Level);
+            mGame.Opened.Remove("GENERAL_PROMOTE");
+            mGame.Get<SGViewFacade>().OpenGeneralPromote(ZHANG_LIAO, 0);
+            int promote = mGame.WaitEntered("GENERAL_PROMOTE");
+            Assert.Equal("General power" + recruited.SinglePower, Commands.FindActive("GeneralPromotePanel/PowerText").GetComponent<Text>().text);
+            Assert.Equal("Capacity name general attack：250", Commands.FindActive("ContentList0/AbilityListContainer/ItemTemplate#2").GetComponent<Text>().text);
+            mGame.CloseBackHome(promote, id);
+        }
+
+        private const int ZHANG_LIAO = 1089000002;
+        private const int GUAN_YU = 1089000001;
+
+        // GENERAL_PROMOTE's training: StartBtn trains the general on the queue (0/1 free before); a training goods pressed
+        // while none is held opens SHOP_GOODS_BUY, one bought and pressed raises the general a level; the skill tab's skill
+        // exp goods, bought the same way, raises its skill a level (up to the general's); EndBtn ends the training.
+        [Fact]
+        public void ATrainedGeneralRisesALevelAndItsSkillWithIt()
+        {
+            GeneralService generals = mGame.Get<GeneralService>();
+            PackagesService goods = mGame.Get<PackagesService>();
+            mGame.WaitNormalShop();
+            General general = generals.GetGeneral(GUAN_YU);
+            int level = general.Level;
+            mGame.Opened.Remove("GENERAL_PROMOTE");
+            mGame.Get<SGViewFacade>().OpenGeneralPromote(GUAN_YU, 0);
+            int promote = mGame.WaitEntered("GENERAL_PROMOTE");
+            Assert.Equal("General queue num info: 0/1", Commands.FindActive("QueueNumText").GetComponent<Text>().text);
+            Assert.StartsWith("clicked", Commands.Run("click StartBtn"));
+            BootedGame.StepUntil(() => generals.CheckInTraining(GUAN_YU) && Commands.FindActive("TrainingContainer") != null, "the training");
+
+            Buy("ExpGoods", "GOO$general_exp_1");
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/ExpGoods"));
+            // the level the server answered, and the power it gives, shown
+            BootedGame.StepUntil(() => general.Level == level + 1 && general.SinglePower == 100 * (level + 1)
+                && Commands.FindActive("GeneralPromotePanel/PowerText").GetComponent<Text>().text == "General power" + general.SinglePower, "the general's level and power");
+
+            Assert.StartsWith("clicked", Commands.Run("click NewTabbarPanel/TabList/ItemTemplate#4"));
+            BootedGame.StepUntil(() => Commands.FindActive("ContentList2") != null, "the skill tab");
+            GeneralSkill skill = general.SkillList.Single();
+            Buy("SkillExpGoods", "GOO$skill_exp_1");
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/SkillExpGoods"));
+            BootedGame.StepUntil(() => skill.Level == 2, "the skill's level");
+            // once answered, the skill at the general's level rises no further
+            Assert.StartsWith("pressed", Commands.Run("press ItemTemplate/SkillExpGoods"));
+            mGame.WaitFloat("General skill limit desc");
+
+            Assert.StartsWith("clicked", Commands.Run("click NewTabbarPanel/TabList/ItemTemplate#2"));
+            mGame.Click("EndBtn", "NORMAL_CONFIRM_BOX");
+            Assert.StartsWith("clicked", Commands.Run("click SureBtn"));
+            BootedGame.StepUntil(() => !generals.CheckInTraining(GUAN_YU), "the training ended");
+            mGame.CloseBackHome(promote);
+        }
+
+        // The game server's rules under GENERAL_PROMOTE: its one queue trains one general at a time; a skill at its general's
+        // level is refused and takes no goods, which raise it once the general has risen a level.
+        [Fact]
+        public void OneQueueTrainsOneGeneralAndASkillStopsAtItsGeneralsLevel()
+        {
+            GameServer.Session peer = mGame.Peer("general-trainer", "孙策");
+            Assert.Equal(0, mGame.Ask(peer, GeneralRemoteService.P_Training, GUAN_YU, 1, 1).ResultCode);
+            Assert.NotEqual(0, mGame.Ask(peer, GeneralRemoteService.P_Training, GUAN_YU, 2, 1).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, ShopRemoteService.P_BuyGoods, (int)ShopType.NORMAL, 1117000451L, 1).ResultCode); // SGO$skill_exp_1
+            Assert.Equal(0, mGame.Ask(peer, ShopRemoteService.P_BuyGoods, (int)ShopType.NORMAL, 1117000450L, 1).ResultCode); // SGO$general_exp_1
+            Assert.NotEqual(0, mGame.Ask(peer, GeneralRemoteService.P_UpgradeSkill, GUAN_YU, 1024000001, Stuff(1055050450)).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, GeneralRemoteService.P_Advance, GUAN_YU, Stuff(1055030450)).ResultCode);
+            Response raised = mGame.Ask(peer, GeneralRemoteService.P_UpgradeSkill, GUAN_YU, 1024000001, Stuff(1055050450));
+            Assert.Equal(0, raised.ResultCode);
+            Assert.Equal(2, raised.GetBody<GeneralSkillDTO>().level);
+        }
+
+        private static CostStuffListDTO Stuff(int goodsItemID)
+        {
+            CostStuffListDTO stuff = new CostStuffListDTO();
+            stuff.goodsList = new System.Collections.Generic.List<CostStuffDTO> { new CostStuffDTO { id = goodsItemID, itemID = goodsItemID, number = 1 } };
+            return stuff;
+        }
+
+        // A goods row pressed while none is held opens SHOP_GOODS_BUY for it; its BuyBtn buys one.
+        private void Buy(string row, string alias)
+        {
+            PackagesService goods = mGame.Get<PackagesService>();
+            Assert.Equal(0, goods.GetGoodsNum(alias));
+            mGame.Opened.Remove("SHOP_GOODS_BUY");
+            row = "ItemTemplate/" + row;
+            BootedGame.StepUntil(() => Commands.FindActive(row) != null, row);
+            Assert.StartsWith("pressed", Commands.Run("press " + row));
+            int buy = mGame.WaitEntered("SHOP_GOODS_BUY");
+            Assert.StartsWith("clicked", Commands.Run("click BuyBtn"));
+            mGame.WaitClosed(buy);
+            BootedGame.StepUntil(() => goods.GetGoodsNum(alias) == 1, alias + " bought");
         }
     
         // GENERAL_PROMOTE of the player's first general shows its power; its UpgradeStarBtn short of the general's souls
