@@ -47,6 +47,9 @@ namespace GameServer
         public const int NOT_GAINABLE = 40;
         // A buy or use the player lacks the means for: too little gold, too few goods or shop goods left.
         public const int NOT_ENOUGH = 4;
+        // What the player's level does not reach (the demand type PLAYER_LEVEL_GE, as the client's
+        // PRODUCER_MAX_NUM_ERROR_CODE is PRODUCE_TASK_NUM_GE's): a role skill's upgrade.
+        public const int PLAYER_LEVEL_TOO_LOW = 1051001;
 
         // Starting resources of a new player.
         private static readonly int[] START_RESOURCES =
@@ -277,9 +280,9 @@ namespace GameServer
                 case TimeAwardRemoteService.P_GainAward:
                     return GainTimeAward(session, Convert.ToInt32(args[0]), ref code);
                 case ImperialAwardRemoteService.P_GainAward:
-                    return GainImperialAward(session.Player, Convert.ToInt32(args[0]), ref code);
+                    return GainImperialAward(session, Convert.ToInt32(args[0]), ref code);
                 case VipRemoteService.P_BuyGift:
-                    return BuyVipGift(session.Player, Convert.ToInt32(args[0]), ref code);
+                    return BuyVipGift(session, Convert.ToInt32(args[0]), ref code);
                 case PlayerRemoteService.P_GetPower:
                     return PlayerPower(session.Player);
                 case CampaignRemoteService.P_BattleCampaign:
@@ -356,6 +359,7 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.NORMAL_EQUIP_TREASURE_FREE_TIMES] = START_FREE_EQUIP_DRAWS;
                     p.Resources[(int)ResourcesType.OFFICE_AWARD_EXPLOIT_TIMES] = START_AWARD_EXPLOIT_TIMES;
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
+                    p.Resources[(int)ResourcesType.ACHIEVEMENT] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
                     p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
                     p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
@@ -676,8 +680,19 @@ namespace GameServer
         private const int IMPERIAL_AWARD_ID = 1137000001;
         private const int IMPERIAL_AWARD_X = 10;
         private const int IMPERIAL_AWARD_Y = 10;
+        private const long IMPERIAL_AWARD_GOLD = 20; // IMA$award_1's awards
+        // { resource, the first award's number, the second's } of each LoginAwardType (LAW$award_t_n's awards).
+        private static readonly long[][] LOGIN_AWARDS =
+        {
+            new long[] { (long)ResourcesType.SILVER, 1000, 2000 },
+            new long[] { (long)ResourcesType.FOOD, 1000, 2000 },
+            new long[] { (long)ResourcesType.GOLD, 10, 20 },
+        };
         // VIP$0's itemID: a gift's VIP level is its itemID less this.
         private const int VIP0_GIFT_ID = 1201000001;
+        private const int VIP_GIFTS = 4; // VIP$0 to VIP$3
+        private const long VIP_GIFT_SYCEE = 10;
+        private const long VIP_GIFT_SILVER = 1000;
 
         private AwardState Awards(PlayerRecord p)
         {
@@ -829,6 +844,7 @@ namespace GameServer
                 for (int type = 0; type < LOGIN_AWARD_TYPES; type++)
                 {
                     dto.awardList.Add(FIRST_LOGIN_AWARD_ID + type * LOGIN_AWARDS_A_TYPE + nth);
+                    session.Pushes.Add(AlterResource(session.Player, (ResourcesType)LOGIN_AWARDS[type][0], LOGIN_AWARDS[type][1 + nth]));
                 }
                 return dto;
             }
@@ -850,33 +866,44 @@ namespace GameServer
             }
         }
 
-        private object GainImperialAward(PlayerRecord p, int itemID, ref int code)
+        private object GainImperialAward(Session session, int itemID, ref int code)
         {
-            AwardState s = Awards(p);
+            AwardState s = Awards(session.Player);
             lock (s)
             {
                 if (!s.ImperialAwards.Remove(itemID))
                 {
                     code = NOT_GAINABLE;
+                    return null;
                 }
-                return null;
             }
+            session.Pushes.Add(AlterResource(session.Player, ResourcesType.GOLD, IMPERIAL_AWARD_GOLD));
+            return null;
         }
 
-        // A VIP gift of the player's VIP level (0: no VIP exp is kept) or below, once.
-        private object BuyVipGift(PlayerRecord p, int giftID, ref int code)
+        // A VIP gift of the player's VIP level (0: no VIP exp is kept) or below, once, for its sycee (VIP$n's
+        // VIP_BUY_GIFT_NORMAL: 10 * (n + 1)); it gives its silver (VIP$n's awards: 1000 * (n + 1)).
+        private object BuyVipGift(Session session, int giftID, ref int code)
         {
+            PlayerRecord p = session.Player;
             AwardState s = Awards(p);
             lock (s)
             {
-                if (giftID != VIP0_GIFT_ID || s.VipGifts.Contains(giftID))
+                int level = giftID - VIP0_GIFT_ID;
+                if (level < 0 || level > Math.Min(s.VipLevel, VIP_GIFTS - 1) || s.VipGifts.Contains(giftID))
                 {
                     code = NOT_GAINABLE;
                     return null;
                 }
+                if (!Pay(session, ResourcesType.SYCEE, VIP_GIFT_SYCEE * (level + 1)))
+                {
+                    return CostFail(ResourcesType.SYCEE, VIP_GIFT_SYCEE * (level + 1), ref code);
+                }
+                session.Pushes.Add(AlterResource(p, ResourcesType.SILVER, VIP_GIFT_SILVER * (level + 1)));
                 s.VipGifts.Add(giftID);
                 VipDTO dto = Blank.Of<VipDTO>();
                 dto.playerID = p.PlayerID;
+                dto.level = s.VipLevel;
                 dto.maxExp = VIP0_MAX_EXP;
                 dto.gifts.AddRange(s.VipGifts);
                 return dto;
@@ -979,6 +1006,7 @@ namespace GameServer
                 upgrade.action = alter.action;
                 session.Pushes.Add(upgrade);
                 session.Pushes.Add(GrowGiftList(p)); // the invest plan counts the level (Gifts.cs)
+                MissionsOnLevelUp(session, p.Level);
                 PushOpenedFormPoints(session, oldLevel);
             }
             foreach (int position in OpenPositions(p))
@@ -1350,6 +1378,11 @@ namespace GameServer
             dto.resType = (int)type;
             dto.alter = alter;
             dto.maxNum = ResourceMax((int)type);
+            if (type == ResourcesType.ENERGY)
+            {
+                dto.buyTimes = p.EnergyBuyTimes; // the client takes its buy times from each change
+                dto.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
+            }
             return dto;
         }
 
@@ -1613,7 +1646,12 @@ namespace GameServer
                 p.RoleSkills.TryGetValue(itemID, out level);
             }
             long cost = ROLE_SKILLS[i][1] * (level + 1);
-            if (p.Level < ROLE_SKILLS[i][0] + level || p.Resources[(int)ResourcesType.SILVER] < cost)
+            if (p.Level < ROLE_SKILLS[i][0] + level)
+            {
+                code = PLAYER_LEVEL_TOO_LOW;
+                return null;
+            }
+            if (p.Resources[(int)ResourcesType.SILVER] < cost)
             {
                 code = NOT_ENOUGH;
                 return null;
@@ -1748,7 +1786,7 @@ namespace GameServer
                 dto.capacityItems.Add(leader);
                 // the forms kept so far, and the player's forms (Campaign.cs), are supplied by the leadership
                 AddSuppliedForms(dto);
-                AddEnergyBuys(s, dto);
+                AddEnergyBuys(p, dto);
                 dto.vipDTO.level = Awards(p).VipLevel;
                 foreach (FormDTO form in dto.formOwner.forms)
                 {

@@ -114,20 +114,17 @@ namespace GameServer
             CampaignState s = Campaign(p);
             lock (s)
             {
-                long cost = 20 * (s.EnergyBuyTimes + 1) * times;
+                long cost = 20 * (p.EnergyBuyTimes + 1) * times;
                 if (resourcesType != ResourcesType.ENERGY.ToString() || times < 1
-                    || s.EnergyBuyTimes + times > ENERGY_BUY_MAX_TIMES || p.Resources[(int)ResourcesType.GOLD] < cost)
+                    || p.EnergyBuyTimes + times > ENERGY_BUY_MAX_TIMES || p.Resources[(int)ResourcesType.GOLD] < cost)
                 {
                     code = NOT_BUYABLE;
                     return null;
                 }
-                s.EnergyBuyTimes += times;
+                p.EnergyBuyTimes += times;
                 session.Pushes.Add(AlterResource(p, ResourcesType.GOLD, -cost));
-                ResourcesAlterDTO energy = AlterResource(p, ResourcesType.ENERGY, ENERGY_BUY_NUM * times);
-                energy.buyTimes = s.EnergyBuyTimes;
-                energy.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
-                session.Pushes.Add(energy);
-                return BuyList(ResourcesType.ENERGY, s.EnergyBuyTimes, ENERGY_BUY_MAX_TIMES, times);
+                session.Pushes.Add(AlterResource(p, ResourcesType.ENERGY, ENERGY_BUY_NUM * times));
+                return BuyList(ResourcesType.ENERGY, p.EnergyBuyTimes, ENERGY_BUY_MAX_TIMES, times);
             }
         }
 
@@ -294,12 +291,12 @@ namespace GameServer
         }
 
         // The energy's buys of the day on the game data's resource.
-        private static void AddEnergyBuys(CampaignState s, GameDTO dto)
+        private static void AddEnergyBuys(PlayerRecord p, GameDTO dto)
         {
             ResourcesDTO energy = dto.resourcesList.resourcesList.Find(r => r.resType == (int)ResourcesType.ENERGY);
             if (energy != null)
             {
-                energy.buyTimes = s.EnergyBuyTimes;
+                energy.buyTimes = p.EnergyBuyTimes;
                 energy.buyMaxTimes = ENERGY_BUY_MAX_TIMES;
             }
         }

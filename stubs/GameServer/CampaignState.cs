@@ -1,6 +1,6 @@
 // Stand-in for the game's server: what it keeps of a player's campaign: the normal campaign's levels (state and stars),
-// the chapters' boxes gained and the energy bought (Campaign.cs)
-// (Answers keeps one a player, in memory; the energy, resources, souls, generals and soldiers are the PlayerRecord's).
+// the chapters' boxes gained (Campaign.cs)
+// (Answers keeps one a player, in memory; the energy and its buys, resources, souls, generals and soldiers are the PlayerRecord's).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -10,9 +10,8 @@ namespace GameServer
         // Campaign level itemID -> its GameLevelsState and stars, of the levels opened.
         public readonly Dictionary<int, int> LevelStates = new Dictionary<int, int>();
         public readonly Dictionary<int, int> LevelStars = new Dictionary<int, int>();
-        // The chapters (itemID) whose box has been gained; the energy's buys today.
+        // The chapters (itemID) whose box has been gained.
         public readonly List<int> GainedBoxes = new List<int>();
-        public int EnergyBuyTimes;
         // General itemID -> its star, of those raised above 1.
         public readonly Dictionary<int, int> GeneralStars = new Dictionary<int, int>();
     }

@@ -88,6 +88,8 @@ namespace GameServer
         private readonly HashSet<long> mJoinAwarded = new HashSet<long>();
         private const long JOIN_AWARD_SILVER = 1000;
         private const string JOIN_AWARD_TITLE = "入团福利";
+        private const long LEGION_CREATE_SILVER = 5000;
+        private const long LEGION_CREATE_SYCEE = 500;
 
         // Legion, tech, welfare and rank requests; false for any other.
         private bool AnswerLegion(Session session, int protocol, List<object> args, ref int code, out object body)
@@ -99,7 +101,7 @@ namespace GameServer
                 switch (protocol)
                 {
                     case LegionRemoteService.P_Create:
-                        body = CreateLegion(p, (string)args[0], (string)args[1], Convert.ToInt32(args[2]), ref code);
+                        body = CreateLegion(session, (string)args[0], (string)args[1], Convert.ToInt32(args[2]), Convert.ToInt32(args[3]), ref code);
                         return true;
                     case LegionRemoteService.P_GetLegion:
                         body = MyLegion(p, ref code);
@@ -224,9 +226,11 @@ namespace GameServer
             return dto;
         }
 
-        // A created player in no legion makes one with a name no legion has, and is its chief.
-        private LegionDTO CreateLegion(PlayerRecord p, string name, string notice, int acceptType, ref int code)
+        // A created player in no legion makes one with a name no legion has, for LEM$member's silver (LEGION_CREATE_NORMAL)
+        // or sycee (LEGION_CREATE_SYCEE), and is its chief.
+        private object CreateLegion(Session session, string name, string notice, int acceptType, int createType, ref int code)
         {
+            PlayerRecord p = session.Player;
             if (LegionOf(p) != null)
             {
                 code = IN_LEGION;
@@ -237,6 +241,12 @@ namespace GameServer
             {
                 code = BAD_LEGION_NAME;
                 return null;
+            }
+            bool sycee = createType == (int)LegionCreateType.SYCEE;
+            long cost = sycee ? LEGION_CREATE_SYCEE : LEGION_CREATE_SILVER;
+            if (!Pay(session, sycee ? ResourcesType.SYCEE : ResourcesType.SILVER, cost))
+            {
+                return CostFail(sycee ? ResourcesType.SYCEE : ResourcesType.SILVER, cost, ref code);
             }
             LegionRecord legion = new LegionRecord();
             legion.ID = ++mLastLegionID;

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: how missions advance and what their awards give. A mission's condition follows what
 // the player did (the main mission MIS$main_1 the imperial city's level on its upgrade; the activeness mission
-// MIS$daily_progress_1 the activeness daily missions' rewards gave); reaching its expect finishes it, and the mission is
+// MIS$daily_progress_1 the activeness daily missions' rewards gave; the achievement MIS$player_achi_1 the player's level,
+// MIS$achi_progress_1 the achievement points its award gave); reaching its expect finishes it, and the mission is
 // pushed with its new state and progress. A reward adds the mission's award (MISSION_AWARDS) to the player's resources
 // and pushes them. The day's first entry into the game gives a daily login award time. The online awards
 // (TAI$online_n) come in turn, the first ONLINE_AWARD_MS after the role's creation, each next NEXT_ONLINE_AWARD_MS after the
@@ -15,6 +16,8 @@ namespace GameServer
     {
         private const int MAIN_MISSION_ID = 1082000001;         // MIS$main_1: 将官府升到2级
         private const int DAILY_PROGRESS_MISSION_ID = 1082000008; // MIS$daily_progress_1: 活跃度达到10
+        private const int PLAYER_ACHI_MISSION_ID = 1082000004;   // MIS$player_achi_1: 角色达到5级
+        private const int ACHI_PROGRESS_MISSION_ID = 1082000005; // MIS$achi_progress_1: 成就点达到100
         // A rewarded daily mission's activeness (MIS$daily_1's activenessDesc).
         private const long DAILY_MISSION_ACTIVENESS = 10;
         // { mission itemID, resource, number (a daily mission's: per player level) } as the MIS$ models' awards.
@@ -24,6 +27,8 @@ namespace GameServer
             new long[] { 1082000002, (long)ResourcesType.SILVER, 100 },
             new long[] { DAILY_PROGRESS_MISSION_ID, (long)ResourcesType.GOLD, 20 },
             new long[] { 1082000003, (long)ResourcesType.GOLD, WEEKLY_AWARD_NUMBER },
+            new long[] { PLAYER_ACHI_MISSION_ID, (long)ResourcesType.ACHIEVEMENT, 10 },
+            new long[] { ACHI_PROGRESS_MISSION_ID, (long)ResourcesType.GOLD, 50 },
             new long[] { 1082000009, (long)ResourcesType.GOLD, 10 },        // MIS$login_goal_1
             new long[] { 1082000101, (long)ResourcesType.SILVER, 1000 },    // MIS$login_goal_box_1
             new long[] { TIME_LIMITED_MISSION_ID, (long)ResourcesType.GOLD, 20 }, // MIS$time_limited_1
@@ -37,6 +42,12 @@ namespace GameServer
                 AdvanceMission(session, MAIN_MISSION_ID, level);
                 AdvanceMission(session, TIME_LIMITED_MISSION_ID, level);
             }
+        }
+
+        // The player's level moves the level achievement.
+        private void MissionsOnLevelUp(Session session, int level)
+        {
+            AdvanceMission(session, PLAYER_ACHI_MISSION_ID, level);
         }
 
         // A going mission's condition now at current: finished once it reaches its expect; pushed.
@@ -70,7 +81,12 @@ namespace GameServer
             if (award != null)
             {
                 long number = award[2] * (missionID == 1082000002 ? session.Player.Level : 1);
-                session.Pushes.Add(AlterResource(session.Player, (ResourcesType)award[1], number));
+                ResourcesAlterDTO alter = AlterResource(session.Player, (ResourcesType)award[1], number);
+                session.Pushes.Add(alter);
+                if (award[1] == (long)ResourcesType.ACHIEVEMENT)
+                {
+                    AdvanceMission(session, ACHI_PROGRESS_MISSION_ID, alter.current);
+                }
             }
             if (Array.Exists(START_MISSIONS, x => x[2] == missionID && x[0] == (int)SGMissionType.DAILY))
             {

@@ -37,6 +37,8 @@ namespace GameServer
         public int Level = 1;
         // Exp gained in this level.
         public long Exp;
+        // The energy's buys today (Campaign.cs), sent with each change of the energy.
+        public int EnergyBuyTimes;
         // Gold spent since the stand-in started (the period's consume rank: RankActivities.cs).
         public long GoldConsumed;
         // Building item id -> level, of the buildings built.

@@ -39,6 +39,12 @@ namespace GameServer
         private readonly Dictionary<long, Dictionary<long, RunningTask>> mTasks = new Dictionary<long, Dictionary<long, RunningTask>>();
         private long mLastTaskID;
 
+        // A production refused while its producer is busy: the client's PRODUCER_MAX_NUM_ERROR_CODE (the demand type
+        // PRODUCE_TASK_NUM_GE), whose prompt it shows.
+        private const int PRODUCER_BUSY = 1075001;
+        // The type of a resource's producer (a RESOURCES_PRODUCER, GeneralTreasure.cs): none of the client's ProducerTypes,
+        // which are a building's (the city shows its status) or a general's training (GENERAL_EXP).
+        private const int RESOURCES_PRODUCER_TYPE = 5;
         private const long STREN_STONE_PRODUCE_TIME = 60000;
         private const int STREN_STONE_MAX_PRODUCE = 10;
         private const long STREN_STONE_WOOD = 100;
@@ -310,7 +316,12 @@ namespace GameServer
         private object Produce(Session session, int producerItemID, int productItemID, int number, ref int code)
         {
             PlayerRecord p = session.Player;
-            if (FindTask(session, producerItemID) != null || number < 1)
+            if (FindTask(session, producerItemID) != null)
+            {
+                code = PRODUCER_BUSY;
+                return null;
+            }
+            if (number < 1)
             {
                 code = BAD_REQUEST;
                 return null;
@@ -437,8 +448,9 @@ namespace GameServer
             ProducerDTO dto = Blank.Of<ProducerDTO>();
             dto.id = itemID;
             dto.itemID = itemID;
-            dto.producerType = (int)(itemID == BARRACKS_PRODUCER_ITEM_ID ? ProducerType.SOLDIER
-                : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? ProducerType.GOODS : ProducerType.SCIENCE);
+            dto.producerType = itemID == BARRACKS_PRODUCER_ITEM_ID ? (int)ProducerType.SOLDIER
+                : itemID == MANUFACTURER_PRODUCER_ITEM_ID ? (int)ProducerType.GOODS
+                : itemID == ACADEMY_PRODUCER_ITEM_ID ? (int)ProducerType.SCIENCE : RESOURCES_PRODUCER_TYPE;
             dto.capacityItem.id = itemID;
             dto.suppliers.Add(itemID); // its own capacities: the produce times read SOLDIER_PRD_TIME on it
             dto.currentTask = null;

@@ -172,5 +172,23 @@ namespace SG.Tests.Modules
             }
             mGame.CloseBackHome(challenge, troop);
         }
+
+        // A fight's energy change keeps the day's energy buys (the next buy's box asks what the server takes).
+        [Fact]
+        public void AFightsEnergyChangeKeepsTheDaysBuys()
+        {
+            ResourcesService res = mGame.Get<ResourcesService>();
+            long energy = res.GetResourceNum(ResourcesType.ENERGY);
+            int bought = res.GetResource(ResourcesType.ENERGY).BuyTimes;
+            res.BuyResource(ResourcesType.ENERGY, 1, true);
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.ENERGY) == energy + 50, "the energy bought");
+            Assert.Equal(bought + 1, res.GetResource(ResourcesType.ENERGY).BuyTimes);
+            CampaignLevel level = mGame.Get<CampaignService>().GetTopChapter(CampaignType.NORMAL).GetLastOpenLevel();
+            int form = mGame.Get<FormService>().GetForm(FormType.BATTLE).ItemID;
+            mGame.Get<CampaignRemoteService>().BattleCampaign(level.ItemID,
+                FormUtils.FormInfoToDTO(new FormInfo(form, new List<FormFighterInfo>(), 0, 0)));
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.ENERGY) < energy + 50, "the fight's energy spent");
+            Assert.Equal(bought + 1, res.GetResource(ResourcesType.ENERGY).BuyTimes);
+        }
     }
 }

@@ -136,5 +136,18 @@ namespace SG.Tests.Modules
                 && resources.GetResourceNum(ResourcesType.GOLD) == gold - 100, "the place opened for its gold");
             mGame.CloseBackHome(box, general);
         }
+
+        // The free coin open starts the free time's producer, which is no building's: the city looks for none when its
+        // task ends.
+        [Fact]
+        public void TheFreeTimesProducerIsNoBuildings()
+        {
+            GameServer.Session peer = mGame.Peer("free-coin", "寻将者");
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.GeneralRemoteService.P_OpenGeneralTreasure, (int)OpenGeneralTreasureType.FREE_COIN_OPEN).ResultCode);
+            Assets.Src.SG.Server.DTO.ProducerDTO producer = peer.Pushes.OfType<Assets.Src.SG.Server.DTO.ProducerDTO>().Single(d => d.itemID == 1108000001);
+            Assert.NotNull(producer.currentTask);
+            Assert.DoesNotContain((ProducerType)producer.producerType, new[] { ProducerType.SOLDIER, ProducerType.SOLDIER_TRANSFORM,
+                ProducerType.GOODS, ProducerType.SCIENCE, ProducerType.GENERAL_EXP });
+        }
     }
 }

@@ -88,11 +88,20 @@ namespace SG.Tests.Modules
             Commands.Run("click CreateBtn");
             BootedGame.StepUntil(() => Commands.Run("tree").Contains("\"军团名称不可用\""), "the refusal");
             Assert.False(legions.HasLegion);
-            game.Opened.Remove("LEGION");
+            // LEM$member's 5000 silver: short of it the creation is refused, else taken
+            GameServer.PlayerRecord kept = game.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
+            long silver = kept.Resources[(int)ResourcesType.SILVER];
+            kept.Resources[(int)ResourcesType.SILVER] = 4999;
             Commands.Run("type NameInput " + LEGION_NAME);
+            Commands.Run("click CreateBtn");
+            game.WaitFloat("银两不足");
+            Assert.False(legions.HasLegion);
+            kept.Resources[(int)ResourcesType.SILVER] = silver + 5000;
+            game.Opened.Remove("LEGION");
             Commands.Run("click CreateBtn");
             int legion = game.WaitEntered("LEGION");
             game.WaitClosed(create);
+            BootedGame.StepUntil(() => game.Get<ResourcesService>().GetResourceNum(ResourcesType.SILVER) == silver, "the silver taken");
             return legion;
         }
 

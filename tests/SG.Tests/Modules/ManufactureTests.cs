@@ -50,5 +50,17 @@ namespace SG.Tests.Modules
             SG.Tests.Common.BootedGame.StepUntil(() => Commands.FindActive("ManufacturePanel/TabContent2") != null, "the tasks tab");
             mGame.CloseBackHome(id);
         }
+
+        // A production while the producer is busy is refused with the client's PRODUCER_MAX_NUM_ERROR_CODE (its prompt),
+        // not a bare code.
+        [Fact]
+        public void ABusyProducerRefusesWithTheCodeTheClientPrompts()
+        {
+            GameServer.Session peer = mGame.Peer("busy-maker", "工匠");
+            int producer = 1061000001, stone = 1055080001;
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.ProduceRemoteService.P_Produce, producer, stone, 1).ResultCode);
+            Assert.Equal((int)Assets.Src.Core.Common.Local.Ins["PRODUCER_MAX_NUM_ERROR_CODE"],
+                mGame.Ask(peer, Assets.Src.SG.Server.Service.ProduceRemoteService.P_Produce, producer, stone, 1).ResultCode);
+        }
     }
 }

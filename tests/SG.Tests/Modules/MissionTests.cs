@@ -104,5 +104,23 @@ namespace SG.Tests.Modules
             mGame.Views.CloseView(id);
             mGame.WaitClosed(id);
         }
+
+        // MIS$player_achi_1 (角色达到5级) follows the player's level: refused before, finished at level 5 by the level-up an
+        // upgrade brings; its reward gives its 10 achievement points, which move MIS$achi_progress_1.
+        [Fact]
+        public void TheLevelAchievementFinishesAtLevelFiveAndPaysItsPoints()
+        {
+            GameServer.Session peer = mGame.Peer("achiever", "成就者");
+            GameServer.PlayerRecord p = peer.Player;
+            Assert.Equal(GameServer.Answers.NOT_GAINABLE, mGame.Ask(peer, Assets.Src.SG.Server.Service.MissionRemoteService.P_ReceiveAward, 1082000004).ResultCode);
+            p.Level = 4;
+            p.Exp = 399; // an upgrade to level 2 gives 20 exp, past level 4's 400
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.BuildingRemoteService.P_Upgrade, 1071000001L, (int)BuildingUpgradeType.SYCEE).ResultCode);
+            Assert.Equal(5, p.Level);
+            Assert.Equal(0, mGame.Ask(peer, Assets.Src.SG.Server.Service.MissionRemoteService.P_ReceiveAward, 1082000004).ResultCode);
+            Assert.Equal(10, p.Resources[(int)ResourcesType.ACHIEVEMENT]);
+            Assert.Contains(peer.Pushes, o => o is Assets.Src.SG.Server.DTO.MissionAlterDTO
+                && ((Assets.Src.SG.Server.DTO.MissionAlterDTO)o).itemID == 1082000005 && ((Assets.Src.SG.Server.DTO.MissionAlterDTO)o).mission.conditions[0].current == 10);
+        }
     }
 }

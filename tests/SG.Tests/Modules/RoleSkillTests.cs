@@ -70,5 +70,16 @@ namespace SG.Tests.Modules
                 mGame.CloseBackHome(id);
             }
         }
+
+        // A skill whose level demand the player's level does not reach (RSK$skill_3: level 5) is refused with the demand
+        // type PLAYER_LEVEL_GE, floated as its ERRORCODE text, not as too little.
+        [Fact]
+        public void ASkillAboveThePlayersLevelIsRefusedForTheLevel()
+        {
+            GameServer.Session peer = mGame.Peer("low-learner", "学徒");
+            Assert.Equal((int)SGDemandType.PLAYER_LEVEL_GE,
+                mGame.Ask(peer, Assets.Src.SG.Server.Service.RoleSkillRemoteService.P_UpgradeSkill, 1107000003, false).ResultCode);
+            Assert.Equal("等级不足", (string)Assets.Src.Core.Common.Local.Ins["ERRORCODE_" + (int)SGDemandType.PLAYER_LEVEL_GE]);
+        }
     }
 }
