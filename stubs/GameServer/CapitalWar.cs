@@ -247,7 +247,7 @@ namespace GameServer
             if (legion != null && (taken == null || taken.id != legion.id))
             {
                 TakenGuards(index)[mRaidedGuards[quest]] = legion;
-                Mail(raider.PlayerID, RaidReport(raider, quest, index, mRaidedGuards[quest], legion));
+                Mail(raider.PlayerID, RaidReport(raider, quest, index, mRaidedGuards[quest], legion, taken));
                 int shares;
                 LegionInfoDTO holder = Holder(index, out shares);
                 if (holder != null && holder.id == legion.id)

@@ -165,6 +165,7 @@ namespace GameServer
             quest.state = (int)QuestState.FINISH;
             mMarches.Remove(quest);
             Quests(quest.playerID).Remove(quest);
+            MoveSoldiers(session, quest.playerID, quest.troops, 1);
             Push(session, quest.playerID, quest);
         }
 

@@ -51,8 +51,6 @@ namespace GameServer
         private const int FIRST_LEGION_CAMPAIGN_CHAPTER = 1136000001;
         private const int LEGION_CAMPAIGN_CHAPTERS = 2;
         private const int LEGION_CAMPAIGN_CHAPTER_LEVELS = 3;
-        // Stars of the starting campaign (the first chapter passed with all its stars).
-        private const long START_CAMPAIGN_STARS = CAMPAIGN_CHAPTER_LEVELS * CAMPAIGN_LEVEL_MAX_STAR;
 
         private class LegionRecord
         {
@@ -572,6 +570,10 @@ namespace GameServer
             dto.field.legionLevelLimit = l.acceptLevelLimit;
             dto.field.legionPowerLimit = l.acceptPowerLimit;
             dto.field.legionPower = legion.Members.Keys.Select(id => FindPlayer(id)).Where(m => m != null).Sum(m => Power(m)); // its members'
+            PlayerRecord chief = FindPlayer(legion.Members.First(m => m.Value == (int)LegionPosition.CHIEF).Key);
+            dto.field.playerID = chief.PlayerID; // the row's tap opens its chief's info, its level column the chief's
+            dto.field.playerName = chief.Name;
+            dto.field.playerLevel = chief.Level;
             return dto;
         }
 
@@ -588,19 +590,28 @@ namespace GameServer
         }
 
         // A player's power (PlayerPowerDTO's is in hundredths).
-        private static long Power(PlayerRecord p)
+        internal static long Power(PlayerRecord p)
         {
             return PlayerPower(p).power / 100;
         }
 
-        // A player's value on a player rank: its power, the campaign stars of the starting data; the rest unknown (0).
-        private static long RankValue(PlayerRecord p, SGRankType type)
+        // A player's value on a player rank: its power, its campaign levels' stars, its prestige or achievement points;
+        // the rest unknown (0).
+        private long RankValue(PlayerRecord p, SGRankType type)
         {
-            if (type == SGRankType.PLAYER_POWER_RANK)
+            switch (type)
             {
-                return Power(p);
+                case SGRankType.PLAYER_POWER_RANK:
+                    return Power(p);
+                case SGRankType.CAMPAIGN_STAR_RANK:
+                    CampaignState s = Campaign(p);
+                    lock (s) return s.LevelStars.Values.Sum();
+                case SGRankType.PRESTIGE_RANK:
+                    return Have(p.Resources, (int)ResourcesType.PRESTIGE);
+                case SGRankType.ACHIEVEMENT_RANK:
+                    return Have(p.Resources, (int)ResourcesType.ACHIEVEMENT);
             }
-            return type == SGRankType.CAMPAIGN_STAR_RANK ? START_CAMPAIGN_STARS : 0;
+            return 0;
         }
 
         private RankDTO PlayerRankDTO(PlayerRecord player, SGRankType type, int rank)

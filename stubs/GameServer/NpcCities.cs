@@ -1,8 +1,9 @@
 // Stand-in for the game's server: the NPC cities, the capitals their NPC lords hold (the CAP$ models' holderName and
 // holderLegionName) with their NPC guards (CapitalWar.cs), the lord holding the shares of the guards no legion took. A raid that beats a guard mails its raider an occupation
 // report (TXT$capital_occupy, ROB_BATTLE_REPORT): the defender is the guard's NPC troop (NTR$normal_1_1, named by the
-// client's NpcService from its model: the report carries no name of it), its three NFI$soldier_1 all lost; the
-// shares the raider's legion took from the NPC lord and what each now holds.
+// client's NpcService from its model: the report carries no name of it), its three NFI$soldier_1 all lost, or at a
+// capital a legion holds the station standing first there (its player and legion); the shares the raider's legion took
+// from the NPC lord or that legion and what each now holds.
 using System;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -29,8 +30,9 @@ namespace GameServer
             return shares;
         }
 
-        // The raider's report of a guard it beat at the capital of that index (its legion's shares as they are now).
-        private MailDTO RaidReport(PlayerRecord raider, QuestDTO quest, int index, int guard, LegionInfoDTO legion)
+        // The raider's report of a guard it beat at the capital of that index (its legion's shares as they are now):
+        // the NPC's, or of a legion's guard (payer) the station standing first there, its player and legion.
+        private MailDTO RaidReport(PlayerRecord raider, QuestDTO quest, int index, int guard, LegionInfoDTO legion, LegionInfoDTO payer)
         {
             TextWorldBattleRecordDTO record = Blank.Of<TextWorldBattleRecordDTO>();
             record.attackPlace = TextPlace(CityOf(raider.PlayerID));
@@ -38,10 +40,19 @@ namespace GameServer
             TextBattleResultDTO battle = Blank.Of<TextBattleResultDTO>();
             battle.attacker = TroopsResult(raider, quest.troops);
             battle.attacker.legionName = legion.name;
-            battle.defender.name = null;
-            battle.defender.symbol = null;
-            battle.defender.itemID = NPC_GUARD_TROOP;
-            for (int i = 0; i < NPC_TROOP_INDEXES; i++)
+            QuestDTO station = payer == null ? null : Answers.ListOf(mStationsAt, CAPITALS[index][0]).Find(q => q.state == (int)QuestState.EXECUTE);
+            if (station != null)
+            {
+                battle.defender = TroopsResult(mCities.Find(c => c.PlayerID == station.playerID), station.troops);
+                battle.defender.legionName = payer.name;
+            }
+            else
+            {
+                battle.defender.name = null;
+                battle.defender.symbol = null;
+                battle.defender.itemID = NPC_GUARD_TROOP;
+            }
+            for (int i = 0; station == null && i < NPC_TROOP_INDEXES; i++)
             {
                 TextBattlerResultDTO b = Blank.Of<TextBattlerResultDTO>();
                 b.itemID = NPC_SOLDIER;
@@ -54,11 +65,13 @@ namespace GameServer
             shares.capital = CAPITALS[index][0];
             shares.gainer = legion;
             shares.shares = GUARD_SHARES[guard];
-            shares.payerShares = NpcShares(index);
+            shares.payer = payer ?? shares.payer;
+            shares.payerShares = payer == null ? NpcShares(index) : 0;
             LegionInfoDTO[] taken = TakenGuards(index);
             for (int i = 0; i < taken.Length; i++)
             {
                 shares.gainerShares += taken[i] != null && taken[i].id == legion.id ? GUARD_SHARES[i] : 0;
+                shares.payerShares += payer != null && taken[i] != null && taken[i].id == payer.id ? GUARD_SHARES[i] : 0;
             }
             TextAttributeDTO r = Blank.Of<TextAttributeDTO>();
             r.key = (int)TextParamAttribute.WORLD_BATTLE_RECORD;

@@ -4,13 +4,15 @@
 // (one a player, placed when it first loads the game) and a mine (MIN$...) wherever col and row are both 1 modulo 5.
 // A march to a mine takes a quest slot (QUE$...) and is pushed back to its player as a QuestDTO going there; on the
 // world's clock (a timer) it arrives and gathers, comes back and is finished with the mine's resource, each stage pushed
-// to its player; called back it comes back, sped up (for sycee) its march ends at once. The
+// to its player; called back it comes back with the part gathered so far, sped up (for sycee) its march ends at once.
+// A march's soldiers leave the city while it is away. The
 // capitals are held by their NPC lords, guarded by two NPC guards (CGU$...), until a legion raids them (CapitalWar.cs).
 // Scouting and robbing are WorldFights.cs's; stations, relocating, scouting a capital and its raids by another legion
 // Stations.cs's.
 // The escort agency is Answers' (Escort.cs); the game data's escort times are World's.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
@@ -195,7 +197,7 @@ namespace GameServer
             return null;
         }
 
-        // A capital as its NPC lord holds it (no player lord, no legion yet): its guards and its empty rank.
+        // A capital as its holder stands: its lord, its guards and its occupation rank.
         public CapitalDTO Capital(int capitalID, ref int code)
         {
             int index = Array.FindIndex(CAPITALS, c => c[0] == capitalID);
@@ -217,8 +219,48 @@ namespace GameServer
                 guard.troops = null;
                 dto.guards.Add(guard);
             }
-            lock (this) Hold(index, dto);
+            lock (this)
+            {
+                Hold(index, dto);
+                OccupyRank(index, dto.rank);
+            }
             return dto;
+        }
+
+        // A capital's occupation rank: the legions holding its guards' shares, the most first (number: their shares),
+        // each with its players' power.
+        private void OccupyRank(int index, RankListDTO rank)
+        {
+            List<LegionInfoDTO> legions = new List<LegionInfoDTO>();
+            Dictionary<long, int> shares = new Dictionary<long, int>();
+            LegionInfoDTO[] taken = TakenGuards(index);
+            for (int i = 0; i < taken.Length; i++)
+            {
+                if (taken[i] != null)
+                {
+                    int had;
+                    shares.TryGetValue(taken[i].id, out had);
+                    if (had == 0) legions.Add(taken[i]);
+                    shares[taken[i].id] = had + GUARD_SHARES[i];
+                }
+            }
+            legions.Sort((a, b) => shares[b.id].CompareTo(shares[a.id]));
+            foreach (LegionInfoDTO legion in legions)
+            {
+                RankDTO item = Blank.Of<RankDTO>();
+                item.field.rank = rank.itemList.Count + 1;
+                item.field.legionID = legion.id;
+                item.field.legionName = legion.name;
+                item.field.number = shares[legion.id];
+                foreach (PlayerRecord p in mCities)
+                {
+                    LegionInfoDTO of = LegionOf(p);
+                    item.field.legionPower += of != null && of.id == legion.id ? Answers.Power(p) : 0;
+                }
+                rank.itemList.Add(item);
+            }
+            rank.rankSize = rank.itemList.Count;
+            rank.maxPageNum = 1;
         }
 
         private List<QuestDTO> Quests(long playerID)
@@ -261,7 +303,36 @@ namespace GameServer
             {
                 code = NO_FREE_QUEST;
             }
+            lock (p.Soldiers)
+            {
+                foreach (KeyValuePair<int, long> soldier in p.Soldiers)
+                {
+                    if (slot != 0 && embattled.indexes.FindAll(i => i.fighter == soldier.Key).Sum(i => (long)i.number) > soldier.Value)
+                    {
+                        code = Answers.NOT_ENOUGH;  // the city has not so many soldiers (others are marching)
+                        slot = 0;
+                    }
+                }
+            }
             return slot;
+        }
+
+        // A march's soldiers leave the city (sign -1) or are home again (1), pushed to its player.
+        private void MoveSoldiers(Session session, long playerID, TroopsThumbDTO troops, int sign)
+        {
+            PlayerRecord p = mCities.Find(c => c.PlayerID == playerID);
+            lock (p.Soldiers)
+            {
+                foreach (FighterThumbDTO f in troops.form.indexes)
+                {
+                    long number;
+                    if (p.Soldiers.TryGetValue(f.itemID, out number))
+                    {
+                        p.Soldiers[f.itemID] = number + sign * f.number;
+                        Push(session, playerID, Answers.Soldier(f.itemID, p.Soldiers[f.itemID]));
+                    }
+                }
+            }
         }
 
         // A march of the form from the player's city to target in the quest slot: kept, going, pushed to its player.
@@ -274,6 +345,7 @@ namespace GameServer
             quest.taskType = (int)type;
             quest.target = target;
             quest.troops = Troops(p, embattled);
+            MoveSoldiers(session, p.PlayerID, quest.troops, -1);
             mMarches[quest] = March(mCities.IndexOf(p), target.col, target.row);
             Stage(quest, QuestState.GO_TO, mMarches[quest]);
             Quests(p.PlayerID).Add(quest);
@@ -337,10 +409,11 @@ namespace GameServer
                     mStageEnds.Remove(quest);
                     mMarches.Remove(quest);
                     Quests(quest.playerID).Remove(quest);
+                    MoveSoldiers(session, quest.playerID, quest.troops, 1);
                     if (quest.taskType == (int)QuestType.MINE && quest.target.itemID != 0)
                     {
                         ResourcesType gathered = MINE_RESOURCES[quest.target.itemID - FIRST_MINE_ITEM_ID];
-                        Push(session, quest.playerID, Answers.AlterResource(p, gathered, GATHER_A_LEVEL * quest.target.level));
+                        Push(session, quest.playerID, Answers.AlterResource(p, gathered, quest.target.totalOutput));
                     }
                     break;
             }
@@ -367,6 +440,12 @@ namespace GameServer
                 {
                     code = NO_SUCH_QUEST;
                     return;
+                }
+                if (quest.taskType == (int)QuestType.MINE)
+                {
+                    // it brings the part gathered so far (none on its way there)
+                    long left = Math.Max(0, (mStageEnds[quest] - DateTime.Now.Ticks) / TimeSpan.TicksPerMillisecond);
+                    quest.target.totalOutput = quest.state == (int)QuestState.EXECUTE ? quest.target.totalOutput * (GATHER_MS - left) / GATHER_MS : 0;
                 }
                 Stage(quest, QuestState.COME_BACK, mMarches[quest]);
                 Push(session, quest.playerID, quest);

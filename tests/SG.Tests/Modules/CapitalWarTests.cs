@@ -86,6 +86,11 @@ namespace SG.Tests.Modules
             }
             int held = mGame.Click(WorldTests.PlaceButton(vd.Overseas.PlaceDic[jianye]), "CAPITAL");
             BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(held).HolderName).Contains(GameAtHome.ROLE_NAME), "Jianye held by the player");
+            // its occupation rank lists the legion with all the shares
+            CapitalViewData hvd = mGame.ViewDataOf<CapitalViewData>(held);
+            Assert.Equal(1, hvd.RankList.Count);
+            Assert.Equal(mGame.Get<LegionService>().Legion.Name, (string)hvd.RankList.DataList[0].LegionName);
+            Assert.Equal("100%", (string)hvd.RankList.DataList[0].HoldPercent);
             int war = mGame.Click("CapitalWarBtn", "CAPITAL_WAR");
             CapitalWarViewData wvd = mGame.ViewDataOf<CapitalWarViewData>(war);
             BootedGame.StepUntil(() => wvd.CapitalItems.Count == 4 && wvd.CapitalItems.DataList[3].ShowOperationBtn.Value, "Jianye's war open to apply");

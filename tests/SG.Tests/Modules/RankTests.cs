@@ -1,6 +1,12 @@
+using Assets.Src.SG.M.MCampaign;
 using Assets.Src.SG.M.MRank;
 using Assets.Src.SG.M.MRank.View;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Src.SG.Server.DTO;
 using Assets.Src.SG.Server.Enum;
+using Assets.Src.SG.Server.Service;
 using Player;
 using SG.Tests.Common;
 using Xunit;
@@ -19,7 +25,7 @@ namespace SG.Tests.Modules
 
         // HOME's RankEntry opens RANK on the power rank: the server's players by power, the oldest first of a power alike
         // (no player outdoes the fixture's, the oldest), and the player's own rank; the campaign star rank shows each
-        // player's stars (the starting campaign's 9).
+        // player's stars (the player's own as its campaign counts them).
         [Fact]
         public void RankEntryListsThePlayersAndThePlayersOwnRank()
         {
@@ -31,9 +37,9 @@ namespace SG.Tests.Modules
             Assert.Equal("Rank my rank desc: 1", (string)rank.MyRankText);
 
             Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#3"));
-            BootedGame.StepUntil(() => rank.RankItemList.Count > 0 && rank.RankItemList.ToList(i => (string)i.RankTypeText)[0] == "9", "the star rank");
-            Assert.Equal(SGRankType.CAMPAIGN_STAR_RANK, (SGRankType)rank.RankType);
-            Assert.Equal("战役星数榜:9", (string)rank.RankTypeText);
+            int stars = mGame.Get<CampaignService>().GetChapterStream(CampaignType.NORMAL).Map(c => c.Star).Sum();
+            BootedGame.StepUntil(() => rank.RankItemList.Count > 0 && (SGRankType)rank.RankType == SGRankType.CAMPAIGN_STAR_RANK
+                && (string)rank.RankTypeText == "战役星数榜:" + stars, "the star rank");
 
             Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#6"));
             BootedGame.StepUntil(() => rank.RankItemList.Count > 0 && (string)rank.RankTitle == "成就榜", "the achievement rank");
@@ -54,6 +60,35 @@ namespace SG.Tests.Modules
             string power = "\"Player info power: " + rank.RankItemList.ToList(i => (string)i.RankTypeText)[1] + "\"";
             BootedGame.StepUntil(() => Commands.Tree().Contains(power), "the player's power");
             mGame.CloseBackHome(info, id);
+        }
+
+        // The ranks show what the players gained: a peer's 1000 prestige (PRL$one) on the prestige rank, its stars of a
+        // level passed above the starting 9 on the star rank; its legion's row shows its chief's level and opens its info.
+        [Fact]
+        public void TheRanksShowThePlayersPrestigeStarsAndLegionChiefs()
+        {
+            GameServer.Session peer = mGame.Peer("rank-gainer", "荀攸");
+            Assert.Equal(0, mGame.Ask(peer, LeaderRemoteService.P_AwardExploit, 0).ResultCode);
+            EmbattledDTO form = new EmbattledDTO();
+            form.indexes = new List<FormIndexDTO> { new FormIndexDTO { fighter = 1080000001, number = 600 } }; // SOL$pavise
+            Assert.Equal(0, mGame.Ask(peer, CampaignRemoteService.P_BattleCampaign, 1102000004, form).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, LegionRemoteService.P_Create, "颍川", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
+            int id = mGame.Click("RankEntry", "RANK");
+            RankViewData rank = mGame.ViewDataOf<RankViewData>(id);
+            Func<string, string, RankItemViewData> row = (name, value) => rank.RankItemList.DataList.FirstOrDefault(
+                i => ((string)i.Name).Contains(name) && (string)i.RankTypeText == value);
+            Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#4"));
+            BootedGame.StepUntil(() => (SGRankType)rank.RankType == SGRankType.PRESTIGE_RANK && row("荀攸", "1000") != null, "the peer's prestige");
+            Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#3"));
+            BootedGame.StepUntil(() => (SGRankType)rank.RankType == SGRankType.CAMPAIGN_STAR_RANK && row("荀攸", "12") != null, "the peer's stars");
+            Assert.StartsWith("clicked", Commands.Run("click TabList/TabItem#5"));
+            BootedGame.StepUntil(() => (SGRankType)rank.RankType == SGRankType.LEGION_RANK && row("颍川", "1") != null, "the peer's legion");
+            Assert.Equal("1", (string)row("颍川", "1").Level);
+            int k = rank.RankItemList.DataList.IndexOf(row("颍川", "1")) + 2;
+            int info = mGame.Click("RankList/RankItem#" + k, "COMMON_PLAYER_INFO");
+            BootedGame.StepUntil(() => Commands.Tree().Contains("荀攸"), "the chief's info");
+            mGame.CloseBackHome(info, id);
+            Assert.Equal(0, mGame.Ask(peer, LegionRemoteService.P_Dismiss).ResultCode);
         }
 
         // MISSION's achievement tab shows the player's achievement rank; its AchievementRankBtn opens RANK on it.

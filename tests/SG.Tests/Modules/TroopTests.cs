@@ -69,6 +69,11 @@ namespace SG.Tests.Modules
             Assert.Equal(100, quest.TroopThumb.Number);
             HomeViewData home = mGame.ViewDataOf<HomeViewData>(mGame.Opened["HOME"]);
             BootedGame.StepUntil(() => home.ShowQTBtn.Value && home.ShowAttackBtn.Value, "HOME showing the march");
+            // called back and sped up, it is home again (its soldiers with it)
+            world.ComeBack(quest.ID);
+            BootedGame.StepUntil(() => world.GetCurrQuestTask().IsComeBack, "coming back");
+            world.MarchSpeedUp(quest.ID);
+            BootedGame.StepUntil(() => world.GetInitiativeQTs().Count() == 0, "home again");
         }
     
         // TROOP's general point opens the fighter pop (TROOP_SOLIDER_SELECT); a general's skill row (SkillItem) opens the

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Assets.Src.SG.M.MBarracks;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MHome.View;
@@ -90,12 +91,16 @@ namespace SG.Tests.Modules
             TroopViewData tvd = mGame.ViewDataOf<TroopViewData>(troop);
             Assert.NotEqual("", (string)tvd.TroopSet.TroopForm.TimeDesc);
             IList<long> before = world.GetInitiativeQTs().Map(q => q.ID).ToList();
+            long home = mGame.Get<BarracksService>().GetSoldier(1080000001).Number + mGame.Get<BarracksService>().GetSoldier(1080000002).Number;
             Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
             Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
-            // the march goes (GO_TO), sped up it gathers (EXECUTE), called back it comes back, sped up it is home with
-            // the mine's resource
+            // the march goes (GO_TO), its soldiers out of the city; sped up it gathers (EXECUTE), called back at once it
+            // comes back, sped up it is home with its soldiers and the little it gathered, not the mine's whole resource
             Func<QuestTask> march = () => world.GetInitiativeQTs().Filter(q => !before.Contains(q.ID)).GetFirst().Value;
+            BarracksService barracks = mGame.Get<BarracksService>();
+            Func<long> soldiers = () => barracks.GetSoldier(1080000001).Number + barracks.GetSoldier(1080000002).Number;
             BootedGame.StepUntil(() => march() != null, "the march's quest pushed");
+            BootedGame.StepUntil(() => soldiers() < home, "the soldiers gone from the city");
             QuestTask quest = march();
             Assert.True(quest.IsGoto);
             Assert.Equal(mine.Position, quest.Place.Position);
@@ -107,9 +112,10 @@ namespace SG.Tests.Modules
             ResourcesService resources = mGame.Get<ResourcesService>();
             long had = resources.GetResourceNum(ResourcesType.IRON) + resources.GetResourceNum(ResourcesType.WOOD) + resources.GetResourceNum(ResourcesType.FOOD);
             world.MarchSpeedUp(quest.ID);
-            BootedGame.StepUntil(() => march() == null, "home again");
-            BootedGame.StepUntil(() => resources.GetResourceNum(ResourcesType.IRON) + resources.GetResourceNum(ResourcesType.WOOD)
-                + resources.GetResourceNum(ResourcesType.FOOD) == had + 1000 * mine.Level, "the mine's resource gathered");
+            BootedGame.StepUntil(() => march() == null && soldiers() == home, "home again with its soldiers");
+            long gathered = resources.GetResourceNum(ResourcesType.IRON) + resources.GetResourceNum(ResourcesType.WOOD)
+                + resources.GetResourceNum(ResourcesType.FOOD) - had;
+            Assert.InRange(gathered, 0, 1000 * mine.Level / 10);
             mGame.CloseBackHome(troop, mineInfo);
 
             Assert.True(world.ChangeaWorldState(WorldState.MAIN_CITY));
