@@ -43,19 +43,7 @@ namespace SG.Tests.Modules
             mGame.Opened.Remove("CAMPAIGN_MAP");
             mGame.Get<SGViewFacade>().OpenCampaignMap(chapter.ItemID);
             int map = mGame.WaitEntered("CAMPAIGN_MAP");
-            int challenge = mGame.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
-            Assert.Equal(level.Model.Name, mGame.ViewDataOf<Assets.Src.SG.M.MCampaignMap.Challenge.CampaignMapChallengeViewData>(challenge).Title.Value);
-            mGame.Click("ChallengeButton", "TROOP_NO_ANIME");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            mGame.Opened.Remove("BATTLE_RESULT");
-            mGame.Click("BattleBtn", "BATTLE");
-            int result = mGame.WaitEntered("BATTLE_RESULT");
-            BattleResultViewData vd = mGame.ViewDataOf<BattleResultViewData>(result);
-            Assert.True(vd.IsAtkWin.Value);
-            Assert.True(vd.ShowAward.Value);
-
-            Assert.True(level.Passed);
-            Assert.Equal(3, level.Star);
+            int result = WinLevel(mGame, level);
             Assert.Equal(energy - level.Model.CostResNum, res.GetResourceNum(ResourcesType.ENERGY));
             Assert.True(res.GetResourceNum(ResourcesType.SILVER) > silver);
             CampaignLevel next = chapter.GetLevel(level.ItemID + 1);
@@ -68,6 +56,25 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome();
         }
     
+        // The map's newest level (its CampaignItem) challenged with the most power and won: BATTLE_RESULT shows the win and
+        // its award, the level passed with three stars. Returns BATTLE_RESULT's id.
+        internal static int WinLevel(GameAtHome game, CampaignLevel level)
+        {
+            int challenge = game.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
+            Assert.Equal(level.Model.Name, game.ViewDataOf<Assets.Src.SG.M.MCampaignMap.Challenge.CampaignMapChallengeViewData>(challenge).Title.Value);
+            game.Click("ChallengeButton", "TROOP_NO_ANIME");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            game.Opened.Remove("BATTLE_RESULT");
+            game.Click("BattleBtn", "BATTLE");
+            int result = game.WaitEntered("BATTLE_RESULT");
+            BattleResultViewData vd = game.ViewDataOf<BattleResultViewData>(result);
+            Assert.True(vd.IsAtkWin.Value);
+            Assert.True(vd.ShowAward.Value);
+            Assert.True(level.Passed);
+            Assert.Equal(3, level.Star);
+            return result;
+        }
+
         // With less energy than a level costs (spent by fights as a challenge sends them), the challenge's ChallengeButton
         // offers the energy for gold (NORMAL_CONFIRM_BOX); its SureBtn buys RES$energy's buyNum for the buy's cost.
         [Fact]

@@ -110,19 +110,7 @@ namespace SG.Tests.Modules
             int gain = mGame.Click("EquipItem#1", "EQUIP_GAIN_INFO");
             int map = mGame.Click("EquipGainInfoPanel/ScrollView/ItemTemplate#3/GoBtn", "CAMPAIGN_MAP");
             mGame.WaitClosed(gain);
-            int challenge = mGame.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
-            Assert.Equal(level.Model.Name, mGame.ViewDataOf<Assets.Src.SG.M.MCampaignMap.Challenge.CampaignMapChallengeViewData>(challenge).Title.Value);
-            mGame.Click("ChallengeButton", "TROOP_NO_ANIME");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            mGame.Opened.Remove("BATTLE_RESULT");
-            mGame.Click("BattleBtn", "BATTLE");
-            int result = mGame.WaitEntered("BATTLE_RESULT");
-            BattleResultViewData vd = mGame.ViewDataOf<BattleResultViewData>(result);
-            Assert.True(vd.IsAtkWin.Value);
-            Assert.True(vd.ShowAward.Value);
-
-            Assert.True(level.Passed);
-            Assert.Equal(3, level.Star);
+            int result = CampaignMapTests.WinLevel(mGame, level);
             Assert.Equal(times - level.Model.CostResNum, res.GetResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES));
             BootedGame.StepUntil(() => equips.StorageEquipList.Count == stored + 1, "the level's equip stored");
             Assert.Contains(equips.StorageEquipList, e => e.Model.Name == level.Model.GainDesc);
