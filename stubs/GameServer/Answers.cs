@@ -360,6 +360,7 @@ namespace GameServer
                     p.Resources[(int)ResourcesType.PRESTIGE] = 0;
                     p.Resources[(int)ResourcesType.ENERGY] = START_ENERGY;
                     p.Resources[(int)ResourcesType.EQUIP_EXPEDITION_TIMES] = EXPEDITION_TIMES; // EquipCampaign.cs
+                    p.Resources[(int)ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES] = LEGION_CAMPAIGN_CHALLENGE_TIMES; // LegionCampaign.cs
                     p.Resources[(int)ResourcesType.NOVICE_PACKS_TIMES] = START_NOVICE_PACKS_TIMES; // Novice.cs
                     p.Resources[(int)ResourcesType.GENERAL_TREASURE_COIN_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;
                     p.Resources[(int)ResourcesType.GENERAL_TREASURE_GOLD_FREE_TIMES] = GENERAL_TREASURE_FREE_TIMES;

@@ -3,8 +3,8 @@
 // each guarded by its NPC troop (the model's troopsModelAlias NTR$normal_n_i: its level, 50 soldiers a troop level on
 // each of three points), whose soldiers are the level's blood, kept for the legion: every member's fight takes as many
 // soldiers as it sends (its form's numbers), the attacker losing none, and costs one challenge time
-// (LEGION_CAMPAIGN_CHALLANGE_TIMES, CHALLENGE_TIMES given when the member first looks at the campaign, pushed before the
-// chapters the list shows them with). The fight that takes the last soldier wins and passes the level: the legion gains
+// (LEGION_CAMPAIGN_CHALLANGE_TIMES, LEGION_CAMPAIGN_CHALLENGE_TIMES given to a new role: GRAND_COUNCIL's row shows
+// them before the campaign is opened). The fight that takes the last soldier wins and passes the level: the legion gains
 // the level's battle welfare (a GOO$stren_stone to allocate) and each member may then take the level's award (1000
 // silver) once.
 using System;
@@ -28,15 +28,6 @@ namespace GameServer
         {
             PlayerRecord p = session.Player;
             body = null;
-            switch (protocol)
-            {
-                case LegionRemoteService.P_GetLegionCampaignInfo:
-                    if (GiveFirst(p, ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES))
-                    {
-                        session.PushesFirst.Add(AlterResource(p, ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES, LEGION_CAMPAIGN_CHALLENGE_TIMES));
-                    }
-                    return false; // answered with the chapters (Legions.cs)
-            }
             lock (mLegions)
             {
                 LegionRecord legion = LegionOf(p);

@@ -494,6 +494,8 @@ namespace Player
             new[] { "HomePanel", "BuildingInfoEntry", "FuncPromptPanel", "type", "BUILDING_INFO" },
             new[] { "HomePanel", "AcademeEntry", "FuncPromptPanel", "type", "ACADEME" },
             new[] { "HomePanel", "OpenActBtn", "FuncPromptPanel", "type", "ACTIVITY_ENTRY" },  // HomeService: the vertical column's entries'
+            new[] { "HomePanel", "GrandCouncilEntry", "FuncPromptPanel", "type", "GRAND_COUNCIL_ENTRY_NUM" },  // GrandCouncilService: its rows' times left
+            new[] { "HomePanel", "ShowQueueBtn", "FuncPromptPanel", "type", "ENTRY_PROMPT_TOTAL_NUM" },  // HomeService: the build queue's entries' and GrandCouncilEntry's
             new[] { "SelectServerPanel", "RecommandEntry", "UIEventCatcher", "elementName", "ServerEntry" },  // SelectServerView filters ServerEntry, its data the row's
             new[] { "SelectServerPanel", "LatelyEntry", "UIEventCatcher", "elementName", "ServerEntry" },
             new[] { "OSActivityPanel", "SevenDay", "UIEventCatcher", "elementName", "Day" },  // OSActivityView filters a day's Day, its data the day's (OSActivityDayItem sets it)
