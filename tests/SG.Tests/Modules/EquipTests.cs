@@ -85,8 +85,9 @@ namespace SG.Tests.Modules
             Commands.Run("click GreenToggle");
             int decomposeInfo = mGame.Click("SureBtn", "EQUIP_DECOMPOSE_INFO");
             Commands.Run("click EquipDecomposeInfoPanel/DecomposeBtn");
-            BootedGame.StepUntil(() => equips.StorageEquipList.Count == 0, "the stored equips decomposed");
-            Assert.True(resources.GetResourceNum(ResourcesType.IRON) >= iron + 300 + 100); // the weapon's 1 + 2, the armor's 0 + 1
+            // the equips gone and the iron got come in two pushes
+            BootedGame.StepUntil(() => equips.StorageEquipList.Count == 0
+                && resources.GetResourceNum(ResourcesType.IRON) >= iron + 300 + 100, "the stored equips decomposed for their iron"); // the weapon's 1 + 2, the armor's 0 + 1
             mGame.CloseBackHome(decomposeInfo, decompose, storage, id);
         }
         // The lancer's empty weapon slot (none in the storage) opens EQUIP_GAIN_INFO, whose 装备战役 row (ItemTemplate#3: after

@@ -22,8 +22,7 @@ namespace SG.Tests.Modules
         [Fact]
         public void GrandCouncilListsTheEntriesOpenOnlyFromTheirLevel()
         {
-            Player.Commands.Run("click GrandCouncilEntry");
-            int id = mGame.WaitEntered("GRAND_COUNCIL");
+            int id = mGame.Click("GrandCouncilEntry", "GRAND_COUNCIL"); // not an earlier test's GRAND_COUNCIL, closed since
             GrandCouncilService service = mGame.Get<GrandCouncilService>();
             Assert.True(service.IsOpen(GrandCouncilEntryType.CAMPAIGN));
             Assert.False(service.IsOpen(GrandCouncilEntryType.GENERAL));
@@ -51,11 +50,17 @@ namespace SG.Tests.Modules
             int all = prompts.GetValue(FuncPromptType.GRAND_COUNCIL_ENTRY_NUM);
             Assert.True(all >= times);
             BootedGame.StepUntil(() => Dot("HomePanel/GrandCouncilEntry") == all, "GrandCouncilEntry's dot");
-            if (Player.Commands.FindActive("HomePanel/ShowQueueBtn") == null) // the build queue shown, HideQueueBtn in its place
+            bool queueShown = Player.Commands.FindActive("HomePanel/ShowQueueBtn") == null; // HideQueueBtn in its place
+            if (queueShown)
             {
                 Assert.StartsWith("clicked", Player.Commands.Run("click HideQueueBtn"));
             }
             BootedGame.StepUntil(() => Dot("HomePanel/ShowQueueBtn") == prompts.GetValue(FuncPromptType.ENTRY_PROMPT_TOTAL_NUM), "ShowQueueBtn's dot");
+            if (queueShown) // shown again for the tests that tap its entries
+            {
+                Assert.StartsWith("clicked", Player.Commands.Run("click ShowQueueBtn"));
+                BootedGame.StepUntil(() => Player.Commands.FindActive("HomePanel/AcademeEntry") != null, "the build queue shown again");
+            }
 
             int id = mGame.Click("GrandCouncilEntry", "GRAND_COUNCIL");
             Assert.Contains("NameText [active] \"军团战役\"", Player.Commands.Tree());
