@@ -6,6 +6,7 @@ using Assets.Src.SG.M.MCommon.Report;
 using Assets.Src.SG.M.MCommon.Report.Domain;
 using Assets.Src.SG.M.MCommon.PlayerInfo;
 using Assets.Src.SG.M.MLegion;
+using Assets.Src.SG.M.MMail.View;
 using Assets.Src.SG.M.MCapitalWar.View;
 using Assets.Src.SG.M.MTroop.View;
 using Assets.Src.SG.M.MWorld;
@@ -349,9 +350,10 @@ namespace SG.Tests.Modules
         }
 
         // Chengdu held by another legion with its lord's station: CAPITAL_ATTACK_LIST's CheckPlayerBtn scouts the station,
-        // the report naming the holding legion and its lord (not the NPC's).
+        // the report naming the holding legion and its lord (not the NPC's); its AttackPlayerBtn raids the station, whose
+        // report mail (ROB_BATTLE_REPORT) names the station's player and legion as the shares' payer.
         [Fact]
-        public void AHeldCapitalsStationIsScoutedAndTheReportNamesItsHolder()
+        public void AHeldCapitalsStationIsScoutedAndRaidedTheReportsNamingItsPlayerAndLegion()
         {
             mGame.CloseBackHome(LegionTests.InLegion(mGame));
             GameServer.Session lord = mGame.Peer("scouted-lord", "黄忠");
@@ -369,8 +371,36 @@ namespace SG.Tests.Modules
             string desc = mGame.ViewDataOf<ReportViewData>(detect).MineDetectInfoVD.Desc;
             Assert.Contains("荆州军", desc);
             Assert.Contains("黄忠", desc);
-            mGame.CloseBackHome(detect, capital);
+            mGame.Close(detect);
+            BootedGame.StepUntil(() => SGGame.Ins.RootGraphicRaycaster.enabled, "the report gone, taps taken again");
+            list = mGame.Click("TabContent0/AttackBtn", "CAPITAL_ATTACK_LIST");
+            BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count == 1, "the station listed again");
+            int troop = mGame.Click("AttackPlayerBtn", "TROOP");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            WorldService world = mGame.Get<WorldService>();
+            Func<QuestTask> raid = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_RAID).GetFirst().Value;
+            BootedGame.StepUntil(() => raid() != null, "the raid's march");
+            world.MarchSpeedUp(raid().ID);
+            BootedGame.StepUntil(() => raid().TaskState == QuestState.COME_BACK, "the station beaten");
+            world.MarchSpeedUp(raid().ID);
+            BootedGame.StepUntil(() => raid() == null, "home again");
+            mGame.CloseBackHome(troop, capital);
+            int mail = mGame.Click("MailEntry", "MAIL");
+            MailViewData mvd = mGame.ViewDataOf<MailViewData>(mail);
+            Assert.StartsWith("clicked", Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#4")); // the reports' tab
+            Func<MailInfoViewData> row = () => mvd.MailListVD.DataList.Where(m => (string)m.Title == "攻占战报")
+                .OrderByDescending(m => m.MailID.Value).FirstOrDefault();
+            BootedGame.StepUntil(() => row() != null && row().Unread.Value, "the raid's report listed");
+            int report = mGame.Click("MailItem#" + WorldTests.RowElementOf("MailItem", row()), "ROB_BATTLE_REPORT");
+            string occupied = mGame.ViewDataOf<ReportViewData>(report).CityOccupyVD.Desc;
+            Assert.Contains("黄忠", occupied);
+            Assert.Contains("荆州军", occupied);
+            mGame.CloseBackHome(report, mail);
             LeaveWorld();
+            // 黄忠's station home, its legion takes the guard back (Chengdu held by it as before)
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
+            HoldChengdu(lord);
             Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Dismiss).ResultCode);
         }
 
