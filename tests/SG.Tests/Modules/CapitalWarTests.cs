@@ -388,10 +388,14 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(troop, capital);
             int mail = mGame.Click("MailEntry", "MAIL");
             MailViewData mvd = mGame.ViewDataOf<MailViewData>(mail);
+            bool asked = false;
+            FF.Event.Handler listed = () => { asked = true; };
+            mGame.Get<Assets.Src.SG.M.MMail.MailEventGroup>().OnMailBoxChanged.AddHandler(listed);
             Assert.StartsWith("clicked", Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#4")); // the reports' tab
             Func<MailInfoViewData> row = () => mvd.MailListVD.DataList.Where(m => (string)m.Title == "攻占战报")
                 .OrderByDescending(m => m.MailID.Value).FirstOrDefault();
-            BootedGame.StepUntil(() => row() != null && row().Unread.Value, "the raid's report listed");
+            BootedGame.StepUntil(() => asked && row() != null && row().Unread.Value, "the reports asked for, the raid's listed");
+            mGame.Get<Assets.Src.SG.M.MMail.MailEventGroup>().OnMailBoxChanged.RemoveHandler(listed);
             int report = mGame.Click("MailItem#" + WorldTests.RowElementOf("MailItem", row()), "ROB_BATTLE_REPORT");
             string occupied = mGame.ViewDataOf<ReportViewData>(report).CityOccupyVD.Desc;
             Assert.Contains("黄忠", occupied);
