@@ -386,15 +386,15 @@ namespace SG.Tests.Modules
             world.MarchSpeedUp(raid().ID);
             BootedGame.StepUntil(() => raid() == null, "home again");
             mGame.CloseBackHome(troop, capital);
-            int mail = mGame.Click("MailEntry", "MAIL");
-            MailViewData mvd = mGame.ViewDataOf<MailViewData>(mail);
             bool asked = false;
             FF.Event.Handler listed = () => { asked = true; };
             mGame.Get<Assets.Src.SG.M.MMail.MailEventGroup>().OnMailBoxChanged.AddHandler(listed);
+            int mail = mGame.Click("MailEntry", "MAIL");
+            MailViewData mvd = mGame.ViewDataOf<MailViewData>(mail);
             Assert.StartsWith("clicked", Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#4")); // the reports' tab
             Func<MailInfoViewData> row = () => mvd.MailListVD.DataList.Where(m => (string)m.Title == "攻占战报")
                 .OrderByDescending(m => m.MailID.Value).FirstOrDefault();
-            BootedGame.StepUntil(() => asked && row() != null && row().Unread.Value, "the reports asked for, the raid's listed");
+            BootedGame.StepUntil(() => asked && row() != null && row().Unread.Value, "the mails asked for, the raid's report listed");
             mGame.Get<Assets.Src.SG.M.MMail.MailEventGroup>().OnMailBoxChanged.RemoveHandler(listed);
             int report = mGame.Click("MailItem#" + WorldTests.RowElementOf("MailItem", row()), "ROB_BATTLE_REPORT");
             string occupied = mGame.ViewDataOf<ReportViewData>(report).CityOccupyVD.Desc;
