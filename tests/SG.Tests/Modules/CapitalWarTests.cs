@@ -394,7 +394,9 @@ namespace SG.Tests.Modules
             Assert.StartsWith("clicked", Commands.Run("click Tabbar(Clone)/TabList/ItemTemplate#4")); // the reports' tab
             Func<MailInfoViewData> row = () => mvd.MailListVD.DataList.Where(m => (string)m.Title == "攻占战报")
                 .OrderByDescending(m => m.MailID.Value).FirstOrDefault();
-            BootedGame.StepUntil(() => asked && row() != null && row().Unread.Value, "the mails asked for, the raid's report listed");
+            BootedGame.StepUntil(() => asked, "the mails asked for");
+            long newest = mGame.Get<Assets.Src.SG.M.MMail.MailService>().GetMailBox(mvd.BoxType).MailStream.ToList().Max(m => m.ID);
+            BootedGame.StepUntil(() => row() != null && row().MailID.Value == newest, "the raid's report listed");
             mGame.Get<Assets.Src.SG.M.MMail.MailEventGroup>().OnMailBoxChanged.RemoveHandler(listed);
             int report = mGame.Click("MailItem#" + WorldTests.RowElementOf("MailItem", row()), "ROB_BATTLE_REPORT");
             string occupied = mGame.ViewDataOf<ReportViewData>(report).CityOccupyVD.Desc;
