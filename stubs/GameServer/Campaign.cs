@@ -128,6 +128,17 @@ namespace GameServer
             }
         }
 
+        // The gold of times bought at once when each buy costs each more than the one before (bought: the buys made so far).
+        private static long RisingCost(long each, int bought, int times)
+        {
+            long cost = 0;
+            for (int i = 1; i <= times; i++)
+            {
+                cost += each * (bought + i);
+            }
+            return cost;
+        }
+
         // The answer to a resource bought (ResourcesRemoteService.P_BuyResource): its buy times so far, times bought at once.
         private static ResourcesBuyListDTO BuyList(ResourcesType type, int buyTimes, int buyMaxTimes, int times)
         {

@@ -328,11 +328,7 @@ namespace GameServer
             ColiseumState s = ColiseumOf(p);
             lock (s)
             {
-                long cost = 0;
-                for (int i = 1; i <= times; i++)
-                {
-                    cost += CHALLENGE_BUY_GOLD * (s.BuyTimes + i);
-                }
+                long cost = RisingCost(CHALLENGE_BUY_GOLD, s.BuyTimes, times);
                 if (times < 1 || !Pay(session, ResourcesType.GOLD, cost))
                 {
                     code = NOT_BUYABLE;

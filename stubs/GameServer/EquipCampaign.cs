@@ -161,11 +161,7 @@ namespace GameServer
             CampaignState s = Campaign(p);
             lock (s)
             {
-                long cost = 0;
-                for (int i = 1; i <= times; i++)
-                {
-                    cost += EXPEDITION_BUY_GOLD * (s.ExpeditionBuyTimes + i);
-                }
+                long cost = RisingCost(EXPEDITION_BUY_GOLD, s.ExpeditionBuyTimes, times);
                 if (times < 1 || s.ExpeditionBuyTimes + times > EXPEDITION_BUY_MAX_TIMES || !Pay(session, ResourcesType.GOLD, cost))
                 {
                     code = NOT_BUYABLE;
