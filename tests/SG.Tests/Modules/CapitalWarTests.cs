@@ -76,14 +76,7 @@ namespace SG.Tests.Modules
                 int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
                 BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count == guards, "the NPC guards listed");
                 int troop = mGame.Click("AttackBtn", "TROOP");
-                Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-                Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
-                Func<QuestTask> raid = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_RAID).GetFirst().Value;
-                BootedGame.StepUntil(() => raid() != null, "the raid's march");
-                world.MarchSpeedUp(raid().ID);
-                BootedGame.StepUntil(() => raid().TaskState == QuestState.COME_BACK, "the guard beaten");
-                world.MarchSpeedUp(raid().ID);
-                BootedGame.StepUntil(() => raid() == null, "home again");
+                Raid(mGame);
                 mGame.CloseBackHome(troop, capital);
             }
             int held = mGame.Click(WorldTests.PlaceButton(vd.Overseas.PlaceDic[jianye]), "CAPITAL");
@@ -175,12 +168,7 @@ namespace SG.Tests.Modules
             game.Ask(lord, PlayerRemoteService.P_LoadGame);
             game.Ask(lord, LegionRemoteService.P_Create, XUCHANG_LEGION, "", (int)LegionAcceptType.ACCEPT_REVIEW, (int)LegionCreateType.NOMAL);
             game.Server.FindPlayer("xuchang-lord").Resources[(int)ResourcesType.SYCEE] = 1000;
-            EmbattledDTO form = new EmbattledDTO();
-            form.indexes = new List<FormIndexDTO>();
-            FormIndexDTO soldier = new FormIndexDTO();
-            soldier.fighter = 1080000001; // SOL$pavise
-            soldier.number = 10;
-            form.indexes.Add(soldier);
+            EmbattledDTO form = Pavises(10);
             foreach (int guard in new[] { 1046000001, 1046000002 })
             {
                 if (game.Ask(lord, WorldRemoteService.P_RaidCapital, XUCHANG, 0L, guard, form).ResultCode == 0)
@@ -218,7 +206,7 @@ namespace SG.Tests.Modules
             at.col = world.MyPosition.Col;
             at.row = world.MyPosition.Row;
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
-            Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_CityStation, me, at, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_CityStation, me, at, Pavises(10)).ResultCode);
             BootedGame.StepUntil(() => world.HasBeStation() && Commands.FindActive("BeStationBtn") != null, "the station pushed, HOME showing it");
             int station = mGame.Click("BeStationBtn", "CITY_STATION");
             CityStationViewData vd = mGame.ViewDataOf<CityStationViewData>(station);
@@ -337,7 +325,7 @@ namespace SG.Tests.Modules
             GameServer.Session lord = mGame.Peer("luoyang-lord", "董承");
             mGame.Ask(lord, PlayerRemoteService.P_LoadGame);
             Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Create, "汉室", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
-            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_RaidCapital, 1034000001, 0L, 1046000001, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_RaidCapital, 1034000001, 0L, 1046000001, Pavises(10)).ResultCode);
             Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
             capital = OpenLuoyang();
             BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(capital).HolderName).Contains("董承"), "Luoyang held by 董承");
@@ -360,7 +348,7 @@ namespace SG.Tests.Modules
             mGame.Ask(lord, PlayerRemoteService.P_LoadGame);
             Assert.Equal(0, mGame.Ask(lord, LegionRemoteService.P_Create, "荆州军", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
             HoldChengdu(lord);
-            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Pavises(10)).ResultCode);
             Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
             int capital = OpenChengdu();
             BootedGame.StepUntil(() => ((string)mGame.ViewDataOf<CapitalViewData>(capital).HolderName).Contains("黄忠"), "Chengdu held by 黄忠");
@@ -376,15 +364,7 @@ namespace SG.Tests.Modules
             list = mGame.Click("TabContent0/AttackBtn", "CAPITAL_ATTACK_LIST");
             BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count == 1, "the station listed again");
             int troop = mGame.Click("AttackPlayerBtn", "TROOP");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
-            WorldService world = mGame.Get<WorldService>();
-            Func<QuestTask> raid = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_RAID).GetFirst().Value;
-            BootedGame.StepUntil(() => raid() != null, "the raid's march");
-            world.MarchSpeedUp(raid().ID);
-            BootedGame.StepUntil(() => raid().TaskState == QuestState.COME_BACK, "the station beaten");
-            world.MarchSpeedUp(raid().ID);
-            BootedGame.StepUntil(() => raid() == null, "home again");
+            Raid(mGame);
             mGame.CloseBackHome(troop, capital);
             bool asked = false;
             FF.Event.Handler listed = () => { asked = true; };
@@ -420,11 +400,11 @@ namespace SG.Tests.Modules
             WorldService world = mGame.Get<WorldService>();
             GameServer.Session lord = Mate("attacked-lord", "太史慈");
             HoldChengdu(lord);
-            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(lord, WorldRemoteService.P_CapitalStation, CHENGDU, Pavises(10)).ResultCode);
             GameServer.Session raider = mGame.Peer("capital-raider", "陆逊");
             mGame.Ask(raider, PlayerRemoteService.P_LoadGame);
             Assert.Equal(0, mGame.Ask(raider, LegionRemoteService.P_Create, "东吴水军", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
-            Assert.Equal(0, mGame.Ask(raider, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, 1046000001, Form()).ResultCode);
+            Assert.Equal(0, mGame.Ask(raider, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, 1046000001, Pavises(10)).ResultCode);
             BootedGame.StepUntil(() => world.CapitalBeRaid() && Commands.FindActive("CapitalAttackedBtn") != null, "the raid pushed, HOME showing it");
             bool asked = false;
             FF.Event.Handler listed = () => { asked = true; };
@@ -467,7 +447,7 @@ namespace SG.Tests.Modules
         {
             foreach (int guard in new[] { 1046000001, 1046000002 })
             {
-                if (mGame.Ask(mate, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, guard, Form()).ResultCode == 0)
+                if (mGame.Ask(mate, WorldRemoteService.P_RaidCapital, CHENGDU, 0L, guard, Pavises(10)).ResultCode == 0)
                 {
                     Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
                     Assert.Equal(0, mGame.Ask(mate, WorldRemoteService.P_MarchSpeedUp, 1040000001L).ResultCode);
@@ -475,13 +455,28 @@ namespace SG.Tests.Modules
             }
         }
 
-        private static EmbattledDTO Form()
+        // TROOP's most power sent on a capital raid (its BattleBtn), the march sped up there (the target beaten) and back.
+        internal static void Raid(GameAtHome game)
+        {
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
+            WorldService world = game.Get<WorldService>();
+            Func<QuestTask> raid = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_RAID).GetFirst().Value;
+            BootedGame.StepUntil(() => raid() != null, "the raid's march");
+            world.MarchSpeedUp(raid().ID);
+            BootedGame.StepUntil(() => raid().TaskState == QuestState.COME_BACK, "the raid's target beaten");
+            world.MarchSpeedUp(raid().ID);
+            BootedGame.StepUntil(() => raid() == null, "home again");
+        }
+
+        // A form of that many pavises (SOL$pavise), as another player sends its troop.
+        internal static EmbattledDTO Pavises(int number)
         {
             EmbattledDTO form = new EmbattledDTO();
             form.indexes = new List<FormIndexDTO>();
             FormIndexDTO soldier = new FormIndexDTO();
             soldier.fighter = 1080000001; // SOL$pavise
-            soldier.number = 10;
+            soldier.number = number;
             form.indexes.Add(soldier);
             return form;
         }

@@ -55,14 +55,7 @@ namespace SG.Tests.Modules
             int list = mGame.Click("AttackBtn", "CAPITAL_ATTACK_LIST");
             BootedGame.StepUntil(() => mGame.ViewDataOf<CapitalAttackListVD>(list).AttackList.Count > 0, "the NPC guards listed");
             int troop = mGame.Click("AttackBtn", "TROOP");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            Assert.StartsWith("clicked", Commands.Run("click BattleBtn"));
-            Func<QuestTask> raid = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_RAID).GetFirst().Value;
-            BootedGame.StepUntil(() => raid() != null, "the raid's march");
-            world.MarchSpeedUp(raid().ID);
-            BootedGame.StepUntil(() => raid().TaskState == QuestState.COME_BACK, "the guard beaten");
-            world.MarchSpeedUp(raid().ID);
-            BootedGame.StepUntil(() => raid() == null, "home again");
+            CapitalWarTests.Raid(mGame);
             mGame.CloseBackHome(troop, capital);
 
             int mail = mGame.Click("MailEntry", "MAIL");

@@ -69,9 +69,7 @@ namespace SG.Tests.Modules
         {
             GameServer.Session peer = mGame.Peer("rank-gainer", "荀攸");
             Assert.Equal(0, mGame.Ask(peer, LeaderRemoteService.P_AwardExploit, 0).ResultCode);
-            EmbattledDTO form = new EmbattledDTO();
-            form.indexes = new List<FormIndexDTO> { new FormIndexDTO { fighter = 1080000001, number = 600 } }; // SOL$pavise
-            Assert.Equal(0, mGame.Ask(peer, CampaignRemoteService.P_BattleCampaign, 1102000004, form).ResultCode);
+            Assert.Equal(0, mGame.Ask(peer, CampaignRemoteService.P_BattleCampaign, 1102000004, CapitalWarTests.Pavises(600)).ResultCode);
             Assert.Equal(0, mGame.Ask(peer, LegionRemoteService.P_Create, "颍川", "", (int)LegionAcceptType.ACCEPT_AUTO, (int)LegionCreateType.NOMAL).ResultCode);
             int id = mGame.Click("RankEntry", "RANK");
             RankViewData rank = mGame.ViewDataOf<RankViewData>(id);

@@ -135,12 +135,7 @@ namespace SG.Tests.Modules
             GameServer.Session peer = mGame.Peer("rob-peer", "吕布");
             Pos pos = mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame).GetBody<GameDTO>().location.ToPos();
             GameServer.PlayerRecord robbed = mGame.Server.FindPlayer("rob-peer");
-            EmbattledDTO defence = new EmbattledDTO();
-            defence.indexes = new List<FormIndexDTO>();
-            FormIndexDTO pavise = new FormIndexDTO();
-            pavise.fighter = 1080000001; // SOL$pavise
-            pavise.number = 100;
-            defence.indexes.Add(pavise);
+            EmbattledDTO defence = CapitalWarTests.Pavises(100);
             mGame.Ask(peer, Assets.Src.SG.Server.Service.FormRemoteService.P_Embattled, 1021000001, defence); // FOR$main_city
             Assert.StartsWith("clicked", Commands.Run("click MainCity"));
             Commands.Run("type WorldLocXInput " + pos.Col);
@@ -187,12 +182,7 @@ namespace SG.Tests.Modules
             GameServer.Session peer = mGame.Peer("robber-peer", "董卓");
             mGame.Ask(peer, Assets.Src.SG.Server.Service.PlayerRemoteService.P_LoadGame);
             GameServer.PlayerRecord self = mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME);
-            EmbattledDTO form = new EmbattledDTO();
-            form.indexes = new List<FormIndexDTO>();
-            FormIndexDTO soldier = new FormIndexDTO();
-            soldier.fighter = 1080000001; // SOL$pavise
-            soldier.number = 10;
-            form.indexes.Add(soldier);
+            EmbattledDTO form = CapitalWarTests.Pavises(10);
             PositionDTO at = new PositionDTO();
             at.col = world.MyPosition.Col;
             at.row = world.MyPosition.Row;
@@ -225,12 +215,7 @@ namespace SG.Tests.Modules
             GameServer.PlayerRecord r = mGame.Server.FindPlayer("ruin-robber");
             r.Resources[(int)ResourcesType.SYCEE] = 1000;
             r.Resources[(int)ResourcesType.ENERGY] = 100;
-            EmbattledDTO form = new EmbattledDTO();
-            form.indexes = new List<FormIndexDTO>();
-            FormIndexDTO soldier = new FormIndexDTO();
-            soldier.fighter = 1080000001; // SOL$pavise
-            soldier.number = 10;
-            form.indexes.Add(soldier);
+            EmbattledDTO form = CapitalWarTests.Pavises(10);
             for (int i = 0; i < 3; i++)
             {
                 Assert.Equal(0, mGame.Ask(robber, Assets.Src.SG.Server.Service.WorldRemoteService.P_RobCity, mGame.Server.FindPlayer("ruin-robbed").PlayerID, at, form).ResultCode);
