@@ -62,17 +62,23 @@ namespace SG.Tests.Modules
         {
             int challenge = game.Click("CampaignItem", "CAMPAIGN_MAP_CHALLENGE");
             Assert.Equal(level.Model.Name, game.ViewDataOf<Assets.Src.SG.M.MCampaignMap.Challenge.CampaignMapChallengeViewData>(challenge).Title.Value);
-            game.Click("ChallengeButton", "TROOP_NO_ANIME");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            game.Opened.Remove("BATTLE_RESULT");
-            game.Click("BattleBtn", "BATTLE");
-            int result = game.WaitEntered("BATTLE_RESULT");
+            int result = Fight(game);
             BattleResultViewData vd = game.ViewDataOf<BattleResultViewData>(result);
             Assert.True(vd.IsAtkWin.Value);
             Assert.True(vd.ShowAward.Value);
             Assert.True(level.Passed);
             Assert.Equal(3, level.Star);
             return result;
+        }
+
+        // The open challenge's ChallengeButton, TROOP's most power sent to the fight: returns BATTLE_RESULT's id.
+        internal static int Fight(GameAtHome game)
+        {
+            game.Click("ChallengeButton", "TROOP_NO_ANIME");
+            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
+            game.Opened.Remove("BATTLE_RESULT");
+            game.Click("BattleBtn", "BATTLE");
+            return game.WaitEntered("BATTLE_RESULT");
         }
 
         // With less energy than a level costs (spent by fights as a challenge sends them), the challenge's ChallengeButton

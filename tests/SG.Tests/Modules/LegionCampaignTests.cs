@@ -64,11 +64,7 @@ namespace SG.Tests.Modules
             string item = "LevelsPanel/CampaignItem#" + (service.LevelsList.IndexOf(level) + 2); // after the list's template
 
             mGame.Click(item, "CAMPAIGN_MAP_CHALLENGE");
-            mGame.Click("ChallengeButton", "TROOP_NO_ANIME");
-            Assert.StartsWith("clicked", Commands.Run("click MaxPowerBtn"));
-            mGame.Opened.Remove("BATTLE_RESULT");
-            mGame.Click("BattleBtn", "BATTLE");
-            int result = mGame.WaitEntered("BATTLE_RESULT");
+            int result = CampaignMapTests.Fight(mGame);
             BattleResultViewData vd = mGame.ViewDataOf<BattleResultViewData>(result);
             int taken = int.Parse(vd.DefLossNumber.Value);
             Assert.True(taken > 0);
