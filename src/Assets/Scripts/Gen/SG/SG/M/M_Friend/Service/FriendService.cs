@@ -78,7 +78,7 @@ namespace Assets.Src.SG.M.MFriend {
 
 		public Stream<Friend> FriendStream { get { return friendSet.Stream; } }
 
-		public Stream<FriendGift> GiftStream { get { return giftSet.Stream.Sort((a, b) => { return (!b.CanGain || a.CanGain) ? -1 : 1; }); } }
+		public Stream<FriendGift> GiftStream { get { return giftSet.Stream.Sort((a, b) => { return a.CanGain == b.CanGain ? 0 : (a.CanGain ? -1 : 1); }); } }
 
 		public int MaxFriendNum { get { return (int)Local.Ins ["FRIEND_VIEW_MAX_FRIEND_NUM"]; } }
 
