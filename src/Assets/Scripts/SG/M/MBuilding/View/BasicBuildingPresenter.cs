@@ -79,7 +79,7 @@ namespace Assets.Src.SG.M.MBuilding.View {
 		}
 		
 		private void OnBuildingStateChangedHandler(Building building, BuildingState oldState) {
-			if(oldState != building.State && oldState != BuildingState.NONE) {
+			if(building.ItemID == CurrBuilding.ItemID && oldState != building.State && oldState != BuildingState.NONE) {
 				CloseView();
 			}
 		}
