@@ -206,7 +206,9 @@ namespace Assets.Src.SG.M.MLegion {
 			joinAwardGained = dto.receivedJoinAward;
 
 			if (dto.legion.id > 0) {
-				legion = new Legion(model, dto.legion.id, dto.legion.name);
+				if (!IsSameLegion(dto.legion.id)) {
+					legion = new Legion(model, dto.legion.id, dto.legion.name);
+				}
 			} else {
 				legion = null;
 			}
