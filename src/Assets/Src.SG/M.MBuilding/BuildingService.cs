@@ -171,7 +171,7 @@ namespace Assets.Src.SG.M.MBuilding
             var stream = mBuildings.Stream();
             if (sorter.IsNotNull())
             {
-                stream.Sort(sorter);
+                stream = stream.Sort(sorter);
             }
 
             return stream;
@@ -628,6 +628,7 @@ namespace Assets.Src.SG.M.MBuilding
             mBuildingMap = mBuildings.Stream().ToDic(i => { return i.ItemID; });
 
             BuildingListDTO buildingListDTO = mHolder.GameDTO.buildingList;
+            buildQueueMap = new Dictionary<long, BuildQueue>();
 
             if (buildingListDTO.IsNotNull())
             {
@@ -637,7 +638,6 @@ namespace Assets.Src.SG.M.MBuilding
                 var typeModels = mItemService.GetItemModels<BuildingTypeModel>(SGItemType.BUILDING_TYPE).Stream().ToDic(i => i.Type, i => i);
                 mBuildings.Stream().Filter(i => i.TypeModel.IsNull()).ForEach(i => { i.Inner.SetTypeModel(typeModels[i.Model.DefType]); });
 
-                buildQueueMap = new Dictionary<long, BuildQueue>();
                 if (buildingListDTO.buildQueueList.IsNotNull())
                 {
                     yield return Jobs.Transfer();
