@@ -137,6 +137,12 @@ namespace Assets.Src.Core.Framework.Domain
                 var goal = GetOrCreateGoal(goalID);
                 goal.SupplierIDs = supplierIDs;
             }
+            else
+            {
+                CapacityGoal goal;
+                if (mGoalDic.TryGetValue(goalID, out goal))
+                    goal.SupplierIDs = mEmptySupplierIDs;
+            }
         }
 
         public IList<long> GetGoalSupplierIDs(long goalID)
