@@ -426,7 +426,10 @@ namespace Assets.Src.SG.M.MMission
 					return a.ItemID - b.ItemID;
 				});
 
-			Building targetBuilding = st.GetFirst().Value;
+			Optional<Building> top = st.GetFirst();
+			if (!top.HasValue)
+				return;
+			Building targetBuilding = top.Value;
 
 			Stream<Building> st2 = st.Filter(i => i.Model.ProducerID > 0 && !mProductionService.CheckInProduction(i.Model.ProducerID));
 
