@@ -147,7 +147,7 @@ namespace Assets.Src.SG.M.MTroop.View {
             forms.Stream()
                 .MatchAll((i) => {
                     Optional<Soldier> soldierOpt =
-                        soldiers.Max((a, b) => {
+                        soldiers.Filter(s => soldierNumDic.Get(s.ItemID) > 0).Max((a, b) => {
                             int numA = (int) Mathf.Min(soldierNumDic.Get(a.ItemID), maxNum);
                             int numB = (int) Mathf.Min(soldierNumDic.Get(b.ItemID), maxNum);
                             int totalA = soldierGetter(a) * numA;
