@@ -78,6 +78,8 @@ namespace Assets.Src.SG.M.MDailyLogin.View
 				{
 					LoginAwardType type = (LoginAwardType)index + 1;
 
+					if (!mDLS.HasAward(type))
+						return;
 					LoginAward award = mDLS.GetAward(type);
 					data.ShowAnime.Trigger(true);
 					data.PosRate.Value = ((float)(award.Model.Index - 1) / (float)mDLS.GetAwardTotalNum(type));
