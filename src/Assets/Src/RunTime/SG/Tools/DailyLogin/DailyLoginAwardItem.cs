@@ -130,8 +130,8 @@ class DailyLoginAwardItem : MonoBehaviour
 		}
 		else
 		{
-			position.y = y;
-			position1.y = height + y;
+			position.y = -y;
+			position1.y = height - y;
 		}
 		trans.DOAnchorPos(position, 0.5f).SetEase(Ease.OutQuad);
 		yield return trans1.DOAnchorPos(position1, 0.5f).SetEase(Ease.OutQuad).Wait();
