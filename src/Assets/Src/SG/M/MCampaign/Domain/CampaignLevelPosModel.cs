@@ -4,6 +4,7 @@ namespace Assets.Src.SG.M.MCampaign.Domain
     using Assets.Src.SG.Server.Enum;
     using global::System;
     using global::System.Collections.Generic;
+    using global::System.Globalization;
     using global::System.Runtime.CompilerServices;
     using SLua;
     using UnityEngine;
@@ -39,7 +40,7 @@ namespace Assets.Src.SG.M.MCampaign.Domain
             while (num < this.posList.Count)
             {
                 string[] textArray1 = this.posList[num].Split(new char[] { ',' });
-                this.vectorList.Add(new Vector3(Convert.ToSingle(Convert.ToDouble(textArray1[0])), Convert.ToSingle(Convert.ToDouble(textArray1[1])), 0f));
+                this.vectorList.Add(new Vector3(Convert.ToSingle(Convert.ToDouble(textArray1[0], CultureInfo.InvariantCulture)), Convert.ToSingle(Convert.ToDouble(textArray1[1], CultureInfo.InvariantCulture)), 0f));
                 num++;
             }
         }
