@@ -93,7 +93,7 @@ namespace Assets.Src.SG.M.MTimeAward {
 
         int FuncPromptProvider.GetFuncPromptValue(FuncPromptType type) {
             if (type == FuncPromptType.ONLINE_AWARD) {
-                if (onlineAward != null && onlineAward.TimeTrigger != null
+                if (!onlineAwardEnd && onlineAward != null && onlineAward.TimeTrigger != null
                     && onlineAward.TimeTrigger.Completed) {
                     return 1;
                 }
@@ -121,11 +121,13 @@ namespace Assets.Src.SG.M.MTimeAward {
                 onlineAwardEnd = dto.end;
 
                 if (!onlineAwardEnd) {
+                    var oldTrigger = onlineAward != null ? onlineAward.TimeTrigger : null;
                     onlineAward = new TimeAwardItem(mIS.GetItemModel<TimeAwardItemModel>(dto.awardItemID));
 
-                    var trigger = onlineAward.TimeTrigger;
+                    var trigger = oldTrigger;
                     if (trigger != null) {
                         trigger.Update(dto.timeTrigger);
+                        onlineAward.TimeTrigger = trigger;
                     } else {
                         trigger = TimeTrigger.ForTimeTriggerDTO(TimeTriggerType.ONLINE_AWARD, dto.timeTrigger);
                         mTimeTriggerService.AddTimeTrigger(trigger);
