@@ -601,7 +601,7 @@ namespace Assets.Src.SG.M.MWorld
             {
                 if (CurrAreaDirty)
                 {
-                    mViewData.Overseas.GlobalArea.Value = mWorldService.ValidPlaceArea;
+                    mViewData.Overseas.GlobalArea.Value = mWorldService.GlobalPlaceArea;
                     Area area = mViewData.Overseas.CurrArea.Value;
                     CurrAreaDirty = false;
                     mViewData.Overseas.ValidArea.Value = mWorldService.ValidPlaceArea;
