@@ -23,7 +23,7 @@ public class MoveBEA : BEAction {
 	private Ease moveEase = Ease.Linear;
 
 	protected override IEnumerator<Yieldable> DoExec(BEParam param){
-		target = target ?? gameObject.GetRectTrans ();
+		target = target != null ? target : gameObject.GetRectTrans ();
 		if (param.ReferCamp == global::Assets.Src.SG.Server.Enum.Camp.DEFEND) {
 			targetPosOffset.x = -targetPosOffset.x;
 		}
