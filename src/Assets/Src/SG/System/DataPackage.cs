@@ -48,7 +48,7 @@ namespace Assets.Src.SG.System
                 {
                     ProcessHead();
                     bodyBuffer = new byte[0];
-                    state = FillState.HEAD_OK;
+                    state = bodySize == 0 ? FillState.BODY_OK : FillState.HEAD_OK;
                 }
             }
 
