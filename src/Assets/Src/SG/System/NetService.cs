@@ -77,7 +77,18 @@ namespace Assets.Src.SG.System
         IEnumerator<Yieldable> DoConnect(string host, int port, AsyncFeedbackImpl result)
         {
             #region 解析服务器地址
-            IPAddress[] addrs = Dns.GetHostAddresses(host);
+            IPAddress[] addrs;
+            try
+            {
+                addrs = Dns.GetHostAddresses(host);
+            }
+            catch (Exception ex)
+            {
+                this.Error(ex);
+                result.Error(null);
+                mConnecting = false;
+                yield break;
+            }
             #endregion
             
             mSocket = new Socket(addrs[0].AddressFamily,
@@ -339,11 +350,11 @@ namespace Assets.Src.SG.System
 
         private void StartSend(SendSignal_Inner obj2Send)
         {
-            BytesList toSend = new BytesList();
-            mEncoder.Encode(obj2Send.Message, toSend);
-
             try
             {
+                BytesList toSend = new BytesList();
+                mEncoder.Encode(obj2Send.Message, toSend);
+
                 mSendArgs.BufferList = toSend;
                 mSendArgs.UserToken = obj2Send;
 
@@ -357,6 +368,7 @@ namespace Assets.Src.SG.System
             catch (Exception ex)
             {
                 this.Error(ex);
+                obj2Send.Error();
                 mSending = false;
             }
         }
