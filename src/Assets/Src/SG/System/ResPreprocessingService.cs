@@ -84,9 +84,15 @@ namespace Assets.Src.SG.System
                 yield return DeleteOldRes().RunAsJob();
                 // 部署最新的Res
                 var w = CommonUtils.StartWatch();
+                mDeployFailed = false;
                 yield return DeployABPackage(mPaths.ResPackageFileURL, mPaths.ResDir).RunAsJob();
                 w.Stop();
                 this.Debug("部署 Res 耗时 {0} 毫秒", w.ElapsedMilliseconds);
+                if (mDeployFailed)
+                {
+                    jalbeRixResVer.Ver = 0;
+                    yield break;
+                }
                 // 更新版本信息
                 appInfo["GAME_VERSION"] = jalbeRixVer.ToShortString();
                 appInfo["GAME_RES_VERSION"] = "0";
@@ -107,6 +113,7 @@ namespace Assets.Src.SG.System
             if (abPackageDataReader.error.IsNotBlank())
             {
                 this.Error(abPackageDataReader.error);
+                mDeployFailed = true;
             }
             else
             {
@@ -150,5 +157,7 @@ namespace Assets.Src.SG.System
         private GameResVer jalbeRixResVer;
         [Inject(Lazy = false)]
         private SystemEventGroup mSEG;
+
+        private bool mDeployFailed;
     }
 }
