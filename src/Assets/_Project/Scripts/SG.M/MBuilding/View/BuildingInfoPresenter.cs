@@ -44,7 +44,7 @@ namespace Assets.Src.SG.M.MBuilding.View
             else
             {
                 var expectBuildingType = (BuildingTypeModel)args[1];
-                mActionResult = mItemService.TryToDoAction(LocalAction.BUILDING_BUILD_NORMAL, expectBuilding.TypeModel, argkv);
+                mActionResult = mItemService.TryToDoAction(LocalAction.BUILDING_BUILD_NORMAL, expectBuildingType, argkv);
                 UpdateBuildingInfo(expectBuildingType, expectBuilding);
             }
 
