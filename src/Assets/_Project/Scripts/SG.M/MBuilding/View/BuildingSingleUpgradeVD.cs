@@ -120,6 +120,8 @@ namespace Assets.Src.SG.M.MBuilding.View
                 DetailInfo.Value = building.TypeModel.BaseDesc;
                 IsShowUpgradeBtn.Value = !building.IsMaxLevel();
                 CanClickUpgrade.Value = true;
+                IsShowGoldUpgradeBtn.Value = false;
+                IsShowDismantleBtn.Value = false;
                 UpgradeBtnText.Value = (string)Local.Ins["BUILDING_BUILDINGUPGRADEVIEW_BUILD"];
             }
 
