@@ -47,12 +47,20 @@ namespace Assets.Src.SG.M.MLegion.View
 
             if (mLSVD.LevelToggle)
             {
-                newDto.levelLimit = Convert.ToInt32(mLSVD.LevelInput.Value);
+                int levelLimit;
+                if (int.TryParse(mLSVD.LevelInput.Value, out levelLimit))
+                {
+                    newDto.levelLimit = levelLimit;
+                }
             }
 
             if (mLSVD.PowerToggle)
             {
-                newDto.powerLimit = Convert.ToInt32(mLSVD.PowerInput.Value);
+                int powerLimit;
+                if (int.TryParse(mLSVD.PowerInput.Value, out powerLimit))
+                {
+                    newDto.powerLimit = powerLimit;
+                }
             }
             newDto.notice = ShieldWordUtil.ReplaceShieldWord(mLSVD.NoticeInput.Value);
             ls.ChangeLegionSetting(newDto);
