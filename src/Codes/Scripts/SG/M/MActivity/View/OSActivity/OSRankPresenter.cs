@@ -278,6 +278,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
 		#region 排行榜
 		public void SelectDay(OSRankDay day)
 		{
+            int prevSelectDay = mCurrSelectDay;
             ResetCurrDay();
             if (day.Day <= mCurrSelectDay)
             {
@@ -300,6 +301,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
             }
             else
             {
+                mCurrSelectDay = prevSelectDay;
                 ViewFacade.OpenPrompt(CommonExtensions.GetLan("OSACTIVITY_UN_OPEN_TIP").Formatx(day.Day));
             }
 		}
