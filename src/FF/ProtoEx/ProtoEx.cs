@@ -396,6 +396,11 @@ namespace FF.ProtoEx
                 Type elem = ElementType(target);
                 if (target != null && target.IsArray)
                 {
+                    // 每个元素至少占一个类型字节
+                    if (count > mEnd - mPos)
+                    {
+                        throw new EndOfStreamException("ProtoEx 数据不完整");
+                    }
                     Array arr = Array.CreateInstance(elem, count);
                     for (int i = 0; i < count; i++)
                     {
