@@ -106,12 +106,14 @@ namespace Assets.Src.Core.Common
 
 		public static bool operator == (GameVer l, GameVer r)
 		{
+			if (object.ReferenceEquals (l, null))
+				return object.ReferenceEquals (r, null);
 			return l.Equals (r);
 		}
 
 		public static bool operator != (GameVer l, GameVer r)
 		{
-			return !l.Equals (r);
+			return !(l == r);
 		}
 
 		public static bool operator > (GameVer l, GameVer r)
