@@ -67,6 +67,10 @@ namespace Assets.Src.SG.M.MCommon.Visual
 				yield return null;
 				RectTransform rect = curtainUp.rectTransform;
 				rect.MoveYTo( -rect.rect.height );
+				if( canvasGroup )
+				{
+					canvasGroup.alpha = 0f;
+				}
 				AccessEvent( ( e ) => 
 				{
 					e.onCustom.Trigger( this, EVENT_ON_OPENED, null );
