@@ -333,6 +333,7 @@ namespace Player
             { "DrawEquipPanel.boxList", 2 },              // one box panel per typeList entry
             { "DrawEquipPanel.scaleList", 2 },            // MoveBoxPanel: scaleList[i] for each box
             { "DrawEquipPanel.alphaList", 2 },            // MoveBoxPanel: alphaList[i] for each box
+            { "DrawEquipPanel.posList", 2 },              // MoveBoxPanel: posList[i] for each box
             { "ShowAwardPanel.positionList", 9 },         // DoShowAward: positionList[box index], one per TREASURE box (nine)
             { "OverseasPanel.placeVisualProtos", 4 },     // BindData: one PlaceVisual proto per shown PlaceType (see sSubclassObjects)
             { "CapitalPanel.tabContent", 1 },             // BindData: tabContent[0], shown for every capital's tab (CapitalViewData selects 0)

@@ -115,6 +115,7 @@ class DrawEquipPanel : MonoBehaviour
     private void MoveBoxPanel(DrawEquipBoxPanel box, int index)
     {
         box.gameObject.GetRectTrans().DOScale(scaleList[index], duration);
+        box.gameObject.GetRectTrans().DOAnchorPos(posList[index], duration);
         box.gameObject.GetComponent<CanvasGroup>().alpha =
         alphaList[index];
     }
