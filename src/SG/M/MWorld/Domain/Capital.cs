@@ -73,6 +73,10 @@ namespace Assets.Src.SG.M.MWorld.Domain
                 mLord = new BasicPlayer();
                 mLord.Update(dto.lord);
             }
+            else
+            {
+                mLord = null;
+            }
             mLegionID = dto.lordLegion.id;
             mLordShares = dto.lordShares;
             mRank = rank;
