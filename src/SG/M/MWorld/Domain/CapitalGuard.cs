@@ -54,6 +54,10 @@ namespace Assets.Src.SG.M.MWorld.Domain
                 mTroop = new TroopThumb();
                 mTroop.Inner.Update(dto.troops);
             }
+            else
+            {
+                mTroop = null;
+            }
             mIsNPC = isNPC;
         }
 
