@@ -83,6 +83,8 @@ namespace Assets.Src.SG.M.MGeneral.View {
 
         private CostStuffListDTO dto;
 
+        private bool itemPending = false;
+
         private bool animed = false;
 
         private bool locked = false;
@@ -181,6 +183,7 @@ namespace Assets.Src.SG.M.MGeneral.View {
                 job = null;
             }
             job = JobCenter.Ins.RunJob(DoUseItem(mPS.GetGoods(itemID)));
+            itemPending = true;
             return true;
         }
 
@@ -202,6 +205,7 @@ namespace Assets.Src.SG.M.MGeneral.View {
             yield return Jobs.WaitSecond(0.5f, true);
 
             locked = true;
+            itemPending = false;
             mGS.UpgradeGeneral(general.ItemID, dto);
             dto.goodsList.ForEach(i => {
                 mPS.UpdateGoods(i.itemID, i.number);
@@ -255,6 +259,15 @@ namespace Assets.Src.SG.M.MGeneral.View {
             if(job != null) {
                 job.Cancel();
                 job = null;
+                if (itemPending && dto != null) {
+                    locked = true;
+                    mGS.UpgradeGeneral(general.ItemID, dto);
+                    dto.goodsList.ForEach(i => {
+                        mPS.UpdateGoods(i.itemID, i.number);
+                    });
+                    dto = null;
+                }
+                itemPending = false;
             }
             Goods goods1 = mPS.GetGoods(itemID);
 
