@@ -34,7 +34,7 @@ namespace Assets.Src.SG.M.MGuide.Domain.Cmd
 				uiAppear = true;
 			}, 0, true).Filter(temp=> temp.FlagName == mParam.FlagName);
 			
-			yield return Jobs.Wait(() => uiAppear);
+			yield return Jobs.Wait(() => uiAppear && GuideUIFlag.Get(mParam.FlagName, mParam.Index).IsNotNull());
         }
 
         public override void Cancel()
