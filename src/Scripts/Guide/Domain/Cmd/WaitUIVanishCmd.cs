@@ -36,7 +36,7 @@ namespace Assets.Src.SG.M.MGuide.Domain.Cmd
 			
 			GuideUIFlag.onDisable.AddHandler(() =>{
 				uiVanish = true;
-			}, 0, true).Filter(temp=> temp.FlagName == mParam.FlagName);
+			}, 0, true).Filter(temp=> temp.FlagName == mParam.FlagName && temp == flag);
 			
 			yield return Jobs.Wait(() => uiVanish);
         }
