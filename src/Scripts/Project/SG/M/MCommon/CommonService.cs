@@ -47,7 +47,7 @@ namespace Assets.Src.SG.M.MCommon
 			{
 				CommonExtensions.GetValues<ConfirmBoxNotPromptType>().Stream().ForEach( ( ConfirmBoxNotPromptType i ) =>
 				{
-					notPromptTypeMap.Add( i, false );
+					notPromptTypeMap[ i ] = false;
 				});
 			});
 			yield break;
