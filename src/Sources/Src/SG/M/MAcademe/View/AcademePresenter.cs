@@ -168,7 +168,14 @@ namespace Assets.Src.SG.M.MAcademe.View
         private void UpdateTech(AcademeTechnologyViewData vd, AcademeTechnology tech)
         {
             var task = GetTask(tech.ItemID);
-            tech.CD = mProducer.GetFinalCapacity(CapacityType.SCIENCE_UPG_TIME, (int)tech.BaseCD);
+            if (mProducer == null && mProductionService.HasProducer(CurrBuilding.Model.ProducerID))
+            {
+                mProducer = mProductionService.GetProducer(CurrBuilding.Model.ProducerID);
+            }
+            if (mProducer != null)
+            {
+                tech.CD = mProducer.GetFinalCapacity(CapacityType.SCIENCE_UPG_TIME, (int)tech.BaseCD);
+            }
             vd.Update(tech, task, GetUpgradeActionResult(tech), CurrBuilding.Name, task.IsNotNull() && mVipService.CanFree(task.CurrRemain));
         }
 
