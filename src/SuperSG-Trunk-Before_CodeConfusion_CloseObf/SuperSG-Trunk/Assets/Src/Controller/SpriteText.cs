@@ -18,7 +18,7 @@ public class SpriteText : MonoBehaviour {
     }
 
     public void BindData(ObsVal<string> str, bool setNativeSize = true) {
-        str.OnChanged.AddHandler(s => UpdateIcon(s, true));
+        str.OnChanged.AddHandler(s => UpdateIcon(s, setNativeSize));
         UpdateIcon(str, setNativeSize);
     }
 }
