@@ -56,7 +56,7 @@ public class SGText : Text, IPointerClickHandler {
 
 		m_ImagesVertexIndex.Clear();
 
-		foreach (Match match in s_Regex.Matches(m_OriginText)) {
+		foreach (Match match in s_Regex.Matches(text)) {
 
 			var picIndex = match.Index;
 			// Because each picture is entirely completed by four characters
