@@ -226,6 +226,9 @@ class FuncPromptPanel : UnityEngine.MonoBehaviour {
     }
 
     void OnDispose() {
+        if (bg.IsNull()) {
+            return;
+        }
         bg.gameObject.Back();
         bg = null;
         numText.gameObject.Back();
