@@ -39,7 +39,7 @@ namespace Assets.Src.SG.System
                 return types.Stream().MatchAny(type => type == i.Type);
             }).Min((a, b) =>
             {
-                return a.TotalRemain <= b.TotalRemain ? (a.TotalRemain < b.TotalRemain ? 1 : 0) : -1;
+                return a.TotalRemain <= b.TotalRemain ? (a.TotalRemain < b.TotalRemain ? -1 : 0) : 1;
             }).Value;
         }
 
