@@ -12,7 +12,7 @@ class LoadingBG : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine("WaitForSuperSDKInit", WaitForSuperSDKInit());
+        StartCoroutine("WaitForSuperSDKInit");
     }
 
     System.Collections.IEnumerator WaitForSuperSDKInit()
