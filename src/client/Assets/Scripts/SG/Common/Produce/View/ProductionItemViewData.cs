@@ -89,13 +89,13 @@ namespace Assets.Src.SG.M.MCommon.Produce.View
             if (playerLevelResult.IsNotNull() && !playerLevelResult.Satisfied)
             {
                 timeDesc = GetPlayerLevelResultDesc(playerLevelResult);
-                if (!buildingLevelResult.Satisfied)
+                if (buildingLevelResult.IsNotNull() && !buildingLevelResult.Satisfied)
                 {
                     timeDesc = timeDesc + "," + GetBuildingLevelResultDesc(buildingLevelResult, buildingName);
                 }
                 timeDesc = timeDesc.FormatRed();
             }
-            else if (!buildingLevelResult.Satisfied)
+            else if (buildingLevelResult.IsNotNull() && !buildingLevelResult.Satisfied)
             {
                 timeDesc = GetBuildingLevelResultDesc(buildingLevelResult, buildingName).FormatRed();
             }
