@@ -203,11 +203,11 @@ public static class CommonExtensions
         }
 		TimeSpan t = TimeSpan.FromMilliseconds(time);
         if (t.TotalDays >= 1)                    //如果大于等于1天 显示天数
-            return FormatTimeSpan_DH(time,"{0:D2}{1}{2:D2}{3}","d","h");
+            return FormatTimeSpan_DH(time,"{0:D2}{1}{2:D2}{3}",d,h);
         if (t.TotalHours >= 1)                   //如果大于等于1小时 显示小时数
-            return FormatTimeSpan_HM(time, "{0:D2}{1}{2:D2}{3}","h","m");
+            return FormatTimeSpan_HM(time, "{0:D2}{1}{2:D2}{3}",h,m);
         else
-            return FormatTimeSpan_MS(time, "{0:D2}{1}{2:D2}{3}","m","s");
+            return FormatTimeSpan_MS(time, "{0:D2}{1}{2:D2}{3}",m,s);
     }
 
 
