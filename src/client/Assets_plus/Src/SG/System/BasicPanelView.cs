@@ -102,11 +102,13 @@ namespace Assets.Src.SG.System
             protected sealed override void DoPause()
             {
                 mPanelGO.SetActive(false);
+                DoPausePanel();
             }
 
             protected sealed override void DoContinue()
             {
                 mPanelGO.SetActive(true);
+                DoContinuePanel();
             }
 
             #endregion
