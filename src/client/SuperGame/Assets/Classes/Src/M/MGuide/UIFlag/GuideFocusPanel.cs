@@ -57,7 +57,7 @@ internal class GuideFocusPanel : MonoBehaviour
             float yOffset = height * targetTransform.pivot.y - height * 0.5f;
 
             container.position = viewData.RectTrans.Value.position;
-            container.anchoredPosition = new Vector2(xOffset, yOffset);
+            container.anchoredPosition -= new Vector2(xOffset, yOffset);
         }
     }
 
