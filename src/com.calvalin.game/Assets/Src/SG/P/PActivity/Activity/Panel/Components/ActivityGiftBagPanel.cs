@@ -30,6 +30,8 @@ internal class ActivityGiftBagPanel : ActivityBasicPanel
 
     private ActivityGiftBagViewData viewData;
 
+    private UnityEngine.Events.UnityAction<Vector2> onScrollValueChanged;
+
     public void BindData(ActivityGiftBagViewData vd)
     {
         viewData = vd;
@@ -44,7 +46,10 @@ internal class ActivityGiftBagPanel : ActivityBasicPanel
             obj.GetComponent<ActivityGiftItem>().BindData(giftVD);
         });
 
-        giftList.GetComponent<ScrollRect>().onValueChanged.AddListener(delegate (Vector2 scrollValue) {
+        ScrollRect scrollRect = giftList.GetComponent<ScrollRect>();
+        if (onScrollValueChanged != null)
+            scrollRect.onValueChanged.RemoveListener(onScrollValueChanged);
+        onScrollValueChanged = delegate (Vector2 scrollValue) {
             //距离最下端滚动条的距离小于配置的值时，派发onscrolltoend消息
             if (scrollValue.y <= scrollToEndValue)
             {
@@ -53,7 +58,8 @@ internal class ActivityGiftBagPanel : ActivityBasicPanel
                     e.onScrollToEnd.Trigger(this, scrollValue.y);
                 });
             }
-        });
+        };
+        scrollRect.onValueChanged.AddListener(onScrollValueChanged);
     }
 
     private void OnDisable()
