@@ -69,7 +69,7 @@ public class LuaUnityEvent_int_string : LuaObject {
 			int error=pushTry(ld2);
 			pushValue(ld2,a1);
 			pushValue(ld2,a2);
-			ld.pcall(1,error);
+			ld.pcall(2,error);
 			LuaDLL.lua_settop(ld2,error-1);
 		};
 		ld.d=ua;
