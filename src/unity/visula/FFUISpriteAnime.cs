@@ -92,6 +92,10 @@ namespace FF.Unity.Visula
             if (!mPlaying)
             {
                 mPlaying = true;
+                if (schedule >= 1)
+                {
+                    schedule = 0;
+                }
                 mLastTime = Time.time;
                 mTotalRound = 0;
                 mOnPlay.Trigger(this);
