@@ -101,7 +101,7 @@ namespace Assets.Src.SG.M.MTimeAward {
             }
 
             if (type == FuncPromptType.POWER_AWARD) {
-                if (powerAward != null && powerAward.TimeTrigger != null
+                if (!powerAwardEnd && powerAward != null && powerAward.TimeTrigger != null
                     && powerAward.TimeTrigger.Completed) {
                     return 1;
                 }
@@ -139,11 +139,13 @@ namespace Assets.Src.SG.M.MTimeAward {
                 powerAwardEnd = dto.end;
 
                 if (!PowerAwardEnd) {
+                    var oldTrigger = powerAward != null ? powerAward.TimeTrigger : null;
                     powerAward = new TimeAwardItem(mIS.GetItemModel<TimeAwardItemModel>(dto.awardItemID));
 
-                    var trigger = powerAward.TimeTrigger;
+                    var trigger = oldTrigger;
                     if (trigger != null) {
                         trigger.Update(dto.timeTrigger);
+                        powerAward.TimeTrigger = trigger;
                     } else {
                         trigger = TimeTrigger.ForTimeTriggerDTO(TimeTriggerType.POWER_AWARD, dto.timeTrigger);
                         mTimeTriggerService.AddTimeTrigger(trigger);
