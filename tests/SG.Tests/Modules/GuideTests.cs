@@ -1,5 +1,6 @@
 using Assets.Src.Core.Common;
 using Assets.Src.SG.M.MGuide;
+using Assets.Src.SG.M.MGuide.Domain;
 using Assets.Src.SG.System;
 using UnityEngine;
 using Xunit;
@@ -64,6 +65,39 @@ namespace SG.Tests.Modules
             Assert.False(mGame.Views.CheckViewActive(confirm));
             Assert.False(mGame.Views.CheckViewActive(skip));
             Assert.False(mGame.Views.CheckViewActive(curtain));
+        }
+
+        // GUIDE_FOCUS sets its ring on the middle of the element that the guide focuses (HOME's assistant entry, here
+        // moved off the screen's middle, pivot at its lower left corner), and follows it as it moves.
+        [Fact]
+        public void TheFocusRingSitsOnTheFocusedElement()
+        {
+            RectTransform target = GuideUIFlag.Get("AssisterEntry", 0).gameObject.GetRectTrans();
+            Vector3 home = target.localPosition;
+            Vector2 pivot = target.pivot;
+            FocusCmdParam param = JsonUtility.FromJson<FocusCmdParam>(
+                "{\"flagName\":\"AssisterEntry\",\"index\":0,\"posType\":\"LEFT\",\"desc\":\"\",\"descX\":0,\"descY\":-120,\"width\":100,\"height\":100}");
+            mGame.Opened.Remove("GUIDE_FOCUS");
+            mGame.Get<SGViewFacade>().OpenGuideFocus(param, target);
+            int focus = mGame.WaitEntered("GUIDE_FOCUS");
+            RectTransform ring = Player.Commands.FindActive("GuideFocusPanel/Container").GetRectTrans();
+            Vector3 targetMiddle, ringMiddle;
+            try
+            {
+                target.localPosition = new Vector3(-300f, 200f, 0f);
+                target.pivot = Vector2.zero;
+                Engine.Step(2);
+                targetMiddle = target.TransformPoint(target.rect.center);
+                ringMiddle = ring.TransformPoint(ring.rect.center);
+            }
+            finally
+            {
+                target.localPosition = home;
+                target.pivot = pivot;
+                mGame.Close(focus);
+            }
+            Assert.Equal(targetMiddle.x, ringMiddle.x, 2);
+            Assert.Equal(targetMiddle.y, ringMiddle.y, 2);
         }
     }
 }
