@@ -365,6 +365,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
 
         public void SelectDay(OSActivityDay day,bool needSelectedTab = false)
         {
+            int prevSelectDay = mCurrSelectDay;
             ResetCurrDay();
             if (day.Day <= mCurrSelectDay)
             {
@@ -388,6 +389,7 @@ namespace Assets.Src.SG.M.MActivity.View.OSActivity
             }
             else
             {
+                 mCurrSelectDay = prevSelectDay;
                  ViewFacade.OpenPrompt("OSACTIVITY_UN_OPEN_TIP".GetLan().Formatx(day.Day));
             }
         }
