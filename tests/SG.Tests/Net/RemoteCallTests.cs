@@ -70,6 +70,51 @@ namespace SG.Tests.Net
             }
         }
 
+        // A message that cannot be encoded fails its send signal, and the message queued after it still goes out.
+        [Fact]
+        public void AMessageThatCannotBeEncodedFailsItsSendAndTheNextOneStillGoesOut()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (GameBoot boot = new GameBoot())
+            {
+                Injector ioc = boot.Ioc;
+                NetService net = ioc.GetObject<NetService>();
+                Job start = StartServices(net).RunAsJob();
+                GameBoot.StepUntil(() => start.Finished, "services start");
+                try
+                {
+                    AuthService auth = ioc.GetObject<AuthService>();
+                    auth.PFToken = PFToken.ForValues(1L, "open-1", "pf", "token", "direct", "user", false, "1.0", "");
+                    auth.GamesToken = GamesToken.ForValue("127.0.0.1", 1, "ticket", "key-1");
+                    net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                    GameBoot.StepUntil(() => net.Connected, "connect");
+                    using (TcpClient server = listener.AcceptTcpClient())
+                    {
+                        CheckKeyCreater keys = ioc.GetObject<CheckKeyCreater>();
+                        Request bad = new Request(MailRemoteService.P_GetMailList, keys);
+                        bad.AddParam(new object());
+                        Request good = new Request(MailRemoteService.P_GetMailList, keys);
+                        good.AddParam(2);
+
+                        NetService.SendSignal badSent = net.Send(bad);
+                        NetService.SendSignal goodSent = net.Send(good);
+                        GameBoot.StepUntil(() => ((Yieldable)goodSent).Finished, "the second send");
+
+                        Assert.True(((Yieldable)badSent).Finished);
+                        Assert.True(badSent.Error);
+                        Assert.False(goodSent.Error);
+                        Assert.Equal(good.ID, ServerWire.ReadRequest(Receive(server)).ID);
+                    }
+                }
+                finally
+                {
+                    ((Service)net).Stop();
+                    listener.Stop();
+                }
+            }
+        }
+
         // as BasicModule.StartService starts each service
         private static IEnumerator<Yieldable> StartServices(params Service[] services)
         {
