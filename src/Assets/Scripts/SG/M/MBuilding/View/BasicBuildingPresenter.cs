@@ -37,7 +37,7 @@ namespace Assets.Src.SG.M.MBuilding.View {
 		/* native override */
 		public sealed override void OnViewActivated() {
 			mBuildingEG.onStateChanged.AddHandler<Building, BuildingState>(OnBuildingStateChangedHandler);
-			mBuildingEG.onLevelUp.AddHandler(OnBuildingLevelUpHandler);
+			mBuildingEG.onLevelUp.AddHandler<Building, int>(OnBuildingLevelUpHandler);
 			mTTEG.onCompleted.AddHandler<TimeTrigger>(OnTimeCompetedHandler).Filter(tt => tt.Type == TimeTriggerType.BUILDING_QUEUE);
 			mTTEG.onStep.AddHandler<TimeTrigger>(OnTimeStepHandler).Filter(tt => tt.Type == TimeTriggerType.BUILDING_QUEUE);
 			mBuildingEG.onSpeedUpSucceed.AddHandler(OnSpeedUpSucceedHandler);
@@ -54,7 +54,7 @@ namespace Assets.Src.SG.M.MBuilding.View {
 		/* native override */
 		public sealed override void OnViewDeactivate() {
 			mBuildingEG.onStateChanged.RemoveHandler<Building, BuildingState>(OnBuildingStateChangedHandler);
-			mBuildingEG.onLevelUp.RemoveHandler(OnBuildingLevelUpHandler);
+			mBuildingEG.onLevelUp.RemoveHandler<Building, int>(OnBuildingLevelUpHandler);
 			mTTEG.onCompleted.RemoveHandler<TimeTrigger>(OnTimeCompetedHandler);
 			mTTEG.onStep.RemoveHandler<TimeTrigger>(OnTimeStepHandler);
 			mBuildingEG.onSpeedUpSucceed.RemoveHandler(OnSpeedUpSucceedHandler);
@@ -84,10 +84,10 @@ namespace Assets.Src.SG.M.MBuilding.View {
 			}
 		}
 
-		private void OnBuildingLevelUpHandler() {
+		private void OnBuildingLevelUpHandler(Building building, int oldLevel) {
 			UpdateBuilding();
 			ViewData.SingleUpgrade.ShowFreeText.Value = false;
-			if(!mBuildingService.AutoUpgrade) {
+			if(building.ItemID == CurrBuilding.ItemID && !mBuildingService.AutoUpgrade) {
 				AudioService.Ins.PlayAudio(SGAudioType.EFFECT_UI_RAISE_215);
 				CloseView();
 			}
