@@ -72,6 +72,24 @@ namespace SG.Tests.Modules
             Assert.Equal("1", Commands.FindActive(visual + "/NamePanel(Clone)/LevelText").GetComponent<UnityEngine.UI.Text>().text);
         }
 
+        // BUILDING_UPGRADE of one building stays open while another building changes state (a free position built).
+        [Fact]
+        public void TheUpgradeViewStaysOpenWhileAnotherBuildingIsBuilt()
+        {
+            BuildingService bs = mGame.Get<BuildingService>();
+            Building free = bs.GetBuildingList(BuildingState.BUILDABLE).First(b => b.Model.IsResourceBuilding);
+            mGame.Opened.Remove("BUILDING_UPGRADE");
+            mGame.Get<SGViewFacade>().OpenBuildingUgrade(bs.GetBuilding(PARADE_GROUND), false);
+            int upgrade = mGame.WaitEntered("BUILDING_UPGRADE");
+            bs.Build(free.ItemID, free.TypeModel.ItemID);
+            mGame.SpeedUpBuilding(free);
+            BootedGame.StepUntil(() => free.Builded, "the other building built");
+            int frames = 0;
+            BootedGame.StepUntil(() => ++frames > 30, "30 frames more");
+            Assert.True(mGame.Views.CheckViewActive(upgrade));
+            mGame.Close(upgrade);
+        }
+
         // An upgrade runs as a task on the server's clock: the building keeps its level while its queue counts down;
         // BUILDING_UPGRADE's UpgradeSpeedUpBtn opens SPEED_UP, whose SpeedUpBtn ends it at once for a sycee a started
         // minute left (the parade ground's upgrade from level L takes L + 1 minutes).
