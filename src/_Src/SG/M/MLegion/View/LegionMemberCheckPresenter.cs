@@ -56,7 +56,7 @@ namespace Assets.Src.SG.M.MLegion.View
             mLMCVD.ShowChat.Value = !ls.IsMySelf(member);
             mLMCVD.ShowMail.Value = !ls.IsMySelf(member);
             mLMCVD.ShowUpgradePosition.Value = ls.IsMySelf(member) && !ls.IsChief;
-            mLMCVD.ShowKickOut.Value = (ls.MySelf.Position > member.Position && ls.MySelf.Position == LegionPosition.CHIEF) ||
+            mLMCVD.ShowKickOut.Value = (ls.MySelf.Position < member.Position && ls.MySelf.Position == LegionPosition.CHIEF) ||
                 (ls.MySelf.Position < member.Position && ls.MySelf.Position == LegionPosition.VICE_CHIEF);
             mLMCVD.ShowTransfer.Value = !ls.IsMySelf(member) && ls.IsChief;
             mLMCVD.ShowExit.Value = ls.IsMySelf(member);
