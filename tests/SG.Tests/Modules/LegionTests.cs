@@ -168,6 +168,25 @@ namespace SG.Tests.Modules
             Assert.DoesNotContain("马超", info.legionApplicantList.ToList(a => (string)a.Name));
             mGame.CloseBackHome(id);
         }
+
+        // LEGION_SETTING's level limit turned on with its input left empty sets no limit: SaveBtn saves the notice and
+        // closes the setting.
+        [Fact]
+        public void TheSettingSavesALevelLimitLeftEmpty()
+        {
+            int id = InLegion(mGame);
+            LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            int setting = mGame.Click("LegionPanel/EditBtn", "LEGION_SETTING");
+            Commands.Run("click LegionSettingPanel/LevelToggle");
+            Assert.True((bool)mGame.ViewDataOf<LegionSettingViewData>(setting).LevelToggle);
+            Commands.Run("type LegionSettingPanel/LevelInput");
+            Commands.Run("type LegionSettingPanel/NoticeInput 广纳贤才");
+            Commands.Run("click LegionSettingPanel/SaveBtn");
+            mGame.WaitClosed(setting);
+            BootedGame.StepUntil(() => (string)info.Notice == "广纳贤才", "the new notice");
+            Assert.Equal(0, mGame.Get<LegionService>().Legion.AcceptLevelLimit);
+            mGame.CloseBackHome(id);
+        }
     
         // The chief appoints a member vice chief and hands the legion to it, as a chief does in LEGION: the member's row
         // (LegionMemberItem) opens LEGION_MEMBER_CHECK, whose ArrangeBtn opens LEGION_ARRANGE (JobBtn1: vice chief) and
