@@ -229,6 +229,40 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // The server telling the player its membership (a member hands the chief's place back to it) keeps what the
+        // player read of its legion: its member count and level.
+        [Fact]
+        public void TheLegionKeepsItsInfoWhenTheServerTellsThePlayerItsMembership()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
+            GameServer.Session deputy = mGame.Peer("legion-deputy", "黄忠");
+            if (mGame.Ask(deputy, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
+            {
+                legions.GetLegionMembers();
+            }
+            else
+            {
+                legions.AcceptApplicant(deputy.Player.PlayerID);
+            }
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == deputy.Player.PlayerID), "the deputy a member");
+            legions.TransferChief(deputy.Player.PlayerID);
+            legions.GetLegion();
+            BootedGame.StepUntil(() => !legions.IsChief && legions.Legion.MemberNum == legions.MemberList.Count, "the legion handed over");
+            int members = legions.Legion.MemberNum;
+            int level = legions.Legion.Level;
+
+            Assert.Equal(0, mGame.Ask(deputy, LegionRemoteService.P_TransferChief, me).ResultCode);
+            legions.GetLegionMembers();
+            BootedGame.StepUntil(() => legions.MySelf.Position == LegionPosition.CHIEF, "the player chief again");
+            Assert.Equal(members, legions.Legion.MemberNum);
+            Assert.Equal(level, legions.Legion.Level);
+            legions.GetLegion();
+            BootedGame.StepUntil(() => legions.IsChief, "the legion read again");
+            mGame.CloseBackHome(id);
+        }
+
         // LEGION's shop function opens LEGION_SHOP on the member's own shop (SGO$legion_stren_stone, from legion level 1):
         // its OperationBtn buys a stren stone for the member's contributions (a tech contribution gives them).
         [Fact]
