@@ -263,6 +263,47 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // A vice chief's LEGION_MEMBER_CHECK of its chief offers no KickOutBtn: the player hands the legion to a member,
+        // which appoints it vice chief, then hands the legion back.
+        [Fact]
+        public void AViceChiefIsNotOfferedToKickOutItsChief()
+        {
+            int id = InLegion(mGame);
+            LegionService legions = mGame.Get<LegionService>();
+            long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
+            GameServer.Session chief = mGame.Peer("legion-keeper", "黄盖");
+            long chiefID = chief.Player.PlayerID;
+            if (mGame.Ask(chief, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
+            {
+                legions.GetLegionMembers();
+            }
+            else
+            {
+                legions.AcceptApplicant(chiefID);
+            }
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == chiefID), "the member listed");
+            legions.TransferChief(chiefID);
+            BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == chiefID).Position == LegionPosition.CHIEF, "the legion handed over");
+            Assert.Equal(0, mGame.Ask(chief, LegionRemoteService.P_Appoint, me, (int)LegionPosition.VICE_CHIEF).ResultCode);
+            mGame.CloseBackHome(id);
+            mGame.Opened.Remove("LEGION");
+            id = mGame.Get<SGViewFacade>().OpenLegion(0);
+            mGame.WaitEntered("LEGION");
+            LegionInfoContainerViewData info = mGame.ViewDataOf<LegionViewData>(id).Info;
+            BootedGame.StepUntil(() => legions.MySelf.Position == LegionPosition.VICE_CHIEF
+                && info.LegionMemberList.ToList(m => (string)m.Name).Contains("黄盖"), "the player vice chief");
+
+            int row = info.LegionMemberList.ToList(m => (string)m.Name).IndexOf("黄盖") + 1;
+            int check = mGame.Click("LegionMemberItem#" + row, "LEGION_MEMBER_CHECK");
+            Assert.Null(Commands.FindActive("KickOutBtn"));
+            mGame.Close(check);
+
+            Assert.Equal(0, mGame.Ask(chief, LegionRemoteService.P_TransferChief, me).ResultCode);
+            legions.GetLegion();
+            BootedGame.StepUntil(() => legions.IsChief, "the player chief again");
+            mGame.CloseBackHome(id);
+        }
+
         // LEGION's shop function opens LEGION_SHOP on the member's own shop (SGO$legion_stren_stone, from legion level 1):
         // its OperationBtn buys a stren stone for the member's contributions (a tech contribution gives them).
         [Fact]
