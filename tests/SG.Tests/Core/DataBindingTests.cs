@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SG.Tests.Core
 {
-    // Issue 7: a view data bound to a Text through DataBindingExtensions.BindText, as ProgressBarPanel does.
+    // A view data bound to a Text through DataBindingExtensions.BindText, as ProgressBarPanel does.
     [Collection("Game")]
     public class DataBindingTests
     {

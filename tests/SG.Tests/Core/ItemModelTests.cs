@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SG.Tests.Core
 {
-    // Issue 7: item models loaded as ItemService does (model list, then each model's JSON cut from the models file).
+    // Item models loaded as ItemService does (model list, then each model's JSON cut from the models file).
     [Collection("Game")]
     public class ItemModelTests
     {

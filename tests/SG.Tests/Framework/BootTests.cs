@@ -16,7 +16,7 @@ using Xunit;
 
 namespace SG.Tests.Framework
 {
-    // Issue 4: the FF framework as SGGame's start uses it.
+    // The FF framework as SGGame's start uses it.
     [Collection("Game")]
     public class BootTests
     {

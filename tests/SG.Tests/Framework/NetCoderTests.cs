@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SG.Tests.Framework
 {
-    // Issue 4: DTOs through the NetEncoder/NetDecoder that SystemModule binds (ProtoEx underneath).
+    // DTOs through the NetEncoder/NetDecoder that SystemModule binds (ProtoEx underneath).
     [Collection("Game")]
     public class NetCoderTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SG.Tests.Net
 {
-    // Issue 8: NetDecoder takes the socket's reads as they come (NetService.ProcessReceive hands it each read).
+    // NetDecoder takes the socket's reads as they come (NetService.ProcessReceive hands it each read).
     public class NetDecoderTests
     {
         [Fact]

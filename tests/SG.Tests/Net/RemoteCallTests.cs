@@ -14,7 +14,7 @@ using ServerResult = Assets.Src.SG.System.ServerService.ServerResult;
 
 namespace SG.Tests.Net
 {
-    // Issue 8: a remote service call through ServerService and NetService to a server on 127.0.0.1, and back.
+    // A remote service call through ServerService and NetService to a server on 127.0.0.1, and back.
     [Collection("Game")]
     public class RemoteCallTests
     {

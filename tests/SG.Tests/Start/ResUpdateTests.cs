@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SG.Tests.Start
 {
-    // Issue 21: the start updates the game's resources from the resource CDN (its stand-in on 127.0.0.1) before it
+    // The start updates the game's resources from the resource CDN (its stand-in on 127.0.0.1) before it
     // signs in: the package the prefs list above the game's resource version is downloaded with RES_UPDATE's progress
     // and unpacked into the game's resource folder.
     [Collection("Game")]
