@@ -13,7 +13,7 @@ namespace Assets.Src.SG.M.MImperialAward
     class ImperialAwardService : BasicService
     {
         [Inject(false)]
-        private System.GameDTOHolder jalbeRixDTOHolder;
+        private System.GameDTOHolder gameDTOHolder;
 
         [Inject(false)]
         private ImperialAwardRemoteService mIARS;
@@ -56,7 +56,7 @@ namespace Assets.Src.SG.M.MImperialAward
 
         protected override IEnumerator<Yieldable> Start()
         {
-            awardList = jalbeRixDTOHolder.GameDTO.imperialAwardList.Stream()
+            awardList = gameDTOHolder.GameDTO.imperialAwardList.Stream()
                 .Map(dto => {
                     ImperialAwardModel model = mIS.GetItemModel<ImperialAwardModel>(dto.itemID);
                     ImperialAward award = new ImperialAward(model);

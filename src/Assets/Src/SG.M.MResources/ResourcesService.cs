@@ -24,7 +24,7 @@ namespace Assets.Src.SG.M.MResources {
 		private ItemService mItemService;
 
 		[Inject]
-		private GameDTOHolder jalbeRixDTOHolder;
+		private GameDTOHolder gameDTOHolder;
 
 		[Inject]
 		private ResourcesRemoteService mResRS;
@@ -54,7 +54,7 @@ namespace Assets.Src.SG.M.MResources {
 				mResourcesItemIDMap[model.ItemID] = res;
             }
 
-            var dto = jalbeRixDTOHolder.GameDTO.resourcesList;
+            var dto = gameDTOHolder.GameDTO.resourcesList;
 			UpdateResources(dto);
 			AddOnPush<ResourcesAlterDTO>(OnPushResourcesAlterDTO);
 			yield break;

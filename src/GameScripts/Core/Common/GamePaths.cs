@@ -9,13 +9,13 @@ namespace Assets.Src.Core.Common
 		public GamePaths (UnityValues unityValues, GamePlatform gamePlatform)
 		{
             this.mUnityValues = unityValues;
-            this.jalbeRixPlatform = gamePlatform;
-			if (jalbeRixPlatform == GamePlatform.W) {
+            this.gamePlatform = gamePlatform;
+			if (gamePlatform == GamePlatform.W) {
 				SystemDir = unityValues.streamingAssetsPath + "/system";
                 ResPackageFile = unityValues.streamingAssetsPath + "/res.zip";
 				ResDir = unityValues.streamingAssetsPath + "/res";
                 ABDir = ResDir+ "/ab";
-			} else if (jalbeRixPlatform == GamePlatform.A || jalbeRixPlatform == GamePlatform.I) {
+			} else if (gamePlatform == GamePlatform.A || gamePlatform == GamePlatform.I) {
 				SystemDir = unityValues.persistentDataPath + "/system";
                 ResPackageFile = unityValues.streamingAssetsPath + "/res.zip";
 				ResDir = unityValues.persistentDataPath + "/res";
@@ -25,7 +25,7 @@ namespace Assets.Src.Core.Common
 			}
 		}
 
-		private GamePlatform jalbeRixPlatform;
+		private GamePlatform gamePlatform;
 		private UnityValues mUnityValues;
 
 		/// <summary>
@@ -51,11 +51,11 @@ namespace Assets.Src.Core.Common
 
 		public string ResPackageFileURL {
 			get{
-				if (jalbeRixPlatform == GamePlatform.W) {
+				if (gamePlatform == GamePlatform.W) {
 					return "file://" + this.ResPackageFile;
-                } else if (jalbeRixPlatform ==  GamePlatform.A) {
+                } else if (gamePlatform ==  GamePlatform.A) {
                     return this.ResPackageFile;
-                } else if (jalbeRixPlatform ==  GamePlatform.I) {
+                } else if (gamePlatform ==  GamePlatform.I) {
 					return "file://" + this.ResPackageFile;
 				}else {
 					throw new NotSupportedException ("不支持的平台!!");
@@ -65,11 +65,11 @@ namespace Assets.Src.Core.Common
 		
 		public string ABDirURL {
 			get{
-				if (jalbeRixPlatform == GamePlatform.W) {
+				if (gamePlatform == GamePlatform.W) {
 					return "file://" + this.ABDir;
-				} else if (jalbeRixPlatform ==  GamePlatform.A) {
+				} else if (gamePlatform ==  GamePlatform.A) {
 					return "file://" + this.ABDir;
-				} else if (jalbeRixPlatform ==  GamePlatform.I) {
+				} else if (gamePlatform ==  GamePlatform.I) {
 					return "file://" + this.ABDir;
 				}else {
 					throw new NotSupportedException ("不支持的平台!!");

@@ -39,7 +39,7 @@ namespace Assets.Src.SG.M.MActivity
         [Inject (false)]
         private ItemService mItemService;
         [Inject (false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
         [Inject (false)]
         private ActivityEventGroup mActivityEG;
         [Inject (false)]
@@ -337,7 +337,7 @@ namespace Assets.Src.SG.M.MActivity
                 GetGiftBag(model.Type).AddGift(new Gift(model, mItemService.CreateAwardList(model.Awards)));
             });
 
-            jalbeRixDTOHolder.GameDTO.giftList.Stream ().ForEach (dto => HandleGiftListDTO (dto));
+            gameDTOHolder.GameDTO.giftList.Stream ().ForEach (dto => HandleGiftListDTO (dto));
 
             Roulette = new ActivityRoulette(rouletteModel);
             mItemService.GetItemModels<ActivitySwitchModel>(SGItemType.ACTIVITY_SWITCH).Stream()
@@ -350,8 +350,8 @@ namespace Assets.Src.SG.M.MActivity
                 mTimeTriggerService.AddTimeTrigger(mSwitchTriggerDic[i.ItemID]);
             });
 
-            if (jalbeRixDTOHolder.GameDTO.activitySwitchList.IsNotNull()) {
-                jalbeRixDTOHolder.GameDTO.activitySwitchList.swithesList.Stream ().Filter (FFExtensions.IsNotNull).ForEach (i => {
+            if (gameDTOHolder.GameDTO.activitySwitchList.IsNotNull()) {
+                gameDTOHolder.GameDTO.activitySwitchList.swithesList.Stream ().Filter (FFExtensions.IsNotNull).ForEach (i => {
                     HandleActivitySwitchDTO (i, false);
                 });
             }

@@ -13,7 +13,7 @@ namespace Assets.Src.SG.System
 	{
 		[Inject(false)] private SystemEventGroup mSEG;
 		[Inject(false)] private ClientDBRemoteService mCDBRS;
-		[Inject(false)] private GameDTOHolder jalbeRixDTOHolder;
+		[Inject(false)] private GameDTOHolder gameDTOHolder;
 		[Inject(false)] private LoopService mLoopService;
 		private Looper mLooper;
 		private bool mHasChange;
@@ -61,7 +61,7 @@ namespace Assets.Src.SG.System
 
 		protected override IEnumerator<Yieldable> Start()
 		{
-			var dto = jalbeRixDTOHolder.GameDTO.clientDB;
+			var dto = gameDTOHolder.GameDTO.clientDB;
 			if (dto.IsNull())
 				yield break;
 			var ps = new Properties();

@@ -29,7 +29,7 @@ namespace  Assets.Src.SG.System {
         private LuaService mLuaService;
 
         [Inject(false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
 
         [Inject(false)]
         private SystemEventGroup mSEG;
@@ -195,7 +195,7 @@ namespace  Assets.Src.SG.System {
         protected override IEnumerator<Yieldable> DoStart() {
             CommonExtensions.RunAsJob(DoInit());
             mSEG.onBootFinish.AddHandler(new FF.Event.Handler(() => {
-                var gameDTO = jalbeRixDTOHolder.GameDTO;
+                var gameDTO = gameDTOHolder.GameDTO;
                 var capacityList = gameDTO.capacityItems.Stream();
                 capacityList.Filter(FFExtensions.IsNotNull).ForEach(i => CapacityStore.Ins.AddOrUpdateSupplier(i));
                 AddOnPush<CapacityItemDTO>(OnPushCapacityItemDTO);

@@ -38,12 +38,12 @@ namespace Assets.Src.SG.System
 		private AuthEventGroup mAEG;
 
 		[Inject(false)]
-		private GameVer jalbeRixVer;			// 游戏版本，必须更新到高版本
+		private GameVer gameVer;			// 游戏版本，必须更新到高版本
 
         [Inject(false)]
         private SystemEventGroup mSEG;      // 系统事件区，用于注册相关处理代码
 
-		private GameEntry jalbeRixEntry;		// 游戏入口，必须获取到值存在
+		private GameEntry gameEntry;		// 游戏入口，必须获取到值存在
 
 		private GameEntry mLastGameEntry;	// 最后一次登录的游戏入口，可能为空
 
@@ -93,7 +93,7 @@ namespace Assets.Src.SG.System
 		{
 			get 
             {
-				return jalbeRixEntry.IsNotNull();
+				return gameEntry.IsNotNull();
 			}
 		}
 
@@ -109,11 +109,11 @@ namespace Assets.Src.SG.System
 		{
 			get 
             {
-				return jalbeRixEntry;
+				return gameEntry;
 			}
 			set 
             {
-				jalbeRixEntry = value;
+				gameEntry = value;
 
 				mAEG.onGameEntryChanged.Trigger(this);
 			}
@@ -230,7 +230,7 @@ namespace Assets.Src.SG.System
             //------------------------------------------------------------
             GameVer requireVer = GameVer.ForString(PFToken.ClientVer, '.');
 
-            if (requireVer > jalbeRixVer)
+            if (requireVer > gameVer)
             {
                 mInjector.GetObject<SGViewFacade>().OpenTopConfirmBox(CommonExtensions.GetLan("COMMON_CLIENT_UPDATE_INFO"), () => {
                     UnityEngine.Application.OpenURL(PFToken.ClientUrl);
@@ -423,13 +423,13 @@ namespace Assets.Src.SG.System
 
                     if (dto.Successful)
                     {
-                        jalbeRixEntry = GameEntry.ForValues(dto.Body);
+                        gameEntry = GameEntry.ForValues(dto.Body);
 
                         this.Warn("获取服务器成功.1");
                     }
                     else if (dto.Code == 10503)
                     {
-                        jalbeRixEntry = null;
+                        gameEntry = null;
 
                         this.Warn("本地最后登录入口失效!");
                     }
@@ -452,7 +452,7 @@ namespace Assets.Src.SG.System
                 }
             }
 
-            if (jalbeRixEntry.IsNull())
+            if (gameEntry.IsNull())
             {
                 this.Debug("请求获取最后登录入口");
 
@@ -466,7 +466,7 @@ namespace Assets.Src.SG.System
 
                     if (dto.Successful)
                     {
-                        jalbeRixEntry = GameEntry.ForValues(dto.Body);
+                        gameEntry = GameEntry.ForValues(dto.Body);
 
                         this.Warn("获取服务器成功.2");
                     }
@@ -489,7 +489,7 @@ namespace Assets.Src.SG.System
                 }
             }
 
-            mLastGameEntry = jalbeRixEntry;
+            mLastGameEntry = gameEntry;
 
 			SuperSDK.INS.Collect("entrance");
 
@@ -523,7 +523,7 @@ namespace Assets.Src.SG.System
 
         private IEnumerator<Yieldable> DoGetGamesToken(AsyncFeedbackImpl feedback)
         {
-            AsyncResult<WebResult<GamesTokenDTO>> result = SuperSDK.INS.EntryAuth(jalbeRixEntry.ID, mPFToken.Token);
+            AsyncResult<WebResult<GamesTokenDTO>> result = SuperSDK.INS.EntryAuth(gameEntry.ID, mPFToken.Token);
 
             yield return result;
 

@@ -35,7 +35,7 @@ namespace Assets.Src.SG.System
         private ViewService mViewService;
 
         [Inject(false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
 
         [Inject(false)]
         private AuthService mAuthService;

@@ -135,7 +135,7 @@ namespace Assets.Src.SG.System
                     yield break;
                 }
 
-                jalbeRixDTOHolder.SetGameDTO(load.Response.GetBody<GameDTO>());
+                gameDTOHolder.SetGameDTO(load.Response.GetBody<GameDTO>());
             }
 
             counter.NextStep();

@@ -36,7 +36,7 @@ namespace Assets.Src.SG.M.MPlayer {
 
 		private const string LUA_PNAME_LEVEL = "level";
 		[Inject(false)]
-		private GameDTOHolder jalbeRixDTOHolder;
+		private GameDTOHolder gameDTOHolder;
 		[Inject(false)]
 		private ItemService mItemService;
 		[Inject(false)]
@@ -366,14 +366,14 @@ namespace Assets.Src.SG.M.MPlayer {
 			mItemService.RegisterItemProvider(this, SGItemType.PLAYER);
 			mItemService.RegisterItemProvider(this, SGItemType.EXPLOIT);
 
-			PlayerDTO playerDTO = jalbeRixDTOHolder.GameDTO.player;
+			PlayerDTO playerDTO = gameDTOHolder.GameDTO.player;
 			this.mPlayer = new Player(playerModel, playerDTO, mItemService.GetItemModel<PlayerLeaderShipModel>(1114000000));
-			LegionMemberInfoDTO legionMemberDTO = jalbeRixDTOHolder.GameDTO.legionMember;
+			LegionMemberInfoDTO legionMemberDTO = gameDTOHolder.GameDTO.legionMember;
 			if (legionMemberDTO.IsNotNull()) {
 				this.mPlayer.LegPosition = (LegionPosition)legionMemberDTO.position;
 			}
-			UpdateOffice(jalbeRixDTOHolder.GameDTO.office);
-			UpdatePrestige(jalbeRixDTOHolder.GameDTO.exploit);
+			UpdateOffice(gameDTOHolder.GameDTO.office);
+			UpdatePrestige(gameDTOHolder.GameDTO.exploit);
 
 			AddOnPush<OfficeDTO>(UpdateOffice);
 			AddOnPush<ExploitAlterDTO>(UpdatePrestige);

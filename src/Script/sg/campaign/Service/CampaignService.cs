@@ -25,7 +25,7 @@ namespace Assets.Src.SG.M.MCampaign {
         [Inject(false)]
         private ItemService mItemService;
         [Inject(false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
         [Inject(false)]
         private CampaignEventGroup mCampaignEG;
         [Inject(false)]
@@ -153,7 +153,7 @@ namespace Assets.Src.SG.M.MCampaign {
                 });
             });
 
-            UpdateCampaignList(jalbeRixDTOHolder.GameDTO.campaignList);
+            UpdateCampaignList(gameDTOHolder.GameDTO.campaignList);
 
             yield return Jobs.TransferEnd();
 

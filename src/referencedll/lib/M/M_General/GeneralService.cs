@@ -41,7 +41,7 @@ internal class GeneralService : PushReceiverService, ItemProvider, FuncPromptPro
 	private System.ItemService mIS;
 
 	[Inject(false)]
-	private System.GameDTOHolder jalbeRixDTOHolder;
+	private System.GameDTOHolder gameDTOHolder;
 
 	[Inject(false)]
 	private M.MCommon.FloatService mFS;
@@ -89,7 +89,7 @@ internal class GeneralService : PushReceiverService, ItemProvider, FuncPromptPro
 		mBEG.onEntry.AddHandler(OnEntryBuildingHandler, 0, false);
 
 		generalMap = new Dictionary<int, General>();
-		List<GeneralDTO> generalDTOs = jalbeRixDTOHolder.GameDTO.generals;
+		List<GeneralDTO> generalDTOs = gameDTOHolder.GameDTO.generals;
 		if (generalDTOs.IsNotBlank())
 		{
 			foreach (GeneralDTO dto in generalDTOs)
@@ -98,7 +98,7 @@ internal class GeneralService : PushReceiverService, ItemProvider, FuncPromptPro
 			}
 		}
 
-		GeneralTreasureDTO treasureDTO = jalbeRixDTOHolder.GameDTO.generalTreasure;
+		GeneralTreasureDTO treasureDTO = gameDTOHolder.GameDTO.generalTreasure;
 		IDictionary<int, GeneralTreasurePlace> places = mIS.GetItemModels<GeneralTreasurePlaceModel>
 			(SGItemType.GENERAL_TREASURE_PLACE, null).Stream().Map((model) =>
 			{

@@ -38,7 +38,7 @@ namespace Assets.Src.SG.System
         }
 
         [Inject] private GamePlatform mPlatform;
-        [Inject] private GameVer jalbeRixVer;
+        [Inject] private GameVer gameVer;
         [Inject] private GameResVer mResVer;
         [Inject] private GamePaths mPaths;
         [Inject] private ViewService mViewService;
@@ -70,7 +70,7 @@ namespace Assets.Src.SG.System
 
         private IEnumerator<Yieldable> DoUpdate()
         {
-            var url = string.Format(INFOS_URL, ResCdn, mPlatform, jalbeRixVer);
+            var url = string.Format(INFOS_URL, ResCdn, mPlatform, gameVer);
             this.Info("资源更新: 请求资源 CDN -> {0}", url);
             var request = UnityWebRequest.Get(url);
             yield return request.SendWebRequest().IsSucceed();

@@ -19,7 +19,7 @@ namespace Assets.Src.SG.M.MForm
         [Inject(false)]
         private Assets.Src.SG.M.MFighter.FighterService mFighterService;
         [Inject(false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
         [Inject(false)]
         private FormRemoteService mFormRemoteService;
         [Inject(false)]
@@ -180,7 +180,7 @@ namespace Assets.Src.SG.M.MForm
         private IEnumerator<Yieldable> InitForm()
         {
             yield return Jobs.Transfer("ASSISTANT");
-            var dto = this.jalbeRixDTOHolder.GameDTO;
+            var dto = this.gameDTOHolder.GameDTO;
             var fo = dto.formOwner;
             if(fo.IsNull())
             {

@@ -40,7 +40,7 @@ namespace Assets.Src.SG.M.MProduction
 		[Inject(false)]
 		ProduceRemoteService mProduceRS;
 		[Inject(false)]
-		GameDTOHolder jalbeRixDTOHolder;
+		GameDTOHolder gameDTOHolder;
 		[Inject(false)]
 		TimeTriggerService mTimeTriggerService;
 		[Inject(false)]
@@ -206,7 +206,7 @@ namespace Assets.Src.SG.M.MProduction
 		void OnProducerListDTO (ProducerListDTO producerListDTO)
 		{
 			if (producerListDTO.producerList.IsNotBlank ()) {
-				foreach (ProducerDTO producerDTO in jalbeRixDTOHolder.GameDTO.producerList.producerList) {
+				foreach (ProducerDTO producerDTO in gameDTOHolder.GameDTO.producerList.producerList) {
 					OnProducerDTO (producerDTO);
 				}
 			}
@@ -300,8 +300,8 @@ namespace Assets.Src.SG.M.MProduction
 			mTimeTriggerEG.onStep.AddHandler (OnStep);
 			mTimeTriggerEG.onCompleted.AddHandler (OnCompleted);
 			mSEG.onBootFinish.AddHandler (OnBootFinishHandler, 0, true);
-			if (jalbeRixDTOHolder.GameDTO.producerList.IsNotNull ()) {
-				OnProducerListDTO (jalbeRixDTOHolder.GameDTO.producerList);
+			if (gameDTOHolder.GameDTO.producerList.IsNotNull ()) {
+				OnProducerListDTO (gameDTOHolder.GameDTO.producerList);
 			}
 			yield break;
 		}

@@ -23,7 +23,7 @@ namespace Assets.Src.SG.M.MVip
         private BuildingService mBuildingService;
 
         [Inject(false)]
-        private GameDTOHolder jalbeRixDTOHolder;
+        private GameDTOHolder gameDTOHolder;
 
         [Inject(false)]
         private ItemService mIS;
@@ -67,7 +67,7 @@ namespace Assets.Src.SG.M.MVip
             mIS.AddModel(vm);
             mVip = new Vip(vm);
 
-            var dto = jalbeRixDTOHolder.GameDTO;
+            var dto = gameDTOHolder.GameDTO;
 
             if (dto.vipDTO.IsNotNull())
             {

@@ -25,7 +25,7 @@ namespace Assets.Src.SG.M.MPlayer {
     class PowerService : BasicService {
 
         [Inject(false)]
-        GameDTOHolder jalbeRixDTOHolder;
+        GameDTOHolder gameDTOHolder;
         [Inject(false)]
         BarracksService mBarracksService;
         [Inject(false)]
@@ -59,7 +59,7 @@ namespace Assets.Src.SG.M.MPlayer {
         int mState = 0;
 
         protected override IEnumerator<Yieldable> Start() {
-            var dto = jalbeRixDTOHolder.GameDTO.playerPower;
+            var dto = gameDTOHolder.GameDTO.playerPower;
             if (dto.IsNotNull()) {
                 ResetPower(dto);
                 mSEG.onBootFinish.AddHandler(() => {

@@ -29,7 +29,7 @@ namespace Assets.Src.SG.M.MOptions
         #region 直接注入的对象
 
         [Inject(false)]
-        private System.GameDTOHolder jalbeRixDTOHolder;
+        private System.GameDTOHolder gameDTOHolder;
         [Inject(false)]
         private LeaderRemoteService mLRS;
         [Inject(false)]
@@ -47,7 +47,7 @@ namespace Assets.Src.SG.M.MOptions
 
         #region 非直接注入对象
 
-        private IDictionary<GameSetupType, bool> jalbeRixSettingMap;
+        private IDictionary<GameSetupType, bool> gameSettingMap;
 
         private IDictionary<int, Head> mHeadMap;
 
@@ -55,16 +55,16 @@ namespace Assets.Src.SG.M.MOptions
 
         protected override IEnumerator<Yieldable> Start()
         {
-            jalbeRixSettingMap = new Dictionary<GameSetupType, bool>();
+            gameSettingMap = new Dictionary<GameSetupType, bool>();
             mHeadMap = new Dictionary<int, Head>();
 
-            GameSetupListDTO gameSetupListDTO = jalbeRixDTOHolder.GameDTO.setupList;
+            GameSetupListDTO gameSetupListDTO = gameDTOHolder.GameDTO.setupList;
             if (gameSetupListDTO.IsNotNull())
             {
                 gameSetupListDTO.setupList.Stream().ForEach(delegate(GameSetupDTO dto)
                 {
                     GameSetupType key = (GameSetupType)dto.typeID;
-                    jalbeRixSettingMap[key] = dto.open;
+                    gameSettingMap[key] = dto.open;
                 });
             }
 
@@ -128,12 +128,12 @@ namespace Assets.Src.SG.M.MOptions
 
         public bool GetGameSettingsState(GameSetupType type)
         {
-            return jalbeRixSettingMap[type];
+            return gameSettingMap[type];
         }
 
         public void SetGameSettingsState(GameSetupType type, bool open)
         {
-            jalbeRixSettingMap[type] = open;
+            gameSettingMap[type] = open;
             
             if (type.IsIn(GameSetupType.BACKGROUND_MUSIC, GameSetupType.KEYBOARD_MUSIC))
             {
@@ -175,7 +175,7 @@ namespace Assets.Src.SG.M.MOptions
             if (result.Succeed)
             {
                 GameSetupDTO data = result.Response.GetBody<GameSetupDTO>();
-                jalbeRixSettingMap[(GameSetupType)data.typeID] = data.open;
+                gameSettingMap[(GameSetupType)data.typeID] = data.open;
                 mGSEG.onGameSettingsChanged.Trigger(this, (GameSetupType)data.typeID);
             }
         }

@@ -19,7 +19,7 @@ namespace Assets.Src.SG.M.MWorld
 		private Assets.Src.SG.System.ItemService mItemService;
 
 		[Inject(false)]
-		private Assets.Src.SG.System.GameDTOHolder jalbeRixDTOHolder;
+		private Assets.Src.SG.System.GameDTOHolder gameDTOHolder;
 
 		[Inject(false)]
 		private Assets.Src.SG.Server.Service.WorldRemoteService mWorldRS;
@@ -921,7 +921,7 @@ namespace Assets.Src.SG.M.MWorld
 				this.mDataLayer = Layer.Create(mValidPlaceArea, Pos.P2);
 				this.mDataChunkMarkDic = new Dictionary<Pos, bool>();
 				this.mPlaceDic = new Dictionary<Pos, Place>();
-				var gameDTO = this.jalbeRixDTOHolder.GameDTO;
+				var gameDTO = this.gameDTOHolder.GameDTO;
 				if(gameDTO.location.IsNotNull())
 				{
 					this.mMyPosition = gameDTO.location.ToPos();

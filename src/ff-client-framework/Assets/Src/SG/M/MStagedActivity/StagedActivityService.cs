@@ -19,7 +19,7 @@ namespace Assets.Src.SG.M.MStagedActivity
 	class StagedActivityService : BasicService
 	{
 		[Inject (false)]
-		private GameDTOHolder jalbeRixDTOHolder;
+		private GameDTOHolder gameDTOHolder;
 		
 		[Inject (false)]
 		private TimeTriggerService mTTS;
@@ -70,7 +70,7 @@ namespace Assets.Src.SG.M.MStagedActivity
 	
 		protected override IEnumerator<Yieldable> Start ()
 		{
-			var list = jalbeRixDTOHolder.GameDTO.activityListDTO;
+			var list = gameDTOHolder.GameDTO.activityListDTO;
 			activityMap = new Dictionary<ActivityType, StagedActivity>();
 			if (list.IsNotNull() && list.activities.IsNotBlank()) {
 				activityMap = list.activities

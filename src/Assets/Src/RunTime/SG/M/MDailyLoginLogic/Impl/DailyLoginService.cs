@@ -20,7 +20,7 @@ namespace Assets.Src.SG.M.MDailyLogin
 	class DailyLoginService : BasicService, FuncPromptProvider
 	{
 		[Inject]
-		GameDTOHolder jalbeRixDTOHolder;
+		GameDTOHolder gameDTOHolder;
 		[Inject]
 		ResourcesService mRS;
 		[Inject]
@@ -89,7 +89,7 @@ namespace Assets.Src.SG.M.MDailyLogin
 		{
 			models = mIS.GetItemModels<LoginAwardModel>(SGItemType.LOGIN_AWARD);
 
-			DailyLoginDTO dto = jalbeRixDTOHolder.GameDTO.dailyLogin;
+			DailyLoginDTO dto = gameDTOHolder.GameDTO.dailyLogin;
 			if (dto.IsNotNull() && dto.open) { appear = dto.open; }
 
 			FuncPromptService.Ins.RegisterProvider(this, FuncPromptType.DAILY_LOGIN);

@@ -24,12 +24,12 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
         [Inject(false)]
         private AudioService mAudioService;
 
-        private List<GameSetupType> jalbeRixSettingsTypeList;
+        private List<GameSetupType> gameSettingsTypeList;
         private List<GameSetupType> mNoticeSettingTypeList;
 
         public override void OnViewLoaded(object[] args)
         {
-            jalbeRixSettingsTypeList = new List<GameSetupType>()
+            gameSettingsTypeList = new List<GameSetupType>()
             {
                 GameSetupType.BACKGROUND_MUSIC,          //游戏背景音乐
                  GameSetupType.KEYBOARD_MUSIC,             //游戏按键音效
@@ -55,7 +55,7 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
 
         private void UpdateGameSettings()
         {
-            mViewData.UpdateGameSettingsItem(jalbeRixSettingsTypeList, UpdateItem);
+            mViewData.UpdateGameSettingsItem(gameSettingsTypeList, UpdateItem);
             mViewData.UpdateNoticeSettingsItem(mNoticeSettingTypeList, UpdateItem);
 
         }

@@ -15,7 +15,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry {
       [Inject(false)]
       private DevGameEntryViewData mViewData;
 
-      private DevGameEntryPanel jalbeRixEntryPanel;
+      private DevGameEntryPanel gameEntryPanel;
 
       public DevGameEntryView() {
 
@@ -25,8 +25,8 @@ namespace Assets.Src.SG.M.JalbeRixEntry {
          ResGhost ghost = NewResGhost();
          yield return ResService.LoadPrefab("gameentry/prefab/devgameentrypanel", "DevGameEntryPanel", ghost, Container, true);
 
-         jalbeRixEntryPanel = ghost.AsPrefab().GetComponent<DevGameEntryPanel>();
-         jalbeRixEntryPanel.BindData(mViewData);
+         gameEntryPanel = ghost.AsPrefab().GetComponent<DevGameEntryPanel>();
+         gameEntryPanel.BindData(mViewData);
 
          UIEvent.onClick.AddHandler(() => { Presenter.EnterGame(); }).Filter((UIVisualElement source, UnityEngine.EventSystems.PointerEventData data) => {
             return source.ElementName == "CreateRoleButton";
@@ -50,7 +50,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry {
       }
 
       protected override void DoPause() {
-         jalbeRixEntryPanel.gameObject.SetActive(false);
+         gameEntryPanel.gameObject.SetActive(false);
       }
 
       protected override void DoContinue() {

@@ -12,9 +12,9 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
 	internal class GameSettingsView : BasicPanelView<GameSettingsPresenter>
 	{
 		[Inject(false)]
-		private GameSettingsViewData jalbeRixSettingsViewData;
+		private GameSettingsViewData gameSettingsViewData;
 
-		private GameObject jalbeRixSettingsPanel;
+		private GameObject gameSettingsPanel;
 
 		public GameSettingsView()
 		{
@@ -24,13 +24,13 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
 		{
 			get
 			{
-				return this.jalbeRixSettingsViewData.Title;
+				return this.gameSettingsViewData.Title;
 			}
 		}
 
 		protected override void DoContinuePanel()
 		{
-			this.jalbeRixSettingsPanel.SetActive(true);
+			this.gameSettingsPanel.SetActive(true);
 		}
 		protected override IEnumerator<Yieldable> DoEnterPanel(object[] args)
 		{
@@ -46,8 +46,8 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
 		{
 			ResGhost ghost = this.NewResGhost();
 			yield return this.ResService.LoadPrefab("options/prefab/gamesettingspanel", "GameSettingsPanel", ghost, this.Container, true);
-			this.jalbeRixSettingsPanel = ghost.AsPrefab();
-			this.jalbeRixSettingsPanel.GetComponent<GameSettingsPanel>().BindData(this.jalbeRixSettingsViewData);
+			this.gameSettingsPanel = ghost.AsPrefab();
+			this.gameSettingsPanel.GetComponent<GameSettingsPanel>().BindData(this.gameSettingsViewData);
 
 			this.UIEvent.onClick.AddHandler(delegate(UIVisualElement catcher, UnityEngine.EventSystems.PointerEventData data)
 			{
@@ -68,7 +68,7 @@ namespace Assets.Src.SG.M.MOptions.View.GameSettings
 
 		protected override void DoPausePanel()
 		{
-			this.jalbeRixSettingsPanel.SetActive(false);
+			this.gameSettingsPanel.SetActive(false);
 		}
 
 		protected override void DoUnloadPanel()

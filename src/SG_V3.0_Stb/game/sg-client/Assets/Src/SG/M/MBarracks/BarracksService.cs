@@ -27,7 +27,7 @@ namespace Assets.Src.SG.M.MBarracks
         /// 相关服务
         /// </summary>
         [Inject]
-        GameDTOHolder jalbeRixDTOHolder;
+        GameDTOHolder gameDTOHolder;
         [Inject]
         SGViewFacade mViewFacade;
         [Inject]
@@ -138,7 +138,7 @@ namespace Assets.Src.SG.M.MBarracks
                     { transformIndex++; }
             }
 
-            GameDTO gameDTO = jalbeRixDTOHolder.GameDTO;
+            GameDTO gameDTO = gameDTOHolder.GameDTO;
             if (gameDTO.soldierList.IsNotNull() && gameDTO.soldierList.soldiers.IsNotBlank())
             {
                 this.UpdateSoldiers(gameDTO.soldierList);

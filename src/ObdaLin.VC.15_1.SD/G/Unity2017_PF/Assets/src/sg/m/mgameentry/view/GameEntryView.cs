@@ -14,7 +14,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
       [Inject(false)]
       private GameEntryViewData mViewData;
 
-      private GameEntryPanel jalbeRixEntryPanel;
+      private GameEntryPanel gameEntryPanel;
 
       public GameEntryView() {
 
@@ -25,8 +25,8 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
          ResGhost ghost = NewResGhost();
          yield return ResService.LoadPrefab("gameentry/prefab/gameentrypanel", "GameEntryPanel", ghost, Container, true);
 
-         jalbeRixEntryPanel = ghost.AsPrefab().GetComponent<GameEntryPanel>();
-         jalbeRixEntryPanel.BindData(mViewData);
+         gameEntryPanel = ghost.AsPrefab().GetComponent<GameEntryPanel>();
+         gameEntryPanel.BindData(mViewData);
 
          UIEvent.onClick.AddHandler(() => { Presenter.EnterGame(); }).Filter((UIVisualElement source, PointerEventData data) => {
             return source.ElementName == "EnterButton";

@@ -14,7 +14,7 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
       [Inject(false)]
       private PFTokenViewData mViewData;
 
-      private PFTokenPanel jalbeRixEntryPanel;
+      private PFTokenPanel pfTokenPanel;
 
       public PFTokenView() {
 
@@ -25,8 +25,8 @@ namespace Assets.Src.SG.M.JalbeRixEntry.View {
          ResGhost ghost = NewResGhost();
          yield return ResService.LoadPrefab("gameentry/prefab/pftokenpanel", "PFTokenPanel", ghost, Container, true);
 
-         jalbeRixEntryPanel = ghost.AsPrefab().GetComponent<PFTokenPanel>();
-         jalbeRixEntryPanel.BindData(mViewData);
+         pfTokenPanel = ghost.AsPrefab().GetComponent<PFTokenPanel>();
+         pfTokenPanel.BindData(mViewData);
 
          UIEvent.onClick.AddHandler(() => { Presenter.ChannelLogin(); }).Filter((UIVisualElement source, PointerEventData data) => {
             return source.ElementName == "LoginButton";
