@@ -22,7 +22,7 @@ using Assets.Src.SG.M.MFighter;
 using Assets.Src.SG.M.MForm;
 using Assets.Src.SG.M.MFriend;
 using Assets.Src.SG.M.MGain;
-using Assets.Src.SG.M.JalbeRixEntry;
+using Assets.Src.SG.M.MGameEntry;
 using Assets.Src.SG.M.MGeneral;
 using Assets.Src.SG.M.MGrandCouncil;
 using Assets.Src.SG.M.MGroupWar;

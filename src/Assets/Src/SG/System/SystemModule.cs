@@ -5,7 +5,7 @@ using FF.IOC.Binding;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
 using Assets.Src.Core.Framework.Net;
-using Assets.Src.SG.M.JalbeRixEntry.View;
+using Assets.Src.SG.M.MGameEntry.View;
 
 namespace Assets.Src.SG.System
 {

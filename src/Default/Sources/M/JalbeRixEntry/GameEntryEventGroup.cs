@@ -1,7 +1,7 @@
 using Assets.Src.Core.Framework;
 using FF.Event;
 
-namespace Assets.Src.SG.M.JalbeRixEntry {
+namespace Assets.Src.SG.M.MGameEntry {
     class GameEntryEventGroup : EventGroup {
     }
 }

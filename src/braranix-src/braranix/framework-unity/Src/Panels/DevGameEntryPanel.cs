@@ -1,4 +1,4 @@
-using Assets.Src.SG.M.JalbeRixEntry;
+using Assets.Src.SG.M.MGameEntry;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-using Assets.Src.SG.M.JalbeRixEntry.View;
+using Assets.Src.SG.M.MGameEntry.View;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Src.Core.Framework;
-using Assets.Src.SG.M.JalbeRixEntry.View;
+using Assets.Src.SG.M.MGameEntry.View;
 
 class SelectServerPanel : MonoBehaviour
 {

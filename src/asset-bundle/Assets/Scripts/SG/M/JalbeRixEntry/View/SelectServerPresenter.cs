@@ -4,7 +4,7 @@ using Assets.Src.Core.External;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.ScrollView;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View
+namespace Assets.Src.SG.M.MGameEntry.View
 {
     internal class SelectServerPresenter : Presenter
     {

@@ -1,7 +1,7 @@
 using Assets.Src.SG.System;
 using FF.Event.Observable;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View
+namespace Assets.Src.SG.M.MGameEntry.View
 {
     internal class SelectServerTabViewData : BasicPanelViewData
     {

@@ -6,7 +6,7 @@ using Assets.Src.SG.System;
 using Assets.Src.SG.System.Visual;
 using Assets.Src.SG.M.MCommon.ScrollView;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View
+namespace Assets.Src.SG.M.MGameEntry.View
 {
     using Presenter = SelectServerPresenter;
 

@@ -1,7 +1,7 @@
 using Assets.Src.SG.M.MCommon.ScrollView;
 using Assets.Src.SG.System;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View
+namespace Assets.Src.SG.M.MGameEntry.View
 {
     internal class SelectServerViewData : BasicPanelViewData
     {

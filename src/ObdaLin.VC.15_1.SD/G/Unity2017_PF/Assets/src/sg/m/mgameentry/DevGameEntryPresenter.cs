@@ -3,7 +3,7 @@ using FF.IOC.Injection;
 using FF.Worker;
 using System;
 
-namespace Assets.Src.SG.M.JalbeRixEntry {
+namespace Assets.Src.SG.M.MGameEntry {
 
    using FF;
    using UnityEngine;

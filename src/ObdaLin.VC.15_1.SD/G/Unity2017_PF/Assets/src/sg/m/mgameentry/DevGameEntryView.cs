@@ -4,7 +4,7 @@ using FF.IOC.Injection;
 using FF.Worker;
 using System.Collections.Generic;
 
-namespace Assets.Src.SG.M.JalbeRixEntry {
+namespace Assets.Src.SG.M.MGameEntry {
 
    using UnityEngine;
    using Assets.Src.Core.Framework;

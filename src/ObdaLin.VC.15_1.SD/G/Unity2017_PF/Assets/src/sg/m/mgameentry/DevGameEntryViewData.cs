@@ -1,6 +1,6 @@
 using FF.Event.Observable;
 
-namespace Assets.Src.SG.M.JalbeRixEntry {
+namespace Assets.Src.SG.M.MGameEntry {
 
    using Assets.Src.Core.Framework;
 

@@ -1,6 +1,6 @@
 using Assets.Src.Core.Framework;
 
-namespace Assets.Src.SG.M.JalbeRixEntry {
+namespace Assets.Src.SG.M.MGameEntry {
    internal class GameEntryModule : BasicModule {
 
       public GameEntryModule() {

@@ -1,4 +1,4 @@
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using FF.IOC.Injection;
    using Assets.Src.Core.Framework;

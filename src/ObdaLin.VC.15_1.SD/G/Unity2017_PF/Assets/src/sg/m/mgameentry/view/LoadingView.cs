@@ -1,4 +1,4 @@
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
    using FF.IOC.Injection;
    using FF.Worker;
    using global::System.Collections.Generic;

@@ -1,6 +1,6 @@
 using Assets.Src.SG.M.MCommon.ProgressBar;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using Assets.Src.Core.Framework;
 

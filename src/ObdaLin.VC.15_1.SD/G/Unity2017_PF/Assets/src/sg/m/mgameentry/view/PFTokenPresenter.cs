@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
    using FF.IOC.Injection;
    using Assets.Src.Core.Framework;
    using Assets.Src.SG.System;

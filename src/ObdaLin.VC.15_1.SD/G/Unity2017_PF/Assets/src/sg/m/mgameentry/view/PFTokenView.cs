@@ -4,7 +4,7 @@ using Assets.Src.SG.System.Visual;
 using FF.IOC.Injection;
 using FF.Worker;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using Assets.Src.Core.Framework;
    using Assets.Src.SG.System;

@@ -1,7 +1,7 @@
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using System.Collections.Generic;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using FF.IOC.Injection;
    using FF.Worker;

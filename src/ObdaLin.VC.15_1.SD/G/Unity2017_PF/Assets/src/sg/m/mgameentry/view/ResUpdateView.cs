@@ -3,7 +3,7 @@ using FF.IOC.Injection;
 using FF.Worker;
 using System.Collections.Generic;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using UnityEngine;
    using Assets.Src.Core.Framework;

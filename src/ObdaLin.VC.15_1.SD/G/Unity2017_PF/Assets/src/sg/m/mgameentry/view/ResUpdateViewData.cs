@@ -1,7 +1,7 @@
 using Assets.Src.SG.M.MCommon.ProgressBar;
 using FF.Event.Observable;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
 
    using Assets.Src.Core.Framework;
 

@@ -1,6 +1,6 @@
 using FF.Event.Observable;
 
-namespace Assets.Src.SG.M.JalbeRixEntry.View {
+namespace Assets.Src.SG.M.MGameEntry.View {
    using Assets.Src.SG.System;
    using Assets.Src.Core.External;
    using Core.Common;
