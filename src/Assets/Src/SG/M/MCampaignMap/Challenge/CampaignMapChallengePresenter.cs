@@ -37,12 +37,9 @@ namespace Assets.Src.SG.M.MCampaignMap.Challenge
 
         public void Challenge()
         {
-            ResourcesService service;
             if ((bool) this.mViewData.LegionCampaign)
             {
-                service = this.mResService;
-                ResourcesType type = ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES;
-                if (service.HasResourceNum(type))
+                if (this.mResService.HasResourceNum(ResourcesType.LEGION_CAMPAIGN_CHALLANGE_TIMES))
                 {
                     LegCampLevels legionCampaignLevels = this.mLCS.GetLevels((int) this.mViewData.LevelItemID);
                     string troopsModelAlias = legionCampaignLevels.Model.TroopsModelAlias;
@@ -63,13 +60,10 @@ namespace Assets.Src.SG.M.MCampaignMap.Challenge
         private void CampaignChallengeOrHangUp(bool isHangUp)
         {
             CampaignLevel level = this.GetLevel();
-            ResourcesService service;
             CampaignType type = this.mItemService.GetItemModel<CampaignChapterModel>(level.Model.ChapterAlias).Type;
             if (type == CampaignType.EQUIP)
             {
-                service = this.mResService;
-                ResourcesType type2 = ResourcesType.EQUIP_EXPEDITION_TIMES;
-                if (service.HasResourceNum(type2))
+                if (this.mResService.HasResourceNum(ResourcesType.EQUIP_EXPEDITION_TIMES))
                 {
                     base.CloseView();
                     ViewFacade.OpenTroopNoAnime(TroopTarget.CreateTroopTargetForEquipCamp(this.mItemService.GetItemModel<NpcTroopModel>(this.GetLevel().Model.NpcTroopAlias), this.GetLevel().ItemID, isHangUp), 0);
