@@ -98,16 +98,16 @@ namespace Assets.Src.SG.M.MTreasure.View
             int resNum = GetCostNum(SGItemType.RESOURCES);
             GoodsModel goods = mItemService.GetItemModel<GoodsModel>(mItemService.GetItemModel<ShopGoodsModel>(model.CostGoodsAlias).GoodsModelAlias);
             long haveNum = NowGoodsNum;
-            string text = (string) Local.Ins["TREASURE_VIEW_COST_DESC"];
-            mViewData.CostDesc.Value = text.Formatx(goodsNum, resNum);
+            string costDescFormat = (string) Local.Ins["TREASURE_VIEW_COST_DESC"];
+            mViewData.CostDesc.Value = costDescFormat.Formatx(goodsNum, resNum);
             Resource resource = mResService.GetResource(ResourcesType.SYCEE);
             mViewData.HaveDesc.Value = "TREASURE_VIEW_HAVE_COST_DESC".GetLan();
             mViewData.GoodsNumVD.Update(mItemService.AliasToItemID(mItemService.GetItemModel<ShopGoodsModel>(model.CostGoodsAlias).GoodsModelAlias).ToString(), haveNum.ToString().FormatGreen());
             mViewData.ResNumVD.Update(ResourcesType.SYCEE, resource.Number.ToString().FormatGreen());
             string goodsNumText = goodsNum.ToString().FormatGreen();
             string haveNumText = goodsNum <= haveNum ? haveNum.ToString().FormatGreen() : haveNum.ToString().FormatRed();
-            string text1 = (string) Local.Ins["TREASURE_VIEW_DARW_COST_DESC"];
-            mViewData.DrawCostDesc.Value = text1.Formatx(goodsNumText, haveNumText);
+            string drawCostDescFormat = (string) Local.Ins["TREASURE_VIEW_DARW_COST_DESC"];
+            mViewData.DrawCostDesc.Value = drawCostDescFormat.Formatx(goodsNumText, haveNumText);
             mViewData.BuyCostDesc.Value = "TREASURE_VIEW_NINE_TIME_COST_DESC".GetLan().Formatx(goodsNum);
             mViewData.NineTimeCostDesc.Value = "TREASURE_VIEW_NINE_TIME_COST_DESC".GetLan().Formatx(goodsNum * mTreasureService.MaxHuntTime);
         }
