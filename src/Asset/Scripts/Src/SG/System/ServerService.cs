@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Assets.Src.Core.Common;
 using Assets.Src.Core.Framework;
+using Assets.Src.SG.Server.Service;
 using FF.Worker;
 using Yield = FF.Worker.Yield;
 using FF.Common;
@@ -294,7 +295,7 @@ namespace Assets.Src.SG.System
         private void OnNetMessage(NetService ns, object message)
         {
             var response = (Response) message;
-            if (response.Protocol != 100002)
+            if (response.Protocol != PlayerRemoteService.P_Relogin)
             {
                 mLastResponseNumber = response.Number;
             }

@@ -84,14 +84,14 @@ namespace Assets.Src.SG.System {
             ServerService.ServerResult result;
             Yieldable yd;
 
-            result = mServerService.SendForSystem( 100002, new object[] { account, openKey, 0, ticket } );
+            result = mServerService.SendForSystem( PlayerRemoteService.P_Relogin, new object[] { account, openKey, 0, ticket } );
             yd = result.Or( Jobs.WaitSecond( 5 ) );
             yield return yd;
             if( result.Finished ) {
                 if( result.Succeed ) {
                     mLoginInfo = new LoginInfo( ( result.Response.GetBody<LoginDTO>() ) );
                     GameClock.SetServerTime( mLoginInfo.serverTime );
-                    result = mServerService.SendForSystem( 100004, new object[] { mServerService.LastResponseNumber } );
+                    result = mServerService.SendForSystem( PlayerRemoteService.P_Resend, new object[] { mServerService.LastResponseNumber } );
                     yd = result.Or( Jobs.WaitSecond( 5 ) );
                     yield return yd;
                     if( result.Finished ) {
