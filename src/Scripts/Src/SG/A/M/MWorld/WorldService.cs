@@ -914,10 +914,10 @@ namespace Assets.Src.SG.M.MWorld
 		protected override IEnumerator<Yieldable> DoStart()
 		{
 			{
-				string data = (string)Local.Ins["OVERSEAS_PLACE_AREA"];
-				this.mPlaceArea = data.ToArea();
-				string data2 = (string)Local.Ins["OVERSEAS_PLACE_VALID_AREA"];
-				this.mValidPlaceArea = data2.ToArea();
+				string placeAreaText = (string)Local.Ins["OVERSEAS_PLACE_AREA"];
+				this.mPlaceArea = placeAreaText.ToArea();
+				string validPlaceAreaText = (string)Local.Ins["OVERSEAS_PLACE_VALID_AREA"];
+				this.mValidPlaceArea = validPlaceAreaText.ToArea();
 				this.mDataLayer = Layer.Create(mValidPlaceArea, Pos.P2);
 				this.mDataChunkMarkDic = new Dictionary<Pos, bool>();
 				this.mPlaceDic = new Dictionary<Pos, Place>();

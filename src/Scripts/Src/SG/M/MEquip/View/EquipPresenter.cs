@@ -151,9 +151,9 @@ namespace Assets.Src.SG.M.MEquip.View
             }
             else
             {
-                Equip equip2 = this.es.GetEquip(armStore, armStore.FighterCategory, equipModel.EquipType);
-                if(FFExtensions.IsNotNull(equip2))
-                    ViewFacade.OpenEquipCheckdInfo(equip2, false, false);
+                Equip equip = this.es.GetEquip(armStore, armStore.FighterCategory, equipModel.EquipType);
+                if(FFExtensions.IsNotNull(equip))
+                    ViewFacade.OpenEquipCheckdInfo(equip, false, false);
                 else
                     ViewFacade.OpenEquipGainInfo(equipModel.EquipType);
             }

@@ -105,9 +105,9 @@ namespace Assets.Src.SG.M.MEscort.View.SelectCar
             {
                 yield break;
             }
-            int index2 = this.mEscortService.CarModelList.Stream<EscortCarModel>().Map<int>(model => model.ItemID).ToList<int>().IndexOf(this.mEscortService.EscortAgency.CarItemID);
+            int agencyCarIndex = this.mEscortService.CarModelList.Stream<EscortCarModel>().Map<int>(model => model.ItemID).ToList<int>().IndexOf(this.mEscortService.EscortAgency.CarItemID);
             int selectIndex = 0;
-            while (selectIndex <= index2)
+            while (selectIndex <= agencyCarIndex)
             {
                 if (this.mViewData.Disposed)
                 {

@@ -95,10 +95,10 @@ internal class BattleUIPanel : MonoBehaviour
         this.defGeneralInfo.BindActive(defendTroop.HasGeneral);
         if (defendTroop.HasGeneral)
         {
-            BattlerViewData battler2 = vd.GetBattler(defendTroop.GeneralID);
-            this.defGeneralName.BindText(battler2.BattlerName);
-            this.defHeadIcon.BindData(battler2.BattlerIconName, false);
-            this.Bind(battler2.MP, delegate(ObsVal<int> v)
+            BattlerViewData defBattler = vd.GetBattler(defendTroop.GeneralID);
+            this.defGeneralName.BindText(defBattler.BattlerName);
+            this.defHeadIcon.BindData(defBattler.BattlerIconName, false);
+            this.Bind(defBattler.MP, delegate(ObsVal<int> v)
             {
                 this.defEnergyItemList.Stream<GameObject>().ForEach(delegate(GameObject i)
                 {
