@@ -13,7 +13,7 @@ namespace Assets.Src.SG.Server.Service
         public ServerService.ServerResult GainAward()
         {
             object[] args = new object[0];
-            return SS.Send(111401, args, null, false);
+            return SS.Send(P_GainAward, args, null, false);
         }
     }
 }
