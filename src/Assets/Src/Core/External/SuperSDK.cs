@@ -160,7 +160,7 @@ namespace Assets.Src.Core.External
         /// </summary>
         public string GameVer
         {
-            get { return jalbeRixVer; }
+            get { return gameVer; }
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace Assets.Src.Core.External
         public void Init(string gameVer)
         {
             // 设置游戏版本
-            jalbeRixVer = gameVer;
+            this.gameVer = gameVer;
 
             // 先让SDK实例经过管理员持有, 否则无法处理Android的消息
             GameObject hubObj = new GameObject(HUB_NAME, typeof(SuperSDKMsgHub));
@@ -577,7 +577,7 @@ namespace Assets.Src.Core.External
         /// </summary>
         private const String API_CLASS_NAME = "ff.supersdk.SuperSDKAPIForUnity";
 
-        private string jalbeRixVer;
+        private string gameVer;
 
         #endregion
 

@@ -43,7 +43,7 @@ namespace Assets.Src.SG.System
             // 向旧版本兼容
             if (appInfo.Has("GAME_RES_VERSION"))
             {
-                jalbeRixResVer.Ver = (int)appInfo["GAME_RES_VERSION"];
+                gameResVer.Ver = (int)appInfo["GAME_RES_VERSION"];
             }
 
             if (!appInfo.Has("GAME_VERSION"))
@@ -69,13 +69,13 @@ namespace Assets.Src.SG.System
 
             // 输出版本信息
             this.Info("旧客户端版本: {0}", appVersion);
-            this.Info("新客户端版本: {0}", jalbeRixVer);
+            this.Info("新客户端版本: {0}", gameVer);
 
             // 非首次运行
-            if (jalbeRixVer == appVersion)
+            if (gameVer == appVersion)
             {
                 this.Debug("版本无变化");
-                jalbeRixResVer.Ver = (int)appInfo["GAME_RES_VERSION"];
+                gameResVer.Ver = (int)appInfo["GAME_RES_VERSION"];
             }
             else
             {
@@ -90,15 +90,15 @@ namespace Assets.Src.SG.System
                 this.Debug("部署 Res 耗时 {0} 毫秒", w.ElapsedMilliseconds);
                 if (mDeployFailed)
                 {
-                    jalbeRixResVer.Ver = 0;
+                    gameResVer.Ver = 0;
                     yield break;
                 }
                 // 更新版本信息
-                appInfo["GAME_VERSION"] = jalbeRixVer.ToShortString();
+                appInfo["GAME_VERSION"] = gameVer.ToShortString();
                 appInfo["GAME_RES_VERSION"] = "0";
                 IOUtils.UpdateAppInfo(appInfo, mPaths.SystemDir);
 
-                jalbeRixResVer.Ver = 0;
+                gameResVer.Ver = 0;
             }
         }
 
@@ -152,9 +152,9 @@ namespace Assets.Src.SG.System
         [Inject(Lazy = false)]
         private GamePlatform mPlatform;
         [Inject(Lazy = false)]
-        private GameVer jalbeRixVer;
+        private GameVer gameVer;
         [Inject(Lazy = false)]
-        private GameResVer jalbeRixResVer;
+        private GameResVer gameResVer;
         [Inject(Lazy = false)]
         private SystemEventGroup mSEG;
 

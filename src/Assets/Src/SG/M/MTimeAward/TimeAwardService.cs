@@ -16,7 +16,7 @@ using Assets.Src.SG.M.MTimeAward.Domain;
 namespace Assets.Src.SG.M.MTimeAward {
     internal class TimeAwardService : BasicService, FuncPromptProvider {
 
-        [Inject(false)] private GameDTOHolder jalbeRixDTOHolder;
+        [Inject(false)] private GameDTOHolder gameDTOHolder;
 
         [Inject(false)] private ItemService mIS;
 
@@ -81,7 +81,7 @@ namespace Assets.Src.SG.M.MTimeAward {
             FuncPromptService.Ins.RegisterProvider(this,
                 FuncPromptType.ONLINE_AWARD, FuncPromptType.POWER_AWARD);
 
-            FFStreamExtensions.Stream(jalbeRixDTOHolder.GameDTO.timeAwardList)
+            FFStreamExtensions.Stream(gameDTOHolder.GameDTO.timeAwardList)
                 .ForEach(dto => UpdateTimeAward(dto));
 
             ListenPush<TimeAwardDTO>(TimeAwardDTO._DTOID_, OnPushTimeAward);

@@ -58,7 +58,7 @@ namespace Assets.Src.SG.M.MLegion {
 		private LegionEventGroup leg;
 		
 		[Inject(false)]
-		private GameDTOHolder jalbeRixDTOHolder;
+		private GameDTOHolder gameDTOHolder;
 
 		[Inject(false)]
 		private FloatService mFS;
@@ -467,7 +467,7 @@ namespace Assets.Src.SG.M.MLegion {
 			model = new LegionModel();
 			mIS.AddModel(model);			
 			
-			LegionMemberInfoDTO legionMemberInfoDTO = jalbeRixDTOHolder.GameDTO.legionMember;
+			LegionMemberInfoDTO legionMemberInfoDTO = gameDTOHolder.GameDTO.legionMember;
 			if (legionMemberInfoDTO.IsNotNull()) {
 				CapacityStore.Ins.AddOrUpdateSupplier(legionMemberInfoDTO.capacityItem);
 				if(legionMemberInfoDTO.legion.id > 0) {

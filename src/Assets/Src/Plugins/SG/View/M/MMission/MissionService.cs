@@ -34,7 +34,7 @@ namespace Assets.Src.SG.M.MMission
 		[Inject(false)]
 		ItemService mItemService;
 		[Inject(false)]
-		GameDTOHolder jalbeRixDTOHolder;
+		GameDTOHolder gameDTOHolder;
 		[Inject(false)]
 		MissionRemoteService mMissionRS;
 		[Inject(false)]
@@ -481,7 +481,7 @@ namespace Assets.Src.SG.M.MMission
 
 		private void InitGameDTO()
 		{
-			MissionPackListDTO missionPackList = jalbeRixDTOHolder.GameDTO.missionPackList;
+			MissionPackListDTO missionPackList = gameDTOHolder.GameDTO.missionPackList;
 			if (missionPackList.IsNotNull())
 			{
 				missionPackList.packList.Stream().ForEach((MissionPackDTO dto) =>
