@@ -36,12 +36,12 @@ namespace Assets.Src.SG.M.MCampaign.Domain
         private void InitVector()
         {
             this.vectorList = new List<Vector3>();
-            int num = 0;
-            while (num < this.posList.Count)
+            int index = 0;
+            while (index < this.posList.Count)
             {
-                string[] textArray1 = this.posList[num].Split(new char[] { ',' });
-                this.vectorList.Add(new Vector3(Convert.ToSingle(Convert.ToDouble(textArray1[0], CultureInfo.InvariantCulture)), Convert.ToSingle(Convert.ToDouble(textArray1[1], CultureInfo.InvariantCulture)), 0f));
-                num++;
+                string[] xy = this.posList[index].Split(new char[] { ',' });
+                this.vectorList.Add(new Vector3(Convert.ToSingle(Convert.ToDouble(xy[0], CultureInfo.InvariantCulture)), Convert.ToSingle(Convert.ToDouble(xy[1], CultureInfo.InvariantCulture)), 0f));
+                index++;
             }
         }
     }
