@@ -1,5 +1,6 @@
 using FF.Common;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -238,7 +239,7 @@ namespace Assets.Src.Core.Common
             public static implicit operator float(Property p)
             {
                 if (p.mFloatValue.IsNull())
-                    p.mFloatValue = float.Parse(p.mValue);
+                    p.mFloatValue = float.Parse(p.mValue, CultureInfo.InvariantCulture);
 
                 return p.mFloatValue.Value;
             }
@@ -246,7 +247,7 @@ namespace Assets.Src.Core.Common
             public static implicit operator double(Property p)
             {
                 if (p.mDoubleValue.IsNull())
-                    p.mDoubleValue = double.Parse(p.mValue);
+                    p.mDoubleValue = double.Parse(p.mValue, CultureInfo.InvariantCulture);
 
                 return p.mDoubleValue.Value;
             }
