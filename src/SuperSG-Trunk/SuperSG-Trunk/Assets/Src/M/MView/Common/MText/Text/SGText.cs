@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -89,7 +90,7 @@ public class SGText : Text, IPointerClickHandler {
 			
 			// Get the node attribute (size, width, name) where the icon is currently located
 			var spriteName = match.Groups[1].Value;
-			var size = float.Parse(match.Groups[2].Value);
+			var size = float.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture);
 			var image = m_ImagesPool[m_ImagesVertexIndex.Count - 1];
 
 			if (image.sprite == null || image.sprite.name != spriteName) {
