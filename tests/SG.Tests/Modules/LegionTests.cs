@@ -229,6 +229,20 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // The peer applies to the player's legion and is a member once listed (accepted where the legion reviews).
+        private void Join(LegionService legions, GameServer.Session peer)
+        {
+            if (mGame.Ask(peer, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
+            {
+                legions.GetLegionMembers();
+            }
+            else
+            {
+                legions.AcceptApplicant(peer.Player.PlayerID);
+            }
+            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == peer.Player.PlayerID), "the member listed");
+        }
+
         // The server telling the player its membership (a member hands the chief's place back to it) keeps what the
         // player read of its legion: its member count and level.
         [Fact]
@@ -238,15 +252,7 @@ namespace SG.Tests.Modules
             LegionService legions = mGame.Get<LegionService>();
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
             GameServer.Session deputy = mGame.Peer("legion-deputy", "黄忠");
-            if (mGame.Ask(deputy, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
-            {
-                legions.GetLegionMembers();
-            }
-            else
-            {
-                legions.AcceptApplicant(deputy.Player.PlayerID);
-            }
-            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == deputy.Player.PlayerID), "the deputy a member");
+            Join(legions, deputy);
             legions.TransferChief(deputy.Player.PlayerID);
             legions.GetLegion();
             BootedGame.StepUntil(() => !legions.IsChief && legions.Legion.MemberNum == legions.MemberList.Count, "the legion handed over");
@@ -273,15 +279,7 @@ namespace SG.Tests.Modules
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
             GameServer.Session chief = mGame.Peer("legion-keeper", "黄盖");
             long chiefID = chief.Player.PlayerID;
-            if (mGame.Ask(chief, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
-            {
-                legions.GetLegionMembers();
-            }
-            else
-            {
-                legions.AcceptApplicant(chiefID);
-            }
-            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == chiefID), "the member listed");
+            Join(legions, chief);
             legions.TransferChief(chiefID);
             BootedGame.StepUntil(() => legions.MemberList.Find(m => m.PlayerID == chiefID).Position == LegionPosition.CHIEF, "the legion handed over");
             Assert.Equal(0, mGame.Ask(chief, LegionRemoteService.P_Appoint, me, (int)LegionPosition.VICE_CHIEF).ResultCode);
@@ -368,15 +366,7 @@ namespace SG.Tests.Modules
             LegionService legions = mGame.Get<LegionService>();
             long me = mGame.Get<Assets.Src.SG.M.MPlayer.PlayerService>().Player.PlayerID;
             GameServer.Session heir = mGame.Peer("legion-heir", "魏延");
-            if (mGame.Ask(heir, LegionRemoteService.P_Apply, legions.Legion.ID).GetBody<Assets.Src.SG.Server.DTO.BooleanListDTO>().values[0])
-            {
-                legions.GetLegionMembers();
-            }
-            else
-            {
-                legions.AcceptApplicant(heir.Player.PlayerID);
-            }
-            BootedGame.StepUntil(() => legions.MemberList.Exists(m => m.PlayerID == heir.Player.PlayerID), "the heir a member");
+            Join(legions, heir);
             legions.TransferChief(heir.Player.PlayerID);
             legions.GetLegion();
             BootedGame.StepUntil(() => !legions.IsChief, "the legion handed over");
