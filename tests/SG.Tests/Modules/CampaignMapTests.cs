@@ -66,7 +66,7 @@ namespace SG.Tests.Modules
             BattleResultViewData vd = game.ViewDataOf<BattleResultViewData>(result);
             Assert.True(vd.IsAtkWin.Value);
             Assert.True(vd.ShowAward.Value);
-            Assert.True(level.Passed);
+            SG.Tests.Common.BootedGame.StepUntil(() => level.Passed, "the level's pass pushed");
             Assert.Equal(3, level.Star);
             return result;
         }

@@ -50,6 +50,7 @@ namespace SG.Tests.Modules
             Player.Commands.Run("click NovicePacksPanel/RewardBtn");
             BootedGame.StepUntil(() => !mGame.Views.CheckViewActive(id), "NOVICEPACKS closed");
             BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.NOVICE_PACKS_TIMES) == 0, "the pack spent");
+            BootedGame.StepUntil(() => res.GetResourceNum(ResourcesType.GOLD) != gold && res.GetResourceNum(ResourcesType.FOOD) != food, "the pack's award pushed");
             Assert.Equal(gold + 100, res.GetResourceNum(ResourcesType.GOLD));
             Assert.Equal(food + 10000, res.GetResourceNum(ResourcesType.FOOD));
 
