@@ -204,6 +204,11 @@ namespace Assets.Src.SG.M.MGeneral.View {
 
             yield return Jobs.WaitSecond(0.5f, true);
 
+            UpgradeGeneralByItems();
+        }
+
+        // Sends the exp goods used so far to the server as the general's upgrade cost.
+        private void UpgradeGeneralByItems() {
             locked = true;
             itemPending = false;
             mGS.UpgradeGeneral(general.ItemID, dto);
@@ -260,12 +265,7 @@ namespace Assets.Src.SG.M.MGeneral.View {
                 job.Cancel();
                 job = null;
                 if (itemPending && dto != null) {
-                    locked = true;
-                    mGS.UpgradeGeneral(general.ItemID, dto);
-                    dto.goodsList.ForEach(i => {
-                        mPS.UpdateGoods(i.itemID, i.number);
-                    });
-                    dto = null;
+                    UpgradeGeneralByItems();
                 }
                 itemPending = false;
             }
