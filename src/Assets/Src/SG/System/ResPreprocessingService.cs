@@ -88,15 +88,13 @@ namespace Assets.Src.SG.System
                 yield return DeployABPackage(mPaths.ResPackageFileURL, mPaths.ResDir).RunAsJob();
                 w.Stop();
                 this.Debug("部署 Res 耗时 {0} 毫秒", w.ElapsedMilliseconds);
-                if (mDeployFailed)
+                if (!mDeployFailed)
                 {
-                    gameResVer.Ver = 0;
-                    yield break;
+                    // 更新版本信息
+                    appInfo["GAME_VERSION"] = gameVer.ToShortString();
+                    appInfo["GAME_RES_VERSION"] = "0";
+                    IOUtils.UpdateAppInfo(appInfo, mPaths.SystemDir);
                 }
-                // 更新版本信息
-                appInfo["GAME_VERSION"] = gameVer.ToShortString();
-                appInfo["GAME_RES_VERSION"] = "0";
-                IOUtils.UpdateAppInfo(appInfo, mPaths.SystemDir);
 
                 gameResVer.Ver = 0;
             }
