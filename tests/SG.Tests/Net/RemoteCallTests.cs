@@ -32,11 +32,7 @@ namespace SG.Tests.Net
                 GameBoot.StepUntil(() => start.Finished, "services start");
                 try
                 {
-                    AuthService auth = ioc.GetObject<AuthService>();
-                    auth.PFToken = PFToken.ForValues(1L, "open-1", "pf", "token", "direct", "user", false, "1.0", "");
-                    auth.GamesToken = GamesToken.ForValue("127.0.0.1", 1, "ticket", "key-1");
-                    net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-                    GameBoot.StepUntil(() => net.Connected, "connect");
+                    Connect(ioc, net, listener);
                     using (TcpClient server = listener.AcceptTcpClient())
                     {
                         ServerResult result = ioc.GetObject<MailRemoteService>().GetMailList(2);
@@ -84,11 +80,7 @@ namespace SG.Tests.Net
                 GameBoot.StepUntil(() => start.Finished, "services start");
                 try
                 {
-                    AuthService auth = ioc.GetObject<AuthService>();
-                    auth.PFToken = PFToken.ForValues(1L, "open-1", "pf", "token", "direct", "user", false, "1.0", "");
-                    auth.GamesToken = GamesToken.ForValue("127.0.0.1", 1, "ticket", "key-1");
-                    net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-                    GameBoot.StepUntil(() => net.Connected, "connect");
+                    Connect(ioc, net, listener);
                     using (TcpClient server = listener.AcceptTcpClient())
                     {
                         CheckKeyCreater keys = ioc.GetObject<CheckKeyCreater>();
@@ -113,6 +105,16 @@ namespace SG.Tests.Net
                     listener.Stop();
                 }
             }
+        }
+
+        // The auth service holds the tokens a sign-in gives, and the net service connects to the listener.
+        private static void Connect(Injector ioc, NetService net, TcpListener listener)
+        {
+            AuthService auth = ioc.GetObject<AuthService>();
+            auth.PFToken = PFToken.ForValues(1L, "open-1", "pf", "token", "direct", "user", false, "1.0", "");
+            auth.GamesToken = GamesToken.ForValue("127.0.0.1", 1, "ticket", "key-1");
+            net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            GameBoot.StepUntil(() => net.Connected, "connect");
         }
 
         // as BasicModule.StartService starts each service
