@@ -101,6 +101,17 @@ namespace SG.Tests.Modules
             BootedGame.StepUntil(() => players.Player.Name == GameAtHome.ROLE_NAME, "the first name back");
         }
 
+        // PLAYER_INFO's building tab: BuyBtn asks to confirm the auto-build's price (BQU$queue's plan: 500 sycee).
+        [Fact]
+        public void BuyingTheAutoBuildAsksForItsPrice()
+        {
+            int info = mGame.Click("PlayerInfoEntry", "PLAYER_INFO");
+            Assert.StartsWith("clicked", Commands.Run("click PlayerInfoPanel/Tabbar/TabList/ItemTemplate#4"));
+            int confirm = mGame.Click("PlayerInfoPanel/BuyBtn", "NORMAL_CONFIRM_BOX");
+            Assert.Equal("Player build auto build buy info: 500", Commands.FindActive("NormalConfirmBox/ContentText").GetComponent<Text>().text);
+            mGame.CloseBackHome(confirm, info);
+        }
+
         // PLAYER_INFO's HeadIcon opens HEAD_SETTINGS on its two tabs; a head picked and SureBtn show it for the player.
         [Fact]
         public void AHeadPickedIsSetForThePlayer()

@@ -737,7 +737,7 @@ namespace Assets.Src.SG.M.MPlayer.View
         {
             Action action = () => bs.BuyAutoUpgrade();
             string desc = (string)Local.Ins["PLAYER_PLAYERINFOVIEW_BUILD_AUTO_BUILD_BUY_INFO"];
-            ViewFacade.OpenNormalConfirmBox(desc.Formatx(rs.ResetSkillCost), action);
+            ViewFacade.OpenNormalConfirmBox(desc.Formatx(mItemService.TryToDoAction(LocalAction.BUILDING_AUTO_BUILDING_NORMAL, mItemService.GetItemModels<BuildQueueModel>(SGItemType.BUILDING_QUEUE)[0]).GetFirstCostDemandResult().ExpectValue), action);
         }
 
         public void SetAutoBuild()
