@@ -92,5 +92,21 @@ namespace SG.Tests.Modules
             Assert.True(KeptOpen(GameSetupType.KEYBOARD_MUSIC));
             mGame.CloseBackHome(settings, options);
         }
+
+        // In HEAD_SETTINGS a tap on a locked head only says how it opens: the change button still changes to the open
+        // head picked before it, the one shown picked.
+        [Fact]
+        public void ALockedHeadTappedAfterAnOpenOneLeavesTheOpenOneToChangeTo()
+        {
+            int options = mGame.Click("OptionsEntry", "OPTIONS");
+            int heads = mGame.Click("HeadSettingBtn", "HEAD_SETTINGS");
+            SG.Tests.Common.BootedGame.StepUntil(() => Player.Commands.FindActive("HeadItem#4") != null, "the heads listed");
+            Assert.StartsWith("clicked", Player.Commands.Run("click HeadItem#3")); // HEA$head_2, open
+            Assert.StartsWith("clicked", Player.Commands.Run("click HeadItem#4")); // the first VIP head, locked at VIP 0
+            Assert.StartsWith("clicked", Player.Commands.Run("click SureBtn"));
+            mGame.Close(mGame.WaitFloat("Head changed succ"));
+            Assert.Equal(1053000002, mGame.Server.FindPlayerByName(GameAtHome.ROLE_NAME).Head);
+            mGame.CloseBackHome(heads, options);
+        }
     }
 }

@@ -151,9 +151,9 @@ namespace Assets.Src.SG.M.MOptions.View.HeadSettings
 
 		public void SetHeadItemView(HeadItemViewData vd)
 		{
-			this.mCurrHeadVD = vd;
 			if ((bool)vd.IsOpened)
 			{
+				this.mCurrHeadVD = vd;
 				this.ResetSelectVD();
 				vd.IsSelected.Value = true;
 				if (this.mHeadType == HeadType.HEAD_PENDANT)
