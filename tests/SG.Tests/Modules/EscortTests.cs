@@ -254,6 +254,19 @@ namespace SG.Tests.Modules
             mGame.CloseBackHome(id);
         }
 
+        // ESCORT draws each car's height and the own car's place with CommonExtensions.Random, several in one frame:
+        // draws within one millisecond are not all the same.
+        [Fact]
+        public void DrawsWithinOneMillisecondDiffer()
+        {
+            List<int> draws = new List<int>();
+            for (int i = 0; i < 20; i++)
+            {
+                draws.Add(CommonExtensions.Random(0, 1000000));
+            }
+            Assert.True(draws.Distinct().Count() > 10, string.Join(",", draws));
+        }
+
         // A car's refresh is free while none is drawn, then costs ESA$agency's 10 gold (ESCORT_SELECT_CAR's cost text);
         // the top quality car's refresh is refused below VIP 3.
         [Fact]

@@ -504,9 +504,15 @@ public static class CommonExtensions
         return string.Empty;
     }
 
+    private static bool sRandomSeeded;
+
     public static int Random(int minValue, int maxValue)
     {
-        UnityEngine.Random.InitState((GameClock.GameTime % 10000L).ToInt());
+        if (!sRandomSeeded)
+        {
+            UnityEngine.Random.InitState((GameClock.GameTime % 10000L).ToInt());
+            sRandomSeeded = true;
+        }
         return UnityEngine.Random.Range(minValue, maxValue);
     }
 
