@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.M.MCommon.ScrollView;
+using Assets.Src.SG.M.MCommon.StarList;
 using Assets.Src.SG.M.MHelp.Domain.Assistant;
 using Assets.Src.SG.M.MHelp.View.Assistant;
 using Assets.Src.SG.System;
@@ -55,12 +56,17 @@ namespace SG.Tests.Common
         // The view data in the context ViewService.OpenView gives the ASSISTANT view: its injector with a view-data cache
         private static ListViewData<AssistantMenuGroupViewData> NewGroupList()
         {
+            return NewViewData<ListViewData<AssistantMenuGroupViewData>>();
+        }
+
+        private static T NewViewData<T>()
+        {
             Injector view = SGContext.Ins.GlobalInjector.GetObject<Injector>("ASSISTANT");
             IOCModule module = IOCModule.Create();
             module.Bind<IDictionary<int, ViewData>>().NameTo(FrameworkNames.VIEW_DATA_CACHE)
                 .ToObject(new Dictionary<int, ViewData>()).In(default(BindingScope));
             view.AddModule(module, true);
-            return view.NewObject<ListViewData<AssistantMenuGroupViewData>>();
+            return view.NewObject<T>();
         }
 
         private static GameObject NewMenuPanel()
@@ -144,6 +150,27 @@ namespace SG.Tests.Common
             menuPanel.BindData(other);
             groups.AddItem(sMenus[10], UpdateGroup);
             Assert.Equal(new[] { "Legion", "World" }, Shown(scroll));
+        }
+
+        // An ItemGrid's StarListPanel: a star put in another's place in the bound list takes over its item, and the
+        // star it replaced no longer shows or hides that item.
+        [Fact]
+        public void AReplacedStarNoLongerReachesItsItem()
+        {
+            StarListViewData stars = NewViewData<StarListViewData>();
+            stars.Init(3, false);
+            stars.SetStarCount(3);
+            StarListPanel panel = Resources.Load<GameObject>("ItemGrid").Clone().AddTo(GameObject.Find("UIRoot")).GetComponentInChildren<StarListPanel>();
+            panel.BindData(stars);
+            Assert.True(panel.ItemList.TrueForAll(i => i.activeSelf));
+
+            StarViewData replaced = stars.StarList[0];
+            StarListViewData other = NewViewData<StarListViewData>();
+            other.Init(1, false);
+            stars.StarList[0] = other.StarList[0];
+            Assert.False(panel.ItemList[0].activeSelf);
+            replaced.ShowGreyStar.Value = true;
+            Assert.False(panel.ItemList[0].activeSelf);
         }
     }
 }

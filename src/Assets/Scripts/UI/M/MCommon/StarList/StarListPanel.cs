@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Assets.Src.SG.M.MCommon.StarList;
 using Assets.Src.SG.M.MIcon;
 using DG.Tweening;
@@ -14,9 +15,13 @@ class StarListPanel : ListPanel
 {
     private DataBindingExtensions.Unbinder mStarUnbinder;
 
+    private Dictionary<GameObject, DataBindingExtensions.Unbinder> mItemUnbinders = new Dictionary<GameObject, DataBindingExtensions.Unbinder>();
+
     public void BindData(StarListViewData vd)
     {
         UnbindStars();
+        // 先于列表面板处理删除与替换: 放掉该位置子项上旧星的绑定
+        mStarUnbinder = vd.StarList.BindList((source, index, star) => { }, (source, index, star) => UnbindItem(index), (source, index, star) => UnbindItem(index));
         BindData(vd.StarList, UpdateStar);
     }
 
@@ -24,16 +29,17 @@ class StarListPanel : ListPanel
     {
         var lightStar = item.transform.Find("Light");
         var greyStar = item.transform.Find("Grey");
+        DataBindingExtensions.Unbinder unbinder = null;
 
-        mStarUnbinder += item.Bind(star.ShowLightStar, v => item.SetActive(star.ShowLightStar.Value || star.ShowGreyStar.Value));
-        mStarUnbinder += item.Bind(star.ShowGreyStar, v => item.SetActive(star.ShowLightStar.Value || star.ShowGreyStar.Value));
+        unbinder += item.Bind(star.ShowLightStar, v => item.SetActive(star.ShowLightStar.Value || star.ShowGreyStar.Value));
+        unbinder += item.Bind(star.ShowGreyStar, v => item.SetActive(star.ShowLightStar.Value || star.ShowGreyStar.Value));
         if (lightStar.IsNotNull())
         {
-            mStarUnbinder += lightStar.BindActive(star.ShowLightStar);
+            unbinder += lightStar.BindActive(star.ShowLightStar);
             var img = lightStar.GetComponent<Image>();
             if (img.IsNotNull())
             {
-                mStarUnbinder += img.Bind(star.IconName, v =>
+                unbinder += img.Bind(star.IconName, v =>
                 {
                     if (v.Value.IsNotBlank())
                     {
@@ -44,7 +50,7 @@ class StarListPanel : ListPanel
         }
         if (greyStar.IsNotNull())
         {
-            mStarUnbinder += greyStar.BindActive(star.ShowGreyStar);
+            unbinder += greyStar.BindActive(star.ShowGreyStar);
         }
 
         var tweenTarget = lightStar.IsNotNull() ? lightStar : item.transform;
@@ -55,7 +61,18 @@ class StarListPanel : ListPanel
             tweenTarget.DOScale(1, 0.2f);
         };
         star.ShowTween.OnTrigger.AddHandler(onTween);
-        mStarUnbinder += () => star.ShowTween.OnTrigger.RemoveHandler(onTween);
+        unbinder += () => star.ShowTween.OnTrigger.RemoveHandler(onTween);
+        mItemUnbinders[item] = unbinder;
+    }
+
+    private void UnbindItem(int index)
+    {
+        DataBindingExtensions.Unbinder unbinder;
+        if (index < ItemList.Count && mItemUnbinders.TryGetValue(ItemList[index], out unbinder))
+        {
+            mItemUnbinders.Remove(ItemList[index]);
+            unbinder();
+        }
     }
 
     private void UnbindStars()
@@ -65,6 +82,11 @@ class StarListPanel : ListPanel
             mStarUnbinder();
             mStarUnbinder = null;
         }
+        foreach (var unbinder in mItemUnbinders.Values)
+        {
+            unbinder();
+        }
+        mItemUnbinders.Clear();
     }
 
     protected override void OnDestroy()
