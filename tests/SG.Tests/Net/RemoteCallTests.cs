@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Assets.Src.Core.External;
 using Assets.Src.Core.Framework;
 using Assets.Src.SG.Server.DTO;
@@ -98,6 +99,37 @@ namespace SG.Tests.Net
                         Assert.False(goodSent.Error);
                         Assert.Equal(good.ID, ServerWire.ReadRequest(Receive(server)).ID);
                     }
+                }
+                finally
+                {
+                    ((Service)net).Stop();
+                    listener.Stop();
+                }
+            }
+        }
+
+        // The server closing the connection is reported as a lost connection, on the game's thread where its listeners run.
+        [Fact]
+        public void TheServerClosingTheConnectionIsReportedAsALostConnectionOnTheGameThread()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (GameBoot boot = new GameBoot())
+            {
+                Injector ioc = boot.Ioc;
+                NetService net = ioc.GetObject<NetService>();
+                Job start = StartServices(net).RunAsJob();
+                GameBoot.StepUntil(() => start.Finished, "services start");
+                try
+                {
+                    Connect(ioc, net, listener);
+                    int stateThread = 0;
+                    ioc.GetObject<SystemEventGroup>().onNetStateChanged.AddHandler(ns => stateThread = Thread.CurrentThread.ManagedThreadId);
+                    listener.AcceptTcpClient().Close();
+                    GameBoot.StepUntil(() => stateThread != 0, "the net state event");
+
+                    Assert.False(net.Connected);
+                    Assert.Equal(Thread.CurrentThread.ManagedThreadId, stateThread);
                 }
                 finally
                 {

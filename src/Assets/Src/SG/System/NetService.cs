@@ -122,6 +122,7 @@ namespace Assets.Src.SG.System
                 result.Succeed();
 
                 mConnected = true;
+                mReceiveBroken = false;
 
                 StartReceive();
 
@@ -209,6 +210,11 @@ namespace Assets.Src.SG.System
         private SocketAsyncEventArgs mSendArgs;
 
         private volatile bool mSending;
+
+        /// <summary>
+        /// 接收是否已中断(服务端关闭连接或接收出错)，由主循环断开连接
+        /// </summary>
+        private volatile bool mReceiveBroken;
 
         private int mLoopState;
 
@@ -428,6 +434,7 @@ namespace Assets.Src.SG.System
             else
             {
                 this.Error("接收时出现网络异常!! ->> {0}", e.SocketError.GetName());
+                mReceiveBroken = true;
             }
         }
 
@@ -508,6 +515,11 @@ namespace Assets.Src.SG.System
 
         private void CheckNetReachability()
         {
+            if (mReceiveBroken)
+            {
+                Disconnect("连接已断开");
+            }
+
             #region 监测网络可达性
             NetworkReachability curr = Application.internetReachability;
 
