@@ -144,6 +144,12 @@ namespace SG.Tests.Modules
             Func<QuestTask> held = () => world.GetInitiativeQTs().Filter(q => q.TaskType == QuestType.CAPITAL_WAR
                 && ((CapitalPlace)q.Place).Model.ItemID == XUCHANG).GetFirst().Value;
             BootedGame.StepUntil(() => held() != null && held().IsExecute, "the troop held at Xuchang");
+            // reopened, CAPITAL_WAR lists its rows anew: the stage's timer that steps them runs on the frames' clock, which
+            // a long run takes past the server's stage
+            mGame.CloseBackHome(war);
+            mGame.Opened.Remove("CAPITAL_WAR");
+            war = mGame.Get<SGViewFacade>().OpenCapitalWar();
+            mGame.WaitEntered("CAPITAL_WAR");
             CapitalWarViewData vd = mGame.ViewDataOf<CapitalWarViewData>(war);
             BootedGame.StepUntil(() => (string)vd.CapitalItems.DataList[1].OperationBtnText == "Capital war operation info 4", "the row offering to cancel");
             int details = mGame.Click("OperationBtn#" + WorldTests.RowElementOf("OperationBtn", vd.CapitalItems.DataList[1]), "TROOP_DETAILS");
