@@ -71,46 +71,46 @@ namespace SG.Tests.Net
         [Fact]
         public void AMessageThatCannotBeEncodedFailsItsSendAndTheNextOneStillGoesOut()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            using (GameBoot boot = new GameBoot())
+            Connected((ioc, net, listener) =>
             {
-                Injector ioc = boot.Ioc;
-                NetService net = ioc.GetObject<NetService>();
-                Job start = StartServices(net).RunAsJob();
-                GameBoot.StepUntil(() => start.Finished, "services start");
-                try
+                using (TcpClient server = listener.AcceptTcpClient())
                 {
-                    Connect(ioc, net, listener);
-                    using (TcpClient server = listener.AcceptTcpClient())
-                    {
-                        CheckKeyCreater keys = ioc.GetObject<CheckKeyCreater>();
-                        Request bad = new Request(MailRemoteService.P_GetMailList, keys);
-                        bad.AddParam(new object());
-                        Request good = new Request(MailRemoteService.P_GetMailList, keys);
-                        good.AddParam(2);
+                    CheckKeyCreater keys = ioc.GetObject<CheckKeyCreater>();
+                    Request bad = new Request(MailRemoteService.P_GetMailList, keys);
+                    bad.AddParam(new object());
+                    Request good = new Request(MailRemoteService.P_GetMailList, keys);
+                    good.AddParam(2);
 
-                        NetService.SendSignal badSent = net.Send(bad);
-                        NetService.SendSignal goodSent = net.Send(good);
-                        GameBoot.StepUntil(() => ((Yieldable)goodSent).Finished, "the second send");
+                    NetService.SendSignal badSent = net.Send(bad);
+                    NetService.SendSignal goodSent = net.Send(good);
+                    GameBoot.StepUntil(() => ((Yieldable)goodSent).Finished, "the second send");
 
-                        Assert.True(((Yieldable)badSent).Finished);
-                        Assert.True(badSent.Error);
-                        Assert.False(goodSent.Error);
-                        Assert.Equal(good.ID, ServerWire.ReadRequest(Receive(server)).ID);
-                    }
+                    Assert.True(((Yieldable)badSent).Finished);
+                    Assert.True(badSent.Error);
+                    Assert.False(goodSent.Error);
+                    Assert.Equal(good.ID, ServerWire.ReadRequest(Receive(server)).ID);
                 }
-                finally
-                {
-                    ((Service)net).Stop();
-                    listener.Stop();
-                }
-            }
+            });
         }
 
         // The server closing the connection is reported as a lost connection, on the game's thread where its listeners run.
         [Fact]
         public void TheServerClosingTheConnectionIsReportedAsALostConnectionOnTheGameThread()
+        {
+            Connected((ioc, net, listener) =>
+            {
+                int stateThread = 0;
+                ioc.GetObject<SystemEventGroup>().onNetStateChanged.AddHandler(ns => stateThread = Thread.CurrentThread.ManagedThreadId);
+                listener.AcceptTcpClient().Close();
+                GameBoot.StepUntil(() => stateThread != 0, "the net state event");
+
+                Assert.False(net.Connected);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, stateThread);
+            });
+        }
+
+        // A booted game's net service, started and connected to a listener, for the body; stopped after it.
+        private static void Connected(System.Action<Injector, NetService, TcpListener> body)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -123,13 +123,7 @@ namespace SG.Tests.Net
                 try
                 {
                     Connect(ioc, net, listener);
-                    int stateThread = 0;
-                    ioc.GetObject<SystemEventGroup>().onNetStateChanged.AddHandler(ns => stateThread = Thread.CurrentThread.ManagedThreadId);
-                    listener.AcceptTcpClient().Close();
-                    GameBoot.StepUntil(() => stateThread != 0, "the net state event");
-
-                    Assert.False(net.Connected);
-                    Assert.Equal(Thread.CurrentThread.ManagedThreadId, stateThread);
+                    body(ioc, net, listener);
                 }
                 finally
                 {
