@@ -107,9 +107,16 @@ namespace SG.Tests.Modules
 
         private int OpenEscort()
         {
+            bool loaded = false;
+            FF.Event.Handler<EscortService> agency = s => { loaded = true; };
+            mGame.Get<EscortEventGroup>().OnEscortChanged.AddHandler(agency);
             mGame.Opened.Remove("ESCORT");
             mGame.Get<SGViewFacade>().OpenEscort();
-            return mGame.WaitEntered("ESCORT");
+            int id = mGame.WaitEntered("ESCORT");
+            // a player taps on once the agency the view asks for on entering is shown (its answer would undo a tap's change)
+            BootedGame.StepUntil(() => loaded, "the escort agency shown");
+            mGame.Get<EscortEventGroup>().OnEscortChanged.RemoveHandler(agency);
+            return id;
         }
 
         // The game server as the home player asks it.
